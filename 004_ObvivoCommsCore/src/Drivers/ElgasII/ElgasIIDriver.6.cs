@@ -1,0 +1,353 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Obvivo.Comms.Core.Communication;
+using Obvivo.Comms.Core.DataFabric;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
+using Obvivo.Comms.Core.DataFabric.Utils;
+using Obvivo.Comms.Core.Devices;
+using Obvivo.Comms.Core.Protocols;
+using Obvivo.Comms.Core.Drivers.ElgasII.ReadData;
+using Obvivo.Comms.Core.Utils;
+
+namespace Obvivo.Comms.Core.Drivers.ElgasII
+{
+    public partial class ElgasIIDriver : IDeviceDriver
+    {
+        /// <summary>
+        /// Reads the module configuration in chunks until the response reports 100 percent. Each
+        /// query asks for the next part. The chunk size is the device maximum less 32 bytes.
+        /// </summary>
+        private MODULYINFO ReadConfigurationModules7E()
+        {
+            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("READING_CONFIGURATION_MODULES_PROGRESS");
+            // The 32 bytes leave room in each packet for protocol overhead.
+            var response = new ElgasIIReadConfigurationModules7EResponse(requestFactory.elgasIIDevice.MaxDataLength - 32);
+            do
+            {
+                var request = requestFactory.CreateElgasIIProtocol(response.Query(), PacketGroup.ReadConfigurationModules7E);
+                var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadConfigurationModules7E);
+
+                deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            } while (response.Percent < 100);
+
+            return response.Moduly;
+        }
+
+        private VyrobniInformaceFabric ReadVyrInfoPartner7F()
+        {
+            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("READING_PROGRESS");
+            var response = new ElgasIIReadSerialNumberPartner7FResponse();
+            var request = requestFactory.CreateElgasIIProtocol(PacketGroup.ReadVyrInfoPartner7F);
+            var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadVyrInfoPartner7F);
+            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            return response.fabric;
+        }
+
+        private VyrobniInformaceFabric ReadVyrInfo92()
+        {
+            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("READING_PROGRESS");
+            var response = new ElgasIIReadSerialNumber92Response();
+            var request = requestFactory.CreateElgasIIProtocol(PacketGroup.ReadVyrInfo92);
+            var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadVyrInfo92);
+            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            return response.fabric;
+        }
+
+        private byte[] WriteVyrInfoPartner8F(VyrobniInformaceFabric VyrInfo)
+        {
+            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("WRITING_PROGRESS");
+            // The device type is stamped into the factory info before it is serialized, so the
+            // written record always carries the current device type.
+            VyrInfo.SetTypPristroje(requestFactory.elgasIIDevice.ConstParam.Typ);
+            var response = new ElgasIIWriteSerialNumberPartner8FResponse();
+            var request = requestFactory.CreateElgasIIProtocol(VyrInfo.Serialize(), PacketGroup.WriteVyrInfoPartner8F);
+            var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.WriteVyrInfoPartner8F);
+            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            return response.Data;
+        }
+
+        private byte[] WriteVyrInfo6A(VyrobniInformaceFabric VyrInfo)
+        {
+            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("WRITING_PROGRESS");
+            VyrInfo.SetTypPristroje(requestFactory.elgasIIDevice.ConstParam.Typ);
+            var response = new ElgasIIWriteSerialNumber6AResponse();
+            var request = requestFactory.CreateElgasIIProtocol(VyrInfo.Serialize(), PacketGroup.WriteVyrInfo6A);
+            var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.WriteVyrInfo6A);
+            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            return response.Data;
+        }
+
+        private byte[] WriteFactoryIdentif7A(string factoryIdent)
+        {
+            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("WRITING_PROGRESS");
+            // The payload is fixed at 17 bytes. A longer identifier plus suffix is truncated, and
+            // a shorter one is padded with zero bytes.
+            var array = System.Text.Encoding.UTF8.GetBytes(factoryIdent + "INITIALIZATION_COMPLETED");
+            Array.Resize(ref array, 17);
+            var response = new ElgasIIWriteSerialNumber7AResponse();
+            var request = requestFactory.CreateElgasIIProtocol(array, PacketGroup.WriteFactoryIdentif7A);
+            var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.WriteFactoryIdentif7A);
+            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            return response.Data;
+        }
+
+        public REGISTRACEGPRSDATA ReadDeviceCryOut()
+        {
+            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("READING_PROGRESS");
+            var readresp = new ElgasIIReadModemInfo87Response();
+            var decorator = new ElgasIIReadModemInfo87ResponseDecorator(readresp);
+
+            // Reads twice the length of a registration record, so a whole call-in message fits
+            // even with protocol framing around it.
+            var resp = deviceCommandExecutor.communicationCommandExecutor.CommunicationInterface.Read(0, new REGISTRACEGPRSDATA().Delka * 2);
+            deviceCommandExecutor.WriteLog(resp, "");
+            var protocols = new ICommunicationProtocol[]
+            {
+                new ElgasIIProtocol(),
+                new ModbusProtocol(),
+                new DSFGProtocol(),
+                new DLMSProtocol(),
+                new M900Protocol(),
+                new Modbus_TCP_Protocol(),
+            };
+            // Tries each protocol in turn until one unpacks a valid registration. A parse
+            // exception only moves on to the next protocol.
+            for (int i = 0; i < protocols.Length; i++)
+            {
+                var protocol = protocols[i];
+                try
+                {
+                    var clone = resp;
+                    // For framed protocols, the frame is cut out from the first begin byte up to
+                    // the end byte. The end bytes are then added back, since TakeWhile drops the
+                    // terminator. Leading noise before the frame is discarded.
+                    if (protocol.EndBytes.Length > 0)
+                        clone = resp.ToList()
+                           .SkipWhile(b => b != protocol.BeginByte)
+                           .TakeWhile(b => b != protocol.EndByte)
+                           .Concat(protocol.EndBytes)
+                           .ToArray();
+                    decorator.Build(
+                    protocol.UnpackFromProtocolPacket(clone, PacketGroup.ReadModemInfo87, false)
+                        );
+
+                    if (decorator.RegistraceGPRSData != null)
+                    {
+                        // Names the log file after the device serial number once the device is
+                        // recognised.
+                        deviceCommandExecutor.LogUniqueFileName(readresp.Registrace.VyrobniCisloPristroje);
+                        return decorator.RegistraceGPRSData;
+                    }
+                }
+                catch { }
+            }
+
+            REGISTRACEGPRSDATA cryOut;
+            // If no protocol parses the message, the first six bytes are compared with known
+            // call-in signatures. An IGD call-in is mapped to Modbus IGD at address 248. An
+            // unknown message yields an empty registration rather than an exception.
+            if (resp.Take(6).SequenceEqual(Constants.CRYOUT_IGD))
+            {
+                cryOut = new REGISTRACEGPRSDATA
+                {                    
+                    Adresa1 = 248,
+                    Protokol = Enums.PROTOCOLS.MODBUS_IGD
+                };
+            }
+            else if (resp.Take(6).SequenceEqual(Constants.CRYOUT_DLMS))
+            {
+                cryOut = DLMSCryOut(resp);
+            }
+            else
+            {
+                cryOut = new REGISTRACEGPRSDATA();
+            }
+            return cryOut;
+        }
+
+        /// <summary>
+        /// Rebuilds the command executor and the command data factory for the new protocol. A baud
+        /// rate of 0 leaves the current rate unchanged. The executor is replaced, so the
+        /// user-request handler has to be attached again and the state reset.
+        /// </summary>
+        public void SwitchProtocol(Enums.PROTOCOLS newProtokol, int BaudRate, ushort? newAddress, byte? newPort)
+        {
+            var comminterface = deviceCommandExecutor.communicationCommandExecutor;
+            if (BaudRate != 0)
+                comminterface.CommunicationInterface.BaudRate = BaudRate;
+            requestFactory.elgasIIDevice.Address = newAddress;
+            requestFactory.elgasIIDevice.Port = newPort;
+            requestFactory.elgasIIDevice.ProtocolType = newProtokol;
+            requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine = dje_zWTULUQMTGWX6SRJZVAH24_ejd.MaxReadingErrorsCountInLine;
+
+            var protocol = new DeviceDriverFactory()
+                .CreateCommunicationProtocol(requestFactory.elgasIIDevice);
+
+            deviceCommandExecutor = new DeviceCommandExecutor(
+                comminterface,
+                protocol,
+                new ReadDataControllerFactory(),
+                comminterface.Logger,
+                requestFactory.elgasIIDevice);
+            deviceCommandExecutor.OnUserRequest += dje_zNLFVKGCGG7WH692_ejd;
+            deviceCommandExecutor.Reset();
+
+            dje_zYQNBJSPJSKZH2H2_ejd = new ElgasIICommandDataFactory(protocol, requestFactory.elgasIIDevice);
+        }
+
+        /// <summary>
+        /// Only stores the protocol, address and port to return to later. It does not change the
+        /// active connection.
+        /// </summary>
+        public void SwitchPopProtocol(Enums.PROTOCOLS newProtokol, int BaudRate, ushort? newAddress, byte? newPort)
+        {
+            dje_zWTULUQMTGWX6SRJZVAH24_ejd.Address = newAddress;
+            dje_zWTULUQMTGWX6SRJZVAH24_ejd.Port = newPort;
+            dje_zWTULUQMTGWX6SRJZVAH24_ejd.ProtocolType = newProtokol;
+            dje_zWTULUQMTGWX6SRJZVAH24_ejd.MaxReadingErrorsCountInLine = dje_zWTULUQMTGWX6SRJZVAH24_ejd.MaxReadingErrorsCountInLine;
+        }
+
+        /// <summary>
+        /// Restores the stored protocol and baud rate. If both already match, a reset is enough and
+        /// the executor is kept. Otherwise the protocol is switched, with a missing address or port
+        /// becoming 0.
+        /// </summary>
+        public void SwitchProtocolPop()
+        {
+            var comminterface = deviceCommandExecutor.communicationCommandExecutor;
+            if (requestFactory.elgasIIDevice.ProtocolType == dje_zWTULUQMTGWX6SRJZVAH24_ejd.ProtocolType
+                && comminterface.CommunicationInterface.BaudRate == dje_z84LJCLHSH9B5ZLV3MJYDW_ejd)
+                deviceCommandExecutor.Reset();
+            else
+                SwitchProtocol(dje_zWTULUQMTGWX6SRJZVAH24_ejd.ProtocolType, dje_z84LJCLHSH9B5ZLV3MJYDW_ejd, dje_zWTULUQMTGWX6SRJZVAH24_ejd.Address.GetValueOrDefault(),
+                               dje_zWTULUQMTGWX6SRJZVAH24_ejd.Port.GetValueOrDefault());
+        }
+
+        private byte[] DSFG_Mereni(string vypis)
+        {
+            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("READING_PROGRESS_DSFG");
+            var driver = new DSFGProtocol();
+            var response = new DSFGNative();
+            // Sends the listing text as ASCII, framed by the DSFG begin and end bytes, and returns
+            // the raw reply.
+            var parameters = new ElgasIIRequestBase(System.Text.Encoding.ASCII.GetBytes(vypis));
+            var cmd = new CommunicationCommandData(parameters, driver.BeginByte, new[] { driver.EndByte }, PacketGroup.None);
+            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            return response.Data;
+        }
+
+        /// <summary>
+        /// Builds the battery block for EEPROM: the command byte first, then the serialized info of
+        /// exactly one matching battery. With no modules or no input objects, only the command byte
+        /// is returned.
+        /// </summary>
+        internal byte[] Prepare_Battery_EEPROM(byte prikaz, MODULYINFO moduly, Enums.TYP typ, object[] inputObjects = null)
+        {
+            var inData = new
+            {
+                tMod = default(ushort[]),
+                tMod_b = default(string[]),
+                typbt = Enums.BATT_TYPE.NOTSET
+            };
+            using (var stream = new MemoryStream())
+            {
+                stream.WriteByte(prikaz);
+                if (inputObjects == null || moduly == null)
+                    return stream.ToArray();
+
+                inData = new
+                {
+                    tMod = moduly.Moduly.Select(tt => tt.moduleID).ToArray(),
+                    tMod_b = moduly.Moduly.Select(t => t.moduleBatteryID).ToArray(),
+                    typbt = (Enums.BATT_TYPE)inputObjects[0]
+                };
+
+                // Command 0 takes the device battery table and 19 the modem table. Any other
+                // command gets an empty table, so it ends with the command byte alone, or with the
+                // error below.
+                var batts = prikaz switch
+                {
+                    0 => Obvivo.Comms.Core.DataFabric.PARAM.batteriesDevice,
+                    19 => Obvivo.Comms.Core.DataFabric.PARAM.batteriesModem,
+                    _ => new VLASTNOSTIBATERII[0],
+                };
+
+                // Keeps table entries whose module ID and module battery ID both occur among the
+                // reported modules. The two lists are checked on their own, so an entry can match
+                // values taken from different modules.
+                batts = batts.Where(b1 => inData.tMod.Contains(b1.moduleID))
+                               .Where(b2 => inData.tMod_b.Contains(b2.moduleBatteryID)
+                               )
+                               .ToArray();
+                // When several entries still match, the candidates are narrowed a second time by
+                // battery ID. With SAFT or EVE batteries, a 28-character type-specific ID is
+                // rearranged and used in place of the module battery ID. Only entries whose
+                // battery ID is in that list survive, so this pass can leave zero, one or several.
+                if (batts.Length > 1)
+                {
+                    inData = new
+                    {
+                        tMod = inData.tMod,
+                        tMod_b = batts.Select(b4 => b4._batteryId).ToArray(),
+                        typbt = inData.typbt
+                    };
+                    if (inData.typbt == Enums.BATT_TYPE.SAFT)
+                        inData = new
+                        {
+                            tMod = inData.tMod,
+                            tMod_b = batts.Select(b5 => b5.batteryIDsaft.Length == 28 ?
+                            b5.batteryIDsaft.ArrangeInCategoriesToString() : b5.moduleBatteryID).ToArray(),
+                            typbt = inData.typbt
+                        };
+                    else if (inData.typbt == Enums.BATT_TYPE.EVE)
+                        inData = new
+                        {
+                            tMod = inData.tMod,
+                            tMod_b = batts.Select(b5 => b5.batteryIDeve.Length == 28 ?
+                            b5.batteryIDeve.ArrangeInCategoriesToString() : b5.moduleBatteryID).ToArray(),
+                            typbt = inData.typbt
+                        };
+                    batts = batts.Where(b5 => inData.tMod_b.Contains(b5._batteryId)).ToArray();
+                }
+                // Only a single surviving entry is written. When zero or several remain, the
+                // stream keeps only the command byte.
+                if (batts.Length == 1)
+                {
+                    // For module 0xFF04 the maximum capacity depends on the device type: 15 for
+                    // the two pico variants and 14 for the others. This is set on the shared table
+                    // entry itself before it is serialized.
+                    if (batts[0].moduleID == 0xFF04)
+                    {
+                        switch (typ)
+                        {
+                            case Enums.TYP.KONSTLITEELCOR3:
+                                batts[0].info.maxCapacity = 14;
+                                break;
+                            case Enums.TYP.KONSTPICOELCOR3:
+                                batts[0].info.maxCapacity = 15;
+                                break;
+                            case Enums.TYP.KONSTULTRAPICOELCOR3:
+                                batts[0].info.maxCapacity = 15;
+                                break;
+                            default:
+                                batts[0].info.maxCapacity = 14;
+                                break;
+                        }
+                    }
+                    batts[0].info.Serialize(stream);
+                }
+                // A length of 1 means only the command byte was written. That counts as a failure
+                // unless the battery type is NONE. The user is told before the exception is
+                // thrown.
+                if (stream.Length <= 1 && inData.typbt != Enums.BATT_TYPE.NONE)
+                {
+                    CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR, Enums.TYPEERRORCOMMUNICATION.COMMAND_NOT_EXECUTED, null, ResourceString.GetString("COMMAND_NOT_EXECUT")));
+                    throw new NackException(Enums.TYPEERRORCOMMUNICATION.COMMAND_NOT_EXECUTED);
+                }
+                return stream.ToArray();
+            }
+        }
+    }
+}

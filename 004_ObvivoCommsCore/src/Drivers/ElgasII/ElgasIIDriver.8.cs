@@ -1,0 +1,4 @@
+namespace Obvivo.Comms.Core.Drivers.ElgasII {
+    public partial class ElgasIIDriver : IDeviceDriver {
+    }
+}

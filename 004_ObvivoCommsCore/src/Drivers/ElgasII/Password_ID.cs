@@ -1,0 +1,21 @@
+namespace Obvivo.Comms.Core.Drivers.ElgasII
+{
+    /// <summary>
+    /// Value type, so copies carry their own Password reference and ID; default has null Password.
+    /// </summary>
+    public struct Password_ID
+    {
+        public string Password;
+        public ushort ID;
+        public Password_ID(string pass, ushort id)
+        {
+            this.Password = pass;
+            this.ID = id;
+        }
+        public override string ToString()
+        {
+            // Produces e.g. "[ 5, abc]"; a null Password yields "[ 5, ]".
+            return "[ " + this.ID + ", " + this.Password + "]";
+        }
+    }
+}

@@ -1,0 +1,834 @@
+namespace Obvivo.Comms.Core.Properties {
+    
+    
+    public partial class Resources {
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Teplota 2 - minimální limit.
+        /// </summary>
+        public static string St_Temperature2MinLimit {
+            get {
+                return ResourceManager.GetString("St_Temperature2MinLimit", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Uživatelské krytí.
+        /// </summary>
+        public static string St_USER_COVER {
+            get {
+                return ResourceManager.GetString("St_USER_COVER", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Nastavení pomocí objemu.
+        /// </summary>
+        public static string St_VOLUMESET {
+            get {
+                return ResourceManager.GetString("St_VOLUMESET", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Tabulka.
+        /// </summary>
+        public static string STabulka {
+            get {
+                return ResourceManager.GetString("STabulka", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Porucha plomby.
+        /// </summary>
+        public static string STamperFault {
+            get {
+                return ResourceManager.GetString("STamperFault", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Baterie.
+        /// </summary>
+        public static string StArch_BATLOW {
+            get {
+                return ResourceManager.GetString("StArch_BATLOW", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: CLOC_SYNC.
+        /// </summary>
+        public static string StArch_CLOC_SYNC {
+            get {
+                return ResourceManager.GetString("StArch_CLOC_SYNC", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Zapadnuti pres meze prouduDefinování velikosti výstupu.
+        /// </summary>
+        public static string StArch_CONVERSIONERR {
+            get {
+                return ResourceManager.GetString("StArch_CONVERSIONERR", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: zapadnuti pres meze prouduDefinování velikosti výstupu.
+        /// </summary>
+        public static string StArch_CONVERSIONERR_CH2 {
+            get {
+                return ResourceManager.GetString("StArch_CONVERSIONERR_CH2", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Proud nebo průtok.
+        /// </summary>
+        public static string StArch_FlowOverLimit {
+            get {
+                return ResourceManager.GetString("StArch_FlowOverLimit", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Proud nebo průtok.
+        /// </summary>
+        public static string StArch_FlowOverLimit_CH2 {
+            get {
+                return ResourceManager.GetString("StArch_FlowOverLimit_CH2", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Obecní porucha.
+        /// </summary>
+        public static string StArch_GENERALERR {
+            get {
+                return ResourceManager.GetString("StArch_GENERALERR", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: General Warning.
+        /// </summary>
+        public static string StArch_GENERALWRN {
+            get {
+                return ResourceManager.GetString("StArch_GENERALWRN", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: MAINTENANCE.
+        /// </summary>
+        public static string StArch_MAINTENANCE {
+            get {
+                return ResourceManager.GetString("StArch_MAINTENANCE", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Vybijeni baterieDefinování velikosti výstupu.
+        /// </summary>
+        public static string StArch_POWERERR {
+            get {
+                return ResourceManager.GetString("StArch_POWERERR", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Tlak.
+        /// </summary>
+        public static string StArch_PressureOverLimit {
+            get {
+                return ResourceManager.GetString("StArch_PressureOverLimit", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Tlak.
+        /// </summary>
+        public static string StArch_PressureOverLimit_CH2 {
+            get {
+                return ResourceManager.GetString("StArch_PressureOverLimit_CH2", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: SENSORERR.
+        /// </summary>
+        public static string StArch_SENSORERR {
+            get {
+                return ResourceManager.GetString("StArch_SENSORERR", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: SENSORLIMIT.
+        /// </summary>
+        public static string StArch_SENSORLIMIT {
+            get {
+                return ResourceManager.GetString("StArch_SENSORLIMIT", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: SENSORTHRES.
+        /// </summary>
+        public static string StArch_SENSORTHRES {
+            get {
+                return ResourceManager.GetString("StArch_SENSORTHRES", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Těsné nastaveníDefinování velikosti výstupu.
+        /// </summary>
+        public static string StArch_SETUPCROWDED {
+            get {
+                return ResourceManager.GetString("StArch_SETUPCROWDED", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: SETUTP FULL.
+        /// </summary>
+        public static string StArch_SETUPFULL {
+            get {
+                return ResourceManager.GetString("StArch_SETUPFULL", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Plomba.
+        /// </summary>
+        public static string StArch_TAMPER {
+            get {
+                return ResourceManager.GetString("StArch_TAMPER", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Teplota.
+        /// </summary>
+        public static string StArch_TemperatureOverLimit {
+            get {
+                return ResourceManager.GetString("StArch_TemperatureOverLimit", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Teplota.
+        /// </summary>
+        public static string StArch_TemperatureOverLimit_CH2 {
+            get {
+                return ResourceManager.GetString("StArch_TemperatureOverLimit_CH2", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Tarif.
+        /// </summary>
+        public static string STarif {
+            get {
+                return ResourceManager.GetString("STarif", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Tarifní hodiny.
+        /// </summary>
+        public static string STarifniHodiny {
+            get {
+                return ResourceManager.GetString("STarifniHodiny", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Tarifní pásmo.
+        /// </summary>
+        public static string STarifPasmo {
+            get {
+                return ResourceManager.GetString("STarifPasmo", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Tarifní schéma.
+        /// </summary>
+        public static string STarifSchema {
+            get {
+                return ResourceManager.GetString("STarifSchema", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: You can use this text box as a input source..
+        /// </summary>
+        public static string startUpText {
+            get {
+                return ResourceManager.GetString("startUpText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Doba.
+        /// </summary>
+        public static string STaskTime {
+            get {
+                return ResourceManager.GetString("STaskTime", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Station identification.
+        /// </summary>
+        public static string stationIdentificationHeaderLabelText {
+            get {
+                return ResourceManager.GetString("stationIdentificationHeaderLabelText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Telefonní číslo.
+        /// </summary>
+        public static string STelModem {
+            get {
+                return ResourceManager.GetString("STelModem", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Vstup / výstup je již obsazen.
+        /// </summary>
+        public static string STentoVstupVystupJeJiObsazen {
+            get {
+                return ResourceManager.GetString("STentoVstupVystupJeJiObsazen", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Teplotní čidlo.
+        /// </summary>
+        public static string STeplotniCidloPELMELIO {
+            get {
+                return ResourceManager.GetString("STeplotniCidloPELMELIO", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Krok.
+        /// </summary>
+        public static string stepText {
+            get {
+                return ResourceManager.GetString("stepText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Test přístroje.
+        /// </summary>
+        public static string STestPristroje {
+            get {
+                return ResourceManager.GetString("STestPristroje", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Hodnota TimeoutRequest je mimo povolený rozsah (0 až 2000 ms).
+        /// </summary>
+        public static string STimeoutRequest {
+            get {
+                return ResourceManager.GetString("STimeoutRequest", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Hodnota TimeoutResponse je mimo povolený rozsah ( 0 až 4000 ms).
+        /// </summary>
+        public static string STimeoutResponse {
+            get {
+                return ResourceManager.GetString("STimeoutResponse", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Tlakové čidlo.
+        /// </summary>
+        public static string STlakoveCidloPELMELIO {
+            get {
+                return ResourceManager.GetString("STlakoveCidloPELMELIO", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Tato objednávka již existuje.
+        /// </summary>
+        public static string STotoEisloJiExistuje {
+            get {
+                return ResourceManager.GetString("STotoEisloJiExistuje", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Turbínové.
+        /// </summary>
+        public static string STurbinovy {
+            get {
+                return ResourceManager.GetString("STurbinovy", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nAktivace firmware PŘERUŠENA.
+        /// </summary>
+        public static string STxtArchivNastaveniAktivaceFirmwareChyba {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniAktivaceFirmwareChyba", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nAktivace firmware PROVEDENA.
+        /// </summary>
+        public static string STxtArchivNastaveniAktivaceFirmwareOK {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniAktivaceFirmwareOK", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nZáznam o synchronizaci času serverem.
+        /// </summary>
+        public static string STxtArchivNastaveniCasuServerem {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniCasuServerem", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nPříklad záznamu.
+        /// </summary>
+        public static string STxtArchivNastaveniDuvodFaktZaznam {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniDuvodFaktZaznam", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nAktivace fakturačních hodnot.
+        /// </summary>
+        public static string STxtArchivNastaveniFakturacniAktivace {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniFakturacniAktivace", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nInicializace vzdáleného nahrání firmware.
+        /// </summary>
+        public static string STxtArchivNastaveniInitVzdaleneNahraniFirmware {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniInitVzdaleneNahraniFirmware", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nMetrologické nastavení.
+        /// </summary>
+        public static string STxtArchivNastaveniMetrologickaZmena {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniMetrologickaZmena", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nNahrání firmware.
+        /// </summary>
+        public static string STxtArchivNastaveniNahraniFirmware {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNahraniFirmware", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nInicializace vzdáleného nahrání firmware MSP.
+        /// </summary>
+        public static string STxtArchivNastaveniNahraniFirmwareMSP {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNahraniFirmwareMSP", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nNastavení času.
+        /// </summary>
+        public static string STxtArchivNastaveniNastaveniCasu {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniCasu", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nChyba v nastavení času.
+        /// </summary>
+        public static string STxtArchivNastaveniNastaveniCasuChyba {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniCasuChyba", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nZáznam o synchronizaci času prostřednictvím externího protokolu.
+        /// </summary>
+        public static string STxtArchivNastaveniNastaveniCasuExtProt {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniCasuExtProt", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nNastavení hesla pro čtení.
+        /// </summary>
+        public static string STxtArchivNastaveniNastaveniHeslaCteni {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniHeslaCteni", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nNastavení hesla pro klávesnici.
+        /// </summary>
+        public static string STxtArchivNastaveniNastaveniHeslaKlavesnice {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniHeslaKlavesnice", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nNastavení hesla pro zápis.
+        /// </summary>
+        public static string STxtArchivNastaveniNastaveniHeslaZapis {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniHeslaZapis", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nNastavení normovaných čítačů.
+        /// </summary>
+        public static string STxtArchivNastaveniNastaveniNormovanychCitacu {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniNormovanychCitacu", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nNastavení provozních čítačů.
+        /// </summary>
+        public static string STxtArchivNastaveniNastaveniProvoznichCitacu {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniProvoznichCitacu", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nNemetrologické nastavení.
+        /// </summary>
+        public static string STxtArchivNastaveniNemetrologickaZmena {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNemetrologickaZmena", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nZáznam o synchronizaci času prostřednictvím externího protokolu.
+        /// </summary>
+        public static string STxtArchivNastaveniNemetrologickaZmenaExtProt {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNemetrologickaZmenaExtProt", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nNemetrologické nastavení - ** výčet **.
+        /// </summary>
+        public static string STxtArchivNastaveniNemetrologickaZmenaVycet {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNemetrologickaZmenaVycet", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nNIC.
+        /// </summary>
+        public static string STxtArchivNastaveniNic {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNic", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nNulování archivu.
+        /// </summary>
+        public static string STxtArchivNastaveniNulovaniArchivu {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniNulovaniArchivu", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nPokus o neoprávněné nastavení času, nebo hesla.
+        /// </summary>
+        public static string STxtArchivNastaveniPokusNeopravneny {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniPokusNeopravneny", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nTovární nastavení.
+        /// </summary>
+        public static string STxtArchivNastaveniTovarniNastaveni {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniTovarniNastaveni", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nVerifikace firmware PŘERUŠENA.
+        /// </summary>
+        public static string STxtArchivNastaveniVerifikaceFirmwareChyba {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniVerifikaceFirmwareChyba", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Archiv\nVerifikace firmware PROVEDENA.
+        /// </summary>
+        public static string STxtArchivNastaveniVerifikaceFirmwareOK {
+            get {
+                return ResourceManager.GetString("STxtArchivNastaveniVerifikaceFirmwareOK", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Přepočet hustoty.
+        /// </summary>
+        public static string STxtPrepocetHustoty0 {
+            get {
+                return ResourceManager.GetString("STxtPrepocetHustoty0", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Two Channel Standard +B1 16IN 6OUT.
+        /// </summary>
+        public static string STxtPrepocetHustoty1 {
+            get {
+                return ResourceManager.GetString("STxtPrepocetHustoty1", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Two Channel Standard +B2 8IN 3OUT.
+        /// </summary>
+        public static string STxtPrepocetHustoty2 {
+            get {
+                return ResourceManager.GetString("STxtPrepocetHustoty2", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Two Channel Weather.
+        /// </summary>
+        public static string STxtPrepocetHustoty3 {
+            get {
+                return ResourceManager.GetString("STxtPrepocetHustoty3", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Three Channel Standard +B1 16IN 6OUT.
+        /// </summary>
+        public static string STxtPrepocetHustoty4 {
+            get {
+                return ResourceManager.GetString("STxtPrepocetHustoty4", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Three Channel Standard +B2 8IN 3OUT.
+        /// </summary>
+        public static string STxtPrepocetHustoty5 {
+            get {
+                return ResourceManager.GetString("STxtPrepocetHustoty5", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Three Channel Standard +B3 16IN 6OUT.
+        /// </summary>
+        public static string STxtPrepocetHustoty6 {
+            get {
+                return ResourceManager.GetString("STxtPrepocetHustoty6", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Three Channel Gas.
+        /// </summary>
+        public static string STxtPrepocetHustoty7 {
+            get {
+                return ResourceManager.GetString("STxtPrepocetHustoty7", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Three Channel Weather.
+        /// </summary>
+        public static string STxtPrepocetHustoty8 {
+            get {
+                return ResourceManager.GetString("STxtPrepocetHustoty8", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: TwoHourRadio2.
+        /// </summary>
+        public static string STxtPrepocetHustoty9 {
+            get {
+                return ResourceManager.GetString("STxtPrepocetHustoty9", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Týden.
+        /// </summary>
+        public static string STyden {
+            get {
+                return ResourceManager.GetString("STyden", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ časování okna.
+        /// </summary>
+        public static string STypCasovaniOkna {
+            get {
+                return ResourceManager.GetString("STypCasovaniOkna", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna.
+        /// </summary>
+        public static string STypOkna {
+            get {
+                return ResourceManager.GetString("STypOkna", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna neurčen.
+        /// </summary>
+        public static string STypOknaNeurcen {
+            get {
+                return ResourceManager.GetString("STypOknaNeurcen", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna pro posílání CYVAZA.
+        /// </summary>
+        public static string STypOknaPosilaniCyvaza {
+            get {
+                return ResourceManager.GetString("STypOknaPosilaniCyvaza", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna pro posílání FTP.
+        /// </summary>
+        public static string STypOknaPosilaniFTP {
+            get {
+                return ResourceManager.GetString("STypOknaPosilaniFTP", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna pro posílání HTTP.
+        /// </summary>
+        public static string STypOknaPosilaniHTTP {
+            get {
+                return ResourceManager.GetString("STypOknaPosilaniHTTP", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna pro posílání IDOM.
+        /// </summary>
+        public static string STypOknaPosilaniIDOM {
+            get {
+                return ResourceManager.GetString("STypOknaPosilaniIDOM", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna pro posílání LoRa.
+        /// </summary>
+        public static string STypOknaPosilaniLoRa {
+            get {
+                return ResourceManager.GetString("STypOknaPosilaniLoRa", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna pro posílání SMS.
+        /// </summary>
+        public static string STypOknaPosilaniSMS {
+            get {
+                return ResourceManager.GetString("STypOknaPosilaniSMS", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna pro posílání SMS TXT.
+        /// </summary>
+        public static string STypOknaPosilaniSMSTXT {
+            get {
+                return ResourceManager.GetString("STypOknaPosilaniSMSTXT", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna servisní.
+        /// </summary>
+        public static string STypOknaServisni {
+            get {
+                return ResourceManager.GetString("STypOknaServisni", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna pro volání.
+        /// </summary>
+        public static string STypOknaVolani {
+            get {
+                return ResourceManager.GetString("STypOknaVolani", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Typ okna pro výběr SMS.
+        /// </summary>
+        public static string STypOknaVybiraniSMS {
+            get {
+                return ResourceManager.GetString("STypOknaVybiraniSMS", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Diagnostics.CodeAnalysis;
+using Obvivo.Comms.Core.Communication;
+using Obvivo.Comms.Core.Devices;
+using Obvivo.Comms.Core.Logs;
+using Obvivo.Comms.Core.Helpers;
+
+namespace Obvivo.Comms.Core.Drivers
+{
+    /// <summary>
+    /// This fills an object from received bytes.
+    /// </summary>
+    public interface IBuildableObject
+    {
+        void Build(byte[] buildData);
+    }
+}
