@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.Devices;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Driver.Channels;
 using Obvivo.Comms.Core.Logs;
 using Obvivo.Comms.Core.Drivers;
 using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Driver
 {

@@ -1,6 +1,3 @@
-using Gurux.DLMS;
-using Gurux.DLMS.Enums;
-using Gurux.DLMS.Objects;
 using System;
 using System.Linq;
 using Obvivo.Comms.Core;

@@ -5,7 +5,7 @@ using System.Text;
 using Obvivo.Comms.Core;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.Drivers.PelmelioII;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 using Obvivo.Comms.Core.Protocols;
 
 namespace Obvivo.Comms.Win.Communication

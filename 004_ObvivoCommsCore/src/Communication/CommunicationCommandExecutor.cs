@@ -3,9 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Threading;
-using Obvivo.Comms.Core.Cryptography;
 using Obvivo.Comms.Core.Logs;
-using Obvivo.Comms.Core.Parsers;
 
 namespace Obvivo.Comms.Core.Communication
 {

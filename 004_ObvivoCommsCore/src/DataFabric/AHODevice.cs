@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Obvivo.Comms.Core.PARAM;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

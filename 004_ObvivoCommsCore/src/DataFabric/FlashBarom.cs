@@ -1,5 +1,4 @@
 using System;
-using Obvivo.Comms.Core.Extensions;
 using System.IO;
 using Obvivo.Comms.Core.DataFabric;
 using System.Linq;

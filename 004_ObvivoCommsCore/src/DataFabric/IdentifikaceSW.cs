@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Xml.Serialization;
 using System.IO;
-using Obvivo.Comms.Core.Common;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

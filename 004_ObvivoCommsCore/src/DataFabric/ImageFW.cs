@@ -4,7 +4,6 @@ using System.Text;
 using System.Xml.Serialization;
 using System.IO;
 using System.Globalization;
-using Obvivo.Comms.Core.Common;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obvivo.Comms.Core.ConfigData;
 
 namespace Obvivo.Comms.Core.DataFabric {
     public unsafe partial class PARAM {

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using Obvivo.KeyManager;
 using System.Linq;
 using System.IO;
 using System.Security.Cryptography;
-using Gurux.DLMS;
 using Obvivo.Comms.Core.DataFabric;
 
 namespace Obvivo.Comms.Core.DataFabric

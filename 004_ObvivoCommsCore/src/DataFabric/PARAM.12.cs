@@ -1,5 +1,3 @@
-using Gurux.DLMS.Enums;
-using Gurux.DLMS.Objects;
 using KeyManager;
 using System;
 using Obvivo.Comms.Core;

@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
-using Obvivo.Comms.Core.DataFabric.Enums;
+using static Obvivo.Comms.Core.DataFabric.Enums;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -1,4 +1,3 @@
-using KeyManager.ObjectManager;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Xml.Linq;
-using Gurux.DLMS.AXDR;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

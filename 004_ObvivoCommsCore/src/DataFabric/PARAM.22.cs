@@ -1,5 +1,5 @@
 using System.Linq;
-using Obvivo.Comms.Core.DataFabric.Enums;
+using static Obvivo.Comms.Core.DataFabric.Enums;
 
 
 namespace Obvivo.Comms.Core.DataFabric

@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using System.Data.SqlClient;
-using Gurux.DLMS;
 
 
 namespace Obvivo.Comms.Core.DataFabric

@@ -1,6 +1,4 @@
 using System;
-using Obvivo.Comms.Core.GuruxDLMS;
-using Obvivo.Comms.Core.KeyManager;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -6,13 +6,6 @@ using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using AHoHASP;
 using Obvivo.Comms.Core;
-using Obvivo.Comms.Core.Log;
-using Obvivo.Comms.Core.Ipc;
-using Obvivo.Comms.Core.Servers;
-using Obvivo.Comms.Core.Servers.SpecializedClasses;
-using Obvivo.Comms.Core.Servers.SqlDAO;
-using Obvivo.Comms.Core.Servers.Settings.RemoteConfig;
-using Obvivo.Comms.keyManager;
 namespace Obvivo.Comms.Core.DataFabric
 {
     #region Class PARAM

@@ -1,9 +1,5 @@
 using System;
 using System.Text;
-using Obvivo.Comms.KMDF;
-using Obvivo.COVSV.Common;
-using Obvivo.Comms.Gurux.DLMS;
-using KM.Core;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

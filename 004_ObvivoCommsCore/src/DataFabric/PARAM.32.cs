@@ -1,4 +1,3 @@
-using System.IO.Ports;
 using System.Resources;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;

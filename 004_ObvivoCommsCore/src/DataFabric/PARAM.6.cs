@@ -1,8 +1,6 @@
 using System.Linq;
 using System;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.Serial;
-using Obvivo.Comms.Core.Comms;
 namespace Obvivo.Comms.Core.DataFabric
 {
 	public partial class PARAM

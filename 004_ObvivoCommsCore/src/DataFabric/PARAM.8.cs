@@ -2,14 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
-using Gurux.DLMS;
-using Gurux.DLMS.Enums;
-using Obvivo.Platform;
-using Obvivo.Platform.Common;
-using Obvivo.Platform.Diagnostics;
-using Obvivo.Platform.Exceptions;
-using Obvivo.Comms.Core.Gurux;
-using Obvivo.Comms.Core.Protocol.Obvivo;
 using WSSADATA = Obvivo.Comms.Core.DataFabric.PARAM.WSSADATA;
 
 namespace Obvivo.Comms.Core.DataFabric

@@ -1,4 +1,3 @@
-using Gurux.DLMS;
 using KeyManager;
 using System;
 using System.Diagnostics;

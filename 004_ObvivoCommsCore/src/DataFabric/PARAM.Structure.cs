@@ -3,9 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obvivo.Comms.Core.Utilities;
-using Obvivo.Comms.Core.Komunikace;
-using Gurux.DLMS;
 
 #endregion
 

@@ -1,9 +1,6 @@
 using System.Resources;
 using System.Text;
-using Gurux.DLMS.Enums;
-using Gurux.DLMS.Enums.Constants;
 using KeyManager;
-using Obvivo.Comms.Core.Module;
 using Obvivo.Comms.Core.DataFabric;
 using Enums;
 

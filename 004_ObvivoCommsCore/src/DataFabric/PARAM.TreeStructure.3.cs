@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Text;
-using Gurux.DLMS.ManufacturerSettings;
 using KeyManager;
-using Obvivo.Comms.Core.Models;
 using Encryption = Obvivo.Comms.Core.Models.Encryption;
 using static Obvivo.Comms.Core.Constants;
 

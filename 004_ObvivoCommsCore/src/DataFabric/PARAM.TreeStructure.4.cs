@@ -1,6 +1,4 @@
 using System.Text;
-using Obvivo.Comms.Core.Proxies.DataFabric;
-using Obvivo.Comms.Core.PrevodFraz;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -1,11 +1,8 @@
-using System.IO.Ports;
 using System.Data;
 using System.Text;
 using System.Timers;
-using GuruCommObjectsCommon;
 using System.Linq;
 #if !PDA
-using Gurux.DLMS;
 #endif
 namespace Obvivo.Comms.Core.DataFabric
 {

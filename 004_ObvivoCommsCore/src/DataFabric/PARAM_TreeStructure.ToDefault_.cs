@@ -1,7 +1,4 @@
 using System;
-using KeyManager.Helpers;
-using Obvivo.Comms.Core.DataFabric.Archives;
-using Obvivo.Comms.Core.Utils;
 using Obvivo.Comms.Core.DataFabric;
 #nullable disable
 

@@ -1,5 +1,4 @@
 #if USEDWIN
-using Gurux.DLMS;
 #endif
 using System;
 namespace Obvivo.Comms.Core.DataFabric

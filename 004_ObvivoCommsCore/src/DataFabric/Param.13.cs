@@ -1,18 +1,4 @@
 using System.Xml.Serialization;
-using Obvivo.Security;
-using Obvivo.Comms.Core.Caller;
-using Obvivo.Comms.Core.Caller.Zarizeni;
-using Obvivo.Comms.Core.DataFabric.SystemVaribles;
-using Obvivo.Comms.Core.DataFabric.SystemVaribles.Outputs;
-using Obvivo.Comms.Core.DataFabric.SystemVaribles.Computed;
-using Obvivo.Comms.Core.DataFabric.SystemVaribles.Computed.Outputs;
-using Obvivo.Comms.Core.DataFabric.SystemVaribles.Computed.Metrologic.Inputs;
-using Obvivo.Comms.Core.DataFabric.SystemVaribles.Computed.Metrologic.Bidirectional.Inputs;
-using Obvivo.Comms.Core.DataFabric.SystemVaribles.Computed.Inputs.Zarizeni;
-using Obvivo.Comms.Core.DataFabric.SystemVaribles.Computed.Inputs.Citace;
-using Obvivo.Comms.Core.DataFabric.SystemVaribles.Computed.Indirect;
-using Obvivo.Comms.Core.DataFabric.Parameters;
-using Obvivo.Comms.Core.DataFabric.Parameters.Computed;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -3,10 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Data.Common;
 using System.Xml.Linq;
-using System.Data.OleDb;
 using System.Data;
-using Gurux.DLMS.Enums;
-using Gurux.DLMS;
 using KeyManager;
 
 namespace Obvivo.Comms.Core.DataFabric

@@ -1,4 +1,3 @@
-using Obvivo.Comms.Core.KeyManager;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

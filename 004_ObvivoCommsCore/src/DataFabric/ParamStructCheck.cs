@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Obvivo.Comms.Core.KeyManager;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

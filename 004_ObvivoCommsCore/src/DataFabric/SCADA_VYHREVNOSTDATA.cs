@@ -1,6 +1,5 @@
 using System;
 
-using Obvivo.Comms.Core.DLMS.Helpers;
 
 using System.IO;
 using System.Xml.Serialization;

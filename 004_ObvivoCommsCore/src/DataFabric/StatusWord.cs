@@ -3,8 +3,6 @@ using System.Linq;
 using System.IO;
 using System.Xml.Serialization;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.Diagnostics;
-using Obvivo.Comms.Core.Utilities;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using Gurux.DLMS;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using CMDObvivo.Entities.Fabric;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

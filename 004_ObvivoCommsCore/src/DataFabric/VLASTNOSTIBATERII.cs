@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.IO;
 using System.Xml.Serialization;
-using Obvivo.Comms.Core.Interfaces;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 
 using Obvivo.Comms.Core;
-using Obvivo.KeyManager;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

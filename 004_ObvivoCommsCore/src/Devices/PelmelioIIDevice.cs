@@ -1,9 +1,9 @@
-using AHoHASP.HASP;
+using static AHoHASP.HASP;
 using KeyManager;
 using System;
 using Obvivo.Comms.Core.DataFabric;
 using Obvivo.Comms.Core.Protocols;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 
 namespace Obvivo.Comms.Core.Devices
 {

@@ -4,8 +4,7 @@ using Obvivo.Comms.Core.Devices;
 using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.Logs;
 using Obvivo.Comms.Core.Protocols;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.DataFabric.Attributes;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 
 
 namespace Obvivo.Comms.Core.Drivers

@@ -1,13 +1,10 @@
 using System;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.Helper;
 
 using System.IO;
 using System.Linq;
-using Obvivo.Comms.Core.Builders;
-using Obvivo.Comms.Core.Parser.SD;
 using Obvivo.Comms.Core.Devices;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using System.Collections.Generic;
 
 namespace Obvivo.Comms.Core.Drivers

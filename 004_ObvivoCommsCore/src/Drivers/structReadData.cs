@@ -1,14 +1,11 @@
 using System;
 using Obvivo.Comms.Core.Devices;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.RTI;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.Helper;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 
 using System.Linq;
 using System.IO;
 using System.Resources;
-using Obvivo.Comms.Core.DataFabric.UtilityValues;
 using Obvivo.Comms.Core.Drivers;
 
 namespace Obvivo.Comms.Core.Drivers

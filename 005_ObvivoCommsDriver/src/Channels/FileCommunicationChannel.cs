@@ -1,6 +1,6 @@
 using Obvivo.Comms.Core;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 using Obvivo.Comms.Core.Logs;
 using Obvivo.Comms.Driver.Communication;
 

@@ -1,7 +1,7 @@
 using System;
 using Obvivo.Comms.Core;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 using Obvivo.Comms.Core.Logs;
 
 namespace Obvivo.Comms.Driver.Channels

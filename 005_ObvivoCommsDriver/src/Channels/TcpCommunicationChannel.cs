@@ -3,7 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using Obvivo.Comms.Core;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 using Obvivo.Comms.Core.Logs;
 using Obvivo.Comms.Driver.Communication;
 

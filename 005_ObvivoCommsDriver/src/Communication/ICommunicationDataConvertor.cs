@@ -1,4 +1,3 @@
-using Obvivo.Comms.Core.Extensions;
 
 namespace Obvivo.Comms.Driver.Communication
 {

@@ -8,7 +8,7 @@ using Obvivo.Comms.Core.Protocols;
 using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.Security;
 using Obvivo.Comms.Core.Devices;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 
 namespace Obvivo.Comms.Core.Communication
 {

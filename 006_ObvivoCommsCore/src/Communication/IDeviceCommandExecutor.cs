@@ -1,6 +1,6 @@
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Devices;
 using Obvivo.Comms.Core.Drivers;
 using Obvivo.Comms.Core.Logs;

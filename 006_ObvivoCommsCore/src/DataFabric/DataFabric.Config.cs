@@ -4,10 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
-using Gurux.DLMS;
-using Gurux.DLMS.Objects;
 using System.Collections.Concurrent;
-using Gurux.DLMS.Objects.Enums;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

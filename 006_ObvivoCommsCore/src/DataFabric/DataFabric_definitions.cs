@@ -1,9 +1,6 @@
 using System;
 using System.IO;
 
-using Gurux.DLMS;
-using Gurux.DLMS.Enums;
-using Gurux.DLMS.Objects;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

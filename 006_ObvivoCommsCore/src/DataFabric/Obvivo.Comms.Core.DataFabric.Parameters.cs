@@ -3,9 +3,6 @@ using System.IO;
 using System.Text;
 using System.Xml.Serialization;
 using System;
-using SfeEuDataContract2;
-using Obvivo.PelmelioApps.Common;
-using static SfeEuDataContract2.SfeEuData;
 
 namespace Obvivo.Comms.Core.DataFabric {
     public partial class PARAM {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
-using Gurux.DLMS.Objects;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Obvivo.Comms.Core.DataFabric;
-using AHoHASP.HASP;
+using static AHoHASP.HASP;
 using KeyManager;
 
 namespace Obvivo.Comms.Core.DataFabric

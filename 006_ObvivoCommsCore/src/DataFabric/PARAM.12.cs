@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
-using Obvivo.Comms.Core.Helper;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Collections.Generic;
 
-using KeyManager.Services;
 using fabric = Obvivo.Comms.Core.DataFabric;
 
 namespace Obvivo.Comms.Core.DataFabric

@@ -1,4 +1,3 @@
-using Gurux.DLMS;
 using System;
 using System.IO;
 using System.Linq;

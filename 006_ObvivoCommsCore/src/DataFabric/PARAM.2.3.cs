@@ -1,7 +1,6 @@
 using System.IO;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 
-using Obvivo.Comms.Core.Extensions;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

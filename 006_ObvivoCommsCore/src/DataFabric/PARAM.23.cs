@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Collections.Generic;
 using System.IO;
-using Obvivo.Comms.Core.DataFabric.Common;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

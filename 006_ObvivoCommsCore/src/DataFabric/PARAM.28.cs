@@ -1,6 +1,4 @@
 using AHoHASP;
-using Gurux.DLMS;
-using Gurux.DLMS.Enums;
 using KeyManager;
 using System;
 using System.Collections;
@@ -13,9 +11,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Timers;
-using td2_rc;
-using Obvivo.Common;
-using TestMidClient;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

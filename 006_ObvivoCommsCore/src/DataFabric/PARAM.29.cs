@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using Gurux.DLMS.ASN;
-using Gurux.DLMS.Secure;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using System.Data;

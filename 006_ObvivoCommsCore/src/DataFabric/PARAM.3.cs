@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using Gurux.DLMS;
-using KeyManager.MAUI;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO.Compression;
 using System.Linq;
-using Obvivo.Comms.Core.Messaging;
 using PARAMETER = Obvivo.Comms.Core.DataFabric.PARAM.SYSTEMDATA.PARAMETR;
-using Obvivo.Comms.Core.DataFabric.Native;
 
 #pragma warning disable CA1416
 namespace Obvivo.Comms.Core.DataFabric

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obvivo.Comms.Core.Enums;
-using Obvivo.Comms.Core.ExtensionMethods;
+using static Obvivo.Comms.Core.Enums;
 using TYP = Obvivo.Comms.Core.Enums.TYP;
 using enu = Obvivo.Comms.Core.DataFabric.Enums;
 

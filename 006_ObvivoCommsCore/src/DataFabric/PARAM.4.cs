@@ -1,12 +1,8 @@
-using Gurux.DLMS.Objects.Enums;
 using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using Obvivo.Comms.Core.Device;
-using Obvivo.Comms.Core.DLMS;
 using Obvivo.Comms.Core.Drivers;
-using OBVIVO_Solutions_DE_MAUI.App;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
-using Obvivo.Comms.Core.Extensions;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using Obvivo.Comms.Core.Configuration;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using static Obvivo.Comms.Core.Enums;
-using Obvivo.Comms.Core.Interface;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

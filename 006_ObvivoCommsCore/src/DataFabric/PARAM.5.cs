@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Runtime.InteropServices;
 using AHoHASP;
-using Obvivo.Comms.Core.Displays.Logging;
 
 namespace Obvivo.Comms.Core.DataFabric {
 /// <summary>

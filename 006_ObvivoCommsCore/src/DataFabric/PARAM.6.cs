@@ -1,13 +1,6 @@
-using Gurux.DLMS;
-using Gurux.DLMS.ASN.Enums;
-using Gurux.DLMS.Enums;
-using Gurux.DLMS.Secure;
 using System;
 using System.Linq;
 using System.Text;
-using KeyManager.Layers.Crypto.Extensions;
-using Obvivo.Comms.Core.Extensions;
-using Obvivo.Comms.Core.Services;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.Xml.XPath;
-using KeyManager.Mobile;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -4,11 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 
-using Gurux.DLMS;
 using Obvivo.Comms.Core;
-using Obvivo.Comms.Core.Maui;
-using Obvivo.Comms.Core.Helper;
-using Obvivo.Comms.Core.Maui.Devices;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Net;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.Services;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

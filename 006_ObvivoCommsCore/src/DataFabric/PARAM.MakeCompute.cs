@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using S124;
-using Obvivo.Comms.Core.DataFabric.Provider;
 using static S124.Enums;
 using System.Globalization;
 

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Xml.Serialization;
-using Obvivo.Comms.Core.Debug;
 using static Obvivo.Comms.Core.DataFabric.Constants;
 using static Obvivo.Comms.Core.DataFabric.Enums;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Obvivo.Comms.Core.Container.Data;
 using static Obvivo.Comms.Core.Constants;
 using Constants = Obvivo.Comms.Core.DataFabric.Constants;
 using Enums = Obvivo.Comms.Core.DataFabric.Enums;
@@ -10,7 +9,6 @@ using Enums = Obvivo.Comms.Core.DataFabric.Enums;
 namespace Obvivo.Comms.Core.DataFabric;
 
 using static Obvivo.Comms.Core.DataFabric.PARAM;
-using static Obvivo.Comms.Core.DataFabric.Point_Counter;
 
 public partial class PARAM
 {

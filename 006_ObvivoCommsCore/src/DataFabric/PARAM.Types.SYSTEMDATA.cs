@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using Obvivo.Comms.Core.Common;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

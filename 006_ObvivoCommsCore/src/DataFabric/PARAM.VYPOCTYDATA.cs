@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.IO;
 using System.Linq;
-using Obvivo.Comms.Core.Debug;
 using static Obvivo.Comms.Core.DataFabric.Constants;
 using static Obvivo.Comms.Core.DataFabric.Enums;
 

@@ -1,5 +1,3 @@
-using Gurux.DLMS.Objects;
-using Gurux.DLMS.Objects.Enums;
 using System;
 using System.IO;
 using System.Xml.Serialization;

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
-using Obvivo.Comms.Core.Debug;
 using static Obvivo.Comms.Core.DataFabric.Constants;
 using static Obvivo.Comms.Core.DataFabric.Enums;
 

@@ -4,13 +4,9 @@ using System.IO;
 using System.Numerics;
 using System.Text;
 using Obvivo.Comms.Core;
-using static Obvivo.Comms.Core.License.ObvivoWinformHelpers;
-using static Obvivo.Comms.Core.Udp.Udp_h;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using Obvivo.Comms.Core.Twacs;
 using System.Net.NetworkInformation;
-using KeyManager.MAUI;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -4,7 +4,6 @@ namespace Obvivo.Comms.Core.DataFabric;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using PelmelioAPI.Entities;
 
 public partial class PARAM
 {

@@ -1,8 +1,4 @@
-using Gurux.DLMS;
-using Gurux.DLMS.Objects;
-using Gurux.DLMS.Secure;
 using System;
-using Obvivo.Comms.PelmelioAPI.Core.DataFabric;
 
 namespace Obvivo.Comms.Core.DataFabric;
 

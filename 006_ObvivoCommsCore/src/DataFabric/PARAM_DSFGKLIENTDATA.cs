@@ -1,9 +1,5 @@
-using Gurux.DLMS;
-using Gurux.DLMS.Objects;
-using Gurux.DLMS.Secure;
 using System.IO;
 using System.Text;
-using Obvivo.Comms.PelmelioAPI.Core.DataFabric;
 
 namespace Obvivo.Comms.Core.DataFabric;
 

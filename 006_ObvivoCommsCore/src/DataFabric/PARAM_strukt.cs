@@ -1,12 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Obvivo.Comms.Core.DataFabric.Zarizeni.Obleacka;
-using Obvivo.Comms.Core.DataFabric.GSX;
-using Obvivo.Comms.Core.DataFabric.GSE;
-using Obvivo.Comms.Core.DataFabric.GSP;
-using Obvivo.Comms.Core.DataFabric.GPOHL;
-using Obvivo.Comms.Core.Etc;
 using static Obvivo.Comms.Core.DataFabric.PARAM.TreeStructure;
 
 namespace Obvivo.Comms.Core.DataFabric

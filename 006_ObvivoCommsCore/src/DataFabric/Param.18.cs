@@ -1,15 +1,8 @@
-using Gurux.DLMS;
 using System;
 using System.IO;
 using System.Text;
 using System.Xml.Serialization;
-using Obvivo.Comms.Core.Client;
-using Obvivo.Comms.Core.EDT;
-using Obvivo.Comms.Core.Enums;
-using Obvivo.Comms.Core.Exceptions;
-using Obvivo.Comms.Core.PRTCL;
-using Obvivo.Comms.Core.PRTCL.DLMS;
-using Obvivo.Comms.Core.PRTCL.Modbus;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

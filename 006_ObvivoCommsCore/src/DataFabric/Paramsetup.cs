@@ -5,10 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using AHoHASP;
-using Gurux.DLMS.Enums;
-using Gurux.DLMS.Objects.Enums;
 using KeyManager;
-using Obvivo.Comms.Core.DataFabric.Classes;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.DataFabric.Enums;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.Enums;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using System.Xml.Serialization;
 
 namespace Obvivo.Comms.Core.DataFabric

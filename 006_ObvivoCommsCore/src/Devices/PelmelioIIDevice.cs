@@ -1,9 +1,8 @@
-using AHoHASP.HASP;
+using static AHoHASP.HASP;
 using KeyManager;
 using System;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.Devices.BASIC;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Protocols;
 using static AHoHASP.HASP.HASP_Info;
 using static Obvivo.Comms.Core.Devices.Enums;

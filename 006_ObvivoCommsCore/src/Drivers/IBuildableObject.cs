@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.Devices;
 using Obvivo.Comms.Core.Logs;
-using Obvivo.Comms.Core.Helpers;
 
 namespace Obvivo.Comms.Core.Drivers
 {

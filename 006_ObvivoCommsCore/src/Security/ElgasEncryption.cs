@@ -5,7 +5,7 @@ using KeyManager;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.Devices;
 using Obvivo.Comms.Core.Drivers.ElgasII;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.Security
 {

@@ -3,7 +3,7 @@ using KeyManager;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
 using Obvivo.Comms.Core.Devices;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 using static AHoHASP.HASP;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
-using Obvivo.Comms.Core.Interfaces;
 
 namespace Obvivo.Comms.Core.DataFabric.Battery
 {

@@ -1,17 +1,12 @@
 using System;
-using System.IO.Ports;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Communication;
 using System.IO;
-using Obvivo.Comms.Core.Local;
 using KeyManager;
 using Microsoft.Win32;
-using Obvivo.Comms.Core.Services;
-using Resources;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 using Obvivo.Comms.Core.DataFabric;
 using System.Security.Cryptography.X509Certificates;
-using System.Data.SqlClient;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII
 {

@@ -1,19 +1,12 @@
 using System;
 using System.IO;
-using System.IO.Ports;
 using System.Linq;
 using System.Resources;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
-using Gurux.DLMS;
-using Gurux.DLMS.Enums;
-using Gurux.DLMS.Objects;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.DataFabric.PARAM.ExtensionTypes;
-using Obvivo.Comms.Core.Drivers.ElgasII.ExtensionTypes;
-using Obvivo.Comms.Core.Resources;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 // ReSharper disable CheckNamespace
 
 // ReSharper disable StringLiteralTypo

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Cryptography;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Drivers;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII
 {

@@ -4,11 +4,7 @@ using System.Linq;
 using System.Text;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.DataFabric.PROTOCOL;
-using Obvivo.Comms.Core.Drivers.ElgasII.AlarmData;
-using Obvivo.Comms.Core.Drivers.ElgasII.Archive;
-using Obvivo.Comms.Core.Drivers.ElgasII.ChangeParametr;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Drivers.ElgasII.ReadData;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII

@@ -5,11 +5,9 @@ using System.Linq;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.DataFabric.Utils;
 using Obvivo.Comms.Core.Devices;
 using Obvivo.Comms.Core.Protocols;
 using Obvivo.Comms.Core.Drivers.ElgasII.ReadData;
-using Obvivo.Comms.Core.Utils;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII
 {

@@ -5,7 +5,7 @@ using System.IO;
 using System.Text;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Drivers.ElgasII.ReadData;
 using Obvivo.Comms.Core.Logs;
 #endregion

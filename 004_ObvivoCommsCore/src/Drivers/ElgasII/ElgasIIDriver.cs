@@ -1,11 +1,10 @@
 using System;
 using System.Linq;
 using System.Text;
-using System.IO.Ports;
 using System.Net.Sockets;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Devices;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII

@@ -1,6 +1,6 @@
 using Obvivo.Comms.Core.Protocols;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {

@@ -1,8 +1,7 @@
 using System;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.Protocols.DlmsProtocol;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Drivers.PelmelioII.ReadData;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII

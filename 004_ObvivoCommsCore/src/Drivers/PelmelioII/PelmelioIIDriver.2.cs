@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Ports;
 using System.Threading;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.Drivers.Elgius.ElgOptical;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Protocols;
 using Gurux.DLMS.Objects;
 using Gurux.DLMS;

@@ -2,25 +2,12 @@ using System;
 using System.Linq;
 using System.Text;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Communication.CommunicationPorts;
-using Obvivo.Comms.Core.Communication.DeviceCommands;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.Drivers.PelmelioII.BroadcastData;
-using Obvivo.Comms.Core.Drivers.PelmelioII.DeviceSettingData;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Drivers.PelmelioII.ReadData;
 using Obvivo.Comms.Core.Devices;
-using Obvivo.Comms.Core.DataFabric.EventModule;
-using Obvivo.Comms.Core.DataFabric.MeasureModule;
-using System.IO.Ports;
-using Obvivo.Comms.Core.DataFabric.EventModule.WorksWithEventHeader;
 using System.Threading;
-using Obvivo.Comms.Core.Devices.SecondGenerationPelmelioIIProtocol;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.Communication.CommunicationPorts.Pelmelio_SPN;
-using Obvivo.Comms.Core.DataFabric.EventModule.WorksWithEventBody;
-using Obvivo.Comms.Core.DataFabric.SubModule;
-using Obvivo.Comms.Core.DataFabric.GPRS;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using System.IO;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII

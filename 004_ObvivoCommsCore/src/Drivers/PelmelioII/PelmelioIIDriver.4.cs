@@ -4,15 +4,11 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.IO;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Common;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Drivers.PelmelioII.ReadData;
 using Obvivo.Comms.Core.DataFabric;
 using Obvivo.Comms.Core.Drivers.PelmelioII;
-using Obvivo.Comms.Core.Drivers.Pelmelio.PelmelioLI;
-using Obvivo.Comms.Core.Drivers.Elcor.ElcorLI;
-using AHoHASP.HASP;
-using Gurux.DLMS.Objects.Enums;
+using static AHoHASP.HASP;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {

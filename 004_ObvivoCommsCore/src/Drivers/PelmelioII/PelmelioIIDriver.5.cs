@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Obvivo.Comms.Core.Attributes;
-using Obvivo.Comms.Core.DataFabric.DejaVu;
-using Obvivo.Comms.Core.DataFabric.DejaVu.Translators;
 using Obvivo.Comms.Core.Drivers.PelmelioII.ReadData;
 using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Communication;
 using System.Data;
-using Obvivo.Comms.Core.HelperApplication;
 using System.IO;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII

@@ -1,14 +1,8 @@
 using System;
 using System.IO;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Communication.Fault;
-using Obvivo.Comms.Core.Communication.Fault.Handler;
-using Obvivo.Comms.Core.Drivers.PelmelioII.Command;
 using Obvivo.Comms.Core.Drivers.PelmelioII.ReadData;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.Drivers.PelmelioII.Settings;
-using ResourceLibrary;
-using Obvivo.Comms.Core.Helpers;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {

@@ -1,15 +1,6 @@
 using KeyManager;
-using Obvivo.Comms.Core.Drayvery;
-using Log;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using ObvivoException;
-using Obvivo.Comms.Core.DataFabric.PARAMSTAV;
-using Gurux.DLMS.Enums;
-using Obvivo.Comms.Core.DataFabric.STATUS;
-using Obvivo.Comms.Core.Settings;
-using Gurux.DLMS.Objects;
-using Obvivo.Comms.Core.Infrastructure;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {

@@ -5,23 +5,12 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using AHoHASP.HASP;
+using static AHoHASP.HASP;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.EdmModel;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Drivers.PelmelioII.ReadData;
-using Obvivo.Comms.Core.Units;
-using Obvivo.Comms.Core.Utils;
-using Obvivo.Models;
-using Obvivo.Models.GasmeterConcentrator;
-using Obvivo.Models.ViesmannHeatpump;
-using static Obvivo.Comms.Core.Drivers.PelmelioII.Prepare;
 using static Obvivo.Comms.Core.Drivers.PelmelioII.Enums;
-using hasresp;
-using Gurux.DLMS.Objects;
-using Obvivo.Comms.Core.Drivers.PelmelioII.WriteData;
-using Obvivo.Comms.Core.DataFabric.PARAM.KRYTKOVEPROTOKOLY;
 using System.Collections.Generic;
 
 #endregion using

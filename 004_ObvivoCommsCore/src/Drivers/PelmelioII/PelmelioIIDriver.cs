@@ -8,7 +8,7 @@ using Gurux.DLMS.Objects;
 using Gurux.DLMS.Objects.Enums;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Devices;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII {

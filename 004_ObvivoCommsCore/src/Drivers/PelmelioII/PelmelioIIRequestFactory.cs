@@ -9,8 +9,7 @@ using Obvivo.Comms.Core.Devices;
 using Obvivo.Comms.Core.Security;
 using Obvivo.Comms.Core.Communication;
 using System.Text.RegularExpressions;
-using Obvivo.Comms.Core.Common;
-using AHoHASP.HASP;
+using static AHoHASP.HASP;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {

@@ -1,9 +1,6 @@
 using AHoHASP;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.DataFabric.Winston;
-using Obvivo.Comms.Core.PARAM;
-using Gurux.DLMS;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using System.Linq.Expressions;
 using System.Runtime.InteropServices;
 using Obvivo.Comms.Core.Communication;

@@ -2,9 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Utils;
 using static Obvivo.Comms.Core.Enums;
 using Obvivo.Comms.Core.Drivers.ElgasII.ReadData;
 

@@ -1,19 +1,14 @@
-using Obvivo.Comms.Core.Cryptography;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Devices;
 using Obvivo.Comms.Core.Protocols;
 using System;
 using System.Data;
 using System.Text;
 using System.Linq;
-using Obvivo.Comms.Core.DataFabric.Elgas;
-using Gurux.DLMS;
 using Obvivo.Comms.Core.Communication;
 using System.Security.Cryptography;
-using Obvivo.Comms.Core.PARAM;
 using System.Runtime.InteropServices;
-using static Obvivo.Comms.Core.DataFabric.PARAM.MatricRDC;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII
 {

@@ -1,6 +1,6 @@
 using System.IO;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII
 {

@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using Gurux.DLMS.Secure;
 using System.Threading;
-using ResourceStringLibrary;
 using Enums;
 using AHoHASP;
 using System.Collections.Generic;
@@ -11,8 +9,7 @@ using Obvivo.Comms.Core.Devices;
 using Obvivo.Comms.Core.DataFabric;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Gurux.DLMS;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII {
     /// <summary>

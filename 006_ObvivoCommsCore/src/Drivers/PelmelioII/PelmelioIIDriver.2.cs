@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Security.Cryptography;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Communication.Standard;
-using Obvivo.Comms.Core.Communication.PelmelioII;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.Resources;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {

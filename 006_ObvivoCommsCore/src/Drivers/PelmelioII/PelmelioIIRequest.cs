@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Resources;
 using System.Text;
-using AHoHASP.HASP;
+using static AHoHASP.HASP;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.DataFabric.PARAM;

@@ -1,5 +1,5 @@
 using System;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
 {

@@ -1,4 +1,4 @@
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
 {

@@ -1,6 +1,6 @@
 using System.IO;
 using Obvivo.Comms.Core.DataFabric;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
 {

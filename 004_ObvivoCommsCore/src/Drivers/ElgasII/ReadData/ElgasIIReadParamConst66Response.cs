@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obvivo.Comms.Core.DataFabric.PARAM;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.DataFabric.PARAM;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
 {

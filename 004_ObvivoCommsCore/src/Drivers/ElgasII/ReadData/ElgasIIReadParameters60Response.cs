@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 using Obvivo.Comms.Core.DataFabric;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
 {

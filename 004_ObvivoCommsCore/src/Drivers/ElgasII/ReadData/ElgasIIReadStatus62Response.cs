@@ -1,6 +1,6 @@
 using System;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Enums;
+using static Obvivo.Comms.Core.Enums;
 using Obvivo.Comms.Core.DataFabric;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData

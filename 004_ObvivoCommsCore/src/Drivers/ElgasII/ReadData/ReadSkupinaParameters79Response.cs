@@ -1,5 +1,5 @@
 using System;
-using Obvivo.Comms.Core.DataFabric.PARAMGROUP;
+using static Obvivo.Comms.Core.DataFabric.PARAMGROUP;
 using System.IO;
 using Obvivo.Comms.Core.DataFabric;
 

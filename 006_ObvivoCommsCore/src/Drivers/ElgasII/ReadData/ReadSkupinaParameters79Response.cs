@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using Obvivo.Comms.Core.DataFabric.PARAMGROUP;
+using static Obvivo.Comms.Core.DataFabric.PARAMGROUP;
 
 namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
 {
