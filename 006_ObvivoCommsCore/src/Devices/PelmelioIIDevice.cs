@@ -5,7 +5,9 @@ using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Protocols;
 using static AHoHASP.HASP.HASP_Info;
-using static Obvivo.Comms.Core.Devices.Enums;
+using static Obvivo.Comms.Core.Enums;
+using PROTOCOLS = Obvivo.Comms.Core.Enums.PROTOCOLS;
+using OEM_Version = Obvivo.Comms.Core.Enums.OEM_Version;
 using static Obvivo.Comms.Core.Protocols.PelmelioIIProtocol;
 
 namespace Obvivo.Comms.Core.Devices

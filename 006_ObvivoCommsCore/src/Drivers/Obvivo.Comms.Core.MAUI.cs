@@ -44,8 +44,8 @@ namespace Obvivo.Comms.Core.Drivers
         void Write_Actual_Value(Obvivo.Comms.Core.DataFabric.PARAM.ActualNodeStructure actualNode, double value);
         void Write_Actual_Value(Obvivo.Comms.Core.DataFabric.PARAM.ActualNodeStructure actualNode, double value, Obvivo.Comms.Core.DataFabric.PARAM.ActualValueSetup.TYPEVALUE typeValue);
         void Execute_Command(Obvivo.Comms.Core.Drivers.PelmelioII.COMMAND command, Obvivo.Comms.Core.Drivers.PelmelioII.SUB_COMMAND subCommand);
-        void New_Battery(Obvivo.Comms.Core.Drivers.Enums.BATT_TYPE battType);
-        void New_Battery_Modem(Obvivo.Comms.Core.Drivers.Enums.BATT_TYPE battType);
+        void New_Battery(Obvivo.Comms.Core.Enums.BATT_TYPE battType);
+        void New_Battery_Modem(Obvivo.Comms.Core.Enums.BATT_TYPE battType);
         void Reset_Device();
         Obvivo.Comms.Core.Drivers.structReadData Download_FW(string fileName);
         System.DateTime Read_Time();
@@ -75,14 +75,14 @@ namespace Obvivo.Comms.Core.Drivers
     /// </summary>
     public interface INack : Obvivo.Comms.Core.Drivers.IBuildableObject
     {
-        Obvivo.Comms.Core.Drivers.Enums.TYPEERRORCOMMUNICATION Code { get; set; }
+        Obvivo.Comms.Core.Enums.TYPEERRORCOMMUNICATION Code { get; set; }
         Obvivo.Comms.Core.Drivers.PelmelioII.PacketGroup PacketGroup { get; set; }
         string Description { get; }
         /// <summary>
         /// ExpectedPacketId is the group the request was sent under, and the raw reply bytes are
         /// classified against it.
         /// </summary>
-        Obvivo.Comms.Core.Drivers.Enums.TYPEERRORCOMMUNICATION GetTypeError(byte[] readDataBytes, Obvivo.Comms.Core.Drivers.PelmelioII.PacketGroup ExpectedPacketId);
+        Obvivo.Comms.Core.Enums.TYPEERRORCOMMUNICATION GetTypeError(byte[] readDataBytes, Obvivo.Comms.Core.Drivers.PelmelioII.PacketGroup ExpectedPacketId);
         void CheckRequestResponseData(byte[] request, byte[] response);
     }
 }

@@ -8,9 +8,9 @@ using static Obvivo.Comms.Core.Enums;
 using Obvivo.Comms.Core.DataFabric;
 using System.Security.Cryptography.X509Certificates;
 
-namespace Obvivo.Comms.Core.Drivers.ElgasII
+namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {
-    public partial class ElgasIIDriver : IDeviceDriver
+    public partial class PelmelioIIDriver : IDeviceDriver
     {
         private void NactiParametryModulu(ZARIZENIDATA zarizeni, bool jeZkraceneCteni)
         {

@@ -8,9 +8,9 @@ using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Drivers;
 using static Obvivo.Comms.Core.Enums;
 
-namespace Obvivo.Comms.Core.Drivers.ElgasII
+namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {
-    public partial class ElgasIIDriver : IDeviceDriver
+    public partial class PelmelioIIDriver : IDeviceDriver
     {
         /// <summary>
         /// Compares one archive's layout in two configuration trees. DELKA means the record length

@@ -7,11 +7,11 @@ using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Devices;
 using Obvivo.Comms.Core.Protocols;
-using Obvivo.Comms.Core.Drivers.ElgasII.ReadData;
+using Obvivo.Comms.Core.Drivers.PelmelioII.ReadData;
 
-namespace Obvivo.Comms.Core.Drivers.ElgasII
+namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {
-    public partial class ElgasIIDriver : IDeviceDriver
+    public partial class PelmelioIIDriver : IDeviceDriver
     {
         /// <summary>
         /// Reads the module configuration in chunks until the response reports 100 percent. Each
@@ -19,15 +19,15 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
         /// </summary>
         private MODULYINFO ReadConfigurationModules7E()
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("READING_CONFIGURATION_MODULES_PROGRESS");
+            progressInfo.Action = ResourceString.GetString("READING_CONFIGURATION_MODULES_PROGRESS");
             // The 32 bytes leave room in each packet for protocol overhead.
-            var response = new ElgasIIReadConfigurationModules7EResponse(requestFactory.elgasIIDevice.MaxDataLength - 32);
+            var response = new PelmelioIIReadConfigurationModules7EResponse(requestFactory.pelmelioIIDevice.MaxDataLength - 32);
             do
             {
-                var request = requestFactory.CreateElgasIIProtocol(response.Query(), PacketGroup.ReadConfigurationModules7E);
-                var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadConfigurationModules7E);
+                var request = requestFactory.CreatePelmelioIIProtocol(response.Query(), PacketGroup.ReadConfigurationModules7E);
+                var cmd = commandDataFactory.CreateCommandData(request, PacketGroup.ReadConfigurationModules7E);
 
-                deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+                deviceCommandExecutor.Execute(response, cmd, progressInfo);
             } while (response.Percent < 100);
 
             return response.Moduly;
@@ -35,67 +35,67 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
 
         private VyrobniInformaceFabric ReadVyrInfoPartner7F()
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("READING_PROGRESS");
-            var response = new ElgasIIReadSerialNumberPartner7FResponse();
-            var request = requestFactory.CreateElgasIIProtocol(PacketGroup.ReadVyrInfoPartner7F);
-            var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadVyrInfoPartner7F);
-            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            progressInfo.Action = ResourceString.GetString("READING_PROGRESS");
+            var response = new PelmelioIIReadSerialNumberPartner7FResponse();
+            var request = requestFactory.CreatePelmelioIIProtocol(PacketGroup.ReadVyrInfoPartner7F);
+            var cmd = commandDataFactory.CreateCommandData(request, PacketGroup.ReadVyrInfoPartner7F);
+            deviceCommandExecutor.Execute(response, cmd, progressInfo);
             return response.fabric;
         }
 
         private VyrobniInformaceFabric ReadVyrInfo92()
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("READING_PROGRESS");
-            var response = new ElgasIIReadSerialNumber92Response();
-            var request = requestFactory.CreateElgasIIProtocol(PacketGroup.ReadVyrInfo92);
-            var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadVyrInfo92);
-            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            progressInfo.Action = ResourceString.GetString("READING_PROGRESS");
+            var response = new PelmelioIIReadSerialNumber92Response();
+            var request = requestFactory.CreatePelmelioIIProtocol(PacketGroup.ReadVyrInfo92);
+            var cmd = commandDataFactory.CreateCommandData(request, PacketGroup.ReadVyrInfo92);
+            deviceCommandExecutor.Execute(response, cmd, progressInfo);
             return response.fabric;
         }
 
         private byte[] WriteVyrInfoPartner8F(VyrobniInformaceFabric VyrInfo)
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("WRITING_PROGRESS");
+            progressInfo.Action = ResourceString.GetString("WRITING_PROGRESS");
             // The device type is stamped into the factory info before it is serialized, so the
             // written record always carries the current device type.
-            VyrInfo.SetTypPristroje(requestFactory.elgasIIDevice.ConstParam.Typ);
-            var response = new ElgasIIWriteSerialNumberPartner8FResponse();
-            var request = requestFactory.CreateElgasIIProtocol(VyrInfo.Serialize(), PacketGroup.WriteVyrInfoPartner8F);
-            var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.WriteVyrInfoPartner8F);
-            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            VyrInfo.SetTypPristroje(requestFactory.pelmelioIIDevice.ConstParam.Typ);
+            var response = new PelmelioIIWriteSerialNumberPartner8FResponse();
+            var request = requestFactory.CreatePelmelioIIProtocol(VyrInfo.Serialize(), PacketGroup.WriteVyrInfoPartner8F);
+            var cmd = commandDataFactory.CreateCommandData(request, PacketGroup.WriteVyrInfoPartner8F);
+            deviceCommandExecutor.Execute(response, cmd, progressInfo);
             return response.Data;
         }
 
         private byte[] WriteVyrInfo6A(VyrobniInformaceFabric VyrInfo)
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("WRITING_PROGRESS");
-            VyrInfo.SetTypPristroje(requestFactory.elgasIIDevice.ConstParam.Typ);
-            var response = new ElgasIIWriteSerialNumber6AResponse();
-            var request = requestFactory.CreateElgasIIProtocol(VyrInfo.Serialize(), PacketGroup.WriteVyrInfo6A);
-            var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.WriteVyrInfo6A);
-            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            progressInfo.Action = ResourceString.GetString("WRITING_PROGRESS");
+            VyrInfo.SetTypPristroje(requestFactory.pelmelioIIDevice.ConstParam.Typ);
+            var response = new PelmelioIIWriteSerialNumber6AResponse();
+            var request = requestFactory.CreatePelmelioIIProtocol(VyrInfo.Serialize(), PacketGroup.WriteVyrInfo6A);
+            var cmd = commandDataFactory.CreateCommandData(request, PacketGroup.WriteVyrInfo6A);
+            deviceCommandExecutor.Execute(response, cmd, progressInfo);
             return response.Data;
         }
 
         private byte[] WriteFactoryIdentif7A(string factoryIdent)
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("WRITING_PROGRESS");
+            progressInfo.Action = ResourceString.GetString("WRITING_PROGRESS");
             // The payload is fixed at 17 bytes. A longer identifier plus suffix is truncated, and
             // a shorter one is padded with zero bytes.
             var array = System.Text.Encoding.UTF8.GetBytes(factoryIdent + "INITIALIZATION_COMPLETED");
             Array.Resize(ref array, 17);
-            var response = new ElgasIIWriteSerialNumber7AResponse();
-            var request = requestFactory.CreateElgasIIProtocol(array, PacketGroup.WriteFactoryIdentif7A);
-            var cmd = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.WriteFactoryIdentif7A);
-            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            var response = new PelmelioIIWriteSerialNumber7AResponse();
+            var request = requestFactory.CreatePelmelioIIProtocol(array, PacketGroup.WriteFactoryIdentif7A);
+            var cmd = commandDataFactory.CreateCommandData(request, PacketGroup.WriteFactoryIdentif7A);
+            deviceCommandExecutor.Execute(response, cmd, progressInfo);
             return response.Data;
         }
 
         public REGISTRACEGPRSDATA ReadDeviceCryOut()
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("READING_PROGRESS");
-            var readresp = new ElgasIIReadModemInfo87Response();
-            var decorator = new ElgasIIReadModemInfo87ResponseDecorator(readresp);
+            progressInfo.Action = ResourceString.GetString("READING_PROGRESS");
+            var readresp = new PelmelioIIReadModemInfo87Response();
+            var decorator = new PelmelioIIReadModemInfo87ResponseDecorator(readresp);
 
             // Reads twice the length of a registration record, so a whole call-in message fits
             // even with protocol framing around it.
@@ -103,7 +103,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
             deviceCommandExecutor.WriteLog(resp, "");
             var protocols = new ICommunicationProtocol[]
             {
-                new ElgasIIProtocol(),
+                new PelmelioIIProtocol(),
                 new ModbusProtocol(),
                 new DSFGProtocol(),
                 new DLMSProtocol(),
@@ -175,24 +175,24 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
             var comminterface = deviceCommandExecutor.communicationCommandExecutor;
             if (BaudRate != 0)
                 comminterface.CommunicationInterface.BaudRate = BaudRate;
-            requestFactory.elgasIIDevice.Address = newAddress;
-            requestFactory.elgasIIDevice.Port = newPort;
-            requestFactory.elgasIIDevice.ProtocolType = newProtokol;
-            requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine = dje_zWTULUQMTGWX6SRJZVAH24_ejd.MaxReadingErrorsCountInLine;
+            requestFactory.pelmelioIIDevice.Address = newAddress;
+            requestFactory.pelmelioIIDevice.Port = newPort;
+            requestFactory.pelmelioIIDevice.ProtocolType = newProtokol;
+            requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine = deviceBackup.MaxReadingErrorsCountInLine;
 
             var protocol = new DeviceDriverFactory()
-                .CreateCommunicationProtocol(requestFactory.elgasIIDevice);
+                .CreateCommunicationProtocol(requestFactory.pelmelioIIDevice);
 
             deviceCommandExecutor = new DeviceCommandExecutor(
                 comminterface,
                 protocol,
                 new ReadDataControllerFactory(),
                 comminterface.Logger,
-                requestFactory.elgasIIDevice);
-            deviceCommandExecutor.OnUserRequest += dje_zNLFVKGCGG7WH692_ejd;
+                requestFactory.pelmelioIIDevice);
+            deviceCommandExecutor.OnUserRequest += userRequest;
             deviceCommandExecutor.Reset();
 
-            dje_zYQNBJSPJSKZH2H2_ejd = new ElgasIICommandDataFactory(protocol, requestFactory.elgasIIDevice);
+            commandDataFactory = new PelmelioIICommandDataFactory(protocol, requestFactory.pelmelioIIDevice);
         }
 
         /// <summary>
@@ -201,10 +201,10 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
         /// </summary>
         public void SwitchPopProtocol(Enums.PROTOCOLS newProtokol, int BaudRate, ushort? newAddress, byte? newPort)
         {
-            dje_zWTULUQMTGWX6SRJZVAH24_ejd.Address = newAddress;
-            dje_zWTULUQMTGWX6SRJZVAH24_ejd.Port = newPort;
-            dje_zWTULUQMTGWX6SRJZVAH24_ejd.ProtocolType = newProtokol;
-            dje_zWTULUQMTGWX6SRJZVAH24_ejd.MaxReadingErrorsCountInLine = dje_zWTULUQMTGWX6SRJZVAH24_ejd.MaxReadingErrorsCountInLine;
+            deviceBackup.Address = newAddress;
+            deviceBackup.Port = newPort;
+            deviceBackup.ProtocolType = newProtokol;
+            deviceBackup.MaxReadingErrorsCountInLine = deviceBackup.MaxReadingErrorsCountInLine;
         }
 
         /// <summary>
@@ -215,24 +215,24 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
         public void SwitchProtocolPop()
         {
             var comminterface = deviceCommandExecutor.communicationCommandExecutor;
-            if (requestFactory.elgasIIDevice.ProtocolType == dje_zWTULUQMTGWX6SRJZVAH24_ejd.ProtocolType
-                && comminterface.CommunicationInterface.BaudRate == dje_z84LJCLHSH9B5ZLV3MJYDW_ejd)
+            if (requestFactory.pelmelioIIDevice.ProtocolType == deviceBackup.ProtocolType
+                && comminterface.CommunicationInterface.BaudRate == baudRate)
                 deviceCommandExecutor.Reset();
             else
-                SwitchProtocol(dje_zWTULUQMTGWX6SRJZVAH24_ejd.ProtocolType, dje_z84LJCLHSH9B5ZLV3MJYDW_ejd, dje_zWTULUQMTGWX6SRJZVAH24_ejd.Address.GetValueOrDefault(),
-                               dje_zWTULUQMTGWX6SRJZVAH24_ejd.Port.GetValueOrDefault());
+                SwitchProtocol(deviceBackup.ProtocolType, baudRate, deviceBackup.Address.GetValueOrDefault(),
+                               deviceBackup.Port.GetValueOrDefault());
         }
 
         private byte[] DSFG_Mereni(string vypis)
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("READING_PROGRESS_DSFG");
+            progressInfo.Action = ResourceString.GetString("READING_PROGRESS_DSFG");
             var driver = new DSFGProtocol();
             var response = new DSFGNative();
             // Sends the listing text as ASCII, framed by the DSFG begin and end bytes, and returns
             // the raw reply.
-            var parameters = new ElgasIIRequestBase(System.Text.Encoding.ASCII.GetBytes(vypis));
+            var parameters = new PelmelioIIRequestBase(System.Text.Encoding.ASCII.GetBytes(vypis));
             var cmd = new CommunicationCommandData(parameters, driver.BeginByte, new[] { driver.EndByte }, PacketGroup.None);
-            deviceCommandExecutor.Execute(response, cmd, dje_zT4RKAQWU_ejd);
+            deviceCommandExecutor.Execute(response, cmd, progressInfo);
             return response.Data;
         }
 

@@ -10,9 +10,9 @@ using Obvivo.Comms.Core.Drivers.ElgasII.ReadData;
 using Obvivo.Comms.Core.Logs;
 #endregion
 
-namespace Obvivo.Comms.Core.Drivers.ElgasII
+namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {
-    public partial class ElgasIIDriver : IDeviceDriver
+    public partial class PelmelioIIDriver : IDeviceDriver
     {
 
         #region public methods

@@ -1,4 +1,4 @@
-namespace Obvivo.Comms.Core.Drivers.ElgasII {
-    public partial class ElgasIIDriver : IDeviceDriver {
+namespace Obvivo.Comms.Core.Drivers.PelmelioII {
+    public partial class PelmelioIIDriver : IDeviceDriver {
     }
 }

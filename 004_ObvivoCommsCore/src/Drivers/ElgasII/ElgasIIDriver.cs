@@ -7,9 +7,9 @@ using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Devices;
 
-namespace Obvivo.Comms.Core.Drivers.ElgasII
+namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {
-    public partial class ElgasIIDriver : IDeviceDriver
+    public partial class PelmelioIIDriver : IDeviceDriver
     {
 
         #region HLAVNI METODA

@@ -1,4 +1,4 @@
-namespace Obvivo.Comms.Core.Drivers.ElgasII
+namespace Obvivo.Comms.Core.DataFabric
 {
     /// <summary>
     /// Value type, so copies carry their own Password reference and ID; default has null Password.

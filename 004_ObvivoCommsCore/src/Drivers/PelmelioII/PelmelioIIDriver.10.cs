@@ -417,7 +417,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 }
                 catch (Exception ex)
                 {
-                    dje_zXHURY9C2_ejd = ex;
+                    lastException = ex;
                     result.error = ex;
                     Break_Operation(ex);
                     if (requestFactory.pelmelioIIDevice.RaiseException)
@@ -436,7 +436,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 // The exception caught in this call takes priority over the generic break error.
                 // The field is never cleared here, so an exception from an earlier call can also
                 // be reported.
-                result.error = dje_zXHURY9C2_ejd != null ? dje_zXHURY9C2_ejd : new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
+                result.error = lastException != null ? lastException : new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
 
                 switch (command)
                 {
@@ -547,7 +547,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             }
             // END_VANILLA is always raised, with no error type, even on failure or a cut-off
             // session. Listeners must read result.error to see the outcome.
-            CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.END_VANILLA, Enums.TYPEERRORCOMMUNICATION.NONE, null, progressInfo: dje_zT4RKAQWU_ejd));
+            CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.END_VANILLA, Enums.TYPEERRORCOMMUNICATION.NONE, null, progressInfo: progressInfo));
             return result;
         }
     }

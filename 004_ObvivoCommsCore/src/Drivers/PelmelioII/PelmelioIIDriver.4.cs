@@ -20,7 +20,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 		///</summary>
         private SYSTEMDATAKONST ReadParamConst66()
         {
-            ProgressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_READ_ZD_CONST);
+            progressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_READ_ZD_CONST);
 			// The payload per packet is the device maximum minus 32 bytes kept for framing. The
 			// response splits the transfer into chunks and reports Percent. For example, a
 			// MaxDataLength of 256 allows 224 data bytes per request.
@@ -32,8 +32,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 			{
 				ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(response.Query(), PacketGroup.ReadParamConst66);
 				ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadParamConst66);
-				deviceCommandExecutor.Execute(response, commandData, ProgressInfo);
-				ProgressInfo.Start(response.Percent);
+				deviceCommandExecutor.Execute(response, commandData, progressInfo);
+				progressInfo.Start(response.Percent);
 			} while (response.Percent < 100);
 
 
@@ -71,15 +71,15 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 		///</summary>
         private PelmelioIIReadParameters60Response ReadParameters60(SYSTEMDATAKONST sC)
         {
-			ProgressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_READ_PARAM);
+			progressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_READ_PARAM);
 			PelmelioIIReadParameters60Response response = new PelmelioIIReadParameters60Response(sC, requestFactory.pelmelioIIDevice.MaxDataLength - 32);
 
 			do
 			{
 				ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(response.Query(), PacketGroup.ReadParameters60);
 				ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadParameters60);
-				deviceCommandExecutor.Execute(response, commandData, ProgressInfo);
-				ProgressInfo.Start(response.Percent);
+				deviceCommandExecutor.Execute(response, commandData, progressInfo);
+				progressInfo.Start(response.Percent);
 			} while (response.Percent < 100);
 
 			return response;
@@ -91,15 +91,15 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 		///</summary>
         private void WriteParameters61(byte[] buffWrite)
         {
-            ProgressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_WRITE_DATA);
+            progressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_WRITE_DATA);
 			PelmelioIIWriteParameters61Response response = new PelmelioIIWriteParameters61Response(buffWrite, requestFactory.pelmelioIIDevice.MaxDataLength - 32);
 
 			do
 			{
 				ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(response.Query(), PacketGroup.WriteParameters61);
 				ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.WriteParameters61);
-				deviceCommandExecutor.Execute(response, commandData, ProgressInfo);
-				ProgressInfo.Start(response.Percent);
+				deviceCommandExecutor.Execute(response, commandData, progressInfo);
+				progressInfo.Start(response.Percent);
 			} while (response.Percent < 100);
 		}
 
@@ -109,15 +109,15 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 		///</summary>
         private SCADA ReadParametersSCADA70()
         {
-            ProgressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_READ_PARAM);
+            progressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_READ_PARAM);
 			ReadParametersSCADA70Response response = new ReadParametersSCADA70Response(requestFactory.pelmelioIIDevice.MaxDataLength - 32);
 
 			do
 			{
 				ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(response.Query(), PacketGroup.ReadParametersSCADA70);
 				ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadParametersSCADA70);
-				deviceCommandExecutor.Execute(response, commandData, ProgressInfo);
-				ProgressInfo.Start(response.Percent);
+				deviceCommandExecutor.Execute(response, commandData, progressInfo);
+				progressInfo.Start(response.Percent);
 			} while (response.Percent < 100);
 
 			return response.scada;
@@ -131,11 +131,11 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         ///</summary>
         private void PelmelioIISynchroTime71(SYNCHRONIZACECASU dtPC)
         {
-			ProgressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_SYNCHRONIZACE_CASU);
+			progressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_SYNCHRONIZACE_CASU);
 			ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(dtPC.Serialize(), PacketGroup.SynchronTime71);
             ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.SynchronTime71);
-			deviceCommandExecutor.Execute(new PelmelioIIReadSynchronTime71Response(), commandData, ProgressInfo);
-			ProgressInfo.Finish();
+			deviceCommandExecutor.Execute(new PelmelioIIReadSynchronTime71Response(), commandData, progressInfo);
+			progressInfo.Finish();
         }
 
         //--------------------------------------------------
@@ -144,11 +144,11 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 		/// </summary>
         private object PelmelioIIReadSkupinaParameters79(byte lObjekt, byte lParametr)
         {
-			ProgressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_READ_PARAM);
+			progressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_READ_PARAM);
 			ReadSkupinaParameters79Response response = new ReadSkupinaParameters79Response(lObjekt, lParametr, null);
 			ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(response.Query(), PacketGroup.ReadSkupinaParameters79);
 			ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadSkupinaParameters79);
-			deviceCommandExecutor.Execute(response, commandData, ProgressInfo);
+			deviceCommandExecutor.Execute(response, commandData, progressInfo);
 			return response.GetObject();
 		}
 
@@ -158,13 +158,13 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 		/// </summary>
 		private bool PelmelioIIWriteSkupinaParameters79(byte lObjekt, byte lParametr, object lPointer)
 		{
-			ProgressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_WRITE_DATA);
+			progressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_WRITE_DATA);
 			ReadSkupinaParameters79Response response = new ReadSkupinaParameters79Response(lObjekt, lParametr, lPointer);
 			// The same response type is used as for reading, but the request goes out under the
 			// write packet group 77 and carries the serialized value.
 			ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(response.Serialize(), PacketGroup.WriteSkupinaParameters77);
 			ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.WriteSkupinaParameters77);
-			deviceCommandExecutor.Execute(response, commandData, ProgressInfo);
+			deviceCommandExecutor.Execute(response, commandData, progressInfo);
 			return response.Status;
 		}
 
@@ -213,7 +213,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             // Request layout: memory byte, 4-byte address, 2-byte length, written by BinaryWriter
             // in little-endian order.
             BinaryWriter bw = new BinaryWriter(new MemoryStream());
-            ProgressInfo.Action = string.Format(ResourceString.GetString(Enums.RESOURCESTRING.IDS_READ_EEPROM), string.Empty);
+            progressInfo.Action = string.Format(ResourceString.GetString(Enums.RESOURCESTRING.IDS_READ_EEPROM), string.Empty);
             bw.Write(memory);
             bw.Write(address);
             // The length is cut to 16 bits, so values above 65535 wrap around.
@@ -221,7 +221,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             PelmelioIIReadEeprom89Response response = new PelmelioIIReadEeprom89Response();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(bw, PacketGroup.ReadEeprom89);
             ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadEeprom89);
-            deviceCommandExecutor.Execute(response, commandData, ProgressInfo);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 			return response.Data;
         }
 
@@ -241,7 +241,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             PelmelioIIWriteEeprom8AResponse response = new PelmelioIIWriteEeprom8AResponse();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(bw, PacketGroup.WriteEeprom8A);
             ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.WriteEeprom8A);
-            deviceCommandExecutor.Execute(response, commandData, ProgressInfo);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 			return response.Data;
         }
 
@@ -265,7 +265,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.InternalModbus80);
             // Waits 200 before each tunnelled Modbus frame so that packets are spaced apart.
             ZpozdeniSynchro(200);
-            deviceCommandExecutor.Execute(response, commandData, ProgressInfo);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
             return response.Data;
         }
 
@@ -278,14 +278,14 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 			PelmelioIIElcor3Tunnel8EResponse response = new PelmelioIIElcor3Tunnel8EResponse();
 			ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(data, PacketGroup.Elcor3Tunnel8E);
 			ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.Elcor3Tunnel8E);
-			deviceCommandExecutor.Execute(response, commandData, ProgressInfo);
+			deviceCommandExecutor.Execute(response, commandData, progressInfo);
 			return response.Data;
 		}
 
         //--------------------------------------------------
         private PelmelioIIReadStatus62Response PelmelioIIReadStatus62()
         {
-			ProgressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_WAIT_FOR_READ_COMMAND); 
+			progressInfo.Action = ResourceString.GetString(Enums.RESOURCESTRING.IDS_WAIT_FOR_READ_COMMAND); 
 			var response = new PelmelioIIReadStatus62Response();
 			ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(PacketGroup.ReadStatus62);
 			ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadStatus62);
@@ -294,7 +294,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             do
             {
 				ZpozdeniSynchro(800);
-				deviceCommandExecutor.Execute(response, commandData, ProgressInfo); 
+				deviceCommandExecutor.Execute(response, commandData, progressInfo); 
             } while (response.DeviceStatus.PROBIHAAKCE);
 
 			// A parameter check failure found after the action has finished ends with an exception
@@ -310,7 +310,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         {
             // When bit 0x2000 or bit 0x0008 is set, the progress text shows an EEPROM erase.
             // Otherwise it shows a write, followed by the list of command flags.
-            ProgressInfo.Action = (command & 0x2008u) > 0
+            progressInfo.Action = (command & 0x2008u) > 0
                 ? ResourceString.GetString(Enums.RESOURCESTRING.IDS_ERASE_EEPROM_WAIT_FOR_READ_COMMAND) :
                 ResourceString.GetString(Enums.RESOURCESTRING.IDS_WRITE_EEPROM_PROGRAM_WAIT_FOR_READ_COMMAND) + new StatusParam(command).StringList();
             PelmelioIIWriteCommand63Response response = new PelmelioIIWriteCommand63Response();
@@ -318,7 +318,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             // .NET Framework on x86.
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(BitConverter.GetBytes(command), PacketGroup.WriteCommand63);
             ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.WriteCommand63);
-            deviceCommandExecutor.Execute(response, commandData, ProgressInfo);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
             // Every command waits for the device to finish, through status polling, so the caller
             // gets the final status.
             return PelmelioIIReadStatus62().DeviceStatus;

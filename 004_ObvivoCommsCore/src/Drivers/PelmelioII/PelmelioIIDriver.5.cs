@@ -441,14 +441,14 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         {   // Read 64 actual values from device
             // Action sets the progress text shown while the read runs, and Finish closes it after
             // the command returns.
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString(ResourcesText.TxtReadingData);
+            progressInfo.Action = ResourceString.GetString(ResourcesText.TxtReadingData);
             var pResponse = new PelmelioIIReadActualValues64Response();
             var cRequest = requestFactory.CreatePelmelioIIProtocol(PacketGroup.ReadActualValues64);
-            var commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(cRequest, PacketGroup.ReadActualValues64);
+            var commandData = commandDataFactory.CreateCommandData(cRequest, PacketGroup.ReadActualValues64);
 
             // Executing the command
-            deviceCommandExecutor.Execute(pResponse, commandData, dje_zT4RKAQWU_ejd);
-            dje_zT4RKAQWU_ejd.Finish();
+            deviceCommandExecutor.Execute(pResponse, commandData, progressInfo);
+            progressInfo.Finish();
             // This returns the values decoded by the response object of the 64 command.
             return pResponse.ArrayActualValues;
         }
@@ -462,14 +462,14 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 ExecuteOperation(COMMAND.READ_PARAMETERS_KONST, SUB_COMMAND.NONE, null);
             }
 
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString(ResourcesText.TxtWritingActualValue);
+            progressInfo.Action = ResourceString.GetString(ResourcesText.TxtWritingActualValue);
             var pResponse = new PelmelioIIWriteActualValue65Response();
             var cRequest = requestFactory.CreatePelmelioIIProtocol(data, PacketGroup.WriteActualValue65);
-            var commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(cRequest, PacketGroup.WriteActualValue65);
+            var commandData = commandDataFactory.CreateCommandData(cRequest, PacketGroup.WriteActualValue65);
 
             // Executing the command
-            deviceCommandExecutor.Execute(pResponse, commandData, dje_zT4RKAQWU_ejd);
-            dje_zT4RKAQWU_ejd.Finish();
+            deviceCommandExecutor.Execute(pResponse, commandData, progressInfo);
+            progressInfo.Finish();
         }
 
         private void _ZapisostrPS(MemoryStream mem, HLAVICKAARCHIVUDT hla)

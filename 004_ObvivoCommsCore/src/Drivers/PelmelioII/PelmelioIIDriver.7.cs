@@ -22,20 +22,20 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             {
                 case Enums.REMOTE_DOWNLOAD.IMAGE_CMD_VERIFY:
                 case Enums.REMOTE_DOWNLOAD.IMAGE_CMD_READSTATUS:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_RD_VERFY_INTEG_FW");
+                    progressInfo.Action = ResourceString.GetString("L_RD_VERFY_INTEG_FW");
                     break;
 
                 case Enums.REMOTE_DOWNLOAD.IMAGE_CMD_ACTIVATE:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_RD_ACTIVATE_FW");
+                    progressInfo.Action = ResourceString.GetString("L_RD_ACTIVATE_FW");
                     break;
 
                 default:
                     // Percent and time left are read once, when the call starts. The label shows
                     // that snapshot until the next call sets it again.
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_DOWNLOAD_NEW_VERSION")
+                    progressInfo.Action = ResourceString.GetString("L_DOWNLOAD_NEW_VERSION")
                         + " - " + "L_COMMUNICATION"
-                        + " (" + dje_zT4RKAQWU_ejd.Percent
-                        + "%, " + "L_TIME_UNTIL_END" + ": " + dje_zT4RKAQWU_ejd.TimeLeft.ToString("mm:ss") +")";
+                        + " (" + progressInfo.Percent
+                        + "%, " + "L_TIME_UNTIL_END" + ": " + progressInfo.TimeLeft.ToString("mm:ss") +")";
                     break;
             }
 
@@ -48,8 +48,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 wr.Write((byte)command);
                 PelmelioIIRemoteDownload75Response response = new PelmelioIIRemoteDownload75Response();
                 ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(wr, PacketGroup.RemoteDownload75);
-                ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.RemoteDownload75);
-                deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+                ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.RemoteDownload75);
+                deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
                 return response.Data;
             }
@@ -65,7 +65,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
                 PelmelioIIRemoteDownload75Response response = new PelmelioIIRemoteDownload75Response();
                 ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(wr, PacketGroup.RemoteDownload75);
-                ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.RemoteDownload75);
+                ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.RemoteDownload75);
 
                 int errorsCounter;
                 // The loop runs at most MaxReadingErrorsCountInLine + 1 times, so a setting of 0
@@ -75,7 +75,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 {
                     // The same response object is reused on each pass, so it always holds the
                     // answer from the latest attempt.
-                    deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+                    deviceCommandExecutor.Execute(response, commandData, progressInfo);
                     // The null-conditional operators turn a missing answer or missing data into
                     // null. That never equals a non-null address, so the loop goes on to the next
                     // attempt.
@@ -99,40 +99,40 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             switch (mcuType)
             {
                 case TypLoadru.TypLoadru_HF:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_HF");
+                    progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_HF");
                     break;
 
                 case TypLoadru.TypLoadru_IndexII:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_CPU");
+                    progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_CPU");
                     break;
 
                 case TypLoadru.TypLoadru_Mod_SCR:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_SCR_MOD");
+                    progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_SCR_MOD");
                     break;
 
                 case TypLoadru.TypLoadru_Mod_NAM:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_NAMUR_MOD");
+                    progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_NAMUR_MOD");
                     break;
 
                 case TypLoadru.TypLoadru_SRM:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_RADIO_MOD");
+                    progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_RADIO_MOD");
                     break;
 
                 case TypLoadru.TypLoadru_EXT1:
                 case TypLoadru.TypLoadru_EXT2:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_EXT");
+                    progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_EXT");
                     break;
 
                 case TypLoadru.TypLoadru_AI:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_AI_MOD");
+                    progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_AI_MOD");
                     break;
 
                 case TypLoadru.TypLoadru_Mod_AO:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_AO_MOD");
+                    progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_AO_MOD");
                     break;
 
                 case TypLoadru.TypLoadru_Mod_TMR:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_TMR_MOD");
+                    progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_TMR_MOD");
                     break;
 
                 // These named image types share the generic label with any type not listed above.
@@ -144,7 +144,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 case TypLoadru.TypLoadru_E3L38:
                 case TypLoadru.TypLoadru_picoEL3_2:
                 default:
-                    dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_FIRMWARE");
+                    progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_FIRMWARE");
                     break;
             }
 
@@ -154,13 +154,13 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             if ((eOemName == Enums.OEM_Version.MIRINO) &&
                 (Enums.In(mcuType, TypLoadru.TypLoadru_EXT1, TypLoadru.TypLoadru_EXT2)))
             {
-                dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_LUNIS_WRITING_FW_FOR_EXT");
+                progressInfo.Action = ResourceString.GetString("L_LUNIS_WRITING_FW_FOR_EXT");
             }
 
             // The percent is appended once per block, so the label reflects progress as it was
             // when the block was sent.
-            dje_zT4RKAQWU_ejd.Action += " - " + "L_COMMUNICATION"
-                + " (" + dje_zT4RKAQWU_ejd.Percent + "%)";
+            progressInfo.Action += " - " + "L_COMMUNICATION"
+                + " (" + progressInfo.Percent + "%)";
 
             BinaryWriter wr = new BinaryWriter(new MemoryStream());
             // The address is a uint, so it always takes exactly 4 bytes, little-endian, ahead of
@@ -170,8 +170,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
             PelmelioIIDownloadFw01Response response = new PelmelioIIDownloadFw01Response();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(wr, PacketGroup.DownloadFw01);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.DownloadFw01);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.DownloadFw01);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             return response.Data;
         }
@@ -184,12 +184,12 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         /// </summary>
         private byte[] EndDownLoadFw02(byte[] data)
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_RD_ACTIVATE_FW");
+            progressInfo.Action = ResourceString.GetString("L_RD_ACTIVATE_FW");
 
             PelmelioIIEndDownloadFw02Response response = new PelmelioIIEndDownloadFw02Response();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(data, PacketGroup.EndDownloadFw02);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.EndDownloadFw02);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.EndDownloadFw02);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             return response.Data;
         }
@@ -202,14 +202,14 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         /// </summary>
         private bool StartDownloadFw0D()
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_FIRMWARE");
+            progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_FIRMWARE");
 
             PelmelioIIStartDownloadFw0DResponse response = new PelmelioIIStartDownloadFw0DResponse();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(PacketGroup.StartDownloadFw0D);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.StartDownloadFw0D);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.StartDownloadFw0D);
             try
             {
-                deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+                deviceCommandExecutor.Execute(response, commandData, progressInfo);
             }
             catch
             {
@@ -225,7 +225,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         /// </summary>
         private bool StartDownloadFw0D(ImageFW ImageFW, DATETIMEFabric dt)
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WRITING_FW_FOR_FIRMWARE");
+            progressInfo.Action = ResourceString.GetString("L_WRITING_FW_FOR_FIRMWARE");
 
             BinaryWriter wr = new BinaryWriter(new MemoryStream());
             wr.Write(ImageFW.nameFWRaw);
@@ -248,8 +248,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
             PelmelioIIStartDownloadFw0DResponse response = new PelmelioIIStartDownloadFw0DResponse();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(wr, PacketGroup.StartDownloadFw0D);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.StartDownloadFw0D);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.StartDownloadFw0D);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             return response.JeLoader;
         }
@@ -257,12 +257,12 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
         private IdentifikaceSW ReadVersion04()
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_READ_FW_VERSION");
+            progressInfo.Action = ResourceString.GetString("L_READ_FW_VERSION");
 
             PelmelioIIReadVersion04Response response = new PelmelioIIReadVersion04Response();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(PacketGroup.ReadVersion04);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadVersion04);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadVersion04);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             return response.Data;
         }
@@ -274,36 +274,36 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         /// </summary>
         private PelmelioIIReadStackCRCResponse ReadStackCRC06()
         {
-            dje_zT4RKAQWU_ejd.Action = "L_RD_CRC_AREA";
+            progressInfo.Action = "L_RD_CRC_AREA";
 
             PelmelioIIReadStackCRCResponse response = new PelmelioIIReadStackCRCResponse();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(PacketGroup.ReadStackCRC06);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadStackCRC06);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadStackCRC06);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             return response;
         }
 
         private byte[] ReadUNIQUEL08()
         {
-            dje_zT4RKAQWU_ejd.Action = "L_RD_MUTCODES";
+            progressInfo.Action = "L_RD_MUTCODES";
 
             PelmelioIIReadUNIQUELResponse response = new PelmelioIIReadUNIQUELResponse();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(PacketGroup.ReadUNIQUEL08);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadUNIQUEL08);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadUNIQUEL08);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             return response.UNIQUEL;
         }
 
         private void WriteLockCode09()
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_WR_MUTCODES");
+            progressInfo.Action = ResourceString.GetString("L_WR_MUTCODES");
 
             PelmelioIIUserDataLock09DResponse response = new PelmelioIIUserDataLock09DResponse();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(PacketGroup.UserDataLock09);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.UserDataLock09);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.UserDataLock09);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         /// </summary>
         private void OpenSecuritySessionF07E()
         {
-            dje_zT4RKAQWU_ejd.Action = "L_WR_MUTOTEVRENI";
+            progressInfo.Action = "L_WR_MUTOTEVRENI";
 
             MemoryStream strPW = new MemoryStream();
             OtevreniRelace pw = new OtevreniRelace();
@@ -322,8 +322,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
             PelmelioIIOpenSecuritySession90Response response = new PelmelioIIOpenSecuritySession90Response();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(strPW, PacketGroup.OpenSecuritySession90);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.OpenSecuritySession90);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.OpenSecuritySession90);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
         }
 
         /// <summary>
@@ -331,46 +331,46 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         /// </summary>
         private void StartCalibrationMode(byte anOption)
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_SW_CALIBRATION_MODE");
+            progressInfo.Action = ResourceString.GetString("L_SW_CALIBRATION_MODE");
 
             PelmelioIIStartCalibMode8DResponse response = new PelmelioIIStartCalibMode8DResponse();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(new byte[] {anOption}, PacketGroup.StartCalibMode8D);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.StartCalibMode8D);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.StartCalibMode8D);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
         }
 
         private TabulkyKompresibility ReadTableAddress07()
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_READ_AREAS_QUADRATIC_RELATION");
+            progressInfo.Action = ResourceString.GetString("L_READ_AREAS_QUADRATIC_RELATION");
 
             PelmelioIIReadTableAddress07Response response = new PelmelioIIReadTableAddress07Response();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(PacketGroup.ReadTableAddress07);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadTableAddress07);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadTableAddress07);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             return response.Adresy;
         }
 
         private byte[] ReadRawMemory03(byte[] block)
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_READ_AREAS_QUADRATIC_RELATION");
+            progressInfo.Action = ResourceString.GetString("L_READ_AREAS_QUADRATIC_RELATION");
 
             PelmelioIIReadRawMemory03Response response = new PelmelioIIReadRawMemory03Response();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(block, PacketGroup.ReadRawMemory03);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadRawMemory03);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadRawMemory03);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             return response.Data;
         }
 
         private byte[] ReadLastCode85()
         {
-            dje_zT4RKAQWU_ejd.Action = "L_RD_LAST_CODE";
+            progressInfo.Action = "L_RD_LAST_CODE";
 
             PelmelioIIReadLastCode85Response resp = new PelmelioIIReadLastCode85Response();
             ICommunicationRequest req = requestFactory.CreatePelmelioIIProtocol(PacketGroup.ReadLastCode85);
-            ICommunicationCommandData com = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(req, PacketGroup.ReadLastCode85);
-            deviceCommandExecutor.Execute(resp, com, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData com = commandDataFactory.CreateCommandData(req, PacketGroup.ReadLastCode85);
+            deviceCommandExecutor.Execute(resp, com, progressInfo);
 
             return resp.Data;
         }
@@ -382,24 +382,24 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         /// </summary>
         private KompresibilitaJednobodova ReadPointCompress86(KompresibilitaJednobodova anAddress)
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_READ_COMPRESSION_CURVE");
+            progressInfo.Action = ResourceString.GetString("L_READ_COMPRESSION_CURVE");
 
             PelmelioIIReadPointCompress86Response response = new PelmelioIIReadPointCompress86Response(anAddress);
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(response.PointCompress.Serialize(), PacketGroup.ReadPointCompress86);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadPointCompress86);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadPointCompress86);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             return response.PointCompress;
         }
 
         private byte[] ReadFwKeyboard93(byte[] anAddress)
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_DEBUG_SW_TEST_KBD");
+            progressInfo.Action = ResourceString.GetString("L_DEBUG_SW_TEST_KBD");
 
             PelmelioIIReadFwKeyboard93Response response = new PelmelioIIReadFwKeyboard93Response();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(anAddress, PacketGroup.ReadFwKeyboard93);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.ReadFwKeyboard93);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadFwKeyboard93);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             return response.Data;
         }
@@ -410,12 +410,12 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         /// </summary>
         private byte[] DownloadFWKeyboard84(byte[] anAddress)
         {
-            dje_zT4RKAQWU_ejd.Action = ResourceString.GetString("L_CHECK_WORK_KEYBOARD");
+            progressInfo.Action = ResourceString.GetString("L_CHECK_WORK_KEYBOARD");
 
             PelmelioIIReadDownloadFwKeyboard84Response response = new PelmelioIIReadDownloadFwKeyboard84Response();
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(anAddress, PacketGroup.DownloadFWKeyboard84);
-            ICommunicationCommandData commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.DownloadFWKeyboard84);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.DownloadFWKeyboard84);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             // A refusal stops the sequence with a NackException before the second request is sent.
             if (response.IsError)
@@ -426,8 +426,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             // The response object from the first exchange is reused. The returned Data therefore
             // comes from this second exchange only.
             request = requestFactory.CreatePelmelioIIProtocol(new byte[] { 0x02, 0x80 }, PacketGroup.DownloadFWKeyboard84);
-            commandData = dje_zYQNBJSPJSKZH2H2_ejd.CreateCommandData(request, PacketGroup.DownloadFWKeyboard84);
-            deviceCommandExecutor.Execute(response, commandData, dje_zT4RKAQWU_ejd);
+            commandData = commandDataFactory.CreateCommandData(request, PacketGroup.DownloadFWKeyboard84);
+            deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
             if (response.IsError)
             {

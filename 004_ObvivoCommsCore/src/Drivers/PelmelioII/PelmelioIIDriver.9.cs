@@ -10,7 +10,7 @@ using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Drivers.PelmelioII.ReadData;
-using static Obvivo.Comms.Core.Drivers.PelmelioII.Enums;
+using static Obvivo.Comms.Core.Enums;
 using System.Collections.Generic;
 
 #endregion using

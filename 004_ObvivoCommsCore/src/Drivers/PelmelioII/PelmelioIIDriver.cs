@@ -10,6 +10,7 @@ using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Devices;
+using Obvivo.Comms.Core.Protocols;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 	public partial class PelmelioIIDriver : IDeviceDriver {
@@ -156,7 +157,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 		/// Runs two associations: an unciphered one just to read the serial and invocation counter,
 		/// then a ciphered one using a key derived from that serial.
 		/// </summary>
-		void Connect() {
+		void DlmsAssociate() {
 			progressInfo.Action = ResourceString.GetString(dje_zG9ABVS6PW6WUJ2JXE5ZGHMKDMC7ELK7ZDA_ejd.dje_zVK9F2GYL_ejd(2040645465));
 
 			var DLMS = requestFactory.pelmelioIIDevice.DLMS;
@@ -205,7 +206,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 			requestFactory.pelmelioIIDevice.MaxDataLength = cli.HdlcSettings.MaxInfoTX - 105;
 		}
 
-		void Disconnect() {
+		void DlmsRelease() {
 			progressInfo.Action = ResourceString.GetString(dje_zG9ABVS6PW6WUJ2JXE5ZGHMKDMC7ELK7ZDA_ejd.dje_zVK9F2GYL_ejd(2040645454));
 			var DLMS = requestFactory.pelmelioIIDevice.DLMS;
 			DLMS.IsNative = true;
@@ -309,7 +310,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 				cli.ServiceClass = Gurux.DLMS.Enums.ServiceClass.UnConfirmed;
 				reply = InvokeMethod(target, attributeIndex, parameters, dataType);
 				cli.ServiceClass = Gurux.DLMS.Enums.ServiceClass.Confirmed;
-				dje_zB3E6EQPB_ejd(700);
+				Sleep(700);
 			} else {
 				reply = InvokeMethod(target, attributeIndex, parameters, dataType);
 			}
@@ -319,6 +320,140 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 
 
 
+
+        #region Methods connected with GurxDLMS
+
+        /// <summary>
+        /// Method of the procetr gurux
+        /// </summary>
+        /// <param name="callWrapper"></param>
+        /// <param name="fw"></param>
+        /// <param name="onlyDataBlockDownload">
+        /// if true then we don't want start verification process - we are dowmloading archive, not working FW
+        /// </param>
+        private void GuruxDownload_Method(object callWrapper, INFORMACEDOWNLOADU fw, bool onlyDataBlockDownload)
+        {
+            GXDLMSImageTransfer it = requestFactory.pelmelioIIDevice.DLMS.ImageTransfer;
+            GXDLMSSecureClient cl = requestFactory.pelmelioIIDevice.DLMS.Client;
+
+            bool finished;
+            string actionsText = ResourceString.GetString(CommunicationString.DOWNLOADING) + " " +
+                ResourceString.GetString(CommunicationString.TO_DEVICE_WAITING_FOR_ACTIVATION);
+            progressInfo.Action = actionsText;
+
+            requestFactory.pelmelioIIDevice.DLMS.IsNative = true;
+
+            // With no download info given, the user is asked for an activation time, the file is
+            // loaded, and image transfer is first turned off so the device starts a new transfer.
+            if (fw == null)
+            {
+                fw = new INFORMACEDOWNLOADU();
+                MyProgressChangedEventArgs e = new MyProgressChangedEventArgs(
+                    Enums.TYPEMESSAGE.INFORMATION_YES_NO,
+                    Enums.TYPEERRORCOMMUNICATION.ENTER_TIME_ACTIVATION, null, fw.KdyAktivovat.GetDateTime());
+                if (CallOnUserRequest(e) == EventReturn.No)
+                {
+                    throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
+                }
+                fw.KdyAktivovat = new DATETIMEFabric((DateTime)e.DataObject);
+                NactiSouborFW(callWrapper, fw);
+
+                it.ImageTransferEnabled = false;
+                Set(it, DLMSProtocol.ImageTransfer_Enabled);
+            }
+
+            // We have only X payload to send a block. Count how many pieces one block must be sent.
+            Get(it, DLMSProtocol.ImageTransfer_BlockSize);
+            // FormatBlocks must follow the block size read just before, since the device sets how
+            // much payload one block may carry.
+            fw.FormatBlocks(it.ImageBlockSize);
+            try
+            {
+                progressInfo.Start();
+                progressInfo.SetTotal((fw.MaximalniAdresaBloku - fw.MinimalniAdresaBloku) / fw.DELKA_BLOKU);
+                finished = false;
+                while (!finished)
+                {
+                    ImageTransferStatus status = Get_ImageTransferStatus(it);
+                    switch (status)
+                    {
+                        case ImageTransferStatus.TransferNotInitiated:
+                            it.ImageTransferEnabled = true;
+                            Set(it, DLMSProtocol.ImageTransfer_Enabled);
+                            // The image size given to Initiate is the address span Max - Min.
+                            // Activation time is part of the image name.
+                            Execute(it, DLMSProtocol.ImageTransfer_Initiate, CreateImageName(fw.KdyAktivovat, (uint)(fw.MaximalniAdresaBloku - fw.MinimalniAdresaBloku)), DataType.Structure);
+                            progressInfo.Start();
+                            break;
+                        case ImageTransferStatus.TransferInitiated:
+                            Get(it, DLMSProtocol.ImageTransfer_Enabled);
+                            if (!it.ImageTransferEnabled)
+                            {
+                                it.ImageTransferEnabled = true;
+                                Set(it, DLMSProtocol.ImageTransfer_Enabled);
+                            }
+                            // The loop asks the device which blocks it holds and resends only the
+                            // missing ones from the first block. This repeats until the bitmap
+                            // shows all blocks done, so a resumed transfer skips blocks already
+                            // taken.
+                            while (!fw.IsAllBlocksDone())
+                            {
+                                GXReplyData reply = Get(it, DLMSProtocol.ImageTransfer_BlocksStatus);
+                                fw.MarkDoneBlocks(((GXBitString)reply.Value).Value);
+                                fw.MoveFirstBlock();
+                                progressInfo.ReStart(fw.CountDoneBlocks());
+
+                                while (fw.AdresaDownloadu < fw.MaximalniAdresaBloku)
+                                {
+                                    Write(it, DLMSProtocol.ImageTransfer_Block, PrepareBlockData(fw.GetActualBlocks(1), fw.GetId()), DataType.Structure, onlyDataBlockDownload);
+                                    fw.MoveNextBlock();
+                                    progressInfo.Action = actionsText + ", " + progressInfo.Percent.ToString() + "% - "
+                                        + progressInfo.TimeLeft.ToString(@"mm\:ss") + "min";
+                                }
+                            }
+
+                            progressInfo.Action = ResourceString.GetString(CommunicationString.VERIFYNG_FW);
+                            // During verification the progress total is one step per 3000 address
+                            // units of the image span.
+                            progressInfo.SetTotal((fw.MaximalniAdresaBloku - fw.MinimalniAdresaBloku) / 3000u);
+                            Execute(it, DLMSProtocol.ImageTransfer_Verify, (sbyte)0, DataType.None);
+                            break;
+                        case ImageTransferStatus.VerificationInitiated:
+                            progressInfo.Action = ResourceString.GetString(CommunicationString.VERIFYNG_FW);
+                            // While verification runs, the device is polled about every 20 s until
+                            // the status changes.
+                            SleepAndGatherInfo(20000);
+                            break;
+                        case ImageTransferStatus.VerificationSuccessful:
+                            progressInfo.Action = ResourceString.GetString(CommunicationString.ACTIVATION);
+                            Execute(it, DLMSProtocol.ImageTransfer_Activate, (sbyte)0, DataType.None);
+                            finished = true;
+                            break;
+                        case ImageTransferStatus.VerificationFailed:
+                        case ImageTransferStatus.ActivationFailed:
+                            finished = true;
+                            throw new NackException(Enums.TYPEERRORCOMMUNICATION.ERROR_VERIFY);
+                        // Any other status ends the loop with no activation.
+                        default:
+                            finished = true;
+                            break;
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                // On any failure the partial download is saved before the exception is thrown
+                // again.
+                CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.SAVE_INFO_TO_DATABASE,
+                    Enums.TYPEERRORCOMMUNICATION.DOWNLOAD_INTERRUPTED, null, fw));
+                throw e;
+            }
+            progressInfo.Finish();
+            // IsNative is set back only on success. After an exception it stays true.
+            requestFactory.pelmelioIIDevice.DLMS.IsNative = false;
+        }
+
+        #endregion
 
 
 		public void NactiSouborFW(object FileDownloadSW, INFORMACEDOWNLOADU info) {

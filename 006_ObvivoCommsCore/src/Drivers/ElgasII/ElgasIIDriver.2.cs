@@ -5,11 +5,12 @@ using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Communication;
 using static Obvivo.Comms.Core.Enums;
-using Obvivo.Comms.Core.Drivers.ElgasII.ReadData;
+using ARCHIVETYPE = Obvivo.Comms.Core.Enums.ARCHIVETYPE;
+using Obvivo.Comms.Core.Drivers.PelmelioII.ReadData;
 
-namespace Obvivo.Comms.Core.Drivers.ElgasII
+namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {
-    public partial class ElgasIIDriver : IDeviceDriver
+    public partial class PelmelioIIDriver : IDeviceDriver
     {
         //Archives
 
@@ -25,9 +26,9 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
             MemoryStream    memory   = new MemoryStream();
             BinaryWriter    writer   = new BinaryWriter(memory);
             HLAVICKAARCHIVUDT hArchiv  = new HLAVICKAARCHIVUDT();
-            SYSTEMDATAKONST   constSD  = requestFactory.elgasIIDevice?.ConstParam;
-            SYSTEMDATA        parSD    = requestFactory.elgasIIDevice.Parameters?.SystemData;
-            OPERACESBINARNIMARCHIVEM operaceSBinarnimArchivem = requestFactory.elgasIIDevice.Parameters?.StrktParametru.OperaceSBinarnimArchivem;
+            SYSTEMDATAKONST   constSD  = requestFactory.pelmelioIIDevice?.ConstParam;
+            SYSTEMDATA        parSD    = requestFactory.pelmelioIIDevice.Parameters?.SystemData;
+            OPERACESBINARNIMARCHIVEM operaceSBinarnimArchivem = requestFactory.pelmelioIIDevice.Parameters?.StrktParametru.OperaceSBinarnimArchivem;
 
             time.UpravDST(parSD);
             DATETIMEFabric timeRecord = time.casOd.AddSeconds(-1);
@@ -58,7 +59,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
                     case ARCHIVETYPE.ARCHIVDIAGNOSTIKYTOVARNI: recordLen =  5 * new PRVEKDIAGNOSTIKY().Delka;                                progressInfo.Action = ResourceString.GetString("SCteniArchivuDiagnostiky"); break;
                     default:                                recordLen =  0;                                                              break;
                 }
-                var recordPerTrans = (ushort)((this.requestFactory.elgasIIDevice.MaxDataLength - 19) / recordLen);
+                var recordPerTrans = (ushort)((this.requestFactory.pelmelioIIDevice.MaxDataLength - 19) / recordLen);
                 int    addPrefix = Enums.In(typeArchive, ARCHIVETYPE.ARCHIVVYJIMKA, ARCHIVETYPE.ARCHIVKOMUNIKACE) || constSD.UmiPocetZaznamuArchivuDatULONG ? 5 : 3;
 
                 progressInfo.Start(0);
@@ -78,7 +79,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
                          hArchiv.PocetZaznamuDT = 0;
                          hArchiv.Serialize(memory);
 
-                         ElgasIIReadArchives7BResponse response7B = ReadArchives67_7B(typeArchive, time.casOd, time.casDo, constSD.UmiPocetZaznamuArchivuDatULONG);
+                         PelmelioIIReadArchives7BResponse response7B = ReadArchives67_7B(typeArchive, time.casOd, time.casDo, constSD.UmiPocetZaznamuArchivuDatULONG);
                          if (response7B.PocetChtenychZaznamu > 0)
                          {
                              progressInfo.AdjustTotal(response7B.PocetChtenychZaznamu);
@@ -134,7 +135,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
                          hArchiv.PocetZaznamuDT = 0;
                          hArchiv.Serialize(memory);
 
-                         ElgasIIReadArchives7BResponse response7BE= ReadArchives67_7B(typeArchive, time.casOd, time.casDo, constSD.UmiPocetZaznamuArchivuDatULONG);
+                         PelmelioIIReadArchives7BResponse response7BE= ReadArchives67_7B(typeArchive, time.casOd, time.casDo, constSD.UmiPocetZaznamuArchivuDatULONG);
                          if (response7BE.PocetChtenychZaznamu > 0)
                          {
                              progressInfo.AdjustTotal(response7BE.PocetChtenychZaznamu);
@@ -175,7 +176,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
                          }
                          break;
                     case ARCHIVETYPE.ARCHIVKOMUNIKACE:
-                         ElgasIIReadArchives7BResponse response7BK = ReadArchives67_7B(typeArchive, time.casOd, time.casDo, constSD.UmiPocetZaznamuArchivuDatULONG);
+                         PelmelioIIReadArchives7BResponse response7BK = ReadArchives67_7B(typeArchive, time.casOd, time.casDo, constSD.UmiPocetZaznamuArchivuDatULONG);
                          if (response7BK.PocetChtenychZaznamu > 0)
                          {
                              progressInfo.AdjustTotal(response7BK.PocetChtenychZaznamu);
@@ -266,7 +267,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
                          hArchiv.CisloArchivuDT = typeArchive;
                          hArchiv.PocetZaznamuDT = 0;
                          hArchiv.Serialize(memory);
-                         ElgasIIReadArchives7BResponse response = ReadArchives67_7B(typeArchive, time.casOd, time.casDo, constSD.UmiPocetZaznamuArchivuDatULONG);
+                         PelmelioIIReadArchives7BResponse response = ReadArchives67_7B(typeArchive, time.casOd, time.casDo, constSD.UmiPocetZaznamuArchivuDatULONG);
                          progressInfo.AdjustTotal(response.PocetChtenychZaznamu);
                          do
                          {
@@ -304,15 +305,15 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
             return memory.ToArray();
         }
 
-        private ElgasIIReadArchives67Response ReadArchives67(ARCHIVETYPE typeArchive, DATETIMEFabric fromTime, DATETIMEFabric toTime)
+        private PelmelioIIReadArchives67Response ReadArchives67(ARCHIVETYPE typeArchive, DATETIMEFabric fromTime, DATETIMEFabric toTime)
         {
             MemoryStream data = new MemoryStream();
             data.WriteByte((byte)typeArchive);
             fromTime.SerializeOnlyRange(data, Constants.MIN_TIME_VALUE, Constants.MAX_TIME_VALUE);
             toTime.SerializeOnlyRange(data, Constants.MIN_TIME_VALUE, Constants.MAX_TIME_VALUE);
 
-            var response = new ElgasIIReadArchives67Response();
-            var request = requestFactory.CreateElgasIIProtocol(data, PacketGroup.ReadArchives67);
+            var response = new PelmelioIIReadArchives67Response();
+            var request = requestFactory.CreatePelmelioIIProtocol(data, PacketGroup.ReadArchives67);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadArchives67);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
             return response;
@@ -324,8 +325,8 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
             port.Write(numberRecord);
             port.Write(count);
 
-            var response = new ElgasIIReadArchives68Response();
-            var request = requestFactory.CreateElgasIIProtocol(port, PacketGroup.ReadArchives68);
+            var response = new PelmelioIIReadArchives68Response();
+            var request = requestFactory.CreatePelmelioIIProtocol(port, PacketGroup.ReadArchives68);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadArchives68);
             progressInfo.Step(-1);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
@@ -338,23 +339,23 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
             data.Write(BitConverter.GetBytes(count), 0, 2);
             lastDate.SerializeOnlyRange(data, Constants.MIN_TIME_VALUE, Constants.MAX_TIME_VALUE);
 
-            var response = new ElgasIIReadArchives91Response();
-            var request = requestFactory.CreateElgasIIProtocol(data, PacketGroup.ReadArchives91);
+            var response = new PelmelioIIReadArchives91Response();
+            var request = requestFactory.CreatePelmelioIIProtocol(data, PacketGroup.ReadArchives91);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadArchives91);
             progressInfo.Step(-1);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
             return response.Data;
         }
 
-        private ElgasIIReadArchives7BResponse ReadArchives7B(ARCHIVETYPE typeArchive, DATETIMEFabric fromTime, DATETIMEFabric toTime)
+        private PelmelioIIReadArchives7BResponse ReadArchives7B(ARCHIVETYPE typeArchive, DATETIMEFabric fromTime, DATETIMEFabric toTime)
         {
             MemoryStream data = new MemoryStream();
             data.WriteByte((byte)typeArchive);
             fromTime.SerializeOnlyRange(data, Constants.MIN_TIME_VALUE, Constants.MAX_TIME_VALUE);
             toTime.SerializeOnlyRange(data, Constants.MIN_TIME_VALUE, Constants.MAX_TIME_VALUE);
 
-            var response = new ElgasIIReadArchives7BResponse();
-            var request = requestFactory.CreateElgasIIProtocol(data, PacketGroup.ReadArchives7B);
+            var response = new PelmelioIIReadArchives7BResponse();
+            var request = requestFactory.CreatePelmelioIIProtocol(data, PacketGroup.ReadArchives7B);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadArchives7B);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
             return response;
@@ -368,8 +369,8 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
             port.Write(numberRecord);
             port.Write(count);
 
-            var response = new ElgasIIReadArchives7CResponse();
-            var request = requestFactory.CreateElgasIIProtocol(port, PacketGroup.ReadArchives7C);
+            var response = new PelmelioIIReadArchives7CResponse();
+            var request = requestFactory.CreatePelmelioIIProtocol(port, PacketGroup.ReadArchives7C);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadArchives7C);
             progressInfo.Step(-1);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
@@ -383,22 +384,22 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
             data.Write(BitConverter.GetBytes(count), 0, 2);
             lastDate.SerializeOnlyRange(data, Constants.MIN_TIME_VALUE, Constants.MAX_TIME_VALUE);
 
-            var response = new ElgasIIReadArchives7DResponse();
-            var request = requestFactory.CreateElgasIIProtocol(data, PacketGroup.ReadArchives7D);
+            var response = new PelmelioIIReadArchives7DResponse();
+            var request = requestFactory.CreatePelmelioIIProtocol(data, PacketGroup.ReadArchives7D);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadArchives7D);
             progressInfo.Step(-1);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
             return response.Data;
         }
 
-        private ElgasIIReadArchives7BResponse ReadArchives67_7B(Enums.ARCHIVETYPE typeArchive, DATETIMEFabric fromTime, DATETIMEFabric toTime, bool UmiPocetZaznamuArchivuDatULONG)
+        private PelmelioIIReadArchives7BResponse ReadArchives67_7B(Enums.ARCHIVETYPE typeArchive, DATETIMEFabric fromTime, DATETIMEFabric toTime, bool UmiPocetZaznamuArchivuDatULONG)
         {
             if (UmiPocetZaznamuArchivuDatULONG)
                 return ReadArchives7B(typeArchive, fromTime, toTime);
             else
             {
                 var response = ReadArchives67(typeArchive, fromTime, toTime);
-                return new ElgasIIReadArchives7BResponse() {Archiv = response.Archiv, DelkaArchivu= response.DelkaArchivu, PosledniZaznam = response.PosledniZaznam, PrvniChtenyZaznam = response.PrvniChtenyZaznam, PocetChtenychZaznamu = response.PocetChtenychZaznamu };
+                return new PelmelioIIReadArchives7BResponse() {Archiv = response.Archiv, DelkaArchivu= response.DelkaArchivu, PosledniZaznam = response.PosledniZaznam, PrvniChtenyZaznam = response.PrvniChtenyZaznam, PocetChtenychZaznamu = response.PocetChtenychZaznamu };
             }
         }
 
@@ -423,8 +424,8 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
 
         private void InitFTP78(DATETIMEFabric Cas)
         {
-            ElgasIIInitFTP78Response response = new ElgasIIInitFTP78Response();
-            var request = requestFactory.CreateElgasIIProtocol(Cas.Serialize(), PacketGroup.InitFTP78);
+            PelmelioIIInitFTP78Response response = new PelmelioIIInitFTP78Response();
+            var request = requestFactory.CreatePelmelioIIProtocol(Cas.Serialize(), PacketGroup.InitFTP78);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.InitFTP78);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
         }
@@ -432,12 +433,12 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
         private DATETIMEFabric WriteTime69(DATETIMEFabric Cas)
         {
             progressInfo.Action = ResourceString.GetString("SZapisCasu");
-            var response = new ElgasIIWriteTime69Response();
-            var request = requestFactory.CreateElgasIIProtocol(Cas.Serialize(), PacketGroup.WriteTime69);
+            var response = new PelmelioIIWriteTime69Response();
+            var request = requestFactory.CreatePelmelioIIProtocol(Cas.Serialize(), PacketGroup.WriteTime69);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.WriteTime69);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
-            requestFactory.elgasIIDevice.TimeDevice   = Cas;
-            requestFactory.elgasIIDevice.TimeFirstPC  = DateTime.Now;
+            requestFactory.pelmelioIIDevice.TimeDevice   = Cas;
+            requestFactory.pelmelioIIDevice.TimeFirstPC  = DateTime.Now;
             return response.checkDateTime;
         }
 
@@ -446,8 +447,8 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
         private void ResetDevice6B()
         {
             progressInfo.Action = ResourceString.GetString("SResetPristroje");
-            var response = new ElgasIIResetDevice6BResponse();
-            var request = requestFactory.CreateElgasIIProtocol(PacketGroup.ResetDevice6B);
+            var response = new PelmelioIIResetDevice6BResponse();
+            var request = requestFactory.CreatePelmelioIIProtocol(PacketGroup.ResetDevice6B);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ResetDevice6B);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
         }
@@ -459,8 +460,8 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
             {
                 progressInfo.Action = ResourceString.GetString("SZapisFactoryCommand");
             }
-            ElgasIIReadDSFGKey72Response response = new ElgasIIReadDSFGKey72Response();
-            var request = requestFactory.CreateElgasIIProtocol(new Byte[] { prikaz }, PacketGroup.WriteCommandToshiba72);
+            PelmelioIIReadDSFGKey72Response response = new PelmelioIIReadDSFGKey72Response();
+            var request = requestFactory.CreatePelmelioIIProtocol(new Byte[] { prikaz }, PacketGroup.WriteCommandToshiba72);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.WriteCommandToshiba72);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
             return response.Data;

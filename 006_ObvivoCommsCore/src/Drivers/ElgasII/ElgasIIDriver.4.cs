@@ -10,9 +10,9 @@ using Obvivo.Comms.Core.Communication;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
 
-namespace Obvivo.Comms.Core.Drivers.ElgasII
+namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {
-    public partial class ElgasIIDriver : IDeviceDriver
+    public partial class PelmelioIIDriver : IDeviceDriver
     {
         #region Private Methods
 
@@ -217,7 +217,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
                         try
                         {
                             ReadModule(zarizeni, true);
-                            SaveModulDT(requestFactory.elgasIIDevice.souborDT, zarizeni);
+                            SaveModulDT(requestFactory.pelmelioIIDevice.souborDT, zarizeni);
                         }
                         catch (Exception ex)
                         {
@@ -277,7 +277,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
                 treeStructure.ConstParam = treePristroje.ConstParam;
 
                 WriteParameters61(treeStructure.CreateParametersToSave(false).ToArray());
-                requestFactory.elgasIIDevice.souborDT.treeStructure = treeStructure;
+                requestFactory.pelmelioIIDevice.souborDT.treeStructure = treeStructure;
                 if (treePristroje.ConstParam.iVerzeSW < 2.000 && !treePristroje.ConstParam.UmiBytCORTEX && !treePristroje.ConstParam.Umi_ELCOR3)
                     WriteCommand63(0x0000004A | whatNulovat);
                 else
@@ -296,12 +296,12 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
                                 // still be reached.
                                 if (treeStructure.SystemData.Protokol != treePristroje.SystemData.Protokol)
                                 {
-                                    if (requestFactory.elgasIIDevice.ProtocolType.JeDefaultAdresa(requestFactory.elgasIIDevice.Address.Value, requestFactory.elgasIIDevice.Port.Value))
+                                    if (requestFactory.pelmelioIIDevice.ProtocolType.JeDefaultAdresa(requestFactory.pelmelioIIDevice.Address.Value, requestFactory.pelmelioIIDevice.Port.Value))
                                     {
-                                        requestFactory.elgasIIDevice.Address = treeStructure.SystemData.Protokol.DefaultAdresaProtokolu();
-                                        requestFactory.elgasIIDevice.Port = 0x00;
+                                        requestFactory.pelmelioIIDevice.Address = treeStructure.SystemData.Protokol.DefaultAdresaProtokolu();
+                                        requestFactory.pelmelioIIDevice.Port = 0x00;
                                     }
-                                    SwitchProtocol(treeStructure.SystemData.Protokol, 0x00, requestFactory.elgasIIDevice.Address, requestFactory.elgasIIDevice.Port);
+                                    SwitchProtocol(treeStructure.SystemData.Protokol, 0x00, requestFactory.pelmelioIIDevice.Address, requestFactory.pelmelioIIDevice.Port);
                                 }
                                 WriteCommand63(0x00020002 & whatNulovat);
                             }

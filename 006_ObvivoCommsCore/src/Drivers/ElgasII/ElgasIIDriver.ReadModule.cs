@@ -2,11 +2,11 @@ using System.IO;
 using Obvivo.Comms.Core.Communication;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 
-namespace Obvivo.Comms.Core.Drivers.ElgasII
+namespace Obvivo.Comms.Core.Drivers.PelmelioII
 {
     using static Enums;
 
-    public partial class ElgasIIDriver : IDeviceDriver
+    public partial class PelmelioIIDriver : IDeviceDriver
     {
     /// <summary>
     /// Provede načtení dat modulu

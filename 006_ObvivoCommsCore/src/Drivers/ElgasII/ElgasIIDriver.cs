@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Threading;
-using Enums;
+using static Obvivo.Comms.Core.Enums;
 using AHoHASP;
 using System.Collections.Generic;
 using Obvivo.Comms.Core.Devices;
@@ -11,11 +11,11 @@ using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 
-namespace Obvivo.Comms.Core.Drivers.ElgasII {
+namespace Obvivo.Comms.Core.Drivers.PelmelioII {
     /// <summary>
     /// Provides the ELGAS protocol driver functionality.
     /// </summary>
-    public partial class ElgasIIDriver : IDeviceDriver {
+    public partial class PelmelioIIDriver : IDeviceDriver {
         /// <summary>
         /// Downloads new firmware version into an Elgas device.
         /// </summary>
@@ -95,7 +95,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
             SrecFile pom = new SrecFile();
             pom.NactiSouborFW(info, FileDownloadSW);
 
-            info.NastavAdresy(requestFactory.elgasIIDevice.MaxDataLength, requestFactory.elgasIIDevice.ProtocolType);
+            info.NastavAdresy(requestFactory.pelmelioIIDevice.MaxDataLength, requestFactory.pelmelioIIDevice.ProtocolType);
 
             //while downloading an old firmware version to a new loader some communication errors would appear (sharp edges)
             if (info.identifHW.TypSWLoader == TypLoadru.TypLoadru_IndexII) {
@@ -138,8 +138,8 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
 
             // The limit of consecutive reading errors is capped at 2 for the whole download,
             // because a delayed answer could make a command be repeated.
-            if (requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine > 2)   //In case of older IRDAs (before date of 2.12.2010), the response to the command 20 was often delayed several too much (the command was repeated)
-                requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine = 2;
+            if (requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine > 2)   //In case of older IRDAs (before date of 2.12.2010), the response to the command 20 was often delayed several too much (the command was repeated)
+                requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine = 2;
 
             // The return value replaces JeLoader, so later steps see whether the device really
             // entered loader mode.
@@ -185,7 +185,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
             // The first end-of-download is sent with no retries. If it fails, the device is
             // restarted and the command is sent again over a newly detected tunnel.
             try {
-                requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine = 0;
+                requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine = 0;
                 EndDownloadFw02(new byte[] { });
             } catch { Restart(); }
             TunelDetekovat(zarizeni);
@@ -434,7 +434,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
                     if ( (!info.ConstParam.UmiBytCORTEX && (info.imageApp.verFW >= 1.15 && info.identifHW.verApp < 1.15 || info.imageApp.verFW < 1.15 && info.identifHW.verApp >= 1.15 ) ) ||
                          (!info.ConstParam.UmiOkamHodnotuCitacStat && !info.ConstParam.Umi_ELCOR3 && info.imageApp.UmiNovyFWOkHodnotyStatVelicin(info.BuildSWNovy) ) ) {
                         VanillaExecute(COMMAND.READ_PARAMETERS);
-                        ZPETNEODKAZY.ZPETNEODKAZYNODE[] nd = requestFactory.elgasIIDevice.Parameters.StrktParametru.ZpetneOdkazy.Odkazy;
+                        ZPETNEODKAZY.ZPETNEODKAZYNODE[] nd = requestFactory.pelmelioIIDevice.Parameters.StrktParametru.ZpetneOdkazy.Odkazy;
                         foreach (ZPETNEODKAZY.ZPETNEODKAZYNODE node in nd) {
                             switch (node.Typ) {
                                 case TYP.HRIDLOUP:
@@ -459,7 +459,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
                     //(unfortunately with a roll ova effect). This is not an obstacle, but one can write to device indication of backward FW switch-over to settings.           
                     if (!info.ConstParam.UmiBytCORTEX && info.imageApp.verFW >= 2.10 && info.identifHW.verApp < 2.10 && info.imageApp.TypFW.In(TYPSW.TypSW_ELCOR2, TYPSW.TypSW_DATCOM2)) {
                         VanillaExecute(COMMAND.READ_PARAMETERS);
-                        foreach (OBJEKTCISLODATA obiektOdzuzivany in requestFactory.elgasIIDevice.Parameters.ListOfVeliciny(t => t.Typ == TYP.PRUTOKPREP)) {
+                        foreach (OBJEKTCISLODATA obiektOdzuzivany in requestFactory.pelmelioIIDevice.Parameters.ListOfVeliciny(t => t.Typ == TYP.PRUTOKPREP)) {
                             if (((PRUTOKPREPDATA)obiektOdzuzivany).Bit_PrutokUNI) throw new NackException(TYPEERRORCOMMUNICATION.UNIFLOW_IN_PARAMETERS);
                         }
                     }
@@ -530,12 +530,12 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
         //represents an acceptable error (acceptable interference).
         structReadData FindProtocol(structReadData returnData = new structReadData()) {
             int protoIdx = 0;
-            while (deviceCommandExecutor.IsTerminated() && protoIdx < 2 && (error as NackException)?.Code != TYPEERRORCOMMUNICATION.BREAK) {
+            while (deviceCommandExecutor.IsTerminated() && protoIdx < 2 && (lastException as NackException)?.Code != TYPEERRORCOMMUNICATION.BREAK) {
                 switch (protoIdx++) {
                     case 0: {                  
                         // Protocol 0 is skipped when it is already set. protoIdx still moves on,
                         // so protocol 1 comes next.
-                        if (requestFactory.elgasIIDevice.ProtocolType == 0) continue; 
+                        if (requestFactory.pelmelioIIDevice.ProtocolType == 0) continue; 
                         SwitchProtocol(PROTOCOLS.ELGAS, 0, 0, 0);               
                     }; break;
                     case 1: {                  
@@ -544,15 +544,15 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
                 }
                 // Retries are turned off while probing, so each protocol gets one quick READ_TIME
                 // attempt.
-                requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine = 0;
+                requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine = 0;
                 //try to read Time
                 returnData = VanillaExecute(COMMAND.READ_TIME);
                 
             }
             
-            // The limit on consecutive errors is restored from popElgasIIDevice whichever protocol
+            // The limit on consecutive errors is restored from deviceBackup whichever protocol
             // succeeded.
-            requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine = popElgasIIDevice.MaxReadingErrorsCountInLine;
+            requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine = deviceBackup.MaxReadingErrorsCountInLine;
             return returnData;
         }
     }

@@ -52,7 +52,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
         /// Fills t from 6 bytes at Offset and returns the hour byte's top two flag bits, 0x40 and
         /// 0x80, unchanged.
         /// </summary>
-        internal byte ConvertDateTime(ref PARAM.DATETIME t, byte[] Buff, uint Offset)
+        internal byte ConvertDateTime(ref DATETIMEFabric t, byte[] Buff, uint Offset)
         {
             t.Second = PARAM.HexToBcd(Buff[Offset + 0]);
             t.Minute = PARAM.HexToBcd(Buff[Offset + 1]);
