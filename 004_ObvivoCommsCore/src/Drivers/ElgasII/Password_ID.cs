@@ -1,3 +1,5 @@
+using System.IO;
+
 namespace Obvivo.Comms.Core.DataFabric
 {
     /// <summary>
@@ -16,6 +18,16 @@ namespace Obvivo.Comms.Core.DataFabric
         {
             // Produces e.g. "[ 5, abc]"; a null Password yields "[ 5, ]".
             return "[ " + this.ID + ", " + this.Password + "]";
+        }
+
+        /// <summary>
+        /// Layout of groups 6D/6E/6F: the password text in 8 bytes, as the 6D reply carries it.
+        /// </summary>
+        public MemoryStream SerializeOld()
+        {
+            var data = new byte[8];
+            EntityFabric.StringToArray(Password, data);
+            return new MemoryStream(data);
         }
     }
 }

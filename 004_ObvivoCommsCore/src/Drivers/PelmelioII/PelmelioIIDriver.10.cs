@@ -27,7 +27,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     switch (command)
                     {
                         case COMMAND.READ_TIME:
-                            var readTimestamp6CResponse = ReadTimestamp();
+                            var readTimestamp6CResponse = ReadTimestamp6C_();
                             result.dataObject = readTimestamp6CResponse;
                             // The cached device data file is cleared when no constants are cached
                             // yet, or when the security level is known and the board serial
@@ -46,7 +46,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                             }
                             // The security code is written after every time read, whether or not
                             // the cache was cleared.
-                            WriteSecurityCode();
+                            SaveModulVarioKlient();
                             // When production info is passed with a time read, only the board
                             // serial number is copied into the device security info. Other fields
                             // are ignored here.
@@ -59,10 +59,10 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         case COMMAND.WRITE_TIME:
                             // WRITE_TIME expects an object array whose first element is the new
                             // timestamp.
-                            result.dataObject = WriteTimestamp((DATETIMEFabric)((object[])input)[0]);
+                            result.dataObject = WriteTime69((DATETIMEFabric)((object[])input)[0]);
                             break;
                         case COMMAND.OPEN_SECURITY_SESSION:
-                            OpenSecuritySession();
+                            OpenSecuritySessionF07E();
                             break;
                         case COMMAND.READ_PARAMETERS_KONST:
                             // The cached constants block is used only when smart reading is on,
@@ -81,7 +81,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                             // is written to the file.
                             if (requestFactory.pelmelioIIDevice.InformaceZabezpeceniPristroj?.Typ != Enums.TYP.HODNOTYCITACU)
                             {
-                                result.constParam = ReadParametersKonst();
+                                result.constParam = ReadParamConst66();
                                 result.memoryStream = result.constParam.Serialize();
                                 // jde o jiný překladač
                                 if ((result.souborDT.constParam == null)
@@ -89,7 +89,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                     || (result.souborDT.constParam.CRCPARAMETRU != result.constParam.CRCPARAMETRU))
                                 {
                                     result.souborDT.HeadDT();
-                                    WriteSecurityCode();
+                                    SaveModulVarioKlient();
                                 }
                                 // The order matters. The block and station type are written first,
                                 // then the whole file stream is parsed again, so the in-memory
@@ -119,56 +119,56 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                             result.dataObject = readParamResponse.Param;
                             break;
                         case COMMAND.READ_SCADA:
-                            result.dataObject = ReadSCADA();
+                            result.dataObject = ReadParametersSCADA70();
                             // SCADA data is cached on every read. There is no smart-read shortcut
                             // for it.
                             result.souborDT.zapisBlok(PacketGroup.ReadParametersSCADA70, ((SCADA)result.dataObject).Serialize());
                             break;
                         case COMMAND.SYNCHRON_TIME:
-                            WriteSynchronTime((SYNCHRONIZACECASU)input);
+                            PelmelioIISynchroTime71((SYNCHRONIZACECASU)input);
                             break;
                         case COMMAND.READ_GROUP_PARAMETERS:
                             // Input must be an object array of two boxed bytes. Boxed ints fail
                             // the unboxing cast.
                             var nacteneObjekty = (object[])input;
-                            result.dataObject = ReadGroupSpecialParam((byte)nacteneObjekty[0], (byte)nacteneObjekty[1]);
+                            result.dataObject = PelmelioIIReadSkupinaParameters79((byte)nacteneObjekty[0], (byte)nacteneObjekty[1]);
                             break;
                         case COMMAND.WRITE_GROUP_PARAMETERS:
                             // Input must be two boxed bytes followed by the value to write.
                             var zapisovaneObjekty = (object[])input;
-                            result.dataObject = WriteSpecialParam((byte)zapisovaneObjekty[0], (byte)zapisovaneObjekty[1], zapisovaneObjekty[2]);
+                            result.dataObject = PelmelioIIWriteSkupinaParameters79((byte)zapisovaneObjekty[0], (byte)zapisovaneObjekty[1], zapisovaneObjekty[2]);
                             break;
                         case COMMAND.READ_STATUS:
-                            result.dataObject = ReadStatus();
+                            result.dataObject = PelmelioIIReadStatus62();
                             break;
                         case COMMAND.WRITE_PARAMETERS:
                             // The block is written to the device first and cached only if that
                             // write does not throw, so the file never holds parameters the device
                             // rejected.
-                            WriteParameters60((TreeStructure)input, result.souborDT.constParam);
+                            WriteParameters((TreeStructure)input, result.souborDT.constParam);
                             result.souborDT.zapisBlok(PacketGroup.ReadParameters60, ((TreeStructure)input).Serialize());
                             result.souborDT.treeStructure = (TreeStructure)input;
                             break;
                         case COMMAND.READ_ARCHIVE:
                             switch (subCommand)
                             {
-                                case SUB_COMMAND.ARCHIVDATOVY: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVDATOVY, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVDENNI: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVDENNI, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVMESICNI: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVMESICNI, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVBINARNI: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVBINARNI, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVEXTREMU: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVEXTREMU, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVRYCHLY1: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVRYCHLY1, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVRYCHLY2: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVRYCHLY2, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVUNIEVENT: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVUNIEVENT, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVUNIEVENTMTR: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVUNIEVENTMTR, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVNASTAVENI: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVNASTAVENI, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVSTATUSU: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVSTATUSU, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVFAKTURACNI: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVFAKTURACNI, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVSLOZENIPLYNU: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVSLOZENIPLYNU, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVDIAGNOSTIKYTOVARNI: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVDIAGNOSTIKYTOVARNI, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVDIAGNOSTICKY: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVDIAGNOSTIKA, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVVYJIMEK: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVVYJIMKA, (Cas_Od_Do)input); break;
-                                case SUB_COMMAND.ARCHIVKOMUNIKACE: result.dataObject = ReadArchive(Enums.ARCHIVETYPE.ARCHIVKOMUNIKACE, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVDATOVY: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVDATOVY, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVDENNI: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVDENNI, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVMESICNI: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVMESICNI, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVBINARNI: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVBINARNI, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVEXTREMU: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVEXTREMU, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVRYCHLY1: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVRYCHLY1, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVRYCHLY2: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVRYCHLY2, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVUNIEVENT: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVUNIEVENT, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVUNIEVENTMTR: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVUNIEVENTMTR, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVNASTAVENI: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVNASTAVENI, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVSTATUSU: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVSTATUSU, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVFAKTURACNI: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVFAKTURACNI, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVSLOZENIPLYNU: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVSLOZENIPLYNU, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVDIAGNOSTIKYTOVARNI: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVDIAGNOSTIKYTOVARNI, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVDIAGNOSTICKY: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVDIAGNOSTIKA, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVVYJIMEK: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVVYJIMKA, (Cas_Od_Do)input); break;
+                                case SUB_COMMAND.ARCHIVKOMUNIKACE: result.dataObject = ReadArchives(Enums.ARCHIVETYPE.ARCHIVKOMUNIKACE, (Cas_Od_Do)input); break;
                             }
                             // Every archive reader returns raw bytes. They are wrapped in a stream
                             // and dataObject is cleared, so callers read archives only through
@@ -181,120 +181,120 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         case COMMAND.RESET_ARCHIVE:
                             switch (subCommand)
                             {
-                                case SUB_COMMAND.ARCHIVDATOVY: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_DATOVY)); break;
-                                case SUB_COMMAND.ARCHIVDENNI: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_DENNI)); break;
-                                case SUB_COMMAND.ARCHIVMESICNI: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_MESICNI)); break;
-                                case SUB_COMMAND.ARCHIVBINARNI: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_BINARNI)); break;
-                                case SUB_COMMAND.ARCHIVEXTREMU: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_EXTREMU)); break;
-                                case SUB_COMMAND.ARCHIVRYCHLY1: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_RYCHLY_1)); break;
-                                case SUB_COMMAND.ARCHIVRYCHLY2: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_RYCHLY_2)); break;
-                                case SUB_COMMAND.ARCHIVNASTAVENI: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_NASTAVENI)); break;
-                                case SUB_COMMAND.ARCHIVSTATUSU: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_STATUSU)); break;
-                                case SUB_COMMAND.ARCHIVFAKTURACNI: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_FAKTURACNI)); break;
-                                case SUB_COMMAND.ARCHIVSLOZENIPLYNU: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_SLOZENIPLYNU)); break;
-                                case SUB_COMMAND.ARCHIVDIAGNOSTICKY: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_DIAGNOSTIK)); break;
-                                case SUB_COMMAND.ARCHIVVYJIMEK: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_VYJIMEK)); break;
-                                case SUB_COMMAND.ARCHIVUNIEVENT: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_UNIEVENT)); break;
-                                case SUB_COMMAND.ARCHIVKOMUNIKACE: result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_KOMUNIKACE)); break;
+                                case SUB_COMMAND.ARCHIVDATOVY: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_DATOVY)); break;
+                                case SUB_COMMAND.ARCHIVDENNI: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_DENNI)); break;
+                                case SUB_COMMAND.ARCHIVMESICNI: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_MESICNI)); break;
+                                case SUB_COMMAND.ARCHIVBINARNI: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_BINARNI)); break;
+                                case SUB_COMMAND.ARCHIVEXTREMU: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_EXTREMU)); break;
+                                case SUB_COMMAND.ARCHIVRYCHLY1: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_RYCHLY_1)); break;
+                                case SUB_COMMAND.ARCHIVRYCHLY2: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_RYCHLY_2)); break;
+                                case SUB_COMMAND.ARCHIVNASTAVENI: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_NASTAVENI)); break;
+                                case SUB_COMMAND.ARCHIVSTATUSU: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_STATUSU)); break;
+                                case SUB_COMMAND.ARCHIVFAKTURACNI: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_FAKTURACNI)); break;
+                                case SUB_COMMAND.ARCHIVSLOZENIPLYNU: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_SLOZENIPLYNU)); break;
+                                case SUB_COMMAND.ARCHIVDIAGNOSTICKY: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_DIAGNOSTIK)); break;
+                                case SUB_COMMAND.ARCHIVVYJIMEK: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_VYJIMEK)); break;
+                                case SUB_COMMAND.ARCHIVUNIEVENT: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_UNIEVENT)); break;
+                                case SUB_COMMAND.ARCHIVKOMUNIKACE: result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_KOMUNIKACE)); break;
                                 // The factory diagnostics archive and the statistics archive share
                                 // one reset code.
                                 case SUB_COMMAND.ARCHIVDIAGNOSTIKYTOVARNI:
                                 case SUB_COMMAND.ARCHIVSTATISTIK:
-                                    result.dataObject = ResetArchive(((int)Enums.RESET.ARCHIV_STATISTIK)); break;
+                                    result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.ARCHIV_STATISTIK)); break;
                                 // Any subcommand not listed, including NONE, falls to the summary
                                 // status reset. Sending a reset with the wrong subcommand
                                 // therefore still clears the summary status.
                                 case SUB_COMMAND.RESET_SUM_STATUS:
                                 default:
-                                    result.dataObject = ResetArchive(((int)Enums.RESET.RESET_SUM_STATUS)); break;
+                                    result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.RESET_SUM_STATUS)); break;
                                 // ARCHIVSELECT passes a raw reset code from input, which must be a
                                 // boxed uint. A boxed int fails the unboxing cast.
                                 case SUB_COMMAND.ARCHIVSELECT:
-                                    result.dataObject = ResetArchive(((uint)input)); break;
+                                    result.dataObject = PelmelioIIWriteCommand63(((uint)input)); break;
                             }
                             break;
                         case COMMAND.TEST_PRISTROJE:
-                            result.dataObject = ResetArchive(((int)Enums.RESET.TEST_PRISTROJE));
+                            result.dataObject = PelmelioIIWriteCommand63(((int)Enums.RESET.TEST_PRISTROJE));
                             break;
                         case COMMAND.READ_MODEM_INFO:
-                            var modemInfo = ReadModemInfo();
+                            var modemInfo = PelmelioIIReadModemInfoResponse87();
                             // The caller gets only the registration info. The raw modem data goes
                             // to the file.
                             result.dataObject = modemInfo.Registrace;
                             result.souborDT.zapisBlok(PacketGroup.ReadModemInfo87, modemInfo.Data);
                             break;
                         case COMMAND.READ_SERIALNUMBER:
-                            result.memoryStream = ReadVyrInfoFabric().Serialize();
+                            result.memoryStream = ReadVyrInfo92().Serialize();
                             result.souborDT.zapisBlok(PacketGroup.ReadVyrInfo92, result.memoryStream);
                             break;
                         case COMMAND.READ_SERIALNUMBER_PARTNER:
-                            result.memoryStream = ReadVyrInfoPartnerFabric().Serialize();
+                            result.memoryStream = ReadVyrInfoPartner7F().Serialize();
                             result.souborDT.zapisBlok(PacketGroup.ReadVyrInfoPartner7F, result.memoryStream);
                             break;
                         case COMMAND.READ_ACTUAL_VALUES:
-                            result.array = ReadActualValues();
+                            result.array = _getActualValues();
                             result.souborDT.zapisBlok(PacketGroup.ReadActualValues64, result.memoryStream);
                             break;
                         case COMMAND.WRITE_VALUES:
                             // Input must be an object array holding the node, a boxed double and a
                             // value type, in that order.
                             var acvalues = (object[])input;
-                            WriteActualValues(PrepareWriteActualValue((ActualNodeStructure)acvalues[0], (Double)acvalues[1], (ActualValueSetup.TYPEVALUE)acvalues[2]));
+                            _WriteActVal(PrepareWriteActualValue((ActualNodeStructure)acvalues[0], (Double)acvalues[1], (ActualValueSetup.TYPEVALUE)acvalues[2]));
                             break;
                         case COMMAND.WRITE_PASSWORDS:
-                            WritePasswords((Obvivo.Comms.Core.DataFabric.PasswordsFabric)input);
+                            PelmelioIIWriteGroupPasswordResponse74((Obvivo.Comms.Core.DataFabric.PasswordsFabric)input);
                             break;
                         case COMMAND.WRITE_PASSWORD_6E:
-                            Write_Change_Password((Obvivo.Comms.Core.DataFabric.Password_ID)input);
+                            PelmelioIIWritePasswordResponse6E((Obvivo.Comms.Core.DataFabric.Password_ID)input);
                             break;
                         case COMMAND.WRITE_PASSWORD_6F:
-                            WriteConfPassword((Obvivo.Comms.Core.DataFabric.Password_ID)input);
+                            PelmelioIIWritePasswordReadResponse6F((Obvivo.Comms.Core.DataFabric.Password_ID)input);
                             break;
                         case COMMAND.RESET:
-                            WriteReset();
+                            ResetDevice6B();
                             break;
                         case COMMAND.HARD_RESET:
-                            PacketSpecial((byte)9);
+                            PelmelioIIWriteCommandToshiba72Response((byte)9);
                             break;
 
                         case COMMAND.CREATE_DEVICE_EXEPTION:
-                            PacketSpecialCommand(new byte[] { (byte)86 });
+                            PelmelioIIWriteCommandToshiba72Response(new byte[] { (byte)86 }, null);
                             break;
                         case COMMAND.CREATE_MODEM_TUNEL:
-                            PacketSpecialCommand(new byte[] { 197 });
+                            PelmelioIIWriteCommandToshiba72Response(new byte[] { 197 }, null);
                             break;
                         case COMMAND.NEW_BATTERY:
                         case COMMAND.NEW_BATTERY_MODEM:
-                            PacketSpecial((byte[])input, null);
+                            PelmelioIIWriteCommandToshiba72Response((byte[])input, null);
                             break;
 
                         case COMMAND.CTENI_KLICE_DSFG:
-                            result.dataObject = PacketSpecialResp(21);
+                            result.dataObject = DSFGCommand72(21);
                             break;
                         case COMMAND.GENER_DSFG_KEYS:
-                            result.dataObject = PacketSpecialResp(22);
+                            result.dataObject = DSFGCommand72(22);
                             break;
                         case COMMAND.DELETE_DSFG_KEYS:
-                            result.dataObject = PacketSpecialResp(23);
+                            result.dataObject = DSFGCommand72(23);
                             break;
                         case COMMAND.INIC_DLMS:
-                            PacketSpecial(24);
+                            PelmelioIIWriteCommandToshiba72Response(24);
                             break;
                         case COMMAND.VOLANI:
                             // The second byte is the device's number for the requested window
                             // type. A type missing from the lookup table throws
                             // KeyNotFoundException, which the catch below handles.
-                            PacketSpecial(new byte[] { 26, Constants.TYPOKNA_number[(Enums.TYPOKNA)input] }, null);
+                            PelmelioIIWriteCommandToshiba72Response(new byte[] { 26, Constants.TYPOKNA_number[(Enums.TYPOKNA)input] }, null);
                             break;
                         case COMMAND.SET_DEVICE_MODE:
                             // Device mode command: the first byte 2 selects the operation and the
                             // second is the mode from input[0]. Convert.ToByte throws
                             // OverflowException for values outside 0 to 255.
                             byte[] in74 = new byte[2] { 2, Convert.ToByte(((object[])input)[0]) };
-                            PacketSpecial(in74, null);
+                            PelmelioIIWriteCommandToshiba72Response(in74, null);
                             break;
                         case COMMAND.INIT_FTP:
-                            InitFtp((DATETIMEFabric)input);
+                            InitFTP78((DATETIMEFabric)input);
                             break;
 
                         case COMMAND.MODEM_SMS:
@@ -304,88 +304,88 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         case COMMAND.CTR_EN:
                             break;
                         case COMMAND.READ_PASSWORD_6D:
-                            result.dataObject = ReadConfPassword();
+                            result.dataObject = PelmelioIIReadPasswordResponse6D();
                             // The old serialization format is used for this block in the file.
                             result.souborDT.zapisBlok(PacketGroup.ReadPassword6D, ((Password_ID)result.dataObject).SerializeOld());
                             break;
                         case COMMAND.READ_PASSWORDS:
-                            result.dataObject = ReadPasswords((byte[])input);
+                            result.dataObject = PelmelioIIReadGroupPasswordResponse73((byte[])input);
                             result.souborDT.zapisBlok(PacketGroup.ReadGroupPassword73, ((PasswordsFabric)result.dataObject).Serialize());
                             break;
                         case COMMAND.WRITE_ENCRYPTION_KEYS_76:
-                            WriteEncryptionKeys((CryptKeysFabric)input);
+                            PelmelioIIWriteEncriptionKeys76Response((CryptKeysFabric)input);
                             break;
                         case COMMAND.READ_HW_CONFIGURATION:
-                            result.dataObject = ReadHWConfiguraion();
+                            result.dataObject = ReadConfigurationModules7E();
                             result.souborDT.zapisBlok(PacketGroup.ReadConfigurationModules7E, ((MODULYINFO)result.dataObject).Serialize());
                             break;
                         case COMMAND.READ_RAW_MEMORY:
-                            result.dataObject = ReadRawMemory((byte[])input);
+                            result.dataObject = ReadRawMemory03((byte[])input);
                             break;
                         case COMMAND.READ_SW_IDENTIFICATION:
-                            result.dataObject = ReadApplicationIdentification();
+                            result.dataObject = ReadVersion04();
                             break;
                         case COMMAND.READ_STACK_CRC:
-                            result.dataObject = ReadStackCRC();
+                            result.dataObject = ReadStackCRC06();
                             break;
                         case COMMAND.READ_UNIQUEL:
-                            result.dataObject = ReadUnique();
+                            result.dataObject = ReadUNIQUEL08();
                             break;
                         case COMMAND.USER_DATA_LOCK:
-                            UserDataLock();
+                            WriteLockCode09();
                             break;
                         case COMMAND.READ_TABLE_ADDRESS:
-                            result.dataObject = ReadTableAddress();
+                            result.dataObject = ReadTableAddress07();
                             break;
                         case COMMAND.READ_ELCOR94:
                             result.dataObject = ReadElcor94((byte[])input);
                             break;
                         case COMMAND.READ_PELMELIO82:
-                            result.dataObject = ReadPelmelio82((byte[])input);
+                            result.dataObject = PelmelioIIInternalPelmelioResponse82((byte[])input);
                             break;
                         case COMMAND.READ_HW_INFO:
-                            result.dataObject = ReadVyrInfoFabric();
+                            result.dataObject = ReadVyrInfo92();
                             result.souborDT.zapisBlok(PacketGroup.ReadVyrInfo92, ((VyrobniInformaceFabric)result.dataObject).Serialize());
                             break;
                         case COMMAND.WRITE_HW_INFO:
                             // The board serial is updated in memory before the write. The header
                             // reset afterwards forces the next constants read to reload the file.
                             requestFactory.pelmelioIIDevice.InformaceZabezpeceniPristroj.VyrobniCisloDesky = ((VyrobniInformaceFabric)input).VyrobniCisloDesky;
-                            result.dataObject = WriteVyrInfo((VyrobniInformaceFabric)input);
+                            result.dataObject = WriteVyrInfo6A((VyrobniInformaceFabric)input);
                             // The header is reset before the production info block is stored.
                             // Storing first would lose the new block.
                             result.souborDT.HeadDT();
                             result.souborDT.zapisBlok(PacketGroup.ReadVyrInfo92, ((VyrobniInformaceFabric)input).Serialize());
                             break;
                         case COMMAND.WRITE_VYROBNI_CISLO:
-                            result.dataObject = WriteVyrCislo((string)input);
+                            result.dataObject = WriteFactoryIdentif7A((string)input);
                             break;
                         case COMMAND.READ_PARTNER_INFO:
-                            result.dataObject = ReadVyrInfoPartnerFabric();
+                            result.dataObject = ReadVyrInfoPartner7F();
                             result.souborDT.zapisBlok(PacketGroup.ReadVyrInfoPartner7F, ((VyrobniInformaceFabric)result.dataObject).Serialize());
                             break;
                         case COMMAND.WRITE_PARTNER_INFO:
-                            result.dataObject = WriteVyrInfoPartner((VyrobniInformaceFabric)input);
+                            result.dataObject = WriteVyrInfoPartner8F((VyrobniInformaceFabric)input);
                             result.souborDT.zapisBlok(PacketGroup.ReadVyrInfoPartner7F, ((VyrobniInformaceFabric)input).Serialize());
                             break;
                         case COMMAND.READ_POINT_COMPRESS:
-                            result.dataObject = ReadComressionPoint((KompresibilitaJednobodova)input);
+                            result.dataObject = ReadPointCompress86((KompresibilitaJednobodova)input);
                             break;
                         case COMMAND.START_CALIB_MODE:
-                            SetCallibMode((byte)input);
+                            StartCalibrationMode((byte)input);
                             break;
                         case COMMAND.DSFG_LOGIN:
-                            result.dataObject = Dsfg(Protocols.DSFGProtocol.Login[0]);
-                            result.dataObject = Dsfg(Protocols.DSFGProtocol.Login[1]);
+                            result.dataObject = DSFG_Mereni(Protocols.DSFGProtocol.Login[0]);
+                            result.dataObject = DSFG_Mereni(Protocols.DSFGProtocol.Login[1]);
                             break;
                         case COMMAND.DSFG_LOGOUT:
-                            Dsfg(Protocols.DSFGProtocol.Login[2]);
+                            DSFG_Mereni(Protocols.DSFGProtocol.Login[2]);
                             break;
                         case COMMAND.DLMS_LOGIN:
-                            Dlms_Login();
+                            DlmsAssociate();
                             break;
                         case COMMAND.DLMS_LOGOUT:
-                            CheckDlmsLogout();
+                            DlmsRelease();
                             break;
                         case COMMAND.READ_PARAMETERS_MODULE: break;
                         case COMMAND.READ_PARAMETERS_ACTUAL_VALUES: break;
@@ -549,6 +549,15 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             // session. Listeners must read result.error to see the outcome.
             CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.END_VANILLA, Enums.TYPEERRORCOMMUNICATION.NONE, null, progressInfo: progressInfo));
             return result;
+        }
+
+        /// <summary>
+        /// Group 0x94 is not in PacketGroup and the repo has no code for it: the command is refused
+        /// as unsupported.
+        /// </summary>
+        private byte[] ReadElcor94(byte[] data)
+        {
+            throw new NackException(Enums.TYPEERRORCOMMUNICATION.ERROR_COMMAND_NO_SUPPORT);
         }
     }
 }

@@ -6,6 +6,7 @@ using System.IO;
 using Obvivo.Comms.Core.Communication;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 using Obvivo.Comms.Core.Drivers.PelmelioII.ReadData;
+using Obvivo.Comms.Core.Drivers.ElgasII.ReadData;
 using Obvivo.Comms.Core.DataFabric;
 using Obvivo.Comms.Core.Drivers.PelmelioII;
 using static AHoHASP.HASP;
@@ -264,7 +265,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             ICommunicationRequest request = requestFactory.CreatePelmelioIIProtocol(data, PacketGroup.InternalModbus80);
             ICommunicationCommandData commandData = commandDataFactory.CreateCommandData(request, PacketGroup.InternalModbus80);
             // Waits 200 before each tunnelled Modbus frame so that packets are spaced apart.
-            ZpozdeniSynchro(200);
+            Sleep(200);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
             return response.Data;
         }
@@ -293,7 +294,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             // progress. There is no upper limit on the number of polls.
             do
             {
-				ZpozdeniSynchro(800);
+				Sleep(800);
 				deviceCommandExecutor.Execute(response, commandData, progressInfo); 
             } while (response.DeviceStatus.PROBIHAAKCE);
 

@@ -57,6 +57,15 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
 
         /// <summary>
+        /// Written from its caller (the first commit has no code for it): every step after login
+        /// reads the device data file, so a device without one gets an empty file.
+        /// </summary>
+        private void checkParam()
+        {
+            requestFactory.pelmelioIIDevice.souborDT = requestFactory.pelmelioIIDevice.souborDT ?? new ContentDT();
+        }
+
+        /// <summary>
         /// Prihlaseni
         /// </summary>
         public void Login(COMMAND command, SUB_COMMAND subCommand)
@@ -233,7 +242,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
         public structReadData Download_FW(String fileName)
         {
-            return ExecuteOperation(COMMAND.DOWNLOAD_FW, SUB_COMMAND.DOWNLOAD_FW_CPU, (Object)(new Object[] { fileName }));
+            return ExecuteOperation(COMMAND.DOWNLOAD_FW, SUB_COMMAND.DOWNLOAD_FW_CPU, new Object[] { fileName });
         }
 
         /// <summary>

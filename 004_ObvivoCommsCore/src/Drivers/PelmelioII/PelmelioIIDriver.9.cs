@@ -43,7 +43,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
             // The START event is sent before login, so the user sees progress even when login or
             // the time read fails.
-            CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.START, TYPEERRORCOMMUNICATION.NONE, null, _progressTotals));
+            CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.START, TYPEERRORCOMMUNICATION.NONE, null, progressInfo));
 
             Login(command, subCommand);
 
@@ -51,7 +51,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             // driver whether the device is sitting in the loader, and the checks below depend on
             // that flag. Only the first input object is passed on, which is the time range or
             // argument given to READ_TIME.
-            readData = VanillaExecute(COMMAND.READ_TIME, inputObjects: inputObjects?[0]);
+            readData = VanillaExecute(COMMAND.READ_TIME, input: inputObjects?[0]);
             // The dataObject is cast without a type check. If the time read returns no timestamp
             // response, this throws before any command runs. DOWNLOAD_FW and READ_TIME are
             // excluded from this branch because firmware download has to work with the device in
@@ -61,7 +61,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 // The original error is captured before SkipNotImportantErrors replaces readData.
                 // That way the termination branch can report the real cause.
                 Exception ex = readData.error;
-                readData = SkipNotImportantErrors(readData);
+                readData = FindProtocol(readData);
                 if (((Obvivo.Comms.Core.Drivers.PelmelioII.ReadData.PelmelioIIReadTimestamp6CResponse)(readData.dataObject)).jeLoader)
                 {
                     // In the loader, the device's reading-error limit is set to zero, the protocol
@@ -77,10 +77,10 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 {
                     // The command was terminated without a loader, so the protocol is popped and
                     // the operation is broken. Execution still continues into the switches below
-                    // with readData.error set and _lastError set as well.
+                    // with readData.error set and lastException set as well.
                     SwitchProtocolPop();
                     Break_Operation();
-                    readData.error = _lastError = ex;
+                    readData.error = lastException = ex;
                 }
             }
 
@@ -89,7 +89,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             if (!requestFactory.pelmelioIIDevice.hlaviceHIE.IsEmpty()
                 && Enums.In<OEM_Version>(requestFactory.pelmelioIIDevice.InformaceZabezpeceniPristroj.oem, OEM_Version.PAKISTAN_READER, OEM_Version.PAKISTAN_SETUP)
                 && !this.deviceCommandExecutor.IsTerminated())
-                CheckHLASHLine();
+                OpenSecuritySessionF07E();
             // Constant parameters (READ_PARAMETERS_KONST) are loaded for every command listed
             // here. Later steps read cdt.constParam flags (Umi_*, Prepinac*), and without this
             // load they would dereference null. Any command added below that reads constParam has
@@ -333,7 +333,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     // argument.
                     if (Enums.In<COMMAND>(command, COMMAND.READ_DT_ALL, COMMAND.READ_DT_ALL_LITE) && cdt.constParam.Umi_HeslaKlavesnice && HaspInfo.VariantaSW >= 4)
                     {
-                        readData = VanillaExecute(COMMAND.READ_PASSWORDS, inputObjects: new byte[] { 33, 3, 50 });
+                        readData = VanillaExecute(COMMAND.READ_PASSWORDS, input: new byte[] { 33, 3, 50 });
                     }
                     if (Enums.In<COMMAND>(command, COMMAND.READ_DT_ALL, COMMAND.READ_DT_ALL_LITE))
                     {
@@ -350,7 +350,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                 try
                                 {
                                     if (deviceCommandExecutor.IsTerminated()) break;
-                                    ReadModul(zdReadInternalModbus, false);
+                                    ReadModule(zdReadInternalModbus, false);
                                     SaveModulDT(cdt, zdReadInternalModbus);
                                 }
                                 catch (NackException ex)
@@ -376,8 +376,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
                 case COMMAND.READ_PARAMETERS_MODULE:
                     // inputObjects must be [ZARIZENIDATA module, bool]. The bool is passed
-                    // straight to ReadModul.
-                    ReadModul((ZARIZENIDATA)inputObjects[0], (bool)inputObjects[1]);
+                    // straight to ReadModule.
+                    ReadModule((ZARIZENIDATA)inputObjects[0], (bool)inputObjects[1]);
                     SaveModulDT(cdt, (ZARIZENIDATA)inputObjects[0]);
                     break;
 
@@ -557,19 +557,19 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     // The 6E and 6F password writes below are refused on ELCOR3 devices.
                     if (!cdt.constParam.Umi_HeslaSkupin)
                         return SilentException(readData, TYPEERRORCOMMUNICATION.ERROR_COMMAND_NO_SUPPORT);
-                    readData = VanillaExecute(COMMAND.WRITE_PASSWORDS, inputObjects: inputObjects[0]);
+                    readData = VanillaExecute(COMMAND.WRITE_PASSWORDS, input: inputObjects[0]);
                     break;
 
                 case COMMAND.WRITE_PASSWORD_6E:
                     if (cdt.constParam.Umi_ELCOR3)
                         return SilentException(readData, TYPEERRORCOMMUNICATION.ERROR_COMMAND_NO_SUPPORT);
-                    readData = VanillaExecute(COMMAND.WRITE_PASSWORD_6E, inputObjects: inputObjects[0]);
+                    readData = VanillaExecute(COMMAND.WRITE_PASSWORD_6E, input: inputObjects[0]);
                     break;
 
                 case COMMAND.WRITE_PASSWORD_6F:
                     if (cdt.constParam.Umi_ELCOR3)
                         return SilentException(readData, TYPEERRORCOMMUNICATION.ERROR_COMMAND_NO_SUPPORT);
-                    readData = VanillaExecute(COMMAND.WRITE_PASSWORD_6F, inputObjects: inputObjects[0]);
+                    readData = VanillaExecute(COMMAND.WRITE_PASSWORD_6F, input: inputObjects[0]);
                     break;
 
                 case COMMAND.RESET_SUM_STATUS:
@@ -593,15 +593,15 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         readData.array = Prepare_Battery_EEPROM(0, readData.dataObject as MODULYINFO, readData.constParam.Typ, inputObjects);
                     }
                     if (cdt.constParam.UmiVymenaBatModemu)
-                        readData = VanillaExecute(COMMAND.NEW_BATTERY, inputObjects: readData.array);
+                        readData = VanillaExecute(COMMAND.NEW_BATTERY, input: readData.array);
                     else
-                        readData = VanillaExecute(COMMAND.NEW_BATTERY, inputObjects: new byte[0]);
+                        readData = VanillaExecute(COMMAND.NEW_BATTERY, input: new byte[0]);
                     break;
 
                 case COMMAND.NEW_BATTERY_MODEM:
                     readData.dataObject = VanillaExecute(COMMAND.READ_HW_CONFIGURATION).dataObject;
                     readData.array = Prepare_Battery_EEPROM(19, readData.dataObject as MODULYINFO, readData.constParam.Typ, inputObjects);
-                    readData = VanillaExecute(COMMAND.NEW_BATTERY, inputObjects: readData.array);
+                    readData = VanillaExecute(COMMAND.NEW_BATTERY, input: readData.array);
                     break;
 
                 case COMMAND.TEST:
@@ -611,8 +611,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     // while bit 13 is always reset.
                     var p60 = cdt.Get(PacketGroup.ReadParameters60);
                     if ((subCommand & SUB_COMMAND.RESET_SUM_STATUS) != 0)
-                        ResetArchives(16384u);
-                    ResetArchives(8192u);
+                        PelmelioIIWriteCommand63(16384u);
+                    PelmelioIIWriteCommand63(8192u);
                     cdt.zmazBlok(PacketGroup.ReadParamConst66);
                     readData = VanillaExecute(COMMAND.READ_PARAMETERS_KONST);
                     cdt.zapisBlok(PacketGroup.ReadParameters60, p60);
@@ -654,7 +654,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     break;
 
                 case COMMAND.INIT_FTP:
-                    readData = VanillaExecute(COMMAND.INIT_FTP, inputObjects: inputObjects[0]);
+                    readData = VanillaExecute(COMMAND.INIT_FTP, input: inputObjects[0]);
                     break;
 
                 case COMMAND.EXCHANGE_ENCODER:
@@ -676,13 +676,13 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
                     if (command == COMMAND.EXCHANGE_ENCODER2)
                     {
-                        SendModuleCommand((byte)16);
+                        PelmelioIIWriteCommandToshiba72Response((byte)16);
                         CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.INFORMATION, TYPEERRORCOMMUNICATION.EXCHANGE_ENCODER, null, ResourceString.GetString(IDSRESOURCE.IDSRESOURCESTRING_ZACATEK_VYMENY_ENKODERU)));
                         ForceSingleCoil(z, MODBUS_CODE.CHANGEENCODER2);
                     }
                     else
                     {
-                        SendModuleCommand((byte)1);
+                        PelmelioIIWriteCommandToshiba72Response((byte)1);
                         CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.INFORMATION, TYPEERRORCOMMUNICATION.EXCHANGE_ENCODER, null, ResourceString.GetString(IDSRESOURCE.IDSRESOURCESTRING_ZACATEK_VYMENY_ENKODERU)));
                         ForceSingleCoil(z, MODBUS_CODE.CHANGEENCODER);
                     }
@@ -690,7 +690,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     // The status is polled at most 10 times, roughly 1.2 s apart. SCR encoders
                     // wait an extra 5 s each time, so about 62 s in the worst case. The loop stops
                     // early once the status is zero or the busy bit has cleared.
-                    _progressTotals.AdjustTotal(10);
+                    progressInfo.AdjustTotal(10);
                     for (int i = 0; i < 10; i++)
                     {
                         Thread.Sleep(1200);
@@ -744,7 +744,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         return SilentException(readData, TYPEERRORCOMMUNICATION.ERROR_ENCODER);
                     }
 
-                    _progressTotals.SetTotal(100);
+                    progressInfo.SetTotal(100);
                     GetTreeStructureValues(z.OwnerTreeStructure, cdt.constParam);
                     break;
 
@@ -766,13 +766,13 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     {
                         case SUB_COMMAND.TEMPERATURE1:
 
-                            WriteFlashSection(1, 0, flash);
+                            WriteEeprom8A(1, 0, flash);
 
                             break;
 
                         case SUB_COMMAND.TEMPERATURE2:
 
-                            WriteFlashSection(3, 0, flash);
+                            WriteEeprom8A(3, 0, flash);
 
                             break;
 
@@ -785,7 +785,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                 case TYP.ENCODER_HF:
                                     WriteParamModbus(z3, 20, flash.ToArray());
                                     ForceSingleCoil(z3, MODBUS_CODE.WRITEEEPROM);
-                                    SendModuleCommand(new byte[3] { 4, 0, 0 }, flash);
+                                    PelmelioIIWriteCommandToshiba72Response(new byte[3] { 4, 0, 0 }, flash);
                                     break;
                                 case TYP.ENCODER_NAMUR3:
                                 case TYP.TMR:
@@ -796,7 +796,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                     ForceSingleCoil(z3, MODBUS_CODE.READEEPROM);
                                     WriteParamModbus(z3, 28, flash.ToArray());
                                     ForceSingleCoil(z3, MODBUS_CODE.WRITEEEPROM);
-                                    SendModuleCommand(new byte[3] { 12, section, 0 }, flash);
+                                    PelmelioIIWriteCommandToshiba72Response(new byte[3] { 12, section, 0 }, flash);
                                     break;
                                 case TYP.EXT1:
                                     ForceSingleCoil(z3, MODBUS_CODE.READEEPROM);
@@ -804,12 +804,12 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                     // example, section 1 starts at 186 + 65 = 251.
                                     WriteParamModbus(z3, (UInt16)(186 + section * 65), flash.ToArray());
                                     ForceSingleCoil(z3, MODBUS_CODE.WRITEEEPROM);
-                                    SendModuleCommand(new byte[3] { 11, section, 0 }, flash);
+                                    PelmelioIIWriteCommandToshiba72Response(new byte[3] { 11, section, 0 }, flash);
                                     break;
                                 default:
                                     // Unknown module types take the flash-section path instead.
                                     // Sections 6 and 7 hold the two correction tables.
-                                    WriteFlashSection((byte)(0x6 + section), 0, flash);
+                                    WriteEeprom8A((byte)(0x6 + section), 0, flash);
                                     break;
                             }
                             break;
@@ -871,14 +871,14 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                 break;
 
                             case SUB_COMMAND.DOWNLOAD_FW_MODULE:
-                                DownloadFWModul(inputObjects[0], (ZARIZENIDATA)inputObjects[1], cdt.constParam);
+                                DownloadFWModule(inputObjects[0], (ZARIZENIDATA)inputObjects[1], cdt.constParam);
                                 break;
 
                             case SUB_COMMAND.DOWNLOAD_FW_DLMS:
                                 // inputObjects[0] is passed both raw and cast as
                                 // INFORMACEDOWNLOADU. The cast gives null when the argument is a
                                 // new image rather than a continuation.
-                                DownloadFW_001_DLMS(inputObjects[0], inputObjects[0] as Obvivo.Comms.Core.DataFabric.INFORMACEDOWNLOADU, (bool)inputObjects[1]);
+                                GuruxDownload_Method(inputObjects[0], inputObjects[0] as Obvivo.Comms.Core.DataFabric.INFORMACEDOWNLOADU, (bool)inputObjects[1]);
                                 break;
                         }
                     }
@@ -982,11 +982,63 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             }
 
             CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.DATA_RECEIVED, TYPEERRORCOMMUNICATION.NONE, readData.memoryStream, readData));
-            CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.END, TYPEERRORCOMMUNICATION.NONE, null, _progressTotals));
+            CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.END, TYPEERRORCOMMUNICATION.NONE, null, progressInfo));
 
             return readData;
         }
 
         #endregion Public Methods
+
+        // Written from their callers in ExecuteOperation; the first commit has no code for them.
+
+        /// <summary>
+        /// Sets the device's HIE header from data; no bytes leave an empty header, so no security
+        /// session is opened with it afterwards.
+        /// </summary>
+        private void AdjustHLASHLine(byte[] data)
+        {
+            requestFactory.pelmelioIIDevice.hlaviceHIE = new HlaviceHIE(data.Length > 0 ? data : null);
+        }
+
+        /// <summary>
+        /// Reads the communicating modules of the tree again, with the device constants, so the tree
+        /// holds what a module write left in the device.
+        /// </summary>
+        private void GetTreeStructureValues(TreeStructure treeStructure, SYSTEMDATAKONST constParam)
+        {
+            treeStructure.ConstParam = treeStructure.ConstParam ?? constParam;
+            foreach (ZARIZENIDATA zarizeni in treeStructure.ListOfZarizeni())
+                if (zarizeni.Attrib.KomunikujiciZarizeni && !zarizeni.Attrib.JePodsystem)
+                    ReadModule(zarizeni, false);
+        }
+
+        /// <summary>
+        /// CPU firmware, on the pattern of DownloadFWModule: a new download reads the identification
+        /// and the image and passes the firmware gates (KompaktibilitaFW); a continued one (info
+        /// given) resumes at its address. Non-empty blocks go out in loader mode, then the end command.
+        /// </summary>
+        private void DownloadFW(object FileDownloadSW, INFORMACEDOWNLOADU info = null)
+        {
+            if (info == null)
+            {
+                info = new INFORMACEDOWNLOADU { ConstParam = requestFactory.pelmelioIIDevice.ConstParam };
+                info.identifHW = VanillaExecute(COMMAND.READ_SW_IDENTIFICATION).dataObject as IdentifikaceSW;
+                new SrecFile().NactiSouborFW(info, FileDownloadSW);
+                info.NastavAdresy(requestFactory.pelmelioIIDevice.MaxDataLength, requestFactory.pelmelioIIDevice.ProtocolType);
+                KompaktibilitaFW(info);
+            }
+            info.identifHW.JeLoader = info.identifHW.JeLoader ? StartDownloadFw0D() : StartDownloadFw0D(info.imageApp, info.KdyAktivovat);
+            progressInfo.SetTotal(info.MaximalniAdresaBloku - info.MinimalniAdresaBloku);
+            while (info.AdresaDownloadu <= info.MaximalniAdresaBloku)
+            {
+                int bloky = info.IsEmptyBlock(info.AdresaDownloadu) ? 0 : info.CountNonEmptyBlocks();
+                if (bloky > 0)
+                    DownLoadFw01(info.AdresaDownloadu, info.GetActualBlocks(bloky), info.identifHW.TypSWLoader, info.ConstParam.oem);
+                info.AdresaDownloadu += (uint)(256 * Math.Max(bloky, 1));
+                progressInfo.Start(info.AdresaDownloadu - info.MinimalniAdresaBloku);
+            }
+            EndDownLoadFw02(new byte[0]);
+            progressInfo.Finish();
+        }
     }
 }

@@ -66,7 +66,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 				}
 			}
 			if (int32 == 0) {
-				CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR, Enums.TYPEERRORCOMMUNICATION.COMMAND_NOT_EXECUTED, data: null, dataObject: ResourceString.GetString(dje_zG9ABVS6PW6WUJ2JXE5ZGHMKDMC7ELK7ZDA_ejd.dje_zVK9F2GYL_ejd(2040529172))));
+				CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR, Enums.TYPEERRORCOMMUNICATION.COMMAND_NOT_EXECUTED, streamDat: null, dataObject: ResourceString.GetString(dje_zG9ABVS6PW6WUJ2JXE5ZGHMKDMC7ELK7ZDA_ejd.dje_zVK9F2GYL_ejd(2040529172))));
 				throw new NackException(Enums.TYPEERRORCOMMUNICATION.COMMAND_NOT_EXECUTED);
 			}
 			KeyManager.ClassKeyManager.ClearCache();
@@ -193,7 +193,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 			cli.ParseUAResponse(reply.Data);
 			// The installer level alone needs a password-derived user id and the extra application
 			// association step before objects can be accessed.
-			if (DLMS.Key == Enums.DLMS_KEY.INSTALLER) {
+			if ((Enums.DLMS_KEY)DLMS.Key == Enums.DLMS_KEY.INSTALLER) {
 				cli.UserId = GetInstallerUserId(serial);
 				reply = SendRequest(cli.AARQRequest());
 				cli.ParseAAREResponse(reply.Data);
@@ -359,11 +359,11 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
                 NactiSouborFW(callWrapper, fw);
 
                 it.ImageTransferEnabled = false;
-                Set(it, DLMSProtocol.ImageTransfer_Enabled);
+                WriteObject(it, DLMSProtocol.ImageTransfer_Enabled);
             }
 
             // We have only X payload to send a block. Count how many pieces one block must be sent.
-            Get(it, DLMSProtocol.ImageTransfer_BlockSize);
+            ReadObject(it, DLMSProtocol.ImageTransfer_BlockSize);
             // FormatBlocks must follow the block size read just before, since the device sets how
             // much payload one block may carry.
             fw.FormatBlocks(it.ImageBlockSize);
@@ -374,23 +374,23 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
                 finished = false;
                 while (!finished)
                 {
-                    ImageTransferStatus status = Get_ImageTransferStatus(it);
+                    ImageTransferStatus status = ReadImageTransferStatus(it);
                     switch (status)
                     {
                         case ImageTransferStatus.TransferNotInitiated:
                             it.ImageTransferEnabled = true;
-                            Set(it, DLMSProtocol.ImageTransfer_Enabled);
+                            WriteObject(it, DLMSProtocol.ImageTransfer_Enabled);
                             // The image size given to Initiate is the address span Max - Min.
                             // Activation time is part of the image name.
-                            Execute(it, DLMSProtocol.ImageTransfer_Initiate, CreateImageName(fw.KdyAktivovat, (uint)(fw.MaximalniAdresaBloku - fw.MinimalniAdresaBloku)), DataType.Structure);
+                            InvokeMethod(it, DLMSProtocol.ImageTransfer_Initiate, CreateImageName(fw.KdyAktivovat, (uint)(fw.MaximalniAdresaBloku - fw.MinimalniAdresaBloku)), DataType.Structure);
                             progressInfo.Start();
                             break;
                         case ImageTransferStatus.TransferInitiated:
-                            Get(it, DLMSProtocol.ImageTransfer_Enabled);
+                            ReadObject(it, DLMSProtocol.ImageTransfer_Enabled);
                             if (!it.ImageTransferEnabled)
                             {
                                 it.ImageTransferEnabled = true;
-                                Set(it, DLMSProtocol.ImageTransfer_Enabled);
+                                WriteObject(it, DLMSProtocol.ImageTransfer_Enabled);
                             }
                             // The loop asks the device which blocks it holds and resends only the
                             // missing ones from the first block. This repeats until the bitmap
@@ -398,14 +398,14 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
                             // taken.
                             while (!fw.IsAllBlocksDone())
                             {
-                                GXReplyData reply = Get(it, DLMSProtocol.ImageTransfer_BlocksStatus);
+                                GXReplyData reply = ReadObject(it, DLMSProtocol.ImageTransfer_BlocksStatus);
                                 fw.MarkDoneBlocks(((GXBitString)reply.Value).Value);
                                 fw.MoveFirstBlock();
                                 progressInfo.ReStart(fw.CountDoneBlocks());
 
                                 while (fw.AdresaDownloadu < fw.MaximalniAdresaBloku)
                                 {
-                                    Write(it, DLMSProtocol.ImageTransfer_Block, PrepareBlockData(fw.GetActualBlocks(1), fw.GetId()), DataType.Structure, onlyDataBlockDownload);
+                                    InvokeMethodUnconfirmed(it, DLMSProtocol.ImageTransfer_Block, CreateImageBlock(fw.GetActualBlocks(1), fw.GetId()), DataType.Structure, onlyDataBlockDownload);
                                     fw.MoveNextBlock();
                                     progressInfo.Action = actionsText + ", " + progressInfo.Percent.ToString() + "% - "
                                         + progressInfo.TimeLeft.ToString(@"mm\:ss") + "min";
@@ -416,17 +416,17 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
                             // During verification the progress total is one step per 3000 address
                             // units of the image span.
                             progressInfo.SetTotal((fw.MaximalniAdresaBloku - fw.MinimalniAdresaBloku) / 3000u);
-                            Execute(it, DLMSProtocol.ImageTransfer_Verify, (sbyte)0, DataType.None);
+                            InvokeMethod(it, DLMSProtocol.ImageTransfer_Verify, (sbyte)0, DataType.None);
                             break;
                         case ImageTransferStatus.VerificationInitiated:
                             progressInfo.Action = ResourceString.GetString(CommunicationString.VERIFYNG_FW);
                             // While verification runs, the device is polled about every 20 s until
                             // the status changes.
-                            SleepAndGatherInfo(20000);
+                            Sleep(20000);
                             break;
                         case ImageTransferStatus.VerificationSuccessful:
                             progressInfo.Action = ResourceString.GetString(CommunicationString.ACTIVATION);
-                            Execute(it, DLMSProtocol.ImageTransfer_Activate, (sbyte)0, DataType.None);
+                            InvokeMethod(it, DLMSProtocol.ImageTransfer_Activate, (sbyte)0, DataType.None);
                             finished = true;
                             break;
                         case ImageTransferStatus.VerificationFailed:
@@ -471,6 +471,23 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 			xStruct.Add(blockNo);
 			xStruct.Add(data);
 			return xStruct;
+		}
+
+		/// <summary>
+		/// image_transfer_initiate argument: the identifier (the serialized activation time) and the image size.
+		/// </summary>
+		private Gurux.DLMS.GXStructure CreateImageName(DATETIMEFabric activation, uint imageSize) {
+			var xStruct = new Gurux.DLMS.GXStructure();
+			xStruct.Add(activation.Serialize().ToArray());
+			xStruct.Add(imageSize);
+			return xStruct;
+		}
+
+		/// <summary>
+		/// Stands in for the DLMS key derivation from the meter serial, which is not in the repo: no key is computed.
+		/// </summary>
+		byte[] dje_zEDMYHT84ZYEA9FQ_ejd(uint serial) {
+			throw new NotSupportedException();
 		}
 	}
 }

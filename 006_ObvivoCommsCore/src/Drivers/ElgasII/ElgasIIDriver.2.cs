@@ -93,7 +93,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                      timeRecord = new DATETIMEFabric(data, pos + 4);
                                      if (timeRecord > time.casDo) break;
                                      if ((timeRecord.GetDateTime() == DateTime.MinValue) &&
-                                         ((int)this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == (int)THREADRESPONSE.NO))
+                                         ((int)this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == (int)EventReturn.No))
                                      {
                                          timeRecord = time.casDo;
                                          break;
@@ -112,7 +112,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                      memory.Write(data, pos, recordLen);
                                      pos += recordLen;
                                      hArchiv.DelkaArchivuDT += (uint)recordLen;
-                                     PrepisHlavicku(memory, hArchiv);
+                                     _ZapisostrPS(memory, hArchiv);
                                  }
                                  if (response7B.PocetChtenychZaznamu <= 0 && recordCount <= 0)
                                      break;
@@ -149,7 +149,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                      timeRecord = new DATETIMEFabric(data, pos + 4);
                                      if (timeRecord > time.casDo) break;
                                      if ((timeRecord.GetDateTime() == DateTime.MinValue) &&
-                                         ((int)this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == (int)THREADRESPONSE.NO))
+                                         ((int)this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == (int)EventReturn.No))
                                      {
                                          timeRecord = time.casDo;
                                          break;
@@ -162,7 +162,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                      memory.Write(data, pos, recordLen);
                                      pos += recordLen;
                                      hArchiv.DelkaArchivuDT += (uint)recordLen; hArchiv.PocetZaznamuDT++;
-                                     PrepisHlavicku(memory, hArchiv);
+                                     _ZapisostrPS(memory, hArchiv);
                                  }
                                  response7BE.PrvniChtenyZaznam += recordCount;
                                  response7BE.PocetChtenychZaznamu -= recordCount;
@@ -220,7 +220,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                          memory.Write(data, addPrefix, countToRead);
                          hArchiv.DelkaArchivuDT += (uint)countToRead;
                          hArchiv.PocetZaznamuDT = 1;
-                         PrepisHlavicku(memory, hArchiv);
+                         _ZapisostrPS(memory, hArchiv);
                          progressInfo.Finish();
                          break;
                     case ARCHIVETYPE.ARCHIVDIAGNOSTIKYTOVARNI:
@@ -248,7 +248,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                              memory.Write(data, addPrefix, totalLen);
                              hArchiv.DelkaArchivuDT += (uint)totalLen;
                              hArchiv.PocetZaznamuDT += (uint)countToRead;
-                             PrepisHlavicku(memory, hArchiv);
+                             _ZapisostrPS(memory, hArchiv);
                          }
                          break;
                     case ARCHIVETYPE.ARCHIVDATOVY:
@@ -278,7 +278,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                  timeRecord = new DATETIMEFabric(data, addPrefix + 4 + i * recordLen);
                                  if (timeRecord > time.casDo) break;
                                  if ((timeRecord.GetDateTime() == DateTime.MinValue) &&
-                                     ((int)this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == (int)THREADRESPONSE.NO))
+                                     ((int)this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == (int)EventReturn.No))
                                  {
                                      timeRecord = time.casDo;
                                      break;
@@ -288,7 +288,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
                                  memory.Write(data, addPrefix + i * recordLen, recordLen);
                                  hArchiv.DelkaArchivuDT += (uint)recordLen; hArchiv.PocetZaznamuDT++;
-                                 PrepisHlavicku(memory, hArchiv);
+                                 _ZapisostrPS(memory, hArchiv);
                              }
                          }
                          while (countToRead != 0 && timeRecord < time.casDo);

@@ -152,7 +152,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 }
                 // Answering No aborts the whole write with BREAK, before any parameter has been
                 // written.
-                if ((int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.RESET_ARCHIVES_TOO, null, string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.RESET_ARCHIVES_TOO), cco))) == (int)MyProgressChangedEventArgs.ReturnDialog.NO)
+                if ((int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.RESET_ARCHIVES_TOO, null, string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.RESET_ARCHIVES_TOO), cco))) == (int)EventReturn.No)
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
             }
             return whatNulovat;
@@ -187,7 +187,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 treeStructure.IsParametersForThisDevice(treePristroje.ConstParam);
                 if (treeStructure.ListChyb.Count > 0)
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, treeStructure.ListChyb.ListMessages());
-                if (treeStructure.ListWarning.Count > 0 && (int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, null, treeStructure.ListWarning.ListMessages() + "\n\n" + ResourceString.GetString("SPokracovat"))) == (int)MyProgressChangedEventArgs.ReturnDialog.NO)
+                if (treeStructure.ListWarning.Count > 0 && (int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, null, treeStructure.ListWarning.ListMessages() + "\n\n" + ResourceString.GetString("SPokracovat"))) == (int)EventReturn.No)
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
 
                 // On these devices, full protection with both the metrological and the service
@@ -221,14 +221,14 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         }
                         catch (Exception ex)
                         {
-                            if ((int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_TRANSMITTER, null, zarizeni.ModulNeodpovida())) == (int)MyProgressChangedEventArgs.ReturnDialog.NO)
+                            if ((int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_TRANSMITTER, null, zarizeni.ModulNeodpovida())) == (int)EventReturn.No)
                                 throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
                             if (zarizeni.Typ.In(Enums.TYP.PRISTROJELGAS2, Enums.TYP.PRISTROJMODBUS, Enums.TYP.PRISTROJOBECNY) || (ex is NackException && (ex as NackException).Code.In(Enums.TYPEERRORCOMMUNICATION.ERROR_TRANSMITTER, Enums.TYPEERRORCOMMUNICATION.TIMEOUTERROR)))
                                 Restart();
                             continue;
                         }
-                        treeStructure.RebuildModulyZarizeni(zarizeni, treePristroje.FindZarizeni(zarizeni.Typ, zarizeni.Adresa, zarizeni.Bit_PORT), treePristroje);
-                        if (treePristroje.ConstParam.JePristrojPakistan())
+                        treeStructure.RebuildModulyZarizeni(zarizeni, treePristroje.FindZarizeni(zarizeni.Typ, zarizeni.Adresa, zarizeni.Bit_PORT), treePristroje, false, false, false);
+                        if (JePristrojPakistan(treePristroje.ConstParam))
                             treeStructure.RebuildModulePakistan(zarizeni);
                     }
                 }
@@ -237,8 +237,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 treeStructure.CheckFW_MSP(treePristroje.ConstParam, treePristroje.Zarizeni_VerFW());
                 treeStructure.CheckParametersModule(treePristroje);
                 treeStructure.CheckSpareValues();
-                if (treePristroje.ConstParam.JePristrojPakistan())
-                    treeStructure.CheckVyrobni(ReadSerialNumber92());
+                if (JePristrojPakistan(treePristroje.ConstParam))
+                    treeStructure.CheckVyrobni(ReadVyrInfo92());
 
                 // For ELCOR3 devices with a port left out, the device's own speeds and protocols
                 // are checked. The original system data is then put back into the first node.
@@ -258,7 +258,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 }
                 if (treeStructure.ListChyb.Count > 0)
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, treeStructure.ListChyb.ListMessages());
-                if (treeStructure.ListWarning.Count > 0 && (int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, null, treeStructure.ListWarning.ListMessages() + "\n\n" + ResourceString.GetString("SPokracovat"))) == (int)MyProgressChangedEventArgs.ReturnDialog.NO)
+                if (treeStructure.ListWarning.Count > 0 && (int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, null, treeStructure.ListWarning.ListMessages() + "\n\n" + ResourceString.GetString("SPokracovat"))) == (int)EventReturn.No)
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
                 treeStructure.RebuildModule();
 
@@ -272,19 +272,19 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 if (!treePristroje.ConstParam.Umi_ELCOR3)
                     if (treePristroje.ConstParam.iVerzeSW >= 2.000 || treePristroje.ConstParam.UmiBytCORTEX)
                         if (treePristroje.ConstParam.Typ.In(Enums.TYP.KONSTELCOR2, Enums.TYP.KONSTMELCOR2, Enums.TYP.KONSTMAXELCOR2, Enums.TYP.KONSTNANOELCOR, Enums.TYP.KONSTPICOELCOR, Enums.TYP.KONSTPICODATCOM))
-                            WriteCommand63(0x00020002 & whatNulovat);
+                            PelmelioIIWriteCommand63(0x00020002 & whatNulovat);
 
                 treeStructure.ConstParam = treePristroje.ConstParam;
 
                 WriteParameters61(treeStructure.CreateParametersToSave(false).ToArray());
                 requestFactory.pelmelioIIDevice.souborDT.treeStructure = treeStructure;
                 if (treePristroje.ConstParam.iVerzeSW < 2.000 && !treePristroje.ConstParam.UmiBytCORTEX && !treePristroje.ConstParam.Umi_ELCOR3)
-                    WriteCommand63(0x0000004A | whatNulovat);
+                    PelmelioIIWriteCommand63(0x0000004A | whatNulovat);
                 else
                 if (treePristroje.ConstParam.Umi_ELCOR3)
-                    WriteCommand63(0x00000008 | whatNulovat);
+                    PelmelioIIWriteCommand63(0x00000008 | whatNulovat);
                 else
-                    WriteCommand63(0x00000048 | (whatNulovat & 0xFFFDFFFD));
+                    PelmelioIIWriteCommand63(0x00000048 | (whatNulovat & 0xFFFDFFFD));
                 if (!treePristroje.ConstParam.Umi_ELCOR3)
                     if (treePristroje.ConstParam.iVerzeSW >= 2.000 || treePristroje.ConstParam.UmiBytCORTEX)
                         if ((0x00020002 & whatNulovat) > 0)
@@ -296,14 +296,14 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                 // still be reached.
                                 if (treeStructure.SystemData.Protokol != treePristroje.SystemData.Protokol)
                                 {
-                                    if (requestFactory.pelmelioIIDevice.ProtocolType.JeDefaultAdresa(requestFactory.pelmelioIIDevice.Address.Value, requestFactory.pelmelioIIDevice.Port.Value))
+                                    if (JeDefaultAdresa(requestFactory.pelmelioIIDevice.ProtocolType, requestFactory.pelmelioIIDevice.Address.Value, requestFactory.pelmelioIIDevice.Port.Value))
                                     {
-                                        requestFactory.pelmelioIIDevice.Address = treeStructure.SystemData.Protokol.DefaultAdresaProtokolu();
+                                        requestFactory.pelmelioIIDevice.Address = DefaultAdresaProtokolu(treeStructure.SystemData.Protokol);
                                         requestFactory.pelmelioIIDevice.Port = 0x00;
                                     }
                                     SwitchProtocol(treeStructure.SystemData.Protokol, 0x00, requestFactory.pelmelioIIDevice.Address, requestFactory.pelmelioIIDevice.Port);
                                 }
-                                WriteCommand63(0x00020002 & whatNulovat);
+                                PelmelioIIWriteCommand63(0x00020002 & whatNulovat);
                             }
             } while (removeCOM1 | removeCOM2);
         }

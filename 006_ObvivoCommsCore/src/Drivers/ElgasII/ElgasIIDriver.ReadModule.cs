@@ -100,7 +100,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
           }
           //Parametry podsystemu
-          zarizeni.OwnerTreeNodeStructure.ChildTreeStructure = ReadParametersSubsystem(zarizeni);
+          zarizeni.OwnerTreeNodeStructure.ChildTreeStructure = ReadAllFromProgram(zarizeni);
           bool mozPo;
           mozPo = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.RESET_PASSWORD_MAIN_SOFTWARE)) != 0;
           if (!mozPo)
@@ -369,7 +369,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   // The read asks for Delka - 2, but a reply is accepted only when its length
                   // equals Delka. That means the returned data is two bytes longer than requested.
                   // The option module uses sensor channels 2 and 3, and the others use 0 and 1.
-                  byte[] bPamPlynomJedn = ReadEepromCidla89((byte)((zarizeni.Typ == TYP.HWOPTIONMELCOR2) ? 2 : 0), 0, new ANALOGEEPROMTLAK().Delka - 2);
+                  byte[] bPamPlynomJedn = ReadEeprom89((byte)((zarizeni.Typ == TYP.HWOPTIONMELCOR2) ? 2 : 0), 0, new ANALOGEEPROMTLAK().Delka - 2);
                   if (bPamPlynomJedn?.Length == new ANALOGEEPROMTLAK().Delka)
                   {
                     zarizeni.AnalogEepromTlak = new ANALOGEEPROMTLAK(bPamPlynomJedn);
@@ -391,7 +391,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 //snimac teploty
                 if (analogData.Vstup == zarizeni.AttribZarizeni.Teplota)
                 {
-                  byte[] bPamTeplota = ReadEepromCidla89((byte)((zarizeni.Typ == TYP.HWOPTIONMELCOR2) ? 3 : 1), 0, new FLASHTEPLOTYMELCOR2().Delka - 2);
+                  byte[] bPamTeplota = ReadEeprom89((byte)((zarizeni.Typ == TYP.HWOPTIONMELCOR2) ? 3 : 1), 0, new FLASHTEPLOTYMELCOR2().Delka - 2);
                   if (bPamTeplota?.Length == new FLASHTEPLOTYMELCOR2().Delka)
                   {
                     zarizeni.AnalogFlashTeplota = new FLASHTEPLOTYMELCOR2(bPamTeplota);
@@ -431,7 +431,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 {
                   bBylVstCidloNactenKP094B = true;
                   //protoze jedno cidlo nastavuje tlak i teploty, tak ho nacteme jen jednou
-                  byte[] bPamPlynomJednTlakTeplota = ReadEepromCidla89(11, 0, kSys.Umi_a_ma_CidloKP092I2C ? 320 : 284);
+                  byte[] bPamPlynomJednTlakTeplota = ReadEeprom89(11, 0, kSys.Umi_a_ma_CidloKP092I2C ? 320 : 284);
                   // Any non-empty reply is accepted here, with no length match against a Delka.
                   if (bPamPlynomJednTlakTeplota != null && bPamPlynomJednTlakTeplota.Length > 0)
                   {
@@ -466,7 +466,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 //snimac teploty
                 if (analogData.Vstup == zarizeni.AttribZarizeni.Teplota)
                 {
-                  byte[] bPamTeplota = ReadEepromCidla89(1, 0, new FLASHTEPLOTALITEELCOR3().Delka - 2);
+                  byte[] bPamTeplota = ReadEeprom89(1, 0, new FLASHTEPLOTALITEELCOR3().Delka - 2);
                   if (bPamTeplota?.Length == new FLASHTEPLOTALITEELCOR3().Delka)
                   {
                     zarizeni.FlashTeplotaLiteELCOR3 = new FLASHTEPLOTALITEELCOR3(bPamTeplota);
@@ -493,7 +493,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 //nacteni plynomeru exproud 1
                 if (analogData.Vstup == 9)
                 {
-                  byte[] bPamPlynomJednExpProud = ReadEepromCidla89(9, 0, new FLASHPROUDMELCOR2().Delka - 2);
+                  byte[] bPamPlynomJednExpProud = ReadEeprom89(9, 0, new FLASHPROUDMELCOR2().Delka - 2);
                   if (bPamPlynomJednExpProud?.Length == new FLASHPROUDMELCOR2().Delka)
                   {
                     zarizeni.AnalogFlashProud3 = new FLASHPROUDMELCOR2(bPamPlynomJednExpProud);
@@ -511,7 +511,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 //nacteni plynomeru exproud 2
                 if (analogData.Vstup == 10)
                 {
-                  byte[] bPamPlynomJednExpProud = ReadEepromCidla89(10, 0, new FLASHPROUDMELCOR2().Delka - 2);
+                  byte[] bPamPlynomJednExpProud = ReadEeprom89(10, 0, new FLASHPROUDMELCOR2().Delka - 2);
                   if (bPamPlynomJednExpProud?.Length == new FLASHPROUDMELCOR2().Delka)
                   {
                     zarizeni.AnalogFlashProud4 = new FLASHPROUDMELCOR2(bPamPlynomJednExpProud);
@@ -537,7 +537,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 //nacteni plynomeru expproud 1
                 if (analogData.Vstup == 11)
                 {
-                  byte[] bPamPlynomJednExpProud = ReadEepromCidla89(4, 0, new FLASHPROUDMELCOR2().Delka - 2);
+                  byte[] bPamPlynomJednExpProud = ReadEeprom89(4, 0, new FLASHPROUDMELCOR2().Delka - 2);
                   if (bPamPlynomJednExpProud?.Length == new FLASHPROUDMELCOR2().Delka)
                   {
                     zarizeni.AnalogFlashProud1 = new FLASHPROUDMELCOR2(bPamPlynomJednExpProud);
@@ -555,7 +555,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 //nacteni plynomeru expproud 2
                 if (analogData.Vstup == 12)
                 {
-                  byte[] bPamPlynomJednExpProud = ReadEepromCidla89(5, 0, new FLASHPROUDMELCOR2().Delka - 2);
+                  byte[] bPamPlynomJednExpProud = ReadEeprom89(5, 0, new FLASHPROUDMELCOR2().Delka - 2);
                   if (bPamPlynomJednExpProud?.Length == new FLASHPROUDMELCOR2().Delka)
                   {
                     zarizeni.AnalogFlashProud2 = new FLASHPROUDMELCOR2(bPamPlynomJednExpProud);
@@ -583,7 +583,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 //snimac tlaku
                 if (analogData.Vstup == zarizeni.AttribZarizeni.BarTlak)
                 {
-                  byte[] bTlak = ReadEepromCidla89(8, 0, new FLASHBAROM().Delka - 2);
+                  byte[] bTlak = ReadEeprom89(8, 0, new FLASHBAROM().Delka - 2);
                   if (bTlak?.Length == new FLASHBAROM().Delka)
                   {
                     zarizeni.FlashBaromTlak = new FLASHBAROM(bTlak);
@@ -647,7 +647,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             {
               // Counter 1 comes from sensor channel 6, counter 2 from channel 7. Each block is 256
               // bytes, and the first 2 bytes are skipped when parsing.
-              byte[] bPamPlynomJedn = ReadEepromCidla89(6, 0, 256);
+              byte[] bPamPlynomJedn = ReadEeprom89(6, 0, 256);
               if (bPamPlynomJedn?.Length > 0)
               {
                 // Devices that can act as a gas meter use the _2 format. The others use the _1
@@ -692,7 +692,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             }
             if (zarizeni.OwnerTreeStructure.JeKorekcniCitac2 || zarizeni.OwnerTreeStructure.JeCitacPlynomeru2)
             {
-              byte[] bPamPlynomJedn = ReadEepromCidla89(7, 0, 256);
+              byte[] bPamPlynomJedn = ReadEeprom89(7, 0, 256);
               if (bPamPlynomJedn?.Length > 0)
               {
                 if (kSys.UmiBytPlynomer)

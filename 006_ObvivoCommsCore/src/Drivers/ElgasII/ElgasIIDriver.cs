@@ -55,14 +55,14 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
                     // AI_ELCOR3 a first byte of 0x48 marks the AI4 variant.
                     byte[] data = ReadRamModbus(zar, 0x0000, 0x0005, 5);
                     if (zar.Typ == TYP.INDEXER)
-                        indexer = ElgasConvert.ProhodShort(data, 8);
+                        indexer = PelmelioConvert.ProhodShort(data, 8);
                     if (zar.Typ == TYP.AI_ELCOR3 && data[0] == 0x48)
                         TypSW = TYPSW.TypSW_AI4;
                 } catch { } //just in case indexerNovy does not exist (check indexerNovy exist & indexerNovy is in Update mode)
             }
             // The tunnel command is written before the command it wraps. For indexerNovy this
             // order keeps the exchange off the virtual port.
-            WriteCommandToshiba72(0x14);   //it is logically incorrect to write tunnel command prior to executing the command itself, 
+            PelmelioIIWriteCommandToshiba72Response(0x14);   //it is logically incorrect to write tunnel command prior to executing the command itself, 
             AppendTunel(zarizeni);        //however it is necessary not to be linked to virtual port for indexerNovy
             info.identifHW = VanillaExecute(COMMAND.READ_SW_IDENTIFICATION).dataObject as IdentifikaceSW;
             // A null identification usually means a tunnel command from an earlier session is
@@ -70,7 +70,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
             // the read is tried once more.
             if (info.identifHW == null) { //it is possible that another tunnel command was left active (typically T2 command)
                 Restart();
-                TunelTransparentni(zarizeni);
+                CopyDataPelmelioGprs_(zarizeni);
                 info.identifHW = VanillaExecute(COMMAND.READ_SW_IDENTIFICATION).dataObject as IdentifikaceSW;
             }
             // With no identification or an unknown loader, the operator decides whether to go on.
@@ -143,7 +143,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 
             // The return value replaces JeLoader, so later steps see whether the device really
             // entered loader mode.
-            if (info.identifHW.JeLoader) info.identifHW.JeLoader = StartDownloadInLoaderFw0D();
+            if (info.identifHW.JeLoader) info.identifHW.JeLoader = StartDownloadFw0D();
             else
                 info.identifHW.JeLoader = StartDownloadFw0D(info.imageApp, new DATETIMEFabric(Constants.MIN_TIME_VALUE));
             // This pause gives the device time to switch mode before the tunnel is reopened and
@@ -151,7 +151,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
             Thread.Sleep(700);
 
             progressInfo.SetTotal(info.MaximalniAdresaBloku - info.MinimalniAdresaBloku);
-            TunelTransparentni(zarizeni);
+            CopyDataPelmelioGprs_(zarizeni);
             // Blocks are 256 bytes long. An empty block only moves the address and the progress
             // on. A run of non-empty blocks goes out in one DownloadFw01 call, and the address
             // then moves by 256 times the count.
@@ -166,7 +166,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
                         continue;
                     }
                     int pocetNeprazdnychBloku = info.CountNonEmptyBlocks();
-                    DownloadFw01(info.AdresaDownloadu, info.GetActualBlocks(pocetNeprazdnychBloku), info.identifHW.TypSWLoader, info.ConstParam.oem);
+                    DownLoadFw01(info.AdresaDownloadu, info.GetActualBlocks(pocetNeprazdnychBloku), info.identifHW.TypSWLoader, info.ConstParam.oem);
                     // Example: if three non-empty blocks were sent from 0x8000, the next address
                     // is 0x8000 + 3 * 256 = 0x8300.
                     info.AdresaDownloadu += (uint)(256 * pocetNeprazdnychBloku);
@@ -186,10 +186,10 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
             // restarted and the command is sent again over a newly detected tunnel.
             try {
                 requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine = 0;
-                EndDownloadFw02(new byte[] { });
+                EndDownLoadFw02(new byte[] { });
             } catch { Restart(); }
-            TunelDetekovat(zarizeni);
-            EndDownloadFw02(new byte[] { });
+            CopyData(zarizeni);
+            EndDownLoadFw02(new byte[] { });
             MemoryStream pomocnyArgument = new MemoryStream();
             BinaryWriter argument = new BinaryWriter(pomocnyArgument);
 
@@ -204,7 +204,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 
             //Shortening the communication so that indexerNovy knows that the result was evaluated and will only show progress
             RemoveTunel();
-            WriteCommandToshiba72(pomocnyArgument);
+            PelmelioIIWriteCommandToshiba72Response(pomocnyArgument);
             progressInfo.Finish();
         }
 
@@ -274,9 +274,9 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
             progressInfo.Start(1);
 
             //prepare the unit - switch to loader mode, start loader and unlock flash
-            WriteFwKeyboard84(CommandToFW);
-            WriteFwKeyboard84(CommandToStartFW);
-            WriteFwKeyboard84(CommandToUnlock);
+            DownloadFWKeyboard84(CommandToFW);
+            DownloadFWKeyboard84(CommandToStartFW);
+            DownloadFWKeyboard84(CommandToUnlock);
             file.Reset();
             // The loop also stops when the executor is terminated. Then the restart below is still
             // sent.
@@ -291,10 +291,10 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
                 cmdWrite.Write((ushort)(file.AdresaUkazovatka - data.Length));
                 cmdWrite.Write((ushort)data.Length);
                 cmdWrite.Write(data);
-                WriteFwKeyboard84(mems.ToArray());
+                DownloadFWKeyboard84(mems.ToArray());
             }
-            WriteFwKeyboard84(CommandToRestart);
-            WriteCommandToshiba72(KeybCRC_ForSetup(KeyboardFW, file.GetBlok(0xE002, 4)));
+            DownloadFWKeyboard84(CommandToRestart);
+            PelmelioIIWriteCommandToshiba72Response(KeybCRC_ForSetup(KeyboardFW, file.GetBlok(0xE002, 4)));
         }
 
         //Compatibility of new firmware and MSP firmware in the device.

@@ -164,7 +164,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 				case Enums.TYP.HWPICOELCOR3:
 				case Enums.TYP.HWPICODATCOM:
 				case Enums.TYP.HWULTRAPICOELCOR3:
-					WriteEepromCidla8A(modul.AdresaCidla(analog), adress, data);
+					WriteEeprom8A(modul.AdresaCidla(analog), adress, data);
 					break;
 			}
 		}
@@ -208,7 +208,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 			}
 
 			ReadModule((ZARIZENIDATA)analog.Parent, true);
-			EntityModul Modul = this.NajdiModul(analog);
+			EntityModul Modul = NajdiModul(analog);
 
 			Modul.GetDigitOffset(analog, ref SetDigit, ref SetOffset);
 
@@ -227,21 +227,21 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 			}
 
 			int i;
-			for (i = 0; i < PocetMereni[sub_Command]; i++)
+			for (i = 0; i < adjustPointCounts[sub_Command]; i++)
 			{
 				// From the third point on, the operator is asked whether to continue. Declining
 				// stops the loop and fits the points gathered so far. At most
-				// PocetMereni[sub_Command] points are taken, and the arrays hold 30.
+				// adjustPointCounts[sub_Command] points are taken, and the arrays hold 30.
 				if (i >= 2)
 				{
 					if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.REALY_ADJUST_ANALOG,
-						null, this.ResourceString.GetString("ContinueMultiAdjust") + "\n\n" + this.ResourceString.GetString("SPokracovat"))) == 0)
+						null, ResourceString.GetString("ContinueMultiAdjust") + "\n\n" + ResourceString.GetString("SPokracovat"))) == 0)
 					{
 						break;
 					}
 				}
 				MyProgressChangedEventArgs Myargs = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.ENTER_ADJUSTED_VALUE,
-					null, string.Format(this.ResourceString.GetString("SZadejteHodnotuDostaveni"), i + 1));
+					null, string.Format(ResourceString.GetString("SZadejteHodnotuDostaveni"), i + 1));
 
 				// Declining a value prompt writes gain 1 and offset 0 to the device and reports
 				// success. Any points already entered are discarded.
@@ -443,13 +443,13 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     // and the port number.
                     data = new byte[] { 0x00, (byte)zarizeni.Bit_PORT, zarizeni.Adresa, 0x03, (byte)(Address / 256),
                     (byte)(Address % 256), (byte)(pageLength / 256), (byte)(pageLength % 256)};
-                    data = Elcor3Tunnel8E(data);
+                    data = TunelForLPC8E(data);
                 }
                 else
                 {
                     data = new byte[] { zarizeni.Adresa, 0x03, (byte)(Address / 256),
                     (byte)(Address % 256), (byte)(pageLength / 256), (byte)(pageLength % 256)};
-                    data = InternalModbus80(data);
+                    data = SpojovaciTunel80(data);
                 }
 
                 if (data == null || data.Length <= 2)
@@ -482,7 +482,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 data2[7] = (byte)((data.Length + 1) / 2 % 256);
                 data2[8] = (byte)(data.Length);
                 Buffer.BlockCopy(data, 0, data2, 9, data.Length);
-                return Elcor3Tunnel8E(data2);
+                return TunelForLPC8E(data2);
             }
             else
             {
@@ -495,7 +495,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 data2[5] = (byte)((data.Length + 1) / 2 % 256);
                 data2[6] = (byte)data.Length;
                 Buffer.BlockCopy(data, 0, data2, 7, data.Length);
-                return InternalModbus80(data2);
+                return SpojovaciTunel80(data2);
             }
         }
 
@@ -518,7 +518,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         0xff,
                         0x00
                 };
-                return Elcor3Tunnel8E(data);
+                return TunelForLPC8E(data);
             }
             else
             {
@@ -528,7 +528,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         (byte)prikaz,
                         0xff,
                         0x00};
-                return InternalModbus80(data);
+                return SpojovaciTunel80(data);
             }
         }
 
@@ -539,13 +539,13 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             {
                 data = new byte[] { 0x00, (byte)zarizeni.Bit_PORT, 0xf8, 0x48, 0, 0, 0, 0, address };
                 Buffer.BlockCopy(BitConverter.GetBytes(PelmelioConvert.ProhodLong(serialNumber)), 0, data, 4, 4);
-                return Elcor3Tunnel8E(data);
+                return TunelForLPC8E(data);
             }
             else
             {
                 data = new byte[] { 0xf8, 0x48, 0, 0, 0, 0, address };
                 Buffer.BlockCopy(BitConverter.GetBytes(PelmelioConvert.ProhodLong(serialNumber)), 0, data, 2, 4);
-                return InternalModbus80(data);
+                return SpojovaciTunel80(data);
             }
         }
 	}
