@@ -175,7 +175,7 @@ namespace KeyManager
             return forEncrypt.SequenceEqual(forEncryptedDecode);
         }
 
-        public byte[] RSADecrypt(byte[] hashEncrypted, HASP.DEF_KEY ID_Key)
+        public byte[] RSADecrypt(byte[] hashEncrypted, HASP.DEF_KEY ID_Key = default)
         {
             byte len = (byte)_alternativKeys[((int)ID_Key) % 10][0].Length;
             byte[] keyPublic = LoadHWKey(ID_Key, RSA_KEY.PUBLIC);
@@ -192,7 +192,7 @@ namespace KeyManager
             return forEncryptedDecode;
         }
 
-        public byte[] RSAEncrypt(byte[] forEncrypt, HASP.DEF_KEY ID_Key)
+        public byte[] RSAEncrypt(byte[] forEncrypt, HASP.DEF_KEY ID_Key = default)
         {
             var SHA = new SHA1Managed();
             byte len = (byte)_alternativKeys[((int)ID_Key) % 10][0].Length;
@@ -229,7 +229,7 @@ namespace KeyManager
             return result;
         }
 
-        public byte[] ECCEncrypt(byte[] forEncrypt, HASP.SIGN_KEY ID_Key)
+        public byte[] ECCEncrypt(byte[] forEncrypt, HASP.SIGN_KEY ID_Key = default)
         {
             var ECC = new ECCRountines();
             byte[] prKey = this.LoadECCSignKey(ID_Key, RSA_KEY.PRIVATE);
