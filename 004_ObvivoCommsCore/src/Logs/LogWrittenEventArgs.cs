@@ -6,6 +6,8 @@ using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.Logs
 {
+    public enum LOG_DIRECTION { UNKNOWN, WRITE, READ }
+
     public class LogWrittenEventArgs : EventArgs
     {
         private readonly LOG_DIRECTION _direction;

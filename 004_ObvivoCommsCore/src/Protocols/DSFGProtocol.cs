@@ -4,7 +4,7 @@ namespace Obvivo.Comms.Core.Protocols
     using System.Linq;
     using System.Text;
     using Communication;
-    using Drivers.ElgasII;
+    using Drivers.PelmelioII;
     using Security;
     using System;
 
@@ -53,7 +53,7 @@ namespace Obvivo.Comms.Core.Protocols
 
         public byte[] PackToProtocolPacket(Communication.ICommunicationRequest communicationRequest, bool withoutCRC = false)
         {
-            var request = (ElgasIIRequestBase)communicationRequest;
+            var request = (PelmelioIIRequestBase)communicationRequest;
             // The length field counts 15 header and trailer bytes plus the payload, e.g. a 4-byte
             // payload gives 19.
             ushort length = (ushort)(15 + request.Data.Length);
@@ -89,7 +89,7 @@ namespace Obvivo.Comms.Core.Protocols
                 packet.AddRange(request.Data);
                 if(!withoutCRC)
                 {
-                    var crc = new ElgasIIProtocolCrcVerifier();
+                    var crc = new PelmelioIIProtocolCrcVerifier();
                     // The CRC covers the packet from offset 5, skipping the begin byte and the
                     // first four IDZDL characters.
                     var crcBytes = crc.CreateCrc(packet.ToArray(), 5, packet.Count);
@@ -136,10 +136,10 @@ namespace Obvivo.Comms.Core.Protocols
                 }
                 if (!withoutCRC)
                 {
-                    var elCrc = new ElgasIIProtocolCrcVerifier();
+                    var elCrc = new PelmelioIIProtocolCrcVerifier();
                     elCrc.CheckCrc(data.ToArray());
                 }
-                ElgasIIProtocol elgasII = new ElgasIIProtocol();
+                PelmelioIIProtocol elgasII = new PelmelioIIProtocol();
                 data = elgasII.GetPacketData(data.ToList(), withoutCRC);
             }
             return data;

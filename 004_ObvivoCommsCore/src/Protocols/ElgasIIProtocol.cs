@@ -4,13 +4,13 @@ namespace Obvivo.Comms.Core.Protocols
     using System.Collections.Generic;
     using System.Linq;
     using Communication;
-    using Drivers.ElgasII;
+    using Drivers.PelmelioII;
     using Security;
 
     /// <summary>
-    /// Represents ELGAS communication protocol
+    /// Represents the PELMELIO II (formerly ELGAS II) communication protocol
     /// </summary>
-    public class ElgasIIProtocol : ICommunicationProtocol
+    public class PelmelioIIProtocol : ICommunicationProtocol
     {
         public static readonly byte[] DefaultAddress = new byte[2];
         public const byte DefaultPort = 0;                               //00
@@ -36,6 +36,7 @@ namespace Obvivo.Comms.Core.Protocols
         public int UsefulDataCountIndexInReadData { get { return -1; } }
         public byte BeginByte { get { return 0x02; } }
         public byte[] EndBytes { get { return new byte[] { 0x0d }; } }
+        public byte EndByte { get { return 0x0d; } }
         protected byte RequestIdentification { get { return 0x84; } }
         public byte ResponseIdentification { get { return 0x86; } }
         public byte ResponseCryptIdentification { get { return 0x87; } }
@@ -56,7 +57,7 @@ namespace Obvivo.Comms.Core.Protocols
         }
         public byte[] PackToProtocolPacket(Communication.ICommunicationRequest communicationRequest, bool withoutCRC = false)
         {
-            var request = (ElgasIIRequestBase)communicationRequest;
+            var request = (PelmelioIIRequestBase)communicationRequest;
             ushort length = (ushort)(15 + request.Data.Length);
             var packet = new List<byte>();
 
@@ -73,7 +74,7 @@ namespace Obvivo.Comms.Core.Protocols
             packet.AddRange(request.Data);
             if (!withoutCRC)
             {
-                var crc = new ElgasIIProtocolCrcVerifier();
+                var crc = new PelmelioIIProtocolCrcVerifier();
                 // The CRC is worked out over the unescaped bytes; escaping comes afterwards, so
                 // the receiver must unescape before it checks.
                 var crcBytes = crc.CreateCrc(packet.ToArray());
@@ -113,7 +114,7 @@ namespace Obvivo.Comms.Core.Protocols
             }
             if (!withoutCRC)
             {
-                var crc = new ElgasIIProtocolCrcVerifier();
+                var crc = new PelmelioIIProtocolCrcVerifier();
                 crc.CheckCrc(data.ToArray());
             }
             var result = GetPacketData(data, withoutCRC);

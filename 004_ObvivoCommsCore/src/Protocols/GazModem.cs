@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Drivers.ElgasII;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.Security;
 using Obvivo.Comms.Core.DataFabric;
 using System;
@@ -17,12 +17,14 @@ namespace Obvivo.Comms.Core.Protocols
         public const byte FullPasswordLength = 10;
         public static readonly byte[] EmptyPassword = new byte[FullPasswordLength];
 
-        public byte packetGroupIndex { get { return 9; } }
+        public byte PacketGroupIndex { get { return 9; } }
         public byte FooterLength { get { return 3; } }
         public int UsefulDataCountIndexInReadData { get { return 2; } }
         public byte BeginByte { get { return 0x68; } }
         public byte[] EndBytes { get { return new byte[0]; } }
         public byte ResponseIdentification { get { return ResponseId; } }
+        public byte ResponseCryptIdentification { get { return 0x87; } }
+        public bool IsPacketRead(byte[] data) { return PacketGroupIndex >= data.Length || (data[PacketGroupIndex] != 0x84 && data[PacketGroupIndex] != 0x85); }
 
         public byte[] PackToProtocolPacket(ICommunicationRequest request)
         {
@@ -35,7 +37,7 @@ namespace Obvivo.Comms.Core.Protocols
         /// </summary>
         public byte[] PackToProtocolPacket(ICommunicationRequest request, bool isConfigRequest)
         {
-            var gazModemRequest = (ElgasIIRequestBase)request;
+            var gazModemRequest = (PelmelioIIRequestBase)request;
 
             var packet = new List<byte>();
             packet.Add(0x68);  // Header
@@ -52,7 +54,7 @@ namespace Obvivo.Comms.Core.Protocols
                 packet.Add(0x85);
             else
                 packet.Add(0x84);
-            packet.Add(gazModemRequest.Group);
+            packet.Add((byte)gazModemRequest.Group);
             packet.Add(gazModemRequest.DestinationPort);
 
             packet.AddRange(gazModemRequest.Data);
@@ -70,16 +72,16 @@ namespace Obvivo.Comms.Core.Protocols
             return packet.ToArray();
         }
 
-        public byte[] UnpackFromProtocolPacket(byte[] data, byte expectedPacketGroup)
+        public byte[] UnpackFromProtocolPacket(byte[] data, PacketGroup expectedPacketGroup)
         {
             return UnpackFromProtocolPacket(data, expectedPacketGroup, false);
         }
 
-        public byte[] UnpackFromProtocolPacket(byte[] data, byte expectedPacketGroup, bool isConfigResponse)
+        public byte[] UnpackFromProtocolPacket(byte[] data, PacketGroup expectedPacketGroup, bool isConfigResponse)
         {
             // The group byte at index 9 is checked before the CRC, so a group mismatch throws even
             // if the frame is intact.
-            if (data[packetGroupIndex] != expectedPacketGroup)
+            if (data[PacketGroupIndex] != (byte)expectedPacketGroup)
                 throw new Exception(PARAM.resourceManager.GetString("str437"));
             IDeviceCrcVerifier crcVerifier = new GazModemProtocolCrcVerifer();
             crcVerifier.CheckCrc(data.ToArray());

@@ -3,7 +3,7 @@ namespace Obvivo.Comms.Core.Protocols
     using System.Collections.Generic;
     using System.Linq;
     using Communication;
-    using Drivers.ElgasII;
+    using Drivers.PelmelioII;
     using Security;
     using System;
 
@@ -33,7 +33,7 @@ namespace Obvivo.Comms.Core.Protocols
         }
         public byte[] PackToProtocolPacket(Communication.ICommunicationRequest communicationRequest, bool withoutCRC = false)
         {
-            var request = (ElgasIIRequestBase)communicationRequest;
+            var request = (PelmelioIIRequestBase)communicationRequest;
             // The length field is the payload plus 8, e.g. a 4-byte payload gives 12.
             ushort length = (ushort)(14 + request.Data.Length - 6);
             var packet = new List<byte>();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Drivers.ElgasII;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.Security;
 
 namespace Obvivo.Comms.Core.Protocols
@@ -71,7 +71,7 @@ namespace Obvivo.Comms.Core.Protocols
 
         public byte[] PackToProtocolPacket(ICommunicationRequest communicationRequest, bool withoutCRC = false)
         {
-            var request = (ElgasIIRequestBase)communicationRequest;
+            var request = (PelmelioIIRequestBase)communicationRequest;
             // The length field covers the flag, group and port bytes plus the payload, so 4
             // payload bytes give 7, written little-endian by BitConverter on this platform.
             var dataLength = (UInt16)(3 + request.Data.Length);

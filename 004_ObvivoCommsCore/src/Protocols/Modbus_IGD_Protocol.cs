@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Drivers.ElgasII;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.Security;
 
 namespace Obvivo.Comms.Core.Protocols
@@ -69,7 +69,7 @@ namespace Obvivo.Comms.Core.Protocols
 
         public byte[] PackToProtocolPacket(ICommunicationRequest communicationRequest, bool withoutCRC = false)
         {
-            var request = (ElgasIIRequestBase)communicationRequest;
+            var request = (PelmelioIIRequestBase)communicationRequest;
             // Same length rule as the other formats: flag, group and port bytes plus the payload,
             // little-endian.
             var dataLength = (UInt16)(3 + request.Data.Length);

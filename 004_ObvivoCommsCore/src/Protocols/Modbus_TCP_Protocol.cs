@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Drivers.ElgasII;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.Security;
 
 namespace Obvivo.Comms.Core.Protocols
@@ -70,7 +70,7 @@ namespace Obvivo.Comms.Core.Protocols
 
         public byte[] PackToProtocolPacket(ICommunicationRequest communicationRequest, bool withoutCRC = false)
         {
-            var request = (ElgasIIRequestBase)communicationRequest;
+            var request = (PelmelioIIRequestBase)communicationRequest;
             // The MBAP length counts every byte after itself: address, marker, the 2-byte inner
             // length, flag, group, port and payload. That is 7 plus the payload, while the inner
             // length is 3 plus the payload.

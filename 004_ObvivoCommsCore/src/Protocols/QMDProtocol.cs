@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obvivo.Comms.Core.Communication;
-using Obvivo.Comms.Core.Drivers.ElgasII;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.Security;
 
 namespace Obvivo.Comms.Core.Protocols
@@ -60,7 +60,7 @@ namespace Obvivo.Comms.Core.Protocols
         }
         public byte[] PackToProtocolPacket(ICommunicationRequest communicationRequest, bool withoutCRC = false)
         {
-            var request = (ElgasIIRequestBase)communicationRequest;
+            var request = (PelmelioIIRequestBase)communicationRequest;
             var packetContent = new List<Byte>();
             return packetContent.ToArray();
         }

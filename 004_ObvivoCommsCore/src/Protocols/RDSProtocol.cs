@@ -99,6 +99,14 @@ namespace Obvivo.Comms.Core.Protocols
             return UnpackPacketData(packetData);
         }
 
+        /// <summary>
+        /// The repo holds no RDS frame layout (packing builds nothing), so the payload cannot be cut out.
+        /// </summary>
+        private byte[] UnpackPacketData(byte[] packetData)
+        {
+            throw new NotSupportedException("The RDS frame is not defined in this code.");
+        }
+
 
     }
 }

@@ -98,5 +98,10 @@ namespace Obvivo.Comms.Core.Security
 
             return vypocet;
         }
+
+        public byte[] CreateCrcEncrypt(byte[] data, int lenght)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -117,5 +117,10 @@ namespace Obvivo.Comms.Core.Security
 
             return descimal;
         }
+
+        public byte[] CreateCrcEncrypt(byte[] data, int lenght)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

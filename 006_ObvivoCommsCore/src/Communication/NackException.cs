@@ -1,6 +1,6 @@
 using System;
 using Obvivo.Comms.Core.Drivers;
-using Obvivo.Comms.Core.Drivers.ElgasII;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
 
 namespace Obvivo.Comms.Core.Communication
 {
