@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obvivo.Comms.Core.Drivers.ElgasII;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
 
 
 namespace Obvivo.Comms.Core.Communication

@@ -102,7 +102,7 @@ namespace Obvivo.Comms.Core.Logs
             {
                 fileForRead.Position = 0;
                 memoryStream.SetLength(0);
-                Obvivo.Comms.Core.DataFabric.PARAM.CopyToStream(fileForRead, memoryStream, 4096);
+                fileForRead.CopyTo(memoryStream, 4096);
                 return Obvivo.Comms.Core.DataFabric.PARAM.CreateTreeStructureFromDT((MemoryStream)memoryStream);
             }
         }
@@ -115,8 +115,8 @@ namespace Obvivo.Comms.Core.Logs
             {
                 fileForRead.Position = 0;
                 memoryStream.SetLength(0);
-                Obvivo.Comms.Core.DataFabric.PARAM.CopyToStream(fileForRead, memoryStream, 4096);
-                return Obvivo.Comms.Core.DataFabric.PARAM.CreateArrayParametersFromStreamDT((MemoryStream)memoryStream);
+                fileForRead.CopyTo(memoryStream, 4096);
+                return new ContentDT(memoryStream).Get(Drivers.PelmelioII.PacketGroup.ReadParameters60).ToArray();
 
             }
         }

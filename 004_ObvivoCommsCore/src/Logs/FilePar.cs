@@ -23,7 +23,7 @@ namespace Obvivo.Comms.Core.Logs
                 // surface as exceptions from the constructor.
                 if (ts == null)
                 {
-                    throw new Exception(DataFabric.TekstyKonfigurace.ConfigurationNotChanged);
+                    throw new Exception(ResourceString.GetString("ConfigurationNotChanged"));
                 }
             }
             return ts;
@@ -44,7 +44,7 @@ namespace Obvivo.Comms.Core.Logs
 
             if (zkontrolovano == false)
             {
-                throw new Exception(DataFabric.TekstyKonfigurace.ConfigurationIsInconsist);
+                throw new Exception(ResourceString.GetString("ConfigurationIsInconsist"));
             }
             // FileMode.Create truncates an existing file, so a failure during serialization leaves
             // a partial file.

@@ -38,7 +38,7 @@ namespace Obvivo.Comms.Core.Protocols
         public byte[] PackToProtocolPacket(ICommunicationRequest communicationRequest, bool withoutCRC = false)
         {
             var request = (PelmelioIIRequestBase)communicationRequest;
-            var frame = new CTR_PROTOCOL_FRAME(new byte[FrameLength - 2], 0)
+            var frame = new PARAM.CTR_PROTOCOL_FRAME(new byte[FrameLength - 2], 0)
             {
                 AddressField = BitConverter.ToUInt16(request.DestinationAddress, 0),
                 FunctionCode = (byte)(request.Kryptuj ? 0x85 : 0x84),
@@ -60,7 +60,7 @@ namespace Obvivo.Comms.Core.Protocols
                 throw new Exception(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.ERROR_PACKET_ID));
             if (!withoutCRC)
                 new CTR_ProtocolCrcVerifer().CheckCrc(packetData.Take(FrameLength).ToArray());
-            return new CTR_PROTOCOL_FRAME(packetData, 1).Data;
+            return new PARAM.CTR_PROTOCOL_FRAME(packetData, 1).Data;
         }
     }
 }
