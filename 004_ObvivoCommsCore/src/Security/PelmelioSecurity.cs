@@ -149,8 +149,8 @@ namespace Obvivo.Comms.Core.Security
 
                         if (myProgressChangedEventArgs.DataObject is Password_ID)
                         {
-                            pelmelioIIDevice.Password = (myProgressChangedEventArgs.DataObject as Password_ID).Password;
-                            pelmelioIIDevice.PasswordID = (myProgressChangedEventArgs.DataObject as Password_ID).ID;
+                            pelmelioIIDevice.Password = ((Password_ID)myProgressChangedEventArgs.DataObject).Password;
+                            pelmelioIIDevice.PasswordID = ((Password_ID)myProgressChangedEventArgs.DataObject).ID;
                             heslo_asi_will_not_be_used = pelmelioIIDevice.Password;
                         }
                     }
