@@ -82,7 +82,7 @@ namespace Obvivo.Comms.Core.Protocols
             // The group byte at index 9 is checked before the CRC, so a group mismatch throws even
             // if the frame is intact.
             if (data[PacketGroupIndex] != (byte)expectedPacketGroup)
-                throw new Exception(ResourceString.resourceManager.GetString("str437"));
+                throw new Exception(ResourceString.GetString("str437"));
             IDeviceCrcVerifier crcVerifier = new GazModemProtocolCrcVerifer();
             crcVerifier.CheckCrc(data.ToArray());
 
