@@ -124,7 +124,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     if (protocol.EndBytes.Length > 0)
                         clone = resp.ToList()
                            .SkipWhile(b => b != protocol.BeginByte)
-                           .TakeWhile(b => b != protocol.EndByte)
+                           .TakeWhile(b => b != protocol.EndBytes[0])
                            .Concat(protocol.EndBytes)
                            .ToArray();
                     decorator.Build(

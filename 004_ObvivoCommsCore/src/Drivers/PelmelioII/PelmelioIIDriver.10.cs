@@ -547,7 +547,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             }
             // END_VANILLA is always raised, with no error type, even on failure or a cut-off
             // session. Listeners must read result.error to see the outcome.
-            CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.END_VANILLA, Enums.TYPEERRORCOMMUNICATION.NONE, null, progressInfo: progressInfo));
+            CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.END_VANILLA, Enums.TYPEERRORCOMMUNICATION.NONE, null, progressInfo));
             return result;
         }
 

@@ -142,7 +142,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
         private void CopyData(ZARIZENIDATA pristroj_)
         {
-            this.requestFactory.pelmelioIIDevice.ProtocolType = Obvivo.Comms.Core.DataFabric.PARAM.Enums.PROTOCOLS.MODBUS;
+            this.requestFactory.pelmelioIIDevice.ProtocolType = Enums.PROTOCOLS.MODBUS;
             this.requestFactory.pelmelioIIDevice.Address = (ushort?)pristroj_.Adresa;
             this.requestFactory.pelmelioIIDevice.Port = 0;
             this.requestFactory.pelmelioIIDevice.typTunelu = Enums.PROTOCOLS.DETEKOVAT;

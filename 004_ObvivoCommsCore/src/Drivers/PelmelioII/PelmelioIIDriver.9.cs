@@ -209,7 +209,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         subCommand |= SUB_COMMAND.PARAMETERS | SUB_COMMAND.ACTUAL_VALUES | SUB_COMMAND.ARCHIVDATOVY | SUB_COMMAND.ARCHIVDENNI | SUB_COMMAND.ARCHIVMESICNI
                             | SUB_COMMAND.ARCHIVBINARNI | SUB_COMMAND.ARCHIVEXTREMU | SUB_COMMAND.ARCHIVRYCHLY1 | SUB_COMMAND.ARCHIVRYCHLY2 | SUB_COMMAND.ARCHIVNASTAVENI
                             | SUB_COMMAND.ARCHIVSTATUSU | SUB_COMMAND.ARCHIVFAKTURACNI | SUB_COMMAND.ARCHIVSLOZENIPLYNU | SUB_COMMAND.ARCHIVDIAGNOSTICKY | SUB_COMMAND.ARCHIVVYJIMEK
-                            | SUB_COMMAND.ARCHIVKOMUNIKACE | SUB_COMMAND.CIST_REGISTRACE_GPRSDATA | SUB_COMMAND.ARCHIVDIAGNOSTIKYTOVARNI | SUB_COMMAND.ARCHIVUNIEVENT | SUB_COMMAND.ARCHIVUNIEVENTMTR;
+                            | SUB_COMMAND.ARCHIVKOMUNIKACE | SUB_COMMAND.MODEM_INFO | SUB_COMMAND.ARCHIVDIAGNOSTIKYTOVARNI | SUB_COMMAND.ARCHIVUNIEVENT | SUB_COMMAND.ARCHIVUNIEVENTMTR;
                     }
                     // With no range given, the range defaults to MIN_TIME_VALUE through
                     // MAX_TIME_VALUE, which means whole archives. inputObjects is replaced, so any
@@ -313,7 +313,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     {
                         readData = VanillaExecute(COMMAND.READ_ARCHIVE, SUB_COMMAND.ARCHIVKOMUNIKACE, inputObjects?[0]);
                     }
-                    if ((subCommand & SUB_COMMAND.CIST_REGISTRACE_GPRSDATA) > 0 && cdt.constParam.UmiCistREGISTRACEGPRSDATA)
+                    if ((subCommand & SUB_COMMAND.MODEM_INFO) > 0 && cdt.constParam.UmiCistREGISTRACEGPRSDATA)
                     {
                         readData = VanillaExecute(COMMAND.READ_MODEM_INFO);
                     }

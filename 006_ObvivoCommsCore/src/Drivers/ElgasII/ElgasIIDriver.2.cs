@@ -193,7 +193,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                  if (countToRead <= 0) break;
 
                                  memory.Write(data, addPrefix, countToRead);
-                                 timeRecord.SetElgasUnixTime(this.NextTimeKomunikace(memory, ref startPosition) - 946684800u);
+                                 timeRecord.SetPelmelioUnixTime(this.NextTimeKomunikace(memory, ref startPosition) - 946684800u);
 
                                  progressInfo.Detail = timeRecord.ToString(String.Empty);
                                  progressInfo.Step(countToRead);
@@ -418,6 +418,23 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 return ReadArchives68(typeArchive, (ushort)numberRecord, count);
         }
 
+
+        /// <summary>
+        /// The communication archive is kept as pcap records (seconds, microseconds, stored length,
+        /// original length, data). Walks the whole records from position to the end of memory,
+        /// leaves position at the first incomplete one and returns the Unix time of the last one.
+        /// </summary>
+        private uint NextTimeKomunikace(MemoryStream memory, ref uint position)
+        {
+            byte[] buffer = memory.GetBuffer();
+            uint time = 0;
+            while (position + 16 <= memory.Length && position + 16 + BitConverter.ToUInt32(buffer, (int)position + 8) <= memory.Length)
+            {
+                time = BitConverter.ToUInt32(buffer, (int)position);
+                position += 16 + BitConverter.ToUInt32(buffer, (int)position + 8);
+            }
+            return time;
+        }
 
         // Init exchange
 

@@ -33,19 +33,19 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
         /// </summary>
         public void TimeToBCDToBuff(byte[] Buff, uint Offset, DateTime Time, byte FlagDST)
         {
-            Buff[Offset + 0] = PARAM.BcdToHex((byte)Time.Second);
-            Buff[Offset + 1] = PARAM.BcdToHex((byte)Time.Minute);
+            Buff[Offset + 0] = EntityFabric.BcdToHex((byte)Time.Second);
+            Buff[Offset + 1] = EntityFabric.BcdToHex((byte)Time.Minute);
 
             // Bit 7 of FlagDST is copied into bit 7 of the hour byte. The readers strip it with
             // 0x3f.
             if ((FlagDST & 128) == 128)
-                Buff[Offset + 2] = (byte)(PARAM.BcdToHex((byte)(Time.Hour)) | 128);
+                Buff[Offset + 2] = (byte)(EntityFabric.BcdToHex((byte)(Time.Hour)) | 128);
             else
-                Buff[Offset + 2] = PARAM.BcdToHex((byte)(Time.Hour));
+                Buff[Offset + 2] = EntityFabric.BcdToHex((byte)(Time.Hour));
 
-            Buff[Offset + 3] = PARAM.BcdToHex((byte)Time.Day);
-            Buff[Offset + 4] = PARAM.BcdToHex((byte)Time.Month);
-            Buff[Offset + 5] = PARAM.BcdToHex((byte)(Time.Year % 100));
+            Buff[Offset + 3] = EntityFabric.BcdToHex((byte)Time.Day);
+            Buff[Offset + 4] = EntityFabric.BcdToHex((byte)Time.Month);
+            Buff[Offset + 5] = EntityFabric.BcdToHex((byte)(Time.Year % 100));
         }
 
         /// <summary>
@@ -54,12 +54,12 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
         /// </summary>
         internal byte ConvertDateTime(ref DATETIMEFabric t, byte[] Buff, uint Offset)
         {
-            t.Second = PARAM.HexToBcd(Buff[Offset + 0]);
-            t.Minute = PARAM.HexToBcd(Buff[Offset + 1]);
-            t.Hour = PARAM.HexToBcd((byte)(Buff[Offset + 2] & 0x3f));
-            t.Day = PARAM.HexToBcd(Buff[Offset + 3]);
-            t.Month = PARAM.HexToBcd(Buff[Offset + 4]);
-            t.Year = PARAM.HexToBcd(Buff[Offset + 5]);
+            t.Second = EntityFabric.HexToBcd(Buff[Offset + 0]);
+            t.Minute = EntityFabric.HexToBcd(Buff[Offset + 1]);
+            t.Hour = EntityFabric.HexToBcd((byte)(Buff[Offset + 2] & 0x3f));
+            t.Day = EntityFabric.HexToBcd(Buff[Offset + 3]);
+            t.Month = EntityFabric.HexToBcd(Buff[Offset + 4]);
+            t.Year = EntityFabric.HexToBcd(Buff[Offset + 5]);
             t.Year %= 100;
             return (byte)(Buff[Offset + 2] & 0xc0);
         }
