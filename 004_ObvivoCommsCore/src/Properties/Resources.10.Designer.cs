@@ -623,5 +623,161 @@ namespace Obvivo.Comms.Core.Properties {
                 return val;
             }
         }
+
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Teplota 2 - minimální limit.
+        /// </summary>
+        public static string St_Temperature2MinLimit {
+            get {
+                return ResourceManager.GetString("St_Temperature2MinLimit", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        /// <summary>
+        ///   Vyhledá místní řetězec, který je podobný: Uživatelské krytí.
+        /// </summary>
+        public static string St_USER_COVER {
+            get {
+                return ResourceManager.GetString("St_USER_COVER", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string S_Unit_V {
+            get {
+                return ResourceManager.GetString("S_Unit_V", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAdresyVeVizualizaciNejsouJednoznacna {
+            get {
+                return ResourceManager.GetString("SAdresyVeVizualizaciNejsouJednoznacna", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAdresyZarizeniJsouDuplicitni {
+            get {
+                return ResourceManager.GetString("SAdresyZarizeniJsouDuplicitni", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAktivni {
+            get {
+                return ResourceManager.GetString("SAktivni", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAlways {
+            get {
+                return ResourceManager.GetString("SAlways", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAMR2NemaSpinace {
+            get {
+                return ResourceManager.GetString("SAMR2NemaSpinace", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAnalog {
+            get {
+                return ResourceManager.GetString("SAnalog", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAnalogoveBarCidloNeodpovida {
+            get {
+                return ResourceManager.GetString("SAnalogoveBarCidloNeodpovida", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAnalogoveCidloNeodpovida {
+            get {
+                return ResourceManager.GetString("SAnalogoveCidloNeodpovida", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAnalogoveTlakCidloNeodpovida {
+            get {
+                return ResourceManager.GetString("SAnalogoveTlakCidloNeodpovida", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAnalogoveTlakTeplCidloNeodpovida {
+            get {
+                return ResourceManager.GetString("SAnalogoveTlakTeplCidloNeodpovida", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAno {
+            get {
+                return ResourceManager.GetString("SAno", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SArMimoMeze {
+            get {
+                return ResourceManager.GetString("SArMimoMeze", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string SAtribut {
+            get {
+                return ResourceManager.GetString("SAtribut", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string saturdayText {
+            get {
+                return ResourceManager.GetString("saturdayText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string saveCounterStateText {
+            get {
+                return ResourceManager.GetString("saveCounterStateText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string saveDateTimeConfirmationText {
+            get {
+                return ResourceManager.GetString("saveDateTimeConfirmationText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string saveDateTimeText {
+            get {
+                return ResourceManager.GetString("saveDateTimeText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string saveParametersToDeviceText {
+            get {
+                return ResourceManager.GetString("saveParametersToDeviceText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string saveParametersToFileText {
+            get {
+                return ResourceManager.GetString("saveParametersToFileText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string saveTimeToDeviceText {
+            get {
+                return ResourceManager.GetString("saveTimeToDeviceText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string saveToDeviceText {
+            get {
+                return ResourceManager.GetString("saveToDeviceText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
+        
+        public static string saveToFileText {
+            get {
+                return ResourceManager.GetString("saveToFileText", dje_zYNZ7RJBEK22PV52_ejd);
+            }
+        }
     }
 }

@@ -4,24 +4,6 @@ namespace Obvivo.Comms.Core.Properties {
     public partial class Resources {
         
         /// <summary>
-        ///   Vyhledá místní řetězec, který je podobný: Teplota 2 - minimální limit.
-        /// </summary>
-        public static string St_Temperature2MinLimit {
-            get {
-                return ResourceManager.GetString("St_Temperature2MinLimit", dje_zYNZ7RJBEK22PV52_ejd);
-            }
-        }
-        
-        /// <summary>
-        ///   Vyhledá místní řetězec, který je podobný: Uživatelské krytí.
-        /// </summary>
-        public static string St_USER_COVER {
-            get {
-                return ResourceManager.GetString("St_USER_COVER", dje_zYNZ7RJBEK22PV52_ejd);
-            }
-        }
-        
-        /// <summary>
         ///   Vyhledá místní řetězec, který je podobný: Nastavení pomocí objemu.
         /// </summary>
         public static string St_VOLUMESET {
