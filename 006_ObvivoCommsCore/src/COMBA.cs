@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Obvivo.Comms.Core;
-using MemAO = Obvivo.Comms.Core.MemoryAddress.AdditionalOffsets;
-using MemF = Obvivo.Comms.Core.MemoryAddress.Functions;
 using T = Obvivo.Comms.Core.Enums.TYP;
 
 namespace Obvivo.Comms.Core

@@ -366,6 +366,136 @@ namespace Obvivo.Comms.Core
 
 
 
+        /// <summary>
+        /// převede byte[4] na float Honeywell a ABB
+        /// </summary>
+        /// <param name="f"></param>
+        /// <param name="offset"></param>
+        /// <returns></returns>
+        public static Single MidaraFloatToFloat(byte[] f, int offset)
+        {
+            // Byte f[1] carries the sign in bit 7 and the top seven mantissa bits below it; for
+            // positive values bit 7 is replaced by the implicit leading one before the mantissa is
+            // built.
+            byte h = f[1+offset];
+
+            //pokud jsou 4 bajty nulové vracím nulu
+            if (f[0+offset] == 0 && (f[1+offset] == 0) && (f[2+offset] == 0) && (f[3+offset] == 0)) return 0.0f;
+
+            sbyte znaménko;
+            if ((f[1+offset] & 0x80) != 0)
+            {
+                znaménko = -1;
+            }
+            else
+            {
+                znaménko = 1;
+                h |= 0x80;
+            }
+
+            // Mantissa is h/128 + f[2]/2^15 + f[3]/2^23, so with the implicit top bit set it lies
+            // in [1, 2). Example: bytes 0x81,0x00,0x00,0x00 give h 0x80, m 1.0 and exponent
+            // 2^(129-129), so the result is 1.0.
+            Single m = h / 128.0f + f[2+offset] / 32768.0f + f[3+offset] / 8388608.0f;
+            return (float)(znaménko * m * Math.Pow(2, f[0+offset] - 129));
+
+        }
+        /// <summary>
+        /// převede float na ABB a Honeywell byte[4] 
+        /// </summary>
+        /// <param name="x"></param>
+        /// <param name="f"></param>
+        /// <param name="offset"></param>
+        public static void FloatToMidaraFloat(Single x, byte[] f, int offset)
+        {
+            byte znaménko;
+            sbyte u;
+
+            if (x == 0.0f)
+            {
+                f[offset] = 0;
+                f[offset + 1] = 0;
+                f[offset + 2] = 0;
+                f[offset + 3] = 0;
+            }
+            else
+            {
+                if (x < 0.0f)
+                {
+                    znaménko = 1;
+                    x = -x;
+                }
+                else
+                {
+                    znaménko = 0;
+                }
+
+                // u is floor(log2 x), so x / 2^u falls in [1, 2) and the stored exponent byte is u
+                // + 129. Example: x = 6 gives u 2, normalized 1.5, f[0] 131, f[1] 192.
+                u = (sbyte)Math.Floor(Math.Log(x) / Math.Log(2));
+                x = (float)(x / Math.Pow(2, u));
+
+                f[offset] = (byte)(u + 129);
+                // Each byte takes the next slice of the mantissa, and the remainder is subtracted
+                // before the following byte, so f[2] and f[3] carry only the leftover bits.
+                f[offset + 1] = (byte)(x * 128);
+                x -= f[offset + 1] / 128.0f;
+                f[offset + 2] = (byte)(x * 32768);
+                x -= f[offset + 2] / 32768.0f;
+                f[offset + 3] = (byte)(x * 8388608);
+                // Bit 7 of f[1] is always 1 after normalization; this mask keeps it for negative
+                // values and clears it for positive ones, so bit 7 ends up holding the sign as the
+                // decoder expects.
+                f[offset + 1] = (byte)(f[offset + 1] & (127 + 128 * znaménko));
+            }         
+        }
+        /// <summary>
+        /// převede float na ABB a Honeywell byte[4] 
+        /// </summary>
+        /// <param name="x"></param>
+        public static byte[] FloatToMidaraFloat( Single x)
+        {
+ 
+            byte znaménko;
+            sbyte u;
+            byte[] f = new byte[4];
+
+            if (x == 0.0f)
+            {
+                f[0] = 0;
+                f[1] = 0;
+                f[2] = 0;
+                f[3] = 0;
+                return f;
+            }
+            else
+            {
+                if (x < 0.0f)
+                {
+                    znaménko = 1;
+                    x = -x;
+                }
+                else
+                {
+                    znaménko = 0;
+                }
+
+                // The same encoding as the overload above, but it writes into a new four-byte
+                // array instead of a caller buffer.
+                u = (sbyte)Math.Floor(Math.Log(x) / Math.Log(2));
+                x = (float)(x / Math.Pow(2, u));
+
+                f[0] = (byte)(u + 129);
+                f[1] = (byte)(x * 128);
+                x -= f[1] / 128.0f;
+                f[2] = (byte)(x * 32768);
+                x -= f[2] / 32768.0f;
+                f[3] = (byte)(x * 8388608);
+                f[1] = (byte)(f[1] & (127 + 128 * znaménko));
+                return f;
+            }
+        }
+
         #endregion Float
         #region Format data COMBA
         /// <summary>
