@@ -16,7 +16,7 @@ namespace Obvivo.Comms.Core
         public static ResourceManager resourceManager;
         static ResourceString()
         {
-            resourceManager = new ResourceManager("Obvivo.Comms.Core.Properties.Resources",System.Reflection.Assembly.GetExecutingAssembly());
+            resourceManager = Properties.Resources.ResourceManager;
 
             // Registers the code-page encodings, which .NET Standard does not provide by default,
             // so later Encoding.GetEncoding calls for legacy code pages can succeed.

@@ -49,7 +49,7 @@ namespace Obvivo.Comms.Core.Properties {
                     // "Resources", exactly. If the namespace or the resx file is renamed without
                     // regenerating this file, the first GetString call throws
                     // MissingManifestResourceException.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Obvivo.Comms.Core.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new KeyResourceManager("Obvivo.Comms.Core.Properties.Resources", typeof(Resources).Assembly);
                     // The instance is built in a local and assigned in a single step, so another
                     // thread never sees a half-set field.
                     resourceMan = temp;
@@ -58,6 +58,13 @@ namespace Obvivo.Comms.Core.Properties {
                 // triggers the load.
                 return resourceMan;
             }
+        }
+        
+        /// <summary>
+        ///   The resource set ships empty (no texts are in the repo): a key it lacks is returned as is, never null.
+        /// </summary>
+        private sealed class KeyResourceManager(string baseName, global::System.Reflection.Assembly assembly) : global::System.Resources.ResourceManager(baseName, assembly) {
+            public override string GetString(string name, global::System.Globalization.CultureInfo culture) => base.GetString(name, culture) ?? name;
         }
         
         /// <summary>
