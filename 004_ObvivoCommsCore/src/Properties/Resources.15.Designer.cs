@@ -8,7 +8,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string St_VOLUMESET {
             get {
-                return ResourceManager.GetString("St_VOLUMESET", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("St_VOLUMESET", resourceCulture);
             }
         }
         
@@ -17,7 +17,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STabulka {
             get {
-                return ResourceManager.GetString("STabulka", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STabulka", resourceCulture);
             }
         }
         
@@ -26,7 +26,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STamperFault {
             get {
-                return ResourceManager.GetString("STamperFault", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STamperFault", resourceCulture);
             }
         }
         
@@ -35,7 +35,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_BATLOW {
             get {
-                return ResourceManager.GetString("StArch_BATLOW", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_BATLOW", resourceCulture);
             }
         }
         
@@ -44,7 +44,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_CLOC_SYNC {
             get {
-                return ResourceManager.GetString("StArch_CLOC_SYNC", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_CLOC_SYNC", resourceCulture);
             }
         }
         
@@ -53,7 +53,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_CONVERSIONERR {
             get {
-                return ResourceManager.GetString("StArch_CONVERSIONERR", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_CONVERSIONERR", resourceCulture);
             }
         }
         
@@ -62,7 +62,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_CONVERSIONERR_CH2 {
             get {
-                return ResourceManager.GetString("StArch_CONVERSIONERR_CH2", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_CONVERSIONERR_CH2", resourceCulture);
             }
         }
         
@@ -71,7 +71,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_FlowOverLimit {
             get {
-                return ResourceManager.GetString("StArch_FlowOverLimit", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_FlowOverLimit", resourceCulture);
             }
         }
         
@@ -80,7 +80,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_FlowOverLimit_CH2 {
             get {
-                return ResourceManager.GetString("StArch_FlowOverLimit_CH2", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_FlowOverLimit_CH2", resourceCulture);
             }
         }
         
@@ -89,7 +89,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_GENERALERR {
             get {
-                return ResourceManager.GetString("StArch_GENERALERR", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_GENERALERR", resourceCulture);
             }
         }
         
@@ -98,7 +98,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_GENERALWRN {
             get {
-                return ResourceManager.GetString("StArch_GENERALWRN", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_GENERALWRN", resourceCulture);
             }
         }
         
@@ -107,7 +107,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_MAINTENANCE {
             get {
-                return ResourceManager.GetString("StArch_MAINTENANCE", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_MAINTENANCE", resourceCulture);
             }
         }
         
@@ -116,7 +116,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_POWERERR {
             get {
-                return ResourceManager.GetString("StArch_POWERERR", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_POWERERR", resourceCulture);
             }
         }
         
@@ -125,7 +125,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_PressureOverLimit {
             get {
-                return ResourceManager.GetString("StArch_PressureOverLimit", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_PressureOverLimit", resourceCulture);
             }
         }
         
@@ -134,7 +134,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_PressureOverLimit_CH2 {
             get {
-                return ResourceManager.GetString("StArch_PressureOverLimit_CH2", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_PressureOverLimit_CH2", resourceCulture);
             }
         }
         
@@ -143,7 +143,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_SENSORERR {
             get {
-                return ResourceManager.GetString("StArch_SENSORERR", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_SENSORERR", resourceCulture);
             }
         }
         
@@ -152,7 +152,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_SENSORLIMIT {
             get {
-                return ResourceManager.GetString("StArch_SENSORLIMIT", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_SENSORLIMIT", resourceCulture);
             }
         }
         
@@ -161,7 +161,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_SENSORTHRES {
             get {
-                return ResourceManager.GetString("StArch_SENSORTHRES", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_SENSORTHRES", resourceCulture);
             }
         }
         
@@ -170,7 +170,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_SETUPCROWDED {
             get {
-                return ResourceManager.GetString("StArch_SETUPCROWDED", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_SETUPCROWDED", resourceCulture);
             }
         }
         
@@ -179,7 +179,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_SETUPFULL {
             get {
-                return ResourceManager.GetString("StArch_SETUPFULL", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_SETUPFULL", resourceCulture);
             }
         }
         
@@ -188,7 +188,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_TAMPER {
             get {
-                return ResourceManager.GetString("StArch_TAMPER", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_TAMPER", resourceCulture);
             }
         }
         
@@ -197,7 +197,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_TemperatureOverLimit {
             get {
-                return ResourceManager.GetString("StArch_TemperatureOverLimit", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_TemperatureOverLimit", resourceCulture);
             }
         }
         
@@ -206,7 +206,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string StArch_TemperatureOverLimit_CH2 {
             get {
-                return ResourceManager.GetString("StArch_TemperatureOverLimit_CH2", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("StArch_TemperatureOverLimit_CH2", resourceCulture);
             }
         }
         
@@ -215,7 +215,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STarif {
             get {
-                return ResourceManager.GetString("STarif", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STarif", resourceCulture);
             }
         }
         
@@ -224,7 +224,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STarifniHodiny {
             get {
-                return ResourceManager.GetString("STarifniHodiny", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STarifniHodiny", resourceCulture);
             }
         }
         
@@ -233,7 +233,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STarifPasmo {
             get {
-                return ResourceManager.GetString("STarifPasmo", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STarifPasmo", resourceCulture);
             }
         }
         
@@ -242,7 +242,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STarifSchema {
             get {
-                return ResourceManager.GetString("STarifSchema", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STarifSchema", resourceCulture);
             }
         }
         
@@ -251,7 +251,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string startUpText {
             get {
-                return ResourceManager.GetString("startUpText", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("startUpText", resourceCulture);
             }
         }
         
@@ -260,7 +260,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STaskTime {
             get {
-                return ResourceManager.GetString("STaskTime", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STaskTime", resourceCulture);
             }
         }
         
@@ -269,7 +269,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string stationIdentificationHeaderLabelText {
             get {
-                return ResourceManager.GetString("stationIdentificationHeaderLabelText", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("stationIdentificationHeaderLabelText", resourceCulture);
             }
         }
         
@@ -278,7 +278,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STelModem {
             get {
-                return ResourceManager.GetString("STelModem", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STelModem", resourceCulture);
             }
         }
         
@@ -287,7 +287,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STentoVstupVystupJeJiObsazen {
             get {
-                return ResourceManager.GetString("STentoVstupVystupJeJiObsazen", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STentoVstupVystupJeJiObsazen", resourceCulture);
             }
         }
         
@@ -296,7 +296,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STeplotniCidloPELMELIO {
             get {
-                return ResourceManager.GetString("STeplotniCidloPELMELIO", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STeplotniCidloPELMELIO", resourceCulture);
             }
         }
         
@@ -305,7 +305,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string stepText {
             get {
-                return ResourceManager.GetString("stepText", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("stepText", resourceCulture);
             }
         }
         
@@ -314,7 +314,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STestPristroje {
             get {
-                return ResourceManager.GetString("STestPristroje", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STestPristroje", resourceCulture);
             }
         }
         
@@ -323,7 +323,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STimeoutRequest {
             get {
-                return ResourceManager.GetString("STimeoutRequest", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STimeoutRequest", resourceCulture);
             }
         }
         
@@ -332,7 +332,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STimeoutResponse {
             get {
-                return ResourceManager.GetString("STimeoutResponse", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STimeoutResponse", resourceCulture);
             }
         }
         
@@ -341,7 +341,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STlakoveCidloPELMELIO {
             get {
-                return ResourceManager.GetString("STlakoveCidloPELMELIO", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STlakoveCidloPELMELIO", resourceCulture);
             }
         }
         
@@ -350,7 +350,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STotoEisloJiExistuje {
             get {
-                return ResourceManager.GetString("STotoEisloJiExistuje", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STotoEisloJiExistuje", resourceCulture);
             }
         }
         
@@ -359,7 +359,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STurbinovy {
             get {
-                return ResourceManager.GetString("STurbinovy", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STurbinovy", resourceCulture);
             }
         }
         
@@ -368,7 +368,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniAktivaceFirmwareChyba {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniAktivaceFirmwareChyba", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniAktivaceFirmwareChyba", resourceCulture);
             }
         }
         
@@ -377,7 +377,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniAktivaceFirmwareOK {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniAktivaceFirmwareOK", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniAktivaceFirmwareOK", resourceCulture);
             }
         }
         
@@ -386,7 +386,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniCasuServerem {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniCasuServerem", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniCasuServerem", resourceCulture);
             }
         }
         
@@ -395,7 +395,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniDuvodFaktZaznam {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniDuvodFaktZaznam", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniDuvodFaktZaznam", resourceCulture);
             }
         }
         
@@ -404,7 +404,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniFakturacniAktivace {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniFakturacniAktivace", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniFakturacniAktivace", resourceCulture);
             }
         }
         
@@ -413,7 +413,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniInitVzdaleneNahraniFirmware {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniInitVzdaleneNahraniFirmware", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniInitVzdaleneNahraniFirmware", resourceCulture);
             }
         }
         
@@ -422,7 +422,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniMetrologickaZmena {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniMetrologickaZmena", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniMetrologickaZmena", resourceCulture);
             }
         }
         
@@ -431,7 +431,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNahraniFirmware {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNahraniFirmware", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNahraniFirmware", resourceCulture);
             }
         }
         
@@ -440,7 +440,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNahraniFirmwareMSP {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNahraniFirmwareMSP", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNahraniFirmwareMSP", resourceCulture);
             }
         }
         
@@ -449,7 +449,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNastaveniCasu {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNastaveniCasu", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniCasu", resourceCulture);
             }
         }
         
@@ -458,7 +458,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNastaveniCasuChyba {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNastaveniCasuChyba", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniCasuChyba", resourceCulture);
             }
         }
         
@@ -467,7 +467,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNastaveniCasuExtProt {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNastaveniCasuExtProt", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniCasuExtProt", resourceCulture);
             }
         }
         
@@ -476,7 +476,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNastaveniHeslaCteni {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNastaveniHeslaCteni", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniHeslaCteni", resourceCulture);
             }
         }
         
@@ -485,7 +485,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNastaveniHeslaKlavesnice {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNastaveniHeslaKlavesnice", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniHeslaKlavesnice", resourceCulture);
             }
         }
         
@@ -494,7 +494,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNastaveniHeslaZapis {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNastaveniHeslaZapis", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniHeslaZapis", resourceCulture);
             }
         }
         
@@ -503,7 +503,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNastaveniNormovanychCitacu {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNastaveniNormovanychCitacu", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniNormovanychCitacu", resourceCulture);
             }
         }
         
@@ -512,7 +512,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNastaveniProvoznichCitacu {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNastaveniProvoznichCitacu", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNastaveniProvoznichCitacu", resourceCulture);
             }
         }
         
@@ -521,7 +521,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNemetrologickaZmena {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNemetrologickaZmena", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNemetrologickaZmena", resourceCulture);
             }
         }
         
@@ -530,7 +530,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNemetrologickaZmenaExtProt {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNemetrologickaZmenaExtProt", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNemetrologickaZmenaExtProt", resourceCulture);
             }
         }
         
@@ -539,7 +539,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNemetrologickaZmenaVycet {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNemetrologickaZmenaVycet", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNemetrologickaZmenaVycet", resourceCulture);
             }
         }
         
@@ -548,7 +548,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNic {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNic", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNic", resourceCulture);
             }
         }
         
@@ -557,7 +557,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniNulovaniArchivu {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniNulovaniArchivu", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniNulovaniArchivu", resourceCulture);
             }
         }
         
@@ -566,7 +566,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniPokusNeopravneny {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniPokusNeopravneny", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniPokusNeopravneny", resourceCulture);
             }
         }
         
@@ -575,7 +575,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniTovarniNastaveni {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniTovarniNastaveni", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniTovarniNastaveni", resourceCulture);
             }
         }
         
@@ -584,7 +584,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniVerifikaceFirmwareChyba {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniVerifikaceFirmwareChyba", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniVerifikaceFirmwareChyba", resourceCulture);
             }
         }
         
@@ -593,7 +593,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtArchivNastaveniVerifikaceFirmwareOK {
             get {
-                return ResourceManager.GetString("STxtArchivNastaveniVerifikaceFirmwareOK", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtArchivNastaveniVerifikaceFirmwareOK", resourceCulture);
             }
         }
         
@@ -602,7 +602,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtPrepocetHustoty0 {
             get {
-                return ResourceManager.GetString("STxtPrepocetHustoty0", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtPrepocetHustoty0", resourceCulture);
             }
         }
         
@@ -611,7 +611,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtPrepocetHustoty1 {
             get {
-                return ResourceManager.GetString("STxtPrepocetHustoty1", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtPrepocetHustoty1", resourceCulture);
             }
         }
         
@@ -620,7 +620,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtPrepocetHustoty2 {
             get {
-                return ResourceManager.GetString("STxtPrepocetHustoty2", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtPrepocetHustoty2", resourceCulture);
             }
         }
         
@@ -629,7 +629,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtPrepocetHustoty3 {
             get {
-                return ResourceManager.GetString("STxtPrepocetHustoty3", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtPrepocetHustoty3", resourceCulture);
             }
         }
         
@@ -638,7 +638,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtPrepocetHustoty4 {
             get {
-                return ResourceManager.GetString("STxtPrepocetHustoty4", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtPrepocetHustoty4", resourceCulture);
             }
         }
         
@@ -647,7 +647,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtPrepocetHustoty5 {
             get {
-                return ResourceManager.GetString("STxtPrepocetHustoty5", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtPrepocetHustoty5", resourceCulture);
             }
         }
         
@@ -656,7 +656,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtPrepocetHustoty6 {
             get {
-                return ResourceManager.GetString("STxtPrepocetHustoty6", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtPrepocetHustoty6", resourceCulture);
             }
         }
         
@@ -665,7 +665,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtPrepocetHustoty7 {
             get {
-                return ResourceManager.GetString("STxtPrepocetHustoty7", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtPrepocetHustoty7", resourceCulture);
             }
         }
         
@@ -674,7 +674,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtPrepocetHustoty8 {
             get {
-                return ResourceManager.GetString("STxtPrepocetHustoty8", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtPrepocetHustoty8", resourceCulture);
             }
         }
         
@@ -683,7 +683,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STxtPrepocetHustoty9 {
             get {
-                return ResourceManager.GetString("STxtPrepocetHustoty9", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STxtPrepocetHustoty9", resourceCulture);
             }
         }
         
@@ -692,7 +692,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STyden {
             get {
-                return ResourceManager.GetString("STyden", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STyden", resourceCulture);
             }
         }
         
@@ -701,7 +701,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypCasovaniOkna {
             get {
-                return ResourceManager.GetString("STypCasovaniOkna", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypCasovaniOkna", resourceCulture);
             }
         }
         
@@ -710,7 +710,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOkna {
             get {
-                return ResourceManager.GetString("STypOkna", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOkna", resourceCulture);
             }
         }
         
@@ -719,7 +719,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOknaNeurcen {
             get {
-                return ResourceManager.GetString("STypOknaNeurcen", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOknaNeurcen", resourceCulture);
             }
         }
         
@@ -728,7 +728,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOknaPosilaniCyvaza {
             get {
-                return ResourceManager.GetString("STypOknaPosilaniCyvaza", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOknaPosilaniCyvaza", resourceCulture);
             }
         }
         
@@ -737,7 +737,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOknaPosilaniFTP {
             get {
-                return ResourceManager.GetString("STypOknaPosilaniFTP", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOknaPosilaniFTP", resourceCulture);
             }
         }
         
@@ -746,7 +746,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOknaPosilaniHTTP {
             get {
-                return ResourceManager.GetString("STypOknaPosilaniHTTP", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOknaPosilaniHTTP", resourceCulture);
             }
         }
         
@@ -755,7 +755,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOknaPosilaniIDOM {
             get {
-                return ResourceManager.GetString("STypOknaPosilaniIDOM", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOknaPosilaniIDOM", resourceCulture);
             }
         }
         
@@ -764,7 +764,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOknaPosilaniLoRa {
             get {
-                return ResourceManager.GetString("STypOknaPosilaniLoRa", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOknaPosilaniLoRa", resourceCulture);
             }
         }
         
@@ -773,7 +773,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOknaPosilaniSMS {
             get {
-                return ResourceManager.GetString("STypOknaPosilaniSMS", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOknaPosilaniSMS", resourceCulture);
             }
         }
         
@@ -782,7 +782,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOknaPosilaniSMSTXT {
             get {
-                return ResourceManager.GetString("STypOknaPosilaniSMSTXT", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOknaPosilaniSMSTXT", resourceCulture);
             }
         }
         
@@ -791,7 +791,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOknaServisni {
             get {
-                return ResourceManager.GetString("STypOknaServisni", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOknaServisni", resourceCulture);
             }
         }
         
@@ -800,7 +800,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOknaVolani {
             get {
-                return ResourceManager.GetString("STypOknaVolani", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOknaVolani", resourceCulture);
             }
         }
         
@@ -809,7 +809,7 @@ namespace Obvivo.Comms.Core.Properties {
         /// </summary>
         public static string STypOknaVybiraniSMS {
             get {
-                return ResourceManager.GetString("STypOknaVybiraniSMS", dje_zYNZ7RJBEK22PV52_ejd);
+                return ResourceManager.GetString("STypOknaVybiraniSMS", resourceCulture);
             }
         }
     }
