@@ -500,7 +500,7 @@ namespace Obvivo.Comms.Core
         #region Format data COMBA
         /// <summary>
         /// Returns how many decimal places to show for a step value, with the step clamped to
-        /// 1e-10..1e10. For types up to COMBA_COUNTER_L the step is scaled by 10/3 first: a step of
+        /// 1e-10..1e10. For ids up to 2 (temperature, pressure 1) the step is scaled by 10/3 first: a step of
         /// 0.01 gives log10(0.0333) = -1.48, so 2 places, and a step of 1 gives 0.
         /// </summary>
         public static Byte GetFormatFloat(Double HodnotaKroku, Double PocetKroku, Double Offset, Enums.DATCOM_ID Velicina)
@@ -535,7 +535,7 @@ namespace Obvivo.Comms.Core
             }
             //vypocet poctu cislic za carku
             Double Minimum;
-            if (Velicina <= Enums.DATCOM_ID.COMBA_COUNTER_L)
+            if ((int)Velicina <= 2)
             {
                 Minimum = Math.Log10((HodnotaKroku * 10.0) / 3.0);          //pln= number((Ln( (Cislo* 10) /3)-1)/ln(10))
             }
