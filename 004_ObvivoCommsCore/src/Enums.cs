@@ -718,7 +718,10 @@ namespace Obvivo.Comms.Core
             WELRAREN,
             GALRIVAN,
             SELVITOR,
-            DRESSER
+            DRESSER,
+            // names the DataFabric OEM lists give these values
+            MIRINO = RMG,
+            METREG = PRIRELIO
         }
 
         //how window will be report
@@ -791,7 +794,8 @@ namespace Obvivo.Comms.Core
             MODBUS_TCP,
             GAZ_MODEM,
             DSFG,
-            CTR_EN
+            CTR_EN,
+            ELGAS = PELMELIO // the name DataFabric's PROTOCOLS gives the value 0
         }
 
 
