@@ -114,11 +114,11 @@ namespace Obvivo.Comms.Driver
             {
                 // Enum names match case-insensitively and take priority, so "tcpip" resolves to
                 // TcpIp before the literal checks below are reached.
-                foreach (CommunicationInterfaceType en in Enum.GetValues(typeof(CommunicationInterfaceType)))
+                foreach (string en in Enum.GetNames(typeof(CommunicationInterfaceType)))
                 {
-                    if (en.ToString().ToUpper() == ((string)TypeChannel).ToUpper())
+                    if (en.ToUpper() == ((string)TypeChannel).ToUpper())
                     {
-                        return en;
+                        return Enum.Parse<CommunicationInterfaceType>(en);
                     }
                 }
                 // These literals apply only to text that matched no enum name. "ICP" selects

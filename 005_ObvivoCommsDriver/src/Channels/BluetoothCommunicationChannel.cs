@@ -48,14 +48,14 @@ namespace Obvivo.Comms.Driver.Channels
             // Set only after Connect returns, so a throwing connect leaves Connected false and the
             // failure is not turned into a NackException here.
             Connected = true;
-            logger.WriteLog(CacheState.al(954388231));
+            logger?.WriteLog(CacheState.al(954388231));
         }
 
         public void Disconnect()
         {
             communicationInterface.Disconnect();
             Connected = false;
-            logger.WriteLog(CacheState.al(954388283));
+            logger?.WriteLog(CacheState.al(954388283));
         }
 
         public void Dispose()

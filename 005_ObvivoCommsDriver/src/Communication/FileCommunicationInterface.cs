@@ -7,6 +7,7 @@ using System.Threading;
 using Obvivo.Comms.Core;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.Drivers.ElgasII;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.Protocols;
 
 namespace Obvivo.Comms.Driver.Communication

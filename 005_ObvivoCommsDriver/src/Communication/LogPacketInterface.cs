@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Obvivo.Comms.Core.Drivers.ElgasII;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.Protocols;
 
 namespace Obvivo.Comms.Driver.Communication

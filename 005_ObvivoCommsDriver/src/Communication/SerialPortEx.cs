@@ -302,6 +302,19 @@ namespace Obvivo.Comms.Driver.Communication
             }
         }
 
+        // ISerialPort takes the project's Parity and StopBits, whose members line up with these.
+        Core.Communication.Parity ISerialPort.Parity
+        {
+            get { return (Core.Communication.Parity)Port.Parity; }
+            set { Port.Parity = (Parity)value; }
+        }
+
+        Core.Communication.StopBits ISerialPort.StopBits
+        {
+            get { return (Core.Communication.StopBits)Port.StopBits; }
+            set { Port.StopBits = (StopBits)value; }
+        }
+
         public int WriteBufferSize
         {
             get
