@@ -20,7 +20,7 @@ namespace Obvivo.Comms.Win.Channels
                     var rs232Params = (Rs232ChannelParams)channelParams;
                     // Only the port name and baud rate are taken from the settings; other serial
                     // options stay at the SerialPortEx defaults.
-                    ISerialPort serialPort = new SerialPortEx(rs232Params.PortName);
+                    ISerialPort serialPort = new Driver.Communication.SerialPortEx(rs232Params.PortName);
                     serialPort.BaudRate = rs232Params.BaudRate;
 
                     var serialCommunicationInterface = new SerialCommunicationInterface(serialPort)

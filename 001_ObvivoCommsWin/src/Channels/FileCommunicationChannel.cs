@@ -32,6 +32,15 @@ namespace Obvivo.Comms.Win.Channels
             get { return fileCommunicationInterface.Connected; }
         }
 
+        /// <summary>
+        /// Without a file name the interface parses again the stream it was created with.
+        /// </summary>
+        public void Connect()
+        {
+            if (!Connected)
+                fileCommunicationInterface.Connect(null);
+        }
+
         public void Connect(string connectionNumber)
         {
             if (string.IsNullOrEmpty(connectionNumber))

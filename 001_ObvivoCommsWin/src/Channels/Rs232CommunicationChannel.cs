@@ -26,6 +26,11 @@ namespace Obvivo.Comms.Win.Channels
 
         public bool Connected { get { return this.serialCommunicationInterface.Connected; } }
 
+        public void Connect()
+        {
+            Connect(null);
+        }
+
         public void Connect(String connectionNumber)
         {
             try
@@ -40,7 +45,7 @@ namespace Obvivo.Comms.Win.Channels
                 if (logger != null) logger.WriteLog("Open serial port failed. " + ex.Message);
                 // Any open failure is rethrown as a port-open NackException, and the original
                 // exception is kept only as its message in the log.
-                throw new NackException(TYPEERRORCOMMUNICATION.chyba_otevreni_portu, "\r\n\r\n" + ResourceString.GetString("sViceInfoLog"));              
+                throw new NackException(TYPEERRORCOMMUNICATION.ERROR_OPEN_PORT, "\r\n\r\n" + ResourceString.GetString("sViceInfoLog"));              
             }
         }
 

@@ -29,10 +29,21 @@ namespace Obvivo.Comms.Win.Channels
             get { return socketCommunicationInterface.Connected; }
         }
 
+        private string lastConnectionNumber;
+
+        /// <summary>
+        /// Connects to the "host:port" given to the last Connect(string).
+        /// </summary>
+        public void Connect()
+        {
+            Connect(lastConnectionNumber);
+        }
+
         public void Connect(string connectionNumber)
         {
             if (string.IsNullOrEmpty(connectionNumber))
                 throw new ArgumentNullException("connectionNumber");
+            lastConnectionNumber = connectionNumber;
 
             try
             {
