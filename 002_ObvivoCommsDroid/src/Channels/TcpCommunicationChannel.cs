@@ -27,6 +27,16 @@ namespace Obvivo.Comms.Droid.Channels
         #endregion
         #region Public methods
 
+        private String lastConnectionNumber;
+
+        /// <summary>
+        /// Connects to the "host:port" given to the last Connect(String).
+        /// </summary>
+        public void Connect()
+        {
+            Connect(lastConnectionNumber);
+        }
+
         public void Connect(String connectionNumber)
         {
             // An empty string is rejected as well as null, both with ArgumentNullException.
@@ -34,6 +44,7 @@ namespace Obvivo.Comms.Droid.Channels
             {
                 throw new ArgumentNullException("connectionNumber");
             }
+            lastConnectionNumber = connectionNumber;
 
             try
             {

@@ -27,6 +27,11 @@ namespace Obvivo.Comms.Droid.Channels
         /// </summary>
         public Boolean Connected { get; private set; }
 
+        public void Connect()
+        {
+            Connect(null);
+        }
+
         public void Connect(String connectionNumber)
         {
             // The port is opened before the line settings, because each setter writes them to the
