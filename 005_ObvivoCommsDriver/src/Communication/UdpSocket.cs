@@ -57,7 +57,8 @@ namespace Obvivo.Comms.Driver.Communication
             s.Blocking = true;
             s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, sendTimeout);
             s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, receiveTimeout);
-            s.SetSocketOption(SocketOptionLevel.Udp, SocketOptionName.NoDelay, NoDelay ? 1 : 0);
+            // At the UDP level this option number is Windows' UDP_NOCHECKSUM; other systems refuse it.
+            if (OperatingSystem.IsWindows()) s.SetSocketOption(SocketOptionLevel.Udp, SocketOptionName.NoDelay, NoDelay ? 1 : 0);
         }
 
         public Socket Socket
@@ -112,7 +113,7 @@ namespace Obvivo.Comms.Driver.Communication
             set
             {
                 noDelay = value;
-                socket.SetSocketOption(SocketOptionLevel.Udp, SocketOptionName.NoDelay, noDelay ? 1 : 0);
+                if (OperatingSystem.IsWindows()) socket.SetSocketOption(SocketOptionLevel.Udp, SocketOptionName.NoDelay, noDelay ? 1 : 0);
             }
         }
 
