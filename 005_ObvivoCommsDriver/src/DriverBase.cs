@@ -10,6 +10,8 @@ using Obvivo.Comms.Core.Drivers;
 using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.Enums;
+using PROTOCOLS = Obvivo.Comms.Core.Enums.PROTOCOLS;
+using OEM_Version = Obvivo.Comms.Core.Enums.OEM_Version;
 
 namespace Obvivo.Comms.Driver
 {
