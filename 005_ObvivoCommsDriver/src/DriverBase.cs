@@ -10,6 +10,8 @@ using Obvivo.Comms.Core.Drivers;
 using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.Enums;
+using PROTOCOLS = Obvivo.Comms.Core.Enums.PROTOCOLS;
+using OEM_Version = Obvivo.Comms.Core.Enums.OEM_Version;
 
 namespace Obvivo.Comms.Driver
 {
@@ -114,11 +116,11 @@ namespace Obvivo.Comms.Driver
             {
                 // Enum names match case-insensitively and take priority, so "tcpip" resolves to
                 // TcpIp before the literal checks below are reached.
-                foreach (CommunicationInterfaceType en in Enum.GetValues(typeof(CommunicationInterfaceType)))
+                foreach (string en in Enum.GetNames(typeof(CommunicationInterfaceType)))
                 {
-                    if (en.ToString().ToUpper() == ((string)TypeChannel).ToUpper())
+                    if (en.ToUpper() == ((string)TypeChannel).ToUpper())
                     {
-                        return en;
+                        return Enum.Parse<CommunicationInterfaceType>(en);
                     }
                 }
                 // These literals apply only to text that matched no enum name. "ICP" selects
