@@ -243,5 +243,299 @@ namespace Obvivo.Comms.Core.DataFabric
                 return memStream.Position;
             }
         }
+		/// <summary>
+		/// Unlike the getter, every matching test is applied, so an object matching several types
+		/// gets each field set. Other types are ignored.
+		/// </summary>
+		public static void SetPeriodyMereniDataSekund(PARAM.OBJEKTDATA dataObject, ushort NejmensiPeriodaSekund)
+		{
+			if (dataObject is PARAM.SYSTEMDATA)
+			{
+				((PARAM.SYSTEMDATA) dataObject).NejmensiPeriodaSekund = NejmensiPeriodaSekund;
+			} //if
+		
+			if (dataObject is PARAM.VYPOCTYDATA)
+			{
+				((PARAM.VYPOCTYDATA) dataObject).NejmensiPeriodaSekund = NejmensiPeriodaSekund;
+			} //if
+		
+			if (dataObject is PARAM.ZARIZENIDATA)
+			{
+				((PARAM.ZARIZENIDATA) dataObject).NejmensiPeriodaSekund = NejmensiPeriodaSekund;
+			} //if
+		
+			if (dataObject is PARAM.CITACPERIODAMERENIDATA)
+			{
+				((PARAM.CITACPERIODAMERENIDATA) dataObject).PeriodaMereniSekund = NejmensiPeriodaSekund;
+			} //if
+		
+			if (dataObject is PARAM.ANALOGDATA)
+			{
+				((PARAM.ANALOGDATA) dataObject).PeriodaMereniSekund = NejmensiPeriodaSekund;
+			} //if
+		
+			if (dataObject is PARAM.PRUTOKDATA)
+			{
+				((PARAM.PRUTOKDATA) dataObject).PeriodaMereniSekund = NejmensiPeriodaSekund;
+			} //if
+		
+		}
+		/// <summary>
+		/// The first type test that matches wins, so if these types inherit from one another the
+		/// order of the tests decides the field read. Any other type yields the last PeriodaCas
+		/// entry.
+		/// </summary>
+		public static ushort DejPeriodyMereniDataSekund(PARAM.OBJEKTDATA dataObject)
+		{
+			ushort result;
+			if (dataObject is PARAM.SYSTEMDATA)
+			{
+				result = ((PARAM.SYSTEMDATA) dataObject).NejmensiPeriodaSekund;
+			}
+			else
+			{
+				if (dataObject is PARAM.VYPOCTYDATA)
+				{
+					result = ((PARAM.VYPOCTYDATA) dataObject).NejmensiPeriodaSekund;
+				}
+				else
+				{
+					if (dataObject is PARAM.ZARIZENIDATA)
+					{
+						result = ((PARAM.ZARIZENIDATA) dataObject).NejmensiPeriodaSekund;
+					}
+					else
+					{
+						if (dataObject is PARAM.CITACPERIODAMERENIDATA)
+						{
+							result = ((PARAM.CITACPERIODAMERENIDATA) dataObject).PeriodaMereniSekund;
+						}
+						else
+						{
+							if (dataObject is PARAM.ANALOGDATA)
+							{
+								result = ((PARAM.ANALOGDATA) dataObject).PeriodaMereniSekund;
+							}
+							else
+							{
+								if (dataObject is PARAM.PRUTOKDATA)
+								{
+									result = ((PARAM.PRUTOKDATA) dataObject).PeriodaMereniSekund;
+								}
+								else
+								{
+									result = Constants.PeriodaCas.Last();
+								} //if
+					
+							} //if
+					
+						} //if
+			
+					} //if
+		
+				} //if
+			
+			} //if
+		
+			return result;
+		}
+		/// <summary>
+		/// Copies the counter's period to every PRUTOK sibling with the same Vstup, so flows stay
+		/// in step with their counter.
+		/// </summary>
+		public static void propisPerioduDoPrutoku(PARAM.CITACDATA citac)
+		{
+			foreach (PARAM.TreeNodeStructure node in citac.OwnerTreeNodeStructure.Parent.Nodes)
+			{
+				PARAM.TreeNodeStructure prutokovanode = node;
+				if (prutokovanode.Tag.Typ == Enums.TYP.PRUTOK && ((PARAM.PRUTOKDATA) prutokovanode.Tag).Vstup == citac.Vstup)
+				{
+					((PARAM.PRUTOKDATA) prutokovanode.Tag).PeriodaMereniSekund = citac.PeriodaMereniSekund;
+				} //if
+		
+			} //foreach
+		
+		}
+		/// <summary>
+		/// Clamps a counter or flow period to a minimum, but only when Bit_VFVstup is not set.
+		/// ENCODER_NAMUR3 needs at least 60 s and EXT1 at least 10 s. Other parents pass through
+		/// unchanged, e.g. 30 s on ENCODER_NAMUR3 becomes 60 s.
+		/// </summary>
+		public static ushort dejMinPeriodaCitacPrutok(PARAM.VELICINADATA velicina, ushort periodaSekund)
+		{
+			if (!velicina.Bit_VFVstup)
+			{
+				if (velicina.Parent.Typ == Enums.TYP.ENCODER_NAMUR3)
+				{
+					if (periodaSekund < 60)
+					{
+						periodaSekund = 60;
+					}
+				} //if
+		
+				if (velicina.Parent.Typ == Enums.TYP.EXT1)
+				{
+					if (periodaSekund < 10)
+					{
+						periodaSekund = 10;
+					}
+				} //if
+		
+			} //if
+		
+			return periodaSekund;
+		}
+		/// <summary>
+		/// Aligns a gas pressure or temperature sensor's period with a fast archive. Either node
+		/// may be null, and the missing one is looked up in NodeSystem. Returns false only when the
+		/// user declines or the change is reported back as refused.
+		/// </summary>
+		public static bool FArUpravPerioduMereni(PARAM.TreeNodeStructure NodeFAr, PARAM.TreeNodeStructure NodeDevice, PARAM.TreeNodeStructure NodeSystem)
+		{
+			PARAM.TreeNodeStructure nodeFAr = NodeFAr;
+			PARAM.TreeNodeStructure nodeDevice = NodeDevice;
+			// With only the archive given, find the sensor whose first child is the archive's
+			// source object.
+			if (nodeFAr != ( null) && nodeDevice == ( null))
+			{
+				for(int i = 0; i < NodeSystem.Nodes.Count; i+= 1)
+				{
+					if ((Enums.In(NodeSystem.Nodes[ i].Tag.Typ, new Enums.TYP[] {Enums.TYP.TLAKELGAS, Enums.TYP.TEPLOTAELGAS})) && (NodeSystem.Nodes[ i].Nodes.Count > 0) && ((EntityFabric) ((PARAM.RYCHLYARCHIVDATA) nodeFAr.Tag).AdresaDatVeliciny.TypCisloObjekt == (EntityFabric) NodeSystem.Nodes[ i].Nodes[0].Tag))
+					{
+						nodeDevice = NodeSystem.Nodes[ i];
+						break;
+					} //if
+				} //for
+			} //if
+			// With only the sensor given, search all objects for a fast archive reading the
+			// sensor's first child.
+			if (NodeFAr == ( null) && NodeDevice != ( null) && nodeDevice.Nodes.Count > 0)
+			{
+				foreach (PARAM.OBJEKTDATA el2 in NodeSystem.Tag.OwnerTreeStructure.ListOfAll(null))
+				{
+					if (((Enums.In(nodeDevice.Tag.Typ, new Enums.TYP[] {Enums.TYP.TLAKELGAS, Enums.TYP.TEPLOTAELGAS})) && (el2.Typ == Enums.TYP.RYCHLYARCHIV) && ((EntityFabric) ((PARAM.RYCHLYARCHIVDATA) el2).AdresaDatVeliciny.TypCisloObjekt == (EntityFabric) nodeDevice.Nodes[0].Tag)))
+					{
+						nodeFAr = el2.OwnerTreeNodeStructure;
+						break;
+					} //if
+				} //foreach
+			} //if
+			if (nodeFAr != ( null) && nodeDevice != ( null))
+			{
+				// The limit is 80 / 2^PocetVzorkuRychArch seconds, e.g. 3 samples gives 80 / 8 =
+				// 10 s. An adjustment is needed when the sensor's period is at or above this
+				// limit. It is also needed in the special pairing where the period is
+				// PeriodaCas[0] and the sample count is 0.
+				if (((PARAM.TLAKELGASDATA) nodeDevice.Tag).NejmensiPeriodaSekund >= 80 / Math.Pow(2.0, ((PARAM.RYCHLYARCHIVDATA) nodeFAr.Tag).PocetVzorkuRychArch) || (((PARAM.TLAKELGASDATA) nodeDevice.Tag).NejmensiPeriodaSekund == Constants.PeriodaCas[0] && ((PARAM.RYCHLYARCHIVDATA) nodeFAr.Tag).PocetVzorkuRychArch == 0))
+				{
+					// This branch is reached only when the caller passed the device and no
+					// fast-archive node. The period is then not changed: the user is told and
+					// false is returned.
+					if (NodeFAr == ( null) && NodeDevice != ( null))
+					{
+						if (((PARAM.TLAKELGASDATA) nodeDevice.Tag).NejmensiPeriodaSekund == Constants.PeriodaCas[0] && ((PARAM.RYCHLYARCHIVDATA) nodeFAr.Tag).PocetVzorkuRychArch == 0)
+						{
+							CallOnUserRequest(new PARAM.MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR, Enums.TYPEERRORCOMMUNICATION.MEASURE_PERIOD_EXCHANGED_BACK2, ( null), string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.MEASURE_PERIOD_EXCHANGED), ((PARAM.TLAKELGASDATA) nodeDevice.Tag).Nazev, ResourceString.GetString(Constants.TxtPolePeriodaArchivu[0]))));
+						}
+						else
+						{
+							CallOnUserRequest(new PARAM.MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR, Enums.TYPEERRORCOMMUNICATION.MEASURE_PERIOD_EXCHANGED_BACK, ( null), string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.MEASURE_PERIOD_EXCHANGED), ((PARAM.TLAKELGASDATA) nodeDevice.Tag).Nazev)));
+						}
+				
+						return false;
+					} //if
+			
+					// The scan runs from index 7 down and stops at the first table entry below the
+					// limit. j is the index of the period that gets applied.
+					for(int j = 7; j >= 0; j--)
+					{
+						if (Constants.PeriodaCas[ j] < 80 / Math.Pow(2.0, ((PARAM.RYCHLYARCHIVDATA) nodeFAr.Tag).PocetVzorkuRychArch))
+						{
+							int k;
+							// k is the index of the sensor's current period in PeriodaCas. It is
+							// used only to name the old period in the question to the user.
+							for(k = 0; k < 8; k+= 1)
+							{
+								if (((PARAM.TLAKELGASDATA) nodeDevice.Tag).NejmensiPeriodaSekund == Constants.PeriodaCas[ k])
+								{
+									break;
+								} //if
+							} //for
+					
+							// In the special pairing the proposed new period is PeriodaCas[1],
+							// matching the assignment below.
+							if (((PARAM.TLAKELGASDATA) nodeDevice.Tag).NejmensiPeriodaSekund == Constants.PeriodaCas[0] && ((PARAM.RYCHLYARCHIVDATA) nodeFAr.Tag).PocetVzorkuRychArch == 0)
+							{
+								PARAM.EventReturn yesno = CallOnUserRequest(new PARAM.MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.MEASURE_PERIOD_EXCHANGED, ( null), string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.MEASURE_PERIOD_EXCHANGED), ResourceString.GetString(Constants.TxtPolePeriodaArchivu[k]), ((PARAM.TLAKELGASDATA) nodeDevice.Tag).Nazev, ResourceString.GetString(Constants.TxtPolePeriodaArchivu[1]))));
+								// Answering No leaves every period unchanged and returns false.
+								if (yesno == PARAM.EventReturn.No)
+								{
+									return false;
+								}
+								else
+								{
+									CallOnUserRequest(new PARAM.MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION, Enums.TYPEERRORCOMMUNICATION.TEXT_INFORMATION, ( null), ResourceString.GetString(Constants.TxtChangingMeasurePeriod)));
+								}
+						
+							}
+							else
+							{
+								PARAM.EventReturn yesno = CallOnUserRequest(new PARAM.MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.MEASURE_PERIOD_EXCHANGED, ( null), string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.MEASURE_PERIOD_EXCHANGED), ResourceString.GetString(Constants.TxtPolePeriodaArchivu[k]), ((PARAM.TLAKELGASDATA) nodeDevice.Tag).Nazev, ResourceString.GetString(Constants.TxtPolePeriodaArchivu[j]))));
+								if (yesno == PARAM.EventReturn.No)
+								{
+									return false;
+								} //if
+						
+							} //if
+					
+							// This repeats the earlier test because the same pairing picks index 1
+							// rather than j.
+							if (((PARAM.TLAKELGASDATA) nodeDevice.Tag).NejmensiPeriodaSekund == Constants.PeriodaCas[0] && ((PARAM.RYCHLYARCHIVDATA) nodeFAr.Tag).PocetVzorkuRychArch == 0)
+							{
+								((PARAM.TLAKELGASDATA) nodeDevice.Tag).NejmensiPeriodaSekund = Constants.PeriodaCas[1];
+							}
+							else
+							{
+								((PARAM.TLAKELGASDATA) nodeDevice.Tag).NejmensiPeriodaSekund = Constants.PeriodaCas[j];
+							} //if
+					
+							// Every child of the device node must carry ANALOGDATA. Each child
+							// gets the device's new period so the two stay equal.
+							for(int i = 0; i < nodeDevice.Nodes.Count; i+= 1)
+							{
+								((PARAM.ANALOGDATA) nodeDevice.Nodes[ i].Tag).PeriodaMereniSekund = ((PARAM.TLAKELGASDATA) nodeDevice.Tag).NejmensiPeriodaSekund;
+							} //for
+							break;
+						} //if
+					} //for
+				} //if
+			} //if
+		
+			// True is also returned when no matching node pair was found or when no change was
+			// needed.
+			return true;
+		}
+
+        public static List<PARAM.IdUserReq> ListIdUserReq;
+
+        /// <summary>
+        /// PeekMessage, TranslateMessage and DispatchMessage are meant to be called in that order,
+        /// so a blocking loop can keep the window responsive. Removal is decided by mRemoveMsg.
+        /// </summary>
+        [DllImport("user32.dll", EntryPoint = "PeekMessage")]
+        public static extern bool PeekMessage(ref PARAM.NativeMessage lpMsg, IntPtr handle, uint mMsgFilterInMain, uint mMsgFilterMax, uint mRemoveMsg);
+
+        [DllImport("user32.dll", EntryPoint = "TranslateMessage")]
+        public static extern void TranslateMessage(ref PARAM.NativeMessage lpMsg);
+
+        [DllImport("user32.dll", EntryPoint = "DispatchMessage")]
+        public static extern void DispatchMessage(ref PARAM.NativeMessage lpMsg);
+
+        /// <summary>
+        /// CharSet.Auto binds the wide MessageBoxW on Windows NT, so text passes as UTF-16. The int
+        /// returned is the id of the button the user pressed.
+        /// </summary>
+        [DllImport("User32.dll", EntryPoint = "MessageBox", CharSet = CharSet.Auto)]
+        public static extern int MsgBox(IntPtr hWnd, string lpText, string lpCaption, uint uType);
     }
 }

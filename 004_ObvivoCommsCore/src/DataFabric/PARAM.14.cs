@@ -454,12 +454,6 @@ namespace Obvivo.Comms.Core.DataFabric
             }
             public ushort SUM;
 
-            /// <summary>
-            /// The 318 bytes are the sum of the field widths read in Deserialize, ending after Ur
-            /// at offset 316.
-            /// </summary>
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            UInt16 _Delka = 318;
             [XmlIgnore]
             public override UInt16 Delka
             {

@@ -9,11 +9,7 @@ namespace Obvivo.Comms.Core.DataFabric
     {
         public partial class dlms_uniEventMtrRecord : dlms_uniEventRecord
         {
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            private ushort Delka_ = 46;
 
-            private byte[] newValueRaw_ = new byte[8];
-            private byte[] oldValueRaw_ = new byte[8];
             public double totalizerValue;
             public Enums.value_type typeValue;
 

@@ -306,8 +306,6 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public partial class DATCOMPARAM : EntityFabric
         {
-            [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private System.UInt16 delka = 0x300;
 
             /// <param name='memStream'>Pamet pro nacist objekt</param>
             public DATCOMPARAM(System.IO.MemoryStream memStream)

@@ -446,8 +446,6 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public partial class DSFGKLIENTDATA : OBJEKTCISLODATA
         {
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            private ushort Delkaf = 258;
 
             [XmlIgnore]
             public byte BitControl;

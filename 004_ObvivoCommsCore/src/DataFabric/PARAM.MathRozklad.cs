@@ -30,7 +30,6 @@ namespace Obvivo.Comms.Core.DataFabric
             internal List<PARAM.TYPPRIORITA> Priorita = new List<PARAM.TYPPRIORITA>();
             internal List<double> ZasobnikCisel = new List<double>();
 
-            private string[] ZnakyDelta = new string[] { };
 
 
             /// <summary>

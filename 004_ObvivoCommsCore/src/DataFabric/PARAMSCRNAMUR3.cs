@@ -149,11 +149,6 @@ namespace Obvivo.Comms.Core.DataFabric
 
       #endregion
 
-      /// <summary>
-      /// The default record length is 512 bytes.
-      /// </summary>
-      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      private ushort fieldDelka = 512;
     }
     #endregion
   }

@@ -939,6 +939,8 @@ namespace Obvivo.Comms.Core.DataFabric
 				return memStream.Position;
 			}
 			#endregion
+            [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+            private System.UInt16 delka = 0x300;
 		}
 	}
 }

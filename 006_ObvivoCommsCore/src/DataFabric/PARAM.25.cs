@@ -430,7 +430,6 @@ namespace Obvivo.Comms.Core.DataFabric
             public SYSTEMDATAKONST ConstParam;
             public STRKTPARAMETRU StrktParametru;
             public List<TreeNodeStructure> Nodes = new List<TreeNodeStructure>();
-            public TreeErrorList ListChyb = new TreeErrorList();
             public TreeErrorList ListWarning = new TreeErrorList();
 
             public SYSTEMDATA SystemData

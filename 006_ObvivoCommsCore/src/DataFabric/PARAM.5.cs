@@ -10,19 +10,6 @@ namespace Obvivo.Comms.Core.DataFabric {
 /// PARAMetry v MyELCOM
 /// </summary>
 public partial class PARAM {
-    #region Helpers Mdth.
-
-    [DllImport("user32.dll", EntryPoint = "PeekMessage")]
-    public static extern bool PeekMessage(ref NativeMessage lpMsg, IntPtr handle,
-                                                uint mMsgFilterInMain, uint mMsgFilterMax, uint mRemoveMsg);
-    
-    [DllImport("user32.dll", EntryPoint = "TranslateMessage")]
-    public static extern void TranslateMessage(ref PARAM.NativeMessage lpMsg);
-    
-    [DllImport("user32.dll", EntryPoint = "DispatchMessage")]
-    public static extern void DispatchMessage(ref NativeMessage lpMsg);
-    #endregion
-
     public static List<IdUserReq> ListIdUserReq;
 
     #region Archiv

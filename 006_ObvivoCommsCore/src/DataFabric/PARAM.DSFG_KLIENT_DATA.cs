@@ -136,6 +136,8 @@ namespace Obvivo.Comms.Core.DataFabric
 		        ZapisDelku(memStream);
 		        return memStream;
 		    }
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private ushort Delkaf = 258;
 		}
 	}
 }

@@ -361,6 +361,11 @@ namespace Obvivo.Comms.Core.DataFabric
                     VerzeSWRaw[1] = EntityFabric.GetByteSafe(temp[1]);
                 }
             }
+      /// <summary>
+      /// The default record length is 512 bytes.
+      /// </summary>
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      private ushort fieldDelka = 512;
         }
     }
 }

@@ -199,6 +199,12 @@ namespace Obvivo.Comms.Core.DataFabric
                 Delka = (UInt16)(memStream.Position - StartPosition);
                 return memStream;
             }
+            /// <summary>
+            /// The 318 bytes are the sum of the field widths read in Deserialize, ending after Ur
+            /// at offset 316.
+            /// </summary>
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            UInt16 _Delka = 318;
         }
 
         /// <summary>

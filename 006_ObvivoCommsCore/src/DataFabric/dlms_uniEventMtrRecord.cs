@@ -28,6 +28,10 @@ namespace Obvivo.Comms.Core.DataFabric
                }
             }
 
+            private byte[] oldValueRaw_ = new byte[8];
+            private byte[] newValueRaw_ = new byte[8];
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private ushort Delka_ = 46;
         }
     }
 }
