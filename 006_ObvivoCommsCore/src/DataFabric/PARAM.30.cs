@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO.Compression;
 using System.Linq;
-using PARAMETER = Obvivo.Comms.Core.DataFabric.PARAM.SYSTEMDATA.PARAMETR;
 
 #pragma warning disable CA1416
 namespace Obvivo.Comms.Core.DataFabric

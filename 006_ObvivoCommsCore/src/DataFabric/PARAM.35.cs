@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using static Obvivo.Comms.Core.Enums;
 using TYP = Obvivo.Comms.Core.Enums.TYP;
-using enu = Obvivo.Comms.Core.DataFabric.Enums;
 
 
 namespace Obvivo.Comms.Core.DataFabric

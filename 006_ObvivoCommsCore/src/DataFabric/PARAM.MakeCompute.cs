@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using static S124.Enums;
+using static Obvivo.Comms.Core.Enums;
 using System.Globalization;
 
 namespace Obvivo.Comms.Core.DataFabric

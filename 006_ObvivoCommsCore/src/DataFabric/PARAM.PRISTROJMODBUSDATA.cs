@@ -1,7 +1,6 @@
 using System.IO;
 using System.Xml.Serialization;
-using static Obvivo.Comms.Core.DataFabric.Constants;
-using static Obvivo.Comms.Core.DataFabric.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -1,8 +1,7 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
-using static Obvivo.Comms.Core.DataFabric.Constants;
-using static Obvivo.Comms.Core.DataFabric.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using static Obvivo.Comms.Core.Constants;
-using Constants = Obvivo.Comms.Core.DataFabric.Constants;
-using Enums = Obvivo.Comms.Core.DataFabric.Enums;
+using Enums = Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.DataFabric;
 

@@ -1,4 +1,4 @@
-using Enums;
+using static Obvivo.Comms.Core.Enums;
 using System.Xml.Serialization;
 using Obvivo.Comms.Core.DataFabric;
 

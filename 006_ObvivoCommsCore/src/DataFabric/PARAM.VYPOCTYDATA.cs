@@ -2,8 +2,7 @@ using System;
 using System.Xml.Serialization;
 using System.IO;
 using System.Linq;
-using static Obvivo.Comms.Core.DataFabric.Constants;
-using static Obvivo.Comms.Core.DataFabric.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

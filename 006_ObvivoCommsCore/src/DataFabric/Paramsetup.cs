@@ -64,7 +64,7 @@ namespace Obvivo.Comms.Core.DataFabric
         archiveRow.Values[4] = (object) br.ReadUInt16();
         // For this OEM, the two extension-module download codes get a generic module-download
         // label instead of the table entry.
-        if (treeStructure.ConstParam.oem == Enums.OEM_Version.MIRINO && Enums.In<Enums.SETUPARCHIVE>(setuparchive, new Enums.SETUPARCHIVE[]
+        if (treeStructure.ConstParam.oem == Enums.OEM_Version.RMG && Enums.In<Enums.SETUPARCHIVE>(setuparchive, new Enums.SETUPARCHIVE[]
         {
           Enums.SETUPARCHIVE.NAST_DOWNLOAD_EXT1,
           Enums.SETUPARCHIVE.NAST_DOWNLOAD_EXT2

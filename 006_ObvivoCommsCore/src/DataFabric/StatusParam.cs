@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Obvivo.Comms.Core.DataFabric;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
-using static Obvivo.Comms.Core.DataFabric.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

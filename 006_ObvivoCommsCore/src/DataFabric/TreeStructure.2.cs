@@ -3,7 +3,6 @@ namespace Obvivo.Comms.Core.DataFabric
     using System.Text;
     using System.Xml.Serialization;
     using System.Xml.Schema;
-    using Obvivo.Comms.Core.MVVM;
     
     public partial class PARAM
     {

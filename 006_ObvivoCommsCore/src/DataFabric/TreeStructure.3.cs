@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using static Obvivo.Comms.Core.DataFabric.Enums;
+using static Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Core.DataFabric;
 

@@ -1,6 +1,6 @@
 namespace Obvivo.Comms.Core.DataFabric
 {
-    using Enums;
+    using static Enums;
     using System;
     using System.Collections.Generic;
     using System.IO;
