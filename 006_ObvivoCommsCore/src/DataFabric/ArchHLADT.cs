@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using Obvivo.Comms.Core.Drivers.ElgasII;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
 
 namespace Obvivo.Comms.Core.DataFabric
 {

@@ -340,7 +340,7 @@ namespace Obvivo.Comms.Core.DataFabric
 		/// Module list block: a 16-bit length word followed by module entries. Data holds the entry
 		/// bytes without the length word.
 		/// </summary>
-		public class MODULYINFO : PARAM.EntityFabric
+		public class MODULYINFO : EntityFabric
 		{
 			public List<PARAM.T_moduleInfo> Moduly;
 

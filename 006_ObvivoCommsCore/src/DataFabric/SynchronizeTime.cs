@@ -232,7 +232,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {eTABULKY.ehard_fault_handler_c, 0},
         };
 
-        public ParamKompresibilita ParamTab;
+        public Kompresibilita ParamTab;
         public KompresibilitaVypocet Table1;
         public KompresibilitaVypocet Table2;
         public PasswordsFabric ehesloConfig;
@@ -317,7 +317,7 @@ namespace Obvivo.Comms.Core.DataFabric
             switch (tab)
             {
                 case eTABULKY.eParamTab:
-                    ParamTab = new ParamKompresibilita(memStream);
+                    ParamTab = new Kompresibilita(memStream);
                     break;
                 case eTABULKY.ekompTable1:
                     Table1 = new KompresibilitaVypocet(memStream);

@@ -1,5 +1,6 @@
 namespace Obvivo.Comms.Core.DataFabric
 {
+    using System.Diagnostics;
     public partial class PARAM
     {
         public partial class dlms_uniEventMtrRecord:dlms_uniEventRecord
