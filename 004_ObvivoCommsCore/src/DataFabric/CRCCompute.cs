@@ -144,7 +144,7 @@ namespace Obvivo.Comms.Core.DataFabric
         /// <param name="Start">kde začít v bloku</param>
         /// <param name="End">kde skončit v bloku</param>
         /// <param name="FCS">do proměnné se dosadí předvolba</param>
-        public static ushort CRC16_FW(byte[] CP, int Start, int End, ushort FCS)
+        public static ushort CRC16_FW(byte[] CP, int Start, int End, ushort FCS = 0xFFFF)
         {
             // An empty or reversed range returns the preset unchanged, without touching CP.
             if (End <= Start)
