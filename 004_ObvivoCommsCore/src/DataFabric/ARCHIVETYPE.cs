@@ -1,32 +1,5 @@
 namespace Obvivo.Comms.Core.DataFabric
 {
-    public enum ARCHIVETYPE
-    {
-
-        ARCHIVEXTREMU = 0,
-        ARCHIVDATOVY = 1,
-        ARCHIVBINARNI = 2,
-        ARCHIVDENNI = 3, 
-        ARCHIVMESICNI = 4, 
-        ARCHIVNASTAVENI = 5, 
-        ARCHIVRYCHLY1 = 6, 
-        ARCHIVRYCHLY2 = 7, 
-        ARCHIVSTATUSU = 8, 
-        ARCHIVFAKTURACNI = 9, 
-        ARCHIVSLOZENIPLYNU = 10,
-        ARCHIVDIAGNOSTIKA = 11,
-        ARCHIVKOMUNIKACE = 12,
-        ARCHIVVYJIMKA = 13,
-
-        /// <summary>
-        /// Past 13 the values are sparse and out of order, so code must not assume a continuous
-        /// range.
-        /// </summary>
-        ARCHIVDIAGNOSTIKYTOVARNI = 252, // eArchivTovarni
-        ARCHIVCTR = 253,            // eArchivCTR
-        ARCHIVCTRSMS = 224,         // eArchivCTR_SMS
-        OKAMZITEHODNOTY = 255,      //  eArhivInstant
-    }
 
     public enum DIAGNOSTIK_NODE
     {
@@ -84,70 +57,9 @@ namespace Obvivo.Comms.Core.DataFabric
         ARCHIV_MEMORY = 19, // Coding the value of the memory of the modem and the memory of the counter
     }
 
-    /// <summary>
-    /// The members are numbered implicitly from 0 to 31, so inserting or reordering a member shifts
-    /// every value after it.
-    /// </summary>
-    public enum DIAGNOSTIC_MODE_E3
-    {
-        HODNOTA_BATPRISTROJ = 0,
-        HODNOTA_BATINTMODEM,
-        HODNOTA_NAPSYST,
-        CAS_BATPRISTROJ,
-        POCET_VYPADEKEXT,
-        POCET_VYMENABATEVC,
-        CAS_BATINTMODEM,
-        POCET_MODEMVYPADEKEXT,
-        POCET_VYMENABATMODEM,
-        CAS_BATZAL,
-        POCET_OPUSTENIBACKUP,
-        POCET_RSTPRISTROJE,
-        POCET_RSTUZIVATEL,
-        CAS_DISPSVITI,
-        CAS_NADPROUD,
-        POCET_INTBUS,
-        CAS_KOMUNPRISTROJ,
-        POCET_GPRSPRIPOJENI,
-        POCET_GPRSCHYBAPRIP,
-        POCET_TCPPRENESENODAT,
-        CAS_INTMODEM,
-        POCET_INTMODEM,
-        POSLCHYBA_MODEM1,
-        POSLCHYBA_MODEM2,
-        POCET_KLAVRUSENI,
-        POCET_KLAVSTISK,
-        POCET_CRCPOCITADEL,
-        POCET_RESETARCHIV,
-        POCET_CHYBAFLASH,
-        POCET_CRCTABULEK,
-        POCET_RESETARCHIVNAST,
-        POCET_ULOZENI_PAR
-    }
     
-    public enum KANALMODEM
-    {
-        /// <summary>
-        /// The two channel values are separate high bits, 0x40 and 0x80.
-        /// </summary>
-        None = 0x00,
-        KanalModem1 = 0x40,
-        KanalModem2 = 0x80
-    }
 
-    public enum KOMUNIKACNIKANAL
-    {
-        KanalNone = 0x00,
-        KanalSMS = 0x01,
-        KanalGPRS = 0x02,
-        KanalGSM = 0x03
-    }
 
-    public enum UROVEN_BEZPECNOSTI
-    {
-        NEZNAMY = -1,
-        UMI_BYT_ZABEZPECENY = 0,
-        JE_ZABEZPECENY = 1
-    }
 
     public enum CTR_TYPE_QLF
     {
@@ -174,25 +86,5 @@ namespace Obvivo.Comms.Core.DataFabric
         CTR_TYPE_DEF = 8,   //* typ promenne default preset value
     }
 
-    public enum PROTOCOLS
-    {
-        ELGAS = 0,
-        QMD = 1,
-        RDS = 2,
-        MODBUS = 3,
-        DMBRADIO = 4,
-        DMB = 5,
-        DETEKOVAT = 6,
-        TRANSPARENTNI = 7,
-        SNAM = 8,
-        DLMS = 9,
-        DLMS_IR = 10,
-        RMG_M900 = 11,
-        CTR = 12,
-        MODBUS_IGD = 13,
-        MODBUS_TCP = 14,
-        GAZ_MODEM = 15,
-        CTR_EN = 16
-    }
 
 }

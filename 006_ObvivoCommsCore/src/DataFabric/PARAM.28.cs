@@ -1103,7 +1103,7 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           if (this.ConstParam.UmiUpravyUS_JednoTlacitko)
           {
-            if (this.ConstParam.oem != Enums.OEM_Version.ITRON && this.ConstParam.oem != Enums.OEM_Version.DRESSER)
+            if (this.ConstParam.oem != Enums.OEM_Version.GALRIVAN && this.ConstParam.oem != Enums.OEM_Version.DRESSER)
             {
               // Without a quick-button map, or when every entry points to a page other than 0,
               // one-button control has nothing to act on.
