@@ -17,14 +17,14 @@ namespace Obvivo.Comms.Core.DataFabric
             {
                 #region Kontroly podle prepoctu
                 //kontrola hutnoty musí být v mezich pro prepocet ISO AGA != VHBAGA
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8G1
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8G2
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_2
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETSGERG
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_SGERGmodH2
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGANX19
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGANX19MOD
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETGOSTNX19MOD)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8G1
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8G2
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_2
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETSGERG
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_SGERGmodH2
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGANX19
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGANX19MOD
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETGOSTNX19MOD)
                 {
                     // Every limit table is indexed by the standard's enum value cast to byte. Each
                     // Mez* array must therefore be at least as long as the largest enum value
@@ -40,16 +40,16 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //kontrola CO2 musí být v mezich pro prepoct AGA8,ISO, SGERG,GOST
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8G1
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8G2
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_2
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETSGERG
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_SGERGmodH2
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGANX19
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGANX19MOD
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3
-                        || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETGOSTNX19MOD)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8G1
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8G2
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_2
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETSGERG
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_SGERGmodH2
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGANX19
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGANX19MOD
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3
+                        || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETGOSTNX19MOD)
                 {
                     // CO2 is checked for a wider set of standards than density, including
                     // AGA8_92DC and GOST 30319.3.
@@ -62,13 +62,13 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //kontrola N2 musí být v mezich pro prepoct AGA8 GOST
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8G2
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_2
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGANX19
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGANX19MOD
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETGOSTNX19MOD)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8G2
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_2
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGANX19
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGANX19MOD
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETGOSTNX19MOD)
                 {
                     // For these standards the shared N2_H2 field is treated as nitrogen. The SGERG
                     // variants read it as hydrogen further below.
@@ -81,8 +81,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //kontrola H2 musí být v mezich pro prepoct SGERG2,NX19_SGERG-mod
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETSGERG
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_SGERGmodH2)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETSGERG
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_SGERGmodH2)
                 {
                     // On firmware below 1.12 without CORTEX, hydrogen is checked in the shared
                     // N2_H2 field. Otherwise it is checked in the separate H2 field. iVerzeSW of 0
@@ -102,9 +102,9 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //kontrola Téhoplty je spalné tepelo nad meze
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8G1
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETSGERG
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_SGERGmodH2)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8G1
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETSGERG
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_SGERGmodH2)
                 {
                     // Only AGA8 G1 and the SGERG variants take an entered calorific value. The
                     // GOST/NX19 variants derive it below instead.
@@ -128,8 +128,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 // N2_H2 1, CO2 1 gives 92.819*(0.51447*0.84311+0.05603-0.0065689-0.01) ≈ 43.9.
                 SpalneTeplo = 92.819f * (0.51447f * (SystemData.Hutnota * 1.204447f) + 0.05603f
                                 - 0.0065689f * SystemData.N2_H2 - 0.01f * SystemData.CO2);
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETGOSTNX19MOD
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_2)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETGOSTNX19MOD
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_2)
                 {
                     // The computed value is compared against the same per-standard heat limits
                     // used for the entered value. A miss means the density/N2/CO2 combination is
@@ -142,8 +142,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //H2
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     // AGA8_92DC and GOST 30319.3 take a full composition. From here on each
                     // component has its own limit pair, and all of them are checked so that every
@@ -157,8 +157,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //H2S
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.H2S < Constants.MezDolniH2S[(byte)SystemData.PrepocetPodleNormy] ||
                         SystemData.H2S > Constants.MezHorniH2S[(byte)SystemData.PrepocetPodleNormy])
@@ -169,8 +169,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //He
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.He < Constants.MezDolniHe[(byte)SystemData.PrepocetPodleNormy] ||
                         SystemData.He > Constants.MezHorniHe[(byte)SystemData.PrepocetPodleNormy])
@@ -181,8 +181,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //H2O
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.H2O < Constants.MezDolniH2O[(byte)SystemData.PrepocetPodleNormy] ||
                         SystemData.H2O > Constants.MezHorniH2O[(byte)SystemData.PrepocetPodleNormy])
@@ -193,8 +193,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //O2
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.O2 < Constants.MezDolniO2[(byte)SystemData.PrepocetPodleNormy] ||
                         SystemData.O2 > Constants.MezHorniO2[(byte)SystemData.PrepocetPodleNormy])
@@ -205,8 +205,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //Ar
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.Ar < Constants.MezDolniAr[(byte)SystemData.PrepocetPodleNormy] ||
                         SystemData.Ar > Constants.MezHorniAr[(byte)SystemData.PrepocetPodleNormy])
@@ -217,8 +217,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //CO
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.CO < Constants.MezDolniCO[(byte)SystemData.PrepocetPodleNormy] ||
                         SystemData.CO > Constants.MezHorniCO[(byte)SystemData.PrepocetPodleNormy])
@@ -229,8 +229,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //C1H4
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.C1H4 < Constants.MezDolniC1H4[(byte)SystemData.PrepocetPodleNormy] ||
                          SystemData.C1H4 > Constants.MezHorniC1H4[(byte)SystemData.PrepocetPodleNormy])
@@ -241,8 +241,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //C2H6
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.C2H6 < Constants.MezDolniC2H6[(byte)SystemData.PrepocetPodleNormy] ||
                          SystemData.C2H6 > Constants.MezHorniC2H6[(byte)SystemData.PrepocetPodleNormy])
@@ -253,8 +253,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //C3H8
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.C3H8 < Constants.MezDolniC3H8[(byte)SystemData.PrepocetPodleNormy] ||
                          SystemData.C3H8 > Constants.MezHorniC3H8[(byte)SystemData.PrepocetPodleNormy])
@@ -265,8 +265,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //iC4H10
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.iC4H10 < Constants.MezDolniiC4H10[(byte)SystemData.PrepocetPodleNormy] ||
                          SystemData.iC4H10 > Constants.MezHorniiC4H10[(byte)SystemData.PrepocetPodleNormy])
@@ -277,8 +277,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //nC4H10
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.nC4H10 < Constants.MezDolninC4H10[(byte)SystemData.PrepocetPodleNormy] ||
                          SystemData.nC4H10 > Constants.MezHorninC4H10[(byte)SystemData.PrepocetPodleNormy])
@@ -289,8 +289,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //iC5H12
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.iC5H12 < Constants.MezDolniiC5H12[(byte)SystemData.PrepocetPodleNormy] ||
                          SystemData.iC5H12 > Constants.MezHorniiC5H12[(byte)SystemData.PrepocetPodleNormy])
@@ -301,8 +301,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //nC5H12
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.nC5H12 < Constants.MezDolninC5H12[(byte)SystemData.PrepocetPodleNormy] ||
                          SystemData.nC5H12 > Constants.MezHorninC5H12[(byte)SystemData.PrepocetPodleNormy])
@@ -313,8 +313,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //C6H14
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.C6H14 < Constants.MezDolniC6H14[(byte)SystemData.PrepocetPodleNormy] ||
                          SystemData.C6H14 > Constants.MezHorniC6H14[(byte)SystemData.PrepocetPodleNormy])
@@ -325,8 +325,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //C7H16
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.C7H16 < Constants.MezDolniC7H16[(byte)SystemData.PrepocetPodleNormy] ||
                          SystemData.C7H16 > Constants.MezHorniC7H16[(byte)SystemData.PrepocetPodleNormy])
@@ -337,8 +337,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //C8H18
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.C8H18 < Constants.MezDolniC8H18[(byte)SystemData.PrepocetPodleNormy] ||
                         SystemData.C8H18 > Constants.MezHorniC8H18[(byte)SystemData.PrepocetPodleNormy])
@@ -349,8 +349,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //C9H20
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.C9H20 < Constants.MezDolniC9H20[(byte)SystemData.PrepocetPodleNormy] ||
                         SystemData.C9H20 > Constants.MezHorniC9H20[(byte)SystemData.PrepocetPodleNormy])
@@ -361,8 +361,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //C10H22
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     if (SystemData.C10H22 < Constants.MezDolniC10H22[(byte)SystemData.PrepocetPodleNormy] ||
                         SystemData.C10H22 > Constants.MezHorniC10H22[(byte)SystemData.PrepocetPodleNormy])
@@ -373,8 +373,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
 
                 //SUMA SLOZENE PLYNU
-                if (SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
-                    || SystemData.PrepocetPodleNormy == Obvivo.Comms.Core.DataFabric.Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
+                if (SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC
+                    || SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
                 {
                     // The extended-composition standards require components to total 100 % within
                     // ±0.01. The tolerance absorbs float rounding of the summed fractions.

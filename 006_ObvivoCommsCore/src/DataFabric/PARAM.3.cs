@@ -187,7 +187,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                                         // In each pair the time comes before the value.
                                                         GetArchivDateTime(memoryStream, ref dt);
                                                         value = objekt.GetValue(binaryReader);
-                                                        row = new ArchiveStructure.ArchiveRow(archiveStructure, calcMean: false);
+                                                        row = new ArchiveStructure.ArchiveRow(archiveStructure, false);
                                                         row.Values[archiveStructure.FindField(Constants.TxtPoleDatabazeExtremu[0])] = DejNazevVDatabazi(objekt);
                                                         row.Values[archiveStructure.FindField(Constants.TxtPoleDatabazeExtremu[2])] = dt;
                                                         NastavHodnotuArchiveCell(row, archiveStructure.FindField(Constants.TxtPoleDatabazeExtremu[1]), objekt, value, floatDoubleToString);
@@ -238,7 +238,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                             // record. Both flags give 01:01.
                                             dateTime = new DateTime(2000, 1, 1, recordError ? 1 : 0, recordInvalid ? 1 : 0, 0);
                                         }
-                                        row = new ArchiveStructure.ArchiveRow(archiveStructure, calcMean: false);
+                                        row = new ArchiveStructure.ArchiveRow(archiveStructure, false);
                                         row.Values[archiveStructure.FindField(Constants.TxtPoleDatabazeNastaveni[1])] = dateTime;
                                         row.Values[archiveStructure.FindField(Constants.TxtPoleDatabazeNastaveni[2])] = dateTimeFabric.isSummerDST;
                                         // Only ANALOG columns consume bytes, one per column in
@@ -309,7 +309,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                     memoryStream.Read(packet, 0, packet.Length);
                                     if (FromTime <= dateTime && dateTime <= ToTime)
                                     {
-                                        row = new ArchiveStructure.ArchiveRow(archiveStructure, calcMean: false);
+                                        row = new ArchiveStructure.ArchiveRow(archiveStructure, false);
                                         row.Values[archiveStructure.FindField(Constants.TxtPoleDatabazeNastaveni[0])] = 0;
                                         row.Values[archiveStructure.FindField(Constants.TxtPoleDatabazeNastaveni[1])] = dateTime;
                                         row.Values[archiveStructure.FindField(Constants.TxtPoleDatabazeNastaveni[2])] = dateTimeFabric.isSummerDST;
@@ -351,7 +351,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                             // record. Both flags give 01:01.
                                             dateTime = new DateTime(2000, 1, 1, recordError ? 1 : 0, recordInvalid ? 1 : 0, 0);
                                         }
-                                        row = new ArchiveStructure.ArchiveRow(archiveStructure, calcMean: false);
+                                        row = new ArchiveStructure.ArchiveRow(archiveStructure, false);
                                         row.Values[archiveStructure.FindField(Constants.TxtPoleDatabazeNastaveni[1])] = dateTime;
                                         row.Values[archiveStructure.FindField(Constants.TxtPoleDatabazeNastaveni[2])] = dateTimeFabric.isSummerDST;
                                         // ParseArchivNastaveni starts at the record start and must
@@ -399,7 +399,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                                 break;
                                             }
                                         }
-                                        row = new ArchiveStructure.ArchiveRow(archiveStructure, calcMean: false);
+                                        row = new ArchiveStructure.ArchiveRow(archiveStructure, false);
                                         row.Values[archiveStructure.FindField(Constants.TxtPoleDatabazeNastaveni[1])] = dateTimeFabric.GetDateTime();
                                         row.Values[archiveStructure.FindField(Constants.TxtPoleDatabazeNastaveni[2])] = dateTimeFabric.isSummerDST;
                                         switch (typArchivu)

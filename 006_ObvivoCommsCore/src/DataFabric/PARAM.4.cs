@@ -186,7 +186,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 // On an unreadable timestamp the time falls back to MIN_TIME_VALUE. The method
                 // returns false only if the user answers No, which stops further reading.
                 Cas = Constants.MIN_TIME_VALUE;
-                if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == DialogResult.No)
+                if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == EventReturn.No)
                 {
                     return false;//nepokracoval
                 }
