@@ -103,6 +103,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     this.Adresa += this.OwnerTreeStructure.StrktParametru.Hlavicka.AdresaDat;
                 }
             }
+            public void Update() { Update(this.TypCisloObjekt); }
             public void UpdateHodnota(UInt32 value)
             {
                 this.Hodnota = value;

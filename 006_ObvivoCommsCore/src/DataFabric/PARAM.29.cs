@@ -155,7 +155,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 {
                     foreach (CITACDATA velicinaCitac in velicinaTypy.OwnerTreeNodeStructure.ListOfAll(t => t.Typ == Enums.TYP.CITACDOUBLE))
                     {
-                        if (velicinaCitac.ExistujeParovyCitacKorCitacPrutok() || velicinaCitac.ExistujeParovyPrutokKorCitacPrutok())
+                        if (ExistujeParovyCitacKorCitacPrutok(velicinaCitac) || ExistujeParovyPrutokKorCitacPrutok(velicinaCitac))
                         {
                             // Input 0 uses the first correction table, and every other input uses
                             // the second. The cast assumes both tables are of this type.
@@ -265,8 +265,8 @@ namespace Obvivo.Comms.Core.DataFabric
                             {
                                 foreach (TreeNodeStructure node in modul.ListOfNodes())
                                 {
-                                    if ((node.Tag.Typ == Enums.TYP.CITACDOUBLE && !(node.Tag as PARAM.CITACDATA).ExistujeParovyCitacSmerCitac()) ||
-                                        (node.Tag.Typ == Enums.TYP.PRUTOK && !(node.Tag as PARAM.PRUTOKDATA).ExistujeParovyCitacSmerReverzniPrutok()))
+                                    if ((node.Tag.Typ == Enums.TYP.CITACDOUBLE && !ExistujeParovyCitacSmerCitac(node.Tag as PARAM.CITACDATA)) ||
+                                        (node.Tag.Typ == Enums.TYP.PRUTOK && !ExistujeParovyCitacSmerReverzniPrutok(node.Tag as PARAM.PRUTOKDATA)))
                                     {
                                         // The input number that cannot run without a paired
                                         // direction counter differs by module type. It is input 2
@@ -287,8 +287,8 @@ namespace Obvivo.Comms.Core.DataFabric
                             {
                                 foreach (TreeNodeStructure node in modul.ListOfNodes())
                                 {
-                                    if ((node.Tag.Typ == Enums.TYP.CITACDOUBLE && !(node.Tag as PARAM.CITACDATA).ExistujeParovyCitacSmerCitac()) ||
-                                        (node.Tag.Typ == Enums.TYP.PRUTOK && !(node.Tag as PARAM.PRUTOKDATA).ExistujeParovyCitacSmerReverzniPrutok()))
+                                    if ((node.Tag.Typ == Enums.TYP.CITACDOUBLE && !ExistujeParovyCitacSmerCitac(node.Tag as PARAM.CITACDATA)) ||
+                                        (node.Tag.Typ == Enums.TYP.PRUTOK && !ExistujeParovyCitacSmerReverzniPrutok(node.Tag as PARAM.PRUTOKDATA)))
                                     {
                                         // On a TMR module, the same restriction applies only to
                                         // input 1.
@@ -346,7 +346,7 @@ namespace Obvivo.Comms.Core.DataFabric
             /// place. When archivovat is false, the array must have at least 14 items because
             /// indexes 12 and 13 are blanked. Null items become empty quoted fields.
             /// </summary>
-            public string ToLines(bool archivovat, object[] items)
+            public string ToLines(bool archivovat, params object[] items)
             {
                 if (!archivovat)
                 {

@@ -508,7 +508,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
 
         //-----------------------------------------------------------------------------
-        public static bool ExistujeParovyCitacKorCitacPrutok(VELICINADATA velicina, bool PrepsatParoveParametry)
+        public static bool ExistujeParovyCitacKorCitacPrutok(VELICINADATA velicina, bool PrepsatParoveParametry = false)
         {
             if (velicina?.Parent == null)
             {
@@ -639,7 +639,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
 
         //-----------------------------------------------------------------------------
-        public static bool ExistujeParovyCitacSmerPrutok(VELICINADATA velicina2, bool PrepsatParoveParametry)
+        public static bool ExistujeParovyCitacSmerPrutok(VELICINADATA velicina2, bool PrepsatParoveParametry = false)
         {
             if (velicina2?.Parent == null)
             {

@@ -13,7 +13,7 @@ namespace Obvivo.Comms.Core.DataFabric
         /// carries no VF flag, direction bit or encoder of its own. The pairing rule depends on the
         /// type of Parent. Returns on the first partner found.
         /// </summary>
-        public static bool ExistujeParovyCitacSmerCitac(CITACDATA citac, bool UpravitParametry)
+        public static bool ExistujeParovyCitacSmerCitac(CITACDATA citac, bool UpravitParametry = false)
         {
             // A null counter, a counter without Parent, or a type other than CITAC/CITACDOUBLE is
             // never paired.
