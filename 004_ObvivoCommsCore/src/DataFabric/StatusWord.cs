@@ -101,6 +101,70 @@ namespace Obvivo.Comms.Core.DataFabric
         return (byte)EForm_Statì.typIndexZobrazeni.PROCORTEXKRIZEM;
       }
 
+      byte ZiskejPoleStatusuElgasuProAktualniTyp()
+      {
+        // The value returned here is the row index into the bit-availability matrix used in
+        // RebuildState3, and it must stay inside that matrix's row count. Unknown device types use
+        // row 0.
+        switch (ConstParam.Typ)
+        {
+          case Enums.TYP.KONSTDATCOMRTU: // Case dctTYPRADICCOMRTU
+            return 1;
+          case Enums.TYP.KONSTELCOR2: // Case dctTYPRADICELCOR2
+            if (ConstParam.iVerzeSW < 2) return 2;
+            return 5;
+          case Enums.TYP.KONSTDATCOM2: // Case dctTYPRADICCOM2
+            return 3;
+          case Enums.TYP.KONSTDATCOMK4: // Case dctTYPRADICCOMK4
+            return 4;
+
+          case Enums.TYP.KONSTSIO: // Case dctTYPMODULSIO
+            return 0;
+
+          case Enums.TYP.KONSTDATCOMAMR2: // Case dctTYPRADICCOMAMR2
+            if (ConstParam.iVerzeSW < 2) return 6;
+            // Versions below 4 return 9. The else branch catches 4 up to, but not including, 4.03,
+            // and anything from 4.03 up returns 14.
+            if (ConstParam.iVerzeSW < 4) return 9;
+            else if (ConstParam.iVerzeSW < 4.03) return 10;
+            return 14;
+          case Enums.TYP.KONSTDATCOMAMR3: // Case dctTYPRADICCOMAMR3
+            if (ConstParam.SitoveNapajeniAMR3) return 8;
+            return 7;
+          case Enums.TYP.KONSTMELCOR2: // Case dctTYPMODULMELCOR2
+          case Enums.TYP.KONSTMAXELCOR2: // Case dctTYPMODULMELCOR2
+            if (ConstParam.iVerzeSW < 4.01) return 5;
+            return 11;
+          case Enums.TYP.KONSTNANOELCOR: // Case dctTYPMODULNANOELCOR
+            return 12;
+          case Enums.TYP.KONSTPICOELCOR: // Case dctTYPMODULPICOELCOR
+            //pokud TypSW_picoELCORLite
+            if (ConstParam.TypSW == TYPSW.TypSW_picoELCORLite)
+              return 15;
+
+            return 13;
+
+          case Enums.TYP.KONSTPICODATCOM: // Case dctTYPRADICPICODATCOMR
+            return 15;
+
+
+          case Enums.TYP.KONSTNANOELCOR3: // Case dctTYPCORTEXNANOELCOR
+          case Enums.TYP.KONSTMELCOR3: // Case dctTYPCORTEXMELCOR
+          case Enums.TYP.KONSTPICOELCOR3: // Case dctTYPCORTEXPICOELCOR
+          case Enums.TYP.KONSTULTRAPICOELCOR3: // Case dctTYPCORTEXULTRAPICOELCOR
+            // The firmware ranges 1.00 to 1.23 and 2.00 to 2.23 use the older row 16. Every other
+            // version uses 17.
+            if (ConstParam.iVerzeSW >= 1 && ConstParam.iVerzeSW < 1.24 || ConstParam.iVerzeSW >= 2 && ConstParam.iVerzeSW < 2.24) return 16;
+            return 17;
+
+          case Enums.TYP.KONSTLITEELCOR3:
+            if (ConstParam.iVerzeSW >= 1 && ConstParam.iVerzeSW < 1.24 || ConstParam.iVerzeSW >= 2 && ConstParam.iVerzeSW < 2.24) return 16;
+            if (ConstParam.Umi_Modem_Napajen_z_Bat_Pristroje) return 18;
+            return 17;
+
+          default: return 0;
+        }
+      }
 
       #region ToString
 
@@ -273,8 +337,115 @@ namespace Obvivo.Comms.Core.DataFabric
       #endregion
 
       #region private
+      List<INFORMACEBITUSTATUSU> RebuildState1()
+      {
+        states = new List<INFORMACEBITUSTATUSU>();
+        modes = new List<INFORMACEBITUSTATUSU>();
 
+        // A local copy is masked so the invoice-archive bits are dropped from the decode while
+        // this.status keeps the raw value.
+        ulong status = this.status;
+        if (typArchive == Enums.TYPDIAGNOSTIKY.ARCHIVESTATUS24INVOICE)
+          status = this.status & ~(ulong)0x70000; //bity 16 az 18 se do stavu nezapocitavaji
 
+        // The state flags in this variant are read from the converted metering-protocol word, not
+        // from the raw status, so PoradiBitu here counts bits of statusDLMS.
+        this.statusDLMS = dlmsConvertStatusBits(status);
+
+        // Each template entry is cloned so that setting Stav changes only this decode and never
+        // the shared template list.
+        foreach (INFORMACEBITUSTATUSU item in dje_zE9CTB8NWCPYAZBGJASXVBQKWW23Q_ejd)
+        {
+          INFORMACEBITUSTATUSU polozka = (INFORMACEBITUSTATUSU)item.Clone();
+          polozka.Stav = IsSetBit(this.statusDLMS, polozka.PoradiBitu);
+          states.Add(polozka);
+        }
+
+        errors = states.Where(x => x.TypBitu == INFORMACEBITUSTATUSU.BITSTATUSETYPES.ERROR).OrderBy(x => x.Freq).ToList();
+        warnings = states.Where(x => x.TypBitu == INFORMACEBITUSTATUSU.BITSTATUSETYPES.WARNING).OrderBy(x => x.Freq).ToList();
+        // The operating mode is taken from the top two bits of w32_0, giving one of four keys:
+        // 0x00000000, 0x40000000, 0x80000000 or 0xC0000000. Only one mode entry is ever added.
+        modes.Add(new INFORMACEBITUSTATUSU(dje_zS76K57ASVCU2LPBHHPYV5J78MN5Q_ejd[status & 0xC0000000], 255, false));
+
+        return states;
+      }
+
+      /// <summary>
+      /// CORTEX 1
+      /// </summary>
+      /// <returns></returns>
+      List<INFORMACEBITUSTATUSU> RebuildState2()
+      {
+        INFORMACEBITUSTATUSU bitStatus;
+        states = new List<INFORMACEBITUSTATUSU>();
+
+        // In this variant the raw status is tested directly, bit for bit.
+        foreach (INFORMACEBITUSTATUSU item in dje_z6LJGR83E3MHGUJB2NVC5DTVJFDANYY4GRZEFBV3U_ejd)
+        {
+          bitStatus = (INFORMACEBITUSTATUSU)item.Clone();
+          // Bits 16 to 18 of the 24-bit invoice archive carry the billing archive ID, so they are
+          // skipped.
+          if (typArchive == Enums.TYPDIAGNOSTIKY.ARCHIVESTATUS24INVOICE && (bitStatus.PoradiBitu >= 16 && bitStatus.PoradiBitu <= 18))
+            continue;
+          // Both 24-bit archives have no bits from 24 upward, so entries at those positions are
+          // left out entirely.
+          if (Enums.In(typArchive, Enums.TYPDIAGNOSTIKY.ARCHIVESTATUS24, Enums.TYPDIAGNOSTIKY.ARCHIVESTATUS24INVOICE) && (bitStatus.PoradiBitu >= 24))
+            continue;
+          bitStatus.Stav = IsSetBit(this.status, bitStatus.PoradiBitu);
+          states.Add(bitStatus);
+        }
+
+        errors = states.Where(x => x.TypBitu == INFORMACEBITUSTATUSU.BITSTATUSETYPES.ERROR).OrderBy(x => x.Freq).ToList();
+        warnings = states.Where(x => x.TypBitu == INFORMACEBITUSTATUSU.BITSTATUSETYPES.WARNING).OrderBy(x => x.Freq).ToList();
+        // This variant reports no operating mode.
+        modes = new List<INFORMACEBITUSTATUSU>();
+
+        return states;
+      }    
+
+      /// <summary>
+      /// CORTEX 2
+      /// </summary>
+      /// <returns></returns>
+      List<INFORMACEBITUSTATUSU> RebuildState3()
+      {
+        // A null result means no state could be built, because the matrix row cannot be chosen
+        // without device parameters.
+        if (ConstParam == null)
+          return null;
+
+        INFORMACEBITUSTATUSU os;
+
+        byte poleTyp = VerzeProMaticiBityStatusu();
+        byte poleSW = ZiskejPoleStatusuElgasuProAktualniTyp();
+
+        states = new List<INFORMACEBITUSTATUSU>();
+        modes = new List<INFORMACEBITUSTATUSU>();
+
+        foreach (INFORMACEBITUSTATUSU item in dje_z52X89DY6ETJQ73CFGA5DC_ejd[poleTyp])
+        {
+          os = (INFORMACEBITUSTATUSU)item.Clone();
+          // In the 64-bit invoice archive, bits 61 to 63 overlap the billing archive ID field, so
+          // they are left out.
+          if (typArchive == Enums.TYPDIAGNOSTIKY.ARCHIVESTATUS64INVOICE && (os.PoradiBitu >= 61 && os.PoradiBitu <= 63))
+            continue;
+          // A 0 in the matrix means this firmware row does not define the bit, so the entry is
+          // left out and not shown as cleared.
+          if (dje_zTAHQVH3VHLRRJ95ZZNH9JYUU29YBNR56AA48NFVZU8TZB3Q_ejd[poleSW, os.PoradiBitu] == 0)
+            continue;
+          os.Stav = IsSetBit(this.status, os.PoradiBitu);
+          states.Add(os);
+        }
+
+        // Unlike the other variants, these lists keep the template order and are not sorted by
+        // Freq.
+        errors = states.Where(x => x.TypBitu == INFORMACEBITUSTATUSU.BITSTATUSETYPES.ERROR).ToList();
+        warnings = states.Where(x => x.TypBitu == INFORMACEBITUSTATUSU.BITSTATUSETYPES.WARNING).ToList();
+
+        modes.Add(new INFORMACEBITUSTATUSU(dje_zS76K57ASVCU2LPBHHPYV5J78MN5Q_ejd[status & 0xC0000000], 255, false));
+
+        return states;
+      }
 
       #endregion private
     }

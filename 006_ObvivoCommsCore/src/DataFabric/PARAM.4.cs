@@ -194,13 +194,13 @@ namespace Obvivo.Comms.Core.DataFabric
             return true;
         }
 
-        internal static void NastavHodnotuArchiveCell(ArchiveStructure.ArchiveRow row, int column, Object tag, double hodnotaDouble, bool floatDoubleToString,bool diference)
+        internal static void NastavHodnotuArchiveCell(ArchiveStructure.ArchiveRow row, int column, Object tag, double hodnotaDouble, bool floatDoubleToString,bool isDifference = false)
         {
             if (floatDoubleToString)
             {
                 String format = "";
 
-                if (diference)
+                if (isDifference)
                 {
                     // Difference values are always shown as whole numbers with group separators,
                     // whatever the quantity's decimal setting.

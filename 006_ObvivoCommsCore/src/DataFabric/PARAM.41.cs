@@ -312,7 +312,7 @@ namespace Obvivo.Comms.Core.DataFabric
             /// mark plus order number, the mark with its ending, or the full form with a source
             /// reference in brackets.
             /// </summary>
-            public string DejOznaceni(Enums.ZNACKY mod, bool ProDefaultOznaceni)
+            public string DejOznaceni(Enums.ZNACKY mod, bool ProDefaultOznaceni = false)
             {
                 // The selected label set indexes every default-label table below, so it must be a
                 // valid index into each of them.
