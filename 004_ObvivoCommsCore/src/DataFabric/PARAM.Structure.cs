@@ -368,6 +368,30 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
                 return Znacky;
             }
+            /// <summary>
+            /// When the constant parameters report support for double counters, the counter types
+            /// listed here are mapped to their double variant; every other type, or a device
+            /// without that support, keeps the given type.
+            /// </summary>
+            private Enums.TYP DejTypDouble(Enums.TYP typ)
+            {
+                bool umiCitaceDouble = ConstParam?.UmiCitaceDouble ?? false;
+                if (umiCitaceDouble)
+                {
+                    Dictionary<Enums.TYP, Enums.TYP> JednociselnaSloznaVelicina = new Dictionary<Enums.TYP, Enums.TYP>
+                    {
+                        {Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE},
+                        {Enums.TYP.CITACNAHR, Enums.TYP.CITACNAHRDOUBLE},
+                        {Enums.TYP.CITACTARIF, Enums.TYP.CITACTARIFDOUBLE},
+                        {Enums.TYP.CITACSTAT, Enums.TYP.CITACSTATDOUBLE},
+                    };
+                    if (JednociselnaSloznaVelicina.ContainsKey(typ))
+                    {
+                        return JednociselnaSloznaVelicina[typ];
+                    }
+                }
+                return typ;
+            }
         }
     }
 }

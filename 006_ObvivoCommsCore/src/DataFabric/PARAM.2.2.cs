@@ -49,7 +49,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 SadaZnaku = OwnerTreeStructure?.ConstParam.SadaOznaceni ?? 1;
                 // Collects the symbol of every default type with key below 255 in the chosen
                 // symbol set, used to recognise delta-quantity names.
-                DeltaZnacky = Obvivo.Comms.Core.DataFabric.Constants.DefaultOznaceni.Where(t => ((int)t.Key < (255))).Select(t => t.Value.Item1[SadaZnaku]).ToArray();
+                DeltaZnacky = Constants.DefaultOznaceni.Where(t => ((int)t.Key < (255))).Select(t => t.Value.Item1[SadaZnaku]).ToArray();
             }
 
             public override string ToString()
@@ -196,13 +196,13 @@ namespace Obvivo.Comms.Core.DataFabric
                     // "V300".
                     cislo = Byte.Parse(m.Groups[2].Value);
                 }
-                if (Obvivo.Comms.Core.DataFabric.Constants.RovniceZnacky.ContainsKey(velicina))
+                if (Constants.RovniceZnacky.ContainsKey(velicina))
                 {
-                    retTyp = (Enums.TYP)Obvivo.Comms.Core.DataFabric.Constants.RovniceZnacky[velicina];
+                    retTyp = (Enums.TYP)Constants.RovniceZnacky[velicina];
                 }                
                 // A default-symbol match overrides the lookup table; it needs a number, otherwise
                 // an error is recorded and ZADNY returned.
-                foreach (var pair in Obvivo.Comms.Core.DataFabric.Constants.DefaultOznaceni.Where(t => t.Value.Item1[SadaZnaku] == velicina))
+                foreach (var pair in Constants.DefaultOznaceni.Where(t => t.Value.Item1[SadaZnaku] == velicina))
                 {
                     retTyp = pair.Key;
                     // Devices with double counters get the double variants of these counter types.

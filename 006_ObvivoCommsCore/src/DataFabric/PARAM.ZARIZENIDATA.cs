@@ -316,7 +316,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         {
                             return ZARIZENIPORT.IB1;
                         }
-                        else if (Attrib.JePristroj || In<TYP>(Typ, TYP.AI_ELCOR3, TYP.AO_ELCOR3, TYP.PRISTROJOBECNY))
+                        else if (Attrib.JePristroj || Enums.In<TYP>(Typ, TYP.AI_ELCOR3, TYP.AO_ELCOR3, TYP.PRISTROJOBECNY))
                         {
                             // COM1 is taken when AIO boards are in slot 1 or another device
                             // already sits on COM1, so the instrument moves to COM2.
@@ -329,7 +329,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                 return ZARIZENIPORT.COM1;
                             }
                         }
-                        else if (Attrib.KomunikujiciZarizeni && !In<TYP>(Typ, TYP.TLAKELGAS, TYP.TEPLOTAELGAS, TYP.ENCODER_SCR3, TYP.ENCODER_NAMUR3, TYP.EXT1, TYP.EXT2, TYP.TEPLOTA_4W, TYP.INDEXER, TYP.TMR, TYP.KOMBICIDLOELGAS))
+                        else if (Attrib.KomunikujiciZarizeni && !Enums.In<TYP>(Typ, TYP.TLAKELGAS, TYP.TEPLOTAELGAS, TYP.ENCODER_SCR3, TYP.ENCODER_NAMUR3, TYP.EXT1, TYP.EXT2, TYP.TEPLOTA_4W, TYP.INDEXER, TYP.TMR, TYP.KOMBICIDLOELGAS))
                         {
                             if (OwnerTreeStructure.SystemData.Typ == TYP.SYSTEMLITEELCOR3 && Typ == TYP.SRM)
                             {
