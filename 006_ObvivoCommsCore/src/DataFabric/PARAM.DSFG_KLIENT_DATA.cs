@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using Obvivo.Comms.Core.DataFabric;
 
@@ -136,6 +137,8 @@ namespace Obvivo.Comms.Core.DataFabric
 		        ZapisDelku(memStream);
 		        return memStream;
 		    }
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private ushort Delkaf = 258;
 		}
 	}
 }

@@ -1,5 +1,6 @@
 namespace Obvivo.Comms.Core.DataFabric
 {
+    using System.Diagnostics;
     public partial class PARAM
     {
         public partial class dlms_uniEventMtrRecord:dlms_uniEventRecord
@@ -28,6 +29,10 @@ namespace Obvivo.Comms.Core.DataFabric
                }
             }
 
+            private byte[] oldValueRaw_ = new byte[8];
+            private byte[] newValueRaw_ = new byte[8];
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private ushort Delka_ = 46;
         }
     }
 }
