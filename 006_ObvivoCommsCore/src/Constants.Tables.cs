@@ -144,7 +144,7 @@ namespace Obvivo.Comms.Core
 		public static readonly string[] TXTPoleSKontrolaParametru = Klice("SKontrolaParametru", 22);
 		public static readonly string[] TXTPoleSStatusEDT = Klice("SStatusEDT_", 16), TXTPoleSStatusEDT129 = Klice("SStatusEDT129_", 16), TXTPoleSStatusPT4W = Klice("SStatusPT4W_", 16), TXTPoleSStatusEncoderHF = Klice("SStatusEncoderHF_", 64);
 		// PROTOCOLS order; PELMELIO is the protocol the keys call ELGAS.
-		public static readonly string[] TxtPoleProtokolu = new[] { "ELGAS", "QMD", "RDS", "MODBUS", "DMBRadio", "DMB", "Detekovat", "Transparentni", "SNAM", "DLMS", "DLMS_IR", "M900", "CTR", "MODBUS_IGD", "MODBUS_TCP", "GAZ_MODEM", "DSFG", "CTR_EN" }.Select(p => "SProtokol" + p).ToArray();
+		public static readonly Dictionary<PROTOCOLS, string> TxtPoleProtokolu = new[] { "ELGAS", "QMD", "RDS", "MODBUS", "DMBRadio", "DMB", "Detekovat", "Transparentni", "SNAM", "DLMS", "DLMS_IR", "M900", "CTR", "MODBUS_IGD", "MODBUS_TCP", "GAZ_MODEM", "DSFG", "CTR_EN" }.Select((p, i) => (p, i)).ToDictionary(k => (PROTOCOLS)k.i, k => "SProtokol" + k.p);
 		// TYPOKNA values 0-14; 9, 11 and 13 have no key.
 		public static readonly string[] TxtPoleTypOkna = new[] { "Neurcen", "PosilaniHTTP", "Servisni", "PosilaniSMSTXT", "Volani", "PosilaniLoRa", "VybiraniSMS", "PosilaniCyvaza", "PosilaniSMS", null, "PosilaniIDOM", null, "WakeUp", null, "PosilaniFTP" }.Select((o, i) => o == null ? i.ToString() : "STypOkna" + o).ToArray();
 		// PREPOCETPODLENORMY order; the ELCOR3 table takes the "_nova" keys where there are two.
