@@ -375,7 +375,7 @@ namespace Obvivo.Comms.DeviceStandIn
         /// <summary>8E: [0, 2 or 3 header bytes] + inner request frame without CRC -> [3 bytes if a header came] + inner reply frame.</summary>
         byte[] Tunnel(byte[] q)
         {
-            int i = new[] { 0, 2, 3 }.FirstOrDefault(k => q.Length > k + 12 && q[k] == 0x02 && q[k + 1] == 0xFE, -1);
+            int i = new[] { 0, 2, 3 }.FirstOrDefault(k => q.Length >= k + 12 && q[k] == 0x02 && q[k + 1] == 0xFE, -1);
             if (i < 0 || Sub == null) return new byte[0];
             var inner = Frame.Parse(q.Skip(i).ToArray(), true);
             if (inner == null || BitConverter.ToUInt16(inner.Dst, 0) != Sub.Address) return new byte[0];
