@@ -364,7 +364,52 @@ namespace Obvivo.Comms.Core.DataFabric
             return crc;
         }
 
+        /// <summary>
+        /// Modbus CRC of Count bytes from Start; the stream position is kept.
+        /// </summary>
+        public static ushort GetCRC(System.IO.MemoryStream streamData, long Start, long Count)
+        {
+            long pos = streamData.Position;
+            streamData.Position = Start;
+            ushort crc = GetCRC(streamData, Count);
+            streamData.Position = pos;
+            return crc;
+        }
+
         #endregion CRC_MODBUS
+
+        /// <summary>
+        /// 8-bit sum (mod 256) of Count bytes from Start; the stream position is kept.
+        /// </summary>
+        public static byte SUM8(System.IO.MemoryStream streamData, long Start, ushort Count)
+        {
+            long pos = streamData.Position;
+            byte sum = 0;
+            streamData.Position = Start;
+            for (int i = 0; i < Count; i++)
+                sum += (byte)streamData.ReadByte();
+            streamData.Position = pos;
+            return sum;
+        }
+
+        /// <summary>
+        /// CRC-8 with polynomial 0x131 (x^8+x^5+x^4+1), preset 0, MSB first, over Count bytes
+        /// from Start; the stream position is kept. (Preset and bit order are not in the repo.)
+        /// </summary>
+        public static byte CRC8_131(System.IO.MemoryStream streamData, long Start, ushort Count)
+        {
+            long pos = streamData.Position;
+            int crc = 0;
+            streamData.Position = Start;
+            for (int i = 0; i < Count; i++)
+            {
+                crc ^= (byte)streamData.ReadByte();
+                for (int bit = 0; bit < 8; bit++)
+                    crc = (crc & 0x80) != 0 ? (crc << 1) ^ 0x131 : crc << 1;
+            }
+            streamData.Position = pos;
+            return (byte)crc;
+        }
         /// <summary>
         /// Uses CRC12Tab with the same reflected step as the CRC16 loops. len is not checked
         /// against buf.Length, so a larger len throws.

@@ -77,7 +77,7 @@ namespace Obvivo.Comms.Core.DataFabric
               tmpMS.Position -= 2;
 
               Password.CRC = Keys.CRC = 0;
-              Password.isOK_CRC = Keys.isOK_CRC = true;
+              Password.isOK_CRC = Keys.IsOK_CRC = true;
             }
             if (typ == 0xfe)
             {

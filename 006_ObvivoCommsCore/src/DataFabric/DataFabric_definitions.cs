@@ -146,6 +146,10 @@ namespace Obvivo.Comms.Core.DataFabric
 		/// True pokud sedí CRC16
 		/// </summary>
 		public bool IsOK_CRC;
+		/// <summary>
+		/// CRC16 last read or written by DeserializeDT / SerializeDT
+		/// </summary>
+		public UInt16 CRC;
 	
 		/// <summary>
 		/// Počet uložených klíčů KeyBloků.
@@ -358,7 +362,7 @@ namespace Obvivo.Comms.Core.DataFabric
 			}
 
 			// The CRC is compared in the same byte-swapped form that GetCRC produces.
-			UInt16 CRC = BR.ReadUInt16();
+			CRC = BR.ReadUInt16();
 
 			this.IsOK_CRC = CRC == GetCRC(memStream, this.StartPosition, memStream.Position - 2);
 
@@ -387,7 +391,7 @@ namespace Obvivo.Comms.Core.DataFabric
 			}
 
 			//crc
-			UInt16 CRC = GetCRC(memStream, this.StartPosition, memStream.Position);
+			CRC = GetCRC(memStream, this.StartPosition, memStream.Position);
 			BW.Write(CRC);
 
 			this.Delka = (UInt16)(memStream.Position - this.StartPosition);
