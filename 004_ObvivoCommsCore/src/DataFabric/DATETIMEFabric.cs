@@ -334,6 +334,17 @@ namespace Obvivo.Comms.Core.DataFabric
             }
         }
 
+        /// <summary>
+        /// Seconds from 1970-01-01 of GetDateTimeUtc(), its fields read as UTC (the inverse of
+        /// SetPelmelioUnixTime plus the 2000 shift). Without VcetneSekund the seconds are dropped.
+        /// </summary>
+        public uint UnixTime(bool VcetneSekund = false)
+        {
+            var dt = GetDateTimeUtc();
+            if (!VcetneSekund) dt = dt.AddSeconds(-dt.Second);
+            return (uint)(dt - new DateTime(1970, 1, 1)).TotalSeconds;
+        }
+
         public uint PelmelioUnixTime(bool VcetneSekund = false)
         {
             // 946684800 is the number of seconds from 1970-01-01 to 2000-01-01, so the count is

@@ -96,7 +96,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         // The type is swapped only after Cislo is chosen. The limit check below
                         // then counts quantities of the resolved counter type.
                         // MaximalniPocetVelicin was still read for the type that came in.
-                        polozka.Typ = TypCitace(polozka.Typ);
+                        polozka.Typ = CitacToDouble(polozka.Typ);
                         polozka.Enable = Merena && Dostupne.Count > 0 && MaximalniPocetVelicin > PocetTypuVelicin[polozka.Typ];
                         break;
                     case MENU.Prutok:
@@ -305,7 +305,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         polozka.Enable = objekt.Typ == TYP.VYPOCTY && MaximalniPocetVelicin > PocetTypuVelicin[polozka.Typ];
                         break;
                     case MENU.CitacNahr:
-                        polozka.Typ = TypCitace(polozka.Typ);
+                        polozka.Typ = CitacToDouble(polozka.Typ);
                         polozka.Enable = objekt.Typ == TYP.VYPOCTY && MaximalniPocetVelicin > PocetTypuVelicin[polozka.Typ];
                         break;
                     case MENU.CitacKor:
@@ -336,7 +336,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         polozka.Enable = objekt.Typ == TYP.VYPOCTY && MaximalniPocetVelicin > PocetTypuVelicin[polozka.Typ];
                         break;
                     case MENU.CitacTarif:
-                        polozka.Typ = TypCitace(polozka.Typ);
+                        polozka.Typ = CitacToDouble(polozka.Typ);
                         polozka.Enable = objekt.Typ == TYP.VYPOCTY && MaximalniPocetVelicin > PocetTypuVelicin[polozka.Typ];
                         break;
                     case MENU.CitacPrepTarif:
@@ -410,7 +410,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         polozka.Enable = objekt.Typ == TYP.STATISTIKA && MaximalniPocetVelicin > PocetTypuVelicin[polozka.Typ];
                         break;
                     case MENU.CitacStat:
-                        polozka.Typ = TypCitace(polozka.Typ);
+                        polozka.Typ = CitacToDouble(polozka.Typ);
                         polozka.Enable = objekt.Typ == TYP.STATISTIKA && MaximalniPocetVelicin > PocetTypuVelicin[polozka.Typ];
                         break;
                     case MENU.CitacPrepStat:
@@ -471,7 +471,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         break;
                 }
                 // Runs for every menu, including disabled entries and those left untouched by the
-                // switch. It takes the type as it stands after any TypCitace or BINSTAV change, so
+                // switch. It takes the type as it stands after any CitacToDouble or BINSTAV change, so
                 // the proposed number is always settled against the final type, not the one passed
                 // in.
                 polozka.Cislo = objekt.OwnerTreeNodeStructure.JeVolnyVstup(polozka.Typ, polozka.Cislo);
