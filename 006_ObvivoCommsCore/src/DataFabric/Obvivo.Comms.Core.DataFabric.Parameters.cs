@@ -857,6 +857,69 @@ namespace Obvivo.Comms.Core.DataFabric {
                 get {return GetString(CisloCertifikatuRaw);}
                 set {StringToArray(value, CisloCertifikatuRaw);}
             }
+            // The table layout is not in the repo; this one is a project-local choice:
+            // CorrectionMethod, TabulkaPlatna (0xA5 = valid), row count, QMin, QMax, serial text (17),
+            // certificate (16), MaxRadku rows q/k, then SUM (ComputeSUM of the bytes before it).
+            // 126 bytes, so a DT block of up to 129 bytes selects this layout.
+            public const int MaxRadku = 10;
+            [XmlIgnore] public byte[] VyrobniCisloPlynomeruTextRaw = new byte[17];
+            [XmlIgnore] public byte[] CisloCertifikatuRaw = new byte[16];
+            public List<TABKOEF> TabKoef = new List<TABKOEF>();
+            public FLASHKOREKCEPLYNOMERU_1() { }
+            public FLASHKOREKCEPLYNOMERU_1(MemoryStream memStream) { Deserialize(memStream); }
+            public FLASHKOREKCEPLYNOMERU_1(byte[] buffer, int pocatek, int length) { Deserialize(new MemoryStream(buffer, pocatek, length)); }
+            public override long Deserialize(MemoryStream memStream) {
+                BinaryReader V = new BinaryReader(memStream);
+                StartPosition = memStream.Position;
+                TimeStamp = DateTime.Now;
+                CorrectionMethod = V.ReadByte();
+                TabulkaPlatna = V.ReadByte();
+                byte pocetRadku = V.ReadByte();
+                QMin = V.ReadSingle();
+                QMax = V.ReadSingle();
+                VyrobniCisloPlynomeruTextRaw = V.ReadBytes(VyrobniCisloPlynomeruTextRaw.Length);
+                CisloCertifikatuRaw = V.ReadBytes(CisloCertifikatuRaw.Length);
+                TabKoef = new List<TABKOEF>();
+                for (int i = 0; i < MaxRadku; i++) {
+                    var radek = new TABKOEF { q = V.ReadSingle(), k = V.ReadSingle() };
+                    if (i < pocetRadku) TabKoef.Add(radek);
+                }
+                SUM = V.ReadUInt16();
+                // As in FLASHBAROM, a checksum mismatch clears TabulkaPlatna.
+                if (SUM != ComputeSUM(memStream, StartPosition, memStream.Position - 2)) { TabulkaPlatna = 0; }
+                return KonecDat(memStream);
+            }
+            /// <summary>
+            /// Data takes the bytes read from StartPosition (what the DT file stores)
+            /// </summary>
+            protected long KonecDat(MemoryStream memStream) {
+                Delka = (ushort)(memStream.Position - StartPosition);
+                memStream.Position = StartPosition;
+                Data = new BinaryReader(memStream).ReadBytes(Delka);
+                return memStream.Position;
+            }
+        }
+        /// <summary>
+        /// Gas-meter layout (UmiBytPlynomer): the _1 table, then TypPlynomeru, PocetCelychMist,
+        /// PocetDesetinnychMist and Jednotka, one byte each (130 bytes, so a longer DT block selects
+        /// it). The layout is a project-local choice.
+        /// </summary>
+        public class FLASHKOREKCEPLYNOMERU_2: FLASHKOREKCEPLYNOMERU_1 {
+            public byte TypPlynomeru;
+            public sbyte PocetCelychMist;
+            public byte PocetDesetinnychMist;
+            public Enums.UNIT Jednotka;
+            public FLASHKOREKCEPLYNOMERU_2(MemoryStream memStream) : base(memStream) { }
+            public FLASHKOREKCEPLYNOMERU_2(byte[] buffer, int pocatek, int length) : base(buffer, pocatek, length) { }
+            public override long Deserialize(MemoryStream memStream) {
+                base.Deserialize(memStream);
+                BinaryReader V = new BinaryReader(memStream);
+                TypPlynomeru = V.ReadByte();
+                PocetCelychMist = V.ReadSByte();
+                PocetDesetinnychMist = V.ReadByte();
+                Jednotka = (Enums.UNIT)V.ReadByte();
+                return KonecDat(memStream);
+            }
         }
 
 
