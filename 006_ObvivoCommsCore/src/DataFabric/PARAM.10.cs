@@ -637,7 +637,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 {
                     if (this.typArchive == Enums.TYPDIAGNOSTIKY.ARCHIVESTATUS24INVOICE ||
                         this.typArchive == Enums.TYPDIAGNOSTIKY.ARCHIVESTATUS64INVOICE)
-                        return DataFabric.ResourceString.GetStringPole(Constants.TxtPoleCTR_TypeDateTime, this.billingArchiveID);
+                        return ResourceString.GetStringPole(Constants.TxtPoleCTR_TypeDateTime, this.billingArchiveID);
                     return "";
                 }
             }
@@ -754,6 +754,58 @@ namespace Obvivo.Comms.Core.DataFabric
             /// BityStatusuDLMS entries are never changed. errors and warnings are sorted by bit
             /// number.
             /// </summary>
+            /// <summary>
+            /// Protocol status bits as dlmsConvertStatusBits sets them (names from the 004 rendition's
+            /// comments there); ERROR_* entries are errors, STATUS_* warnings.
+            /// </summary>
+            private static readonly List<INFORMACEBITUSTATUSU> BityStatusuDLMS = new List<INFORMACEBITUSTATUSU>
+            {
+                new INFORMACEBITUSTATUSU("ERROR_POWER_DOWN", 0, true),
+                new INFORMACEBITUSTATUSU("ERROR_POWER_DOWN_CALENDAR", 1, true),
+                new INFORMACEBITUSTATUSU("STATUS_DST_SUMMERTIME", 2, false),
+                new INFORMACEBITUSTATUSU("ERRORS_ARE_PRESENT_IN_INCONVERTIBLE_CELL", 3, true),
+                new INFORMACEBITUSTATUSU("ERRORS_ARE_PRESENT_IN_CELL", 4, true),
+                new INFORMACEBITUSTATUSU("ERROR_FLOW_MAX", 5, true),
+                new INFORMACEBITUSTATUSU("ERROR_MEMORY", 6, true),
+                new INFORMACEBITUSTATUSU("ERROR_PULSE", 7, true),
+                new INFORMACEBITUSTATUSU("ERROR_PRE_PAYMENT_AMOUNT", 8, true),
+                new INFORMACEBITUSTATUSU("ERROR_PRE_PAYMENT_MAGNET", 9, true),
+                new INFORMACEBITUSTATUSU("ERROR_PRE_PAYMENT_TAMPER", 10, true),
+                new INFORMACEBITUSTATUSU("STATUS_SUMMERTIME", 11, false),
+                new INFORMACEBITUSTATUSU("ERROR_HIGH_TEMPERATURE", 16, true),
+                new INFORMACEBITUSTATUSU("ERROR_HIGH_PRESSURE", 17, true),
+                new INFORMACEBITUSTATUSU("ERROR_COMMUNICATION2", 19, true),
+                new INFORMACEBITUSTATUSU("ERROR_REMOTE_OFF", 24, true),
+                new INFORMACEBITUSTATUSU("STATUS_REMOTE_OFF", 25, false),
+            };
+
+            /// <summary>
+            /// Device mode by the top two bits of w32_0. The repo has no mode names; these keys are a
+            /// project-local choice (LocalizeState looks them up like any other name).
+            /// </summary>
+            private static readonly Dictionary<ulong, string> RezimPristroje = new Dictionary<ulong, string>
+            {
+                { 0x00000000, "REZIM_0" }, { 0x40000000, "REZIM_1" }, { 0x80000000, "REZIM_2" }, { 0xC0000000, "REZIM_3" },
+            };
+
+            /// <summary>
+            /// Decodes status into states, errors, warnings and modes. Only the protocol-bit decode
+            /// can be built: the bit tables of the CORTEX decodes (004 RebuildState2/3) are not in the repo.
+            /// </summary>
+            public List<INFORMACEBITUSTATUSU> RebuildState()
+            {
+                return RebuildStateDLMS();
+            }
+
+            /// <summary>
+            /// Sets NazevLng of every state and mode from the resources, keyed by Nazev.
+            /// </summary>
+            public void LocalizeState()
+            {
+                foreach (INFORMACEBITUSTATUSU st in states.Concat(modes))
+                    st.NazevLng = ResourceString.GetString(st.Nazev);
+            }
+
             private List<INFORMACEBITUSTATUSU> RebuildStateDLMS()
             {
                 states = new List<INFORMACEBITUSTATUSU>();
