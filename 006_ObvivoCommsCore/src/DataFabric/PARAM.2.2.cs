@@ -259,7 +259,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     treeList.ConstParam.SadaOznaceni = 1;
                 }
 
-                var novyObjekt = (PARAM.OBJEKTCISLODATA)(PARAM.TreeDataEntity)treeList.Add(Typ, 255);
+                var novyObjekt = (PARAM.OBJEKTCISLODATA)treeList.Add(Typ, 255);
                 novyObjekt.Typ = Typ;
                 novyObjekt.Cislo = Cislo;
                 // Adding to the tree changes its selection; the previous selected node is

@@ -128,6 +128,12 @@ namespace Obvivo.Comms.Core.DataFabric
                 return Chyby.Last();
             }
 
+            public void Add(string _Message)
+            {
+                // A bare message is filed as a parameter check error, like one with a quantity.
+                Add(_Message, Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, null);
+            }
+
             public void Add(string _Message, OBJEKTDATA _velicina)
             {
                 // A message with a quantity but no error code is filed as a parameter check error.
