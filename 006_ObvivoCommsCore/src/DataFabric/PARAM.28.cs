@@ -558,7 +558,7 @@ namespace Obvivo.Comms.Core.DataFabric
         if (!lConstParam.UmiProtokolDLMS && !flag4)
           this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiProtokolDLMS")), (PARAM.OBJEKTDATA) this.SystemData);
         // Causes above 4 for switching the billing archive need DLMS billing archive support.
-        if (!lConstParam.UmiDlmsFakturacniArchiv && lConstParam.Umi_ELCOR3 && this.SystemData.PricinaPrepnutiFakturace > (byte) 4)
+        if (!lConstParam.UmiDlmsFakturacniArchiv && lConstParam.Umi_ELCOR3 && (byte) this.SystemData.PricinaPrepnutiFakturace > (byte) 4)
           this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiDlmsFakturacniArchiv")), (PARAM.OBJEKTDATA) this.SystemData);
         if (!lConstParam.UmiDlmsFakturacniArchiv)
         {
@@ -768,12 +768,12 @@ namespace Obvivo.Comms.Core.DataFabric
             this.ListChyb.Add(ResourceString.GetString("SModemJeNaDvouPortech"), (PARAM.OBJEKTDATA) this.SystemData);
           if (this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem1 || this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem1)
           {
-            if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (sbyte) 0) == (EntityFabric) null)
+            if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 0) == (EntityFabric) null)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), (object) 1), (PARAM.OBJEKTDATA) this.SystemData);
           }
           if (this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem2 || this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem2)
           {
-            if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (sbyte) 1) == (EntityFabric) null)
+            if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 1) == (EntityFabric) null)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), (object) 2), (PARAM.OBJEKTDATA) this.SystemData);
           }
         }
@@ -1107,7 +1107,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {
               // Without a quick-button map, or when every entry points to a page other than 0,
               // one-button control has nothing to act on.
-              PARAM.QUICKBUTTONMAPADATA quickbuttonmapadata = (PARAM.QUICKBUTTONMAPADATA) this.FindObjectTypCislo(Enums.TYP.QUICKBUTTONMAPA, (sbyte) 0);
+              PARAM.QUICKBUTTONMAPADATA quickbuttonmapadata = (PARAM.QUICKBUTTONMAPADATA) this.FindObjectTypCislo(Enums.TYP.QUICKBUTTONMAPA, (byte) 0);
               if ((EntityFabric) quickbuttonmapadata == (EntityFabric) null || quickbuttonmapadata.MapaHodnot.All<PARAM.QUICKBUTTONPRVEKMAPY>((Func<PARAM.QUICKBUTTONPRVEKMAPY, bool>) (mapa => mapa.Bit_Stranka != (byte) 0)))
                 this.ListWarning.Add(ResourceString.GetString("SChybaOvladaniJednimTlacitkem"), (PARAM.OBJEKTDATA) quickbuttonmapadata);
             }

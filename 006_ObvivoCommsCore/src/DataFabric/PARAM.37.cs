@@ -1454,7 +1454,7 @@ public partial class PARAM
                             ((PARAM.DLMSSERVERDATA) (object) velicina).pushSetupData[3].numberOfRetries = (byte) 0;
                             ((PARAM.DLMSSERVERDATA) (object) velicina).pushSetupData[3].pushListAllMask[0] = (byte) 128;
                             ((PARAM.DLMSSERVERDATA) (object) velicina).frameCounterThresholds.high_threshold = uint.MaxValue;
-                            ((PARAM.DLMSSERVERDATA) (object) velicina).frameCounterThresholds.low_threshold = 0U;
+                            ((PARAM.DLMSSERVERDATA) (object) velicina).frameCounterThresholds.low_threshold = (byte) 0;
                             break;
                         case Enums.TYP.SYNCHRCASU:
                             ((PARAM.SYNCHRCASUDATA) (object) velicina).IPAdresa1 = "";
