@@ -224,13 +224,13 @@ namespace Obvivo.Comms.Core.DataFabric
                         // AddRaw(typ) is used here only to get the label of the first object type
                         // whose numbers are not ascending. The question and the later error both
                         // name that type.
-                        if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.RENUMBER_CONSECUTIVE_NUMBERS, null, string.Format(ResourceString.GetString("SPoradovaCislaNejsouVzestupnaPrecislovat"), ((OBJEKTCISLODATA)AddRaw(typ)).DejOznaceni(Enums.ZNACKY.ZNACKA)) + "..")) == EventReturn.Yes)
+                        if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.RENUMBER_CONSECUTIVE_NUMBERS, null, string.Format(ResourceString.GetString("SPoradovaCislaNejsouVzestupnaPrecislovat"), ((OBJEKTCISLODATA)AddRaw(typ, null)).DejOznaceni(Enums.ZNACKY.ZNACKA)) + "..")) == EventReturn.Yes)
                         {
                             if (!PrecislujCislo(typ))
                                 ListChyb.Add(ResourceString.GetString("SNpodariloSePrecislovat"), Enums.TYPEERRORCOMMUNICATION.RENUMBER_CONSECUTIVE_NUMBERS);
                         }
                         else
-                            ListChyb.Add(string.Format(ResourceString.GetString("SPoradovaCislaNejsouVzestupna"), ((OBJEKTCISLODATA)AddRaw(typ)).DejOznaceni(Enums.ZNACKY.ZNACKA)), Enums.TYPEERRORCOMMUNICATION.RENUMBER_CONSECUTIVE_NUMBERS);
+                            ListChyb.Add(string.Format(ResourceString.GetString("SPoradovaCislaNejsouVzestupna"), ((OBJEKTCISLODATA)AddRaw(typ, null)).DejOznaceni(Enums.ZNACKY.ZNACKA)), Enums.TYPEERRORCOMMUNICATION.RENUMBER_CONSECUTIVE_NUMBERS);
                     }
 
                     if (DuplicitneIDVDatabazi.Count > 0)
