@@ -430,11 +430,11 @@ namespace Obvivo.Comms.Core.DataFabric
                     }
                     if (cislovano.Typ == TYP.KOEFPREP)
                     {
-                        ((KOEFPREPDATA)cislovano).ModZiskaniKompres = !(((KOEFPREPDATA)cislovano).AdresaDatKompresibility_Z.TypCisloObjekt == EntityFabric.AdresaDatKompresibility_TYP.RUCNE);
-                        ((KOEFPREPDATA)cislovano).ModVypoctuTeploty = !(((KOEFPREPDATA)cislovano).AdresaDatTeploty.TypCisloObjekt == EntityFabric.AdresaDatTeploty_TYP.NE);
-                        ((KOEFPREPDATA)cislovano).ModVypoctuTlaku = !(((KOEFPREPDATA)cislovano).AdresaDatTlaku.TypCisloObjekt == EntityFabric.AdresaDatTlaku_TYP.NE);
+                        ((KOEFPREPDATA)cislovano).ModZiskaniKompres = !(((KOEFPREPDATA)cislovano).AdresaDatKompresibility_Z.TypCisloObjekt == null);
+                        ((KOEFPREPDATA)cislovano).ModVypoctuTeploty = !(((KOEFPREPDATA)cislovano).AdresaDatTeploty.TypCisloObjekt == null);
+                        ((KOEFPREPDATA)cislovano).ModVypoctuTlaku = !(((KOEFPREPDATA)cislovano).AdresaDatTlaku.TypCisloObjekt == null);
                     }
-                    if ((cislovano.Typ == TYP.MODEM) && (((MODEMDATA)cislovano).TypModemu == MODEMDATA.TYPMODEMU.CISCOANDPRUTOK))
+                    if ((cislovano.Typ == TYP.MODEM) && (((MODEMDATA)cislovano).TypModemu == Enums.TYPMODEMU.CISCOANDPRUTOK))
                     {
                         ((MODEMDATA)cislovano).AdresaVstBituOvlModemu.Update();
                         ((MODEMDATA)cislovano).AdresaVystBituOvlModemu.Update();
@@ -461,11 +461,11 @@ namespace Obvivo.Comms.Core.DataFabric
                         // The Modbus map is converted in both directions. Non-CORTEX firmware
                         // below 1.15 is given the old map, and CORTEX firmware at 1.15 or above
                         // has the old map converted back. Any other combination is left untouched.
-                        if ((lConstParam.iVerzeSW < 1.15) && !lConstParam.UmiBytCORTEX && ((MODBUSMAPADATA)cislovano).Bit_TypMapa != MODBUSMAPADATA.TYPMODBUSMAPY.Starsi)
+                        if ((lConstParam.iVerzeSW < 1.15) && !lConstParam.UmiBytCORTEX && ((MODBUSMAPADATA)cislovano).Bit_TypMapa != Enums.TypMapa.STARAMAPA)
                         {
                             ((MODBUSMAPADATA)cislovano).StarouModbusMapuNaMocStarou();
                         }
-                        if ((lConstParam.iVerzeSW >= 1.15) && lConstParam.UmiBytCORTEX && ((MODBUSMAPADATA)cislovano).Bit_TypMapa == MODBUSMAPADATA.TYPMODBUSMAPY.Starsi)
+                        if ((lConstParam.iVerzeSW >= 1.15) && lConstParam.UmiBytCORTEX && ((MODBUSMAPADATA)cislovano).Bit_TypMapa == Enums.TypMapa.STARAMAPA)
                         {
                             ((MODBUSMAPADATA)cislovano).MocStarouModbusMapuNaStarou();
                         }
@@ -557,7 +557,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 if (Enums.In(SystemData.Typ, TYP.SYSTEMDATCOMAMR2, TYP.SYSTEMDATCOMAMR3, TYP.SYSTEMELCOR2, TYP.SYSTEMDATCOM2,
                         TYP.SYSTEMMAXELCOR2, TYP.SYSTEMNANOELCOR, TYP.SYSTEMPICOELCOR, TYP.SYSTEMMELCOR2, TYP.SYSTEMPICODATCOM,
                         TYP.SYSTEMDATCOMRTU, TYP.SYSTEMLITEELCOR3, TYP.SYSTEMNANOELCOR3, TYP.SYSTEMPICOELCOR3, TYP.SYSTEMULTRAPICOELCOR3, TYP.SYSTEMMELCOR3)
-                    && (SystemData.TypModemu == SYSTEMDATA.TYPMODEMU.CISCOANDPRUTOK))
+                    && (SystemData.TypModemu == Enums.TYPMODEMU.CISCOANDPRUTOK))
                 {
                     SystemData.AdresaVstBituOvlModemu.Update();
                     SystemData.AdresaVystBituOvlModemu.Update();
@@ -575,7 +575,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 // With CISCOANDPRUTOK modems, the internal modem bit is cleared everywhere except
                 // DATCOMK4. PICO types are handled next and always end with the bit set, so that
                 // step must stay after this one.
-                if (SystemData.Typ != TYP.SYSTEMDATCOMK4 && SystemData.TypModemu == SYSTEMDATA.TYPMODEMU.CISCOANDPRUTOK)
+                if (SystemData.Typ != TYP.SYSTEMDATCOMK4 && SystemData.TypModemu == Enums.TYPMODEMU.CISCOANDPRUTOK)
                 {
                     SystemData.Bit0_InterniModem = false;
                 }
