@@ -818,7 +818,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     // Unlike the other accessors, this one dereferences OwnerTreeStructure without
                     // a null check, so setting it on a detached record throws after the bits have
                     // already changed.
-                    OwnerTreeStructure.PrepisDoOdvozeneVeliciny(this);
+                    OwnerTreeStructure.PrepisDoOdvozeneVeliciny(this, true);
                 }
             }
 
