@@ -122,7 +122,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                             // quantity of that type on the same input and the
                                             // counter's encoder is capacitive.
                                             if (vel2.Typ == PoleVazeb.PrvekAdresyDat[PoradiVazby + 1].PovoleneTypy[0] && Enums.In(vel.Typ, new Enums.TYP[] { Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE}) && vel.Vstup == vel2.Vstup &&
-                                                ((CITACDATA)vel).TypEncoderu == CITACDATA.TYPENCODERU.KAPACITNI)
+                                                ((CITACDATA)vel).TypEncoderu == Enums.TYPENKODERU.NENI)
 
                                             {
                                                 // TMR muze jenom na vstup 0  
@@ -163,7 +163,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                 {
                                     // Only standard flows are offered. Other flow kinds are left
                                     // out of the list.
-                                    if (vel.Typ == Enums.TYP.PRUTOK && vel.TypEncoderu == PRUTOKDATA.TYPPRUTOKU.STANDART)
+                                    if (vel.Typ == Enums.TYP.PRUTOK && vel.TypEncoderu == Enums.TYPENKODERU.NENI)
                                     {
                                         // TMR muze jenom na vstup 0  
                                         if ((vel.Parent.Typ != Enums.TYP.TMR) || (vel.Vstup == 0))
