@@ -249,7 +249,7 @@ namespace Obvivo.Comms.Core
         /// leading 1 is restored, giving a mantissa in [1,2). {0x81,0,0,0} decodes to 1.0. Four
         /// zero bytes always mean 0.
         /// </summary>
-        public static Single HonzaFloatToFloat(Byte[] f, int offset)
+        public static Single HonzaFloatToFloat(Byte[] f, int offset = 0)
         {
             SByte sign;
             Byte temp = f[1 + offset];
@@ -372,7 +372,7 @@ namespace Obvivo.Comms.Core
         /// <param name="f"></param>
         /// <param name="offset"></param>
         /// <returns></returns>
-        public static Single MidaraFloatToFloat(byte[] f, int offset)
+        public static Single MidaraFloatToFloat(byte[] f, int offset = 0)
         {
             // Byte f[1] carries the sign in bit 7 and the top seven mantissa bits below it; for
             // positive values bit 7 is replaced by the implicit leading one before the mantissa is
