@@ -562,7 +562,7 @@ namespace Obvivo.Comms.Core.DataFabric
 			{
 				// Each input has one 16-bit word, so the address steps by 2. Input 0 gives 162 and
 				// input 1 gives 164.
-				return 162 + 2 * analog.Vstup;
+				return (uint)(162 + 2 * analog.Vstup);
 			}
 			#endregion
 

@@ -1262,7 +1262,7 @@ namespace Obvivo.Comms.Core.DataFabric
 									{
 										if((param_DATCOM.PIC[0] & 1) > 0)
 										{
-											if(iveliciny.NazevJeDefault){ ((OBJEKTDATA)iveliciny).Nazev = param_DATCOM.Tlak1Nazev; }
+											if(iveliciny.NazevJeDefault){ iveliciny.Nazev = param_DATCOM.Tlak1Nazev; }
 											((ANALOGDATA)iveliciny).Jednotky = param_DATCOM.Tlak1Jednotka;
 											((ANALOGDATA)iveliciny).TypJednotky = ResourceString.GetIdJednotky(((ANALOGDATA)iveliciny).Jednotky);
 											((ANALOGDATA)iveliciny).Digit = (float)(((double)param_DATCOM.Tlak1Digit) / 16.0);
@@ -1370,7 +1370,7 @@ namespace Obvivo.Comms.Core.DataFabric
 									}
 									case 3: //teplota na desce
 									{
-										if(((ANALOGDATA)iveliciny).NazevJeDefault){ ((OBJEKTDATA)iveliciny).Nazev = ResourceString.GetString("DSTeplota"); }
+										if(((ANALOGDATA)iveliciny).NazevJeDefault){ iveliciny.Nazev = ResourceString.GetString("DSTeplota"); }
 										((ANALOGDATA)iveliciny).Jednotky = ResourceString.GetJednotky(Enums.UNIT.C);
 										((ANALOGDATA)iveliciny).TypJednotky = ResourceString.GetIdJednotky(((ANALOGDATA)iveliciny).Jednotky);
 										((ANALOGDATA)iveliciny).Digit = 0.001953125f;
@@ -1383,7 +1383,7 @@ namespace Obvivo.Comms.Core.DataFabric
 									}
 									case 4: //napeti baterie na desce
 									{
-										if(((ANALOGDATA)iveliciny).NazevJeDefault){ ((OBJEKTDATA)iveliciny).Nazev = ResourceString.GetString("DSNapetiBaterie"); }
+										if(((ANALOGDATA)iveliciny).NazevJeDefault){ iveliciny.Nazev = ResourceString.GetString("DSNapetiBaterie"); }
 										((ANALOGDATA)iveliciny).Jednotky = ResourceString.GetJednotky(Enums.UNIT.V);
 										((ANALOGDATA)iveliciny).TypJednotky = ResourceString.GetIdJednotky(((ANALOGDATA)iveliciny).Jednotky);
 										((ANALOGDATA)iveliciny).Digit = 0.000915527344f;
@@ -1804,7 +1804,7 @@ namespace Obvivo.Comms.Core.DataFabric
 									}
 									case 2: //akumulator
 									{
-										if(((ANALOGDATA)iveliciny).NazevJeDefault){ ((OBJEKTDATA)iveliciny).Nazev = ResourceString.GetString("DSNapetiBaterie"); }
+										if(((ANALOGDATA)iveliciny).NazevJeDefault){ iveliciny.Nazev = ResourceString.GetString("DSNapetiBaterie"); }
 										((ANALOGDATA)iveliciny).Digit = 0.01f;
 										((ANALOGDATA)iveliciny).Offset = 0f;
 										((ANALOGDATA)iveliciny).TypJednotky = Enums.UNIT.V;
@@ -1815,7 +1815,7 @@ namespace Obvivo.Comms.Core.DataFabric
 									}
 									case 3: //kapacita akumulator
 									{
-										if(((ANALOGDATA)iveliciny).NazevJeDefault){ ((OBJEKTDATA)iveliciny).Nazev = ResourceString.GetString("DSKapacitaBaterie"); }
+										if(((ANALOGDATA)iveliciny).NazevJeDefault){ iveliciny.Nazev = ResourceString.GetString("DSKapacitaBaterie"); }
 										((ANALOGDATA)iveliciny).Digit = 1f;
 										((ANALOGDATA)iveliciny).Offset = 0f;
 										((ANALOGDATA)iveliciny).TypJednotky = Enums.UNIT.percent;
