@@ -630,7 +630,7 @@ namespace Obvivo.Comms.Core.DataFabric
             public void RebuildPoradiZobrazeni()
             {
                 // pøepne dle aktuálních parametrù
-                StrktParametru.PoradiZobrazeni.TypSort = StrktParametru.Hlavicka.PoradiZobrazeniVelicinUzivatelske ? PARAM.PORADIZOBRAZENI.enumPORADIZOBRAZENISORT.USER : PARAM.PORADIZOBRAZENI.enumPORADIZOBRAZENISORT.DEFAULT;
+                StrktParametru.PoradiZobrazeni.TypSort = StrktParametru.Hlavicka.PoradiZobrazeniVelicinUzivatelske ? PARAM.PORADIZOBRAZENI.enumPORADIZOBRAZENISORT.USER : PARAM.PORADIZOBRAZENI.enumPORADIZOBRAZENISORT.PORADI;
 
                 if (StrktParametru.PoradiZobrazeni.TypSort == PARAM.PORADIZOBRAZENI.enumPORADIZOBRAZENISORT.USER)
                 {
