@@ -86,7 +86,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 PocetPrvkuMapy = reader.ReadUInt16();
                 for (int i = 0; i < MapaHodnot.Count; i++)
                 {
-                    MapaHodnot[i].Deserialize(memStream, treeStructure);
+                    MapaHodnot[i].Deserialize(memStream, treeStructure, false);
                 }
                 return memStream.Position;
             }
