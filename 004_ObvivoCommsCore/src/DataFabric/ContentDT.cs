@@ -513,7 +513,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                 else
                                     // Выгрузка архивов
                                     archiv.Add(PARAM.CreateArchiveStructureFromDT(this, tempNode.CisloArchivuDT,
-                                        DateTime.MinValue, DateTime.MaxValue, stream: true, parse: true));
+                                        DateTime.MinValue, DateTime.MaxValue, true, true));
                             }
                         }
                         break;
