@@ -1,4 +1,6 @@
-namespace Obvivo.Comms.Core.Drivers.ElgasII
+using System.IO;
+
+namespace Obvivo.Comms.Core.DataFabric
 {
     /// <summary>
     /// Value type, so copies carry their own Password reference and ID; default has null Password.
@@ -16,6 +18,16 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII
         {
             // Produces e.g. "[ 5, abc]"; a null Password yields "[ 5, ]".
             return "[ " + this.ID + ", " + this.Password + "]";
+        }
+
+        /// <summary>
+        /// Layout of groups 6D/6E/6F: the password text in 8 bytes, as the 6D reply carries it.
+        /// </summary>
+        public MemoryStream SerializeOld()
+        {
+            var data = new byte[8];
+            EntityFabric.StringToArray(Password, data);
+            return new MemoryStream(data);
         }
     }
 }

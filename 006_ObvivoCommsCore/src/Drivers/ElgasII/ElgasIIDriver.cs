@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Threading;
-using Enums;
+using static Obvivo.Comms.Core.Enums;
 using AHoHASP;
 using System.Collections.Generic;
 using Obvivo.Comms.Core.Devices;
@@ -11,11 +11,11 @@ using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 
-namespace Obvivo.Comms.Core.Drivers.ElgasII {
+namespace Obvivo.Comms.Core.Drivers.PelmelioII {
     /// <summary>
     /// Provides the ELGAS protocol driver functionality.
     /// </summary>
-    public partial class ElgasIIDriver : IDeviceDriver {
+    public partial class PelmelioIIDriver : IDeviceDriver {
         /// <summary>
         /// Downloads new firmware version into an Elgas device.
         /// </summary>
@@ -55,14 +55,14 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
                     // AI_ELCOR3 a first byte of 0x48 marks the AI4 variant.
                     byte[] data = ReadRamModbus(zar, 0x0000, 0x0005, 5);
                     if (zar.Typ == TYP.INDEXER)
-                        indexer = ElgasConvert.ProhodShort(data, 8);
+                        indexer = PelmelioConvert.ProhodShort(data, 8);
                     if (zar.Typ == TYP.AI_ELCOR3 && data[0] == 0x48)
                         TypSW = TYPSW.TypSW_AI4;
                 } catch { } //just in case indexerNovy does not exist (check indexerNovy exist & indexerNovy is in Update mode)
             }
             // The tunnel command is written before the command it wraps. For indexerNovy this
             // order keeps the exchange off the virtual port.
-            WriteCommandToshiba72(0x14);   //it is logically incorrect to write tunnel command prior to executing the command itself, 
+            PelmelioIIWriteCommandToshiba72Response(0x14);   //it is logically incorrect to write tunnel command prior to executing the command itself, 
             AppendTunel(zarizeni);        //however it is necessary not to be linked to virtual port for indexerNovy
             info.identifHW = VanillaExecute(COMMAND.READ_SW_IDENTIFICATION).dataObject as IdentifikaceSW;
             // A null identification usually means a tunnel command from an earlier session is
@@ -70,7 +70,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
             // the read is tried once more.
             if (info.identifHW == null) { //it is possible that another tunnel command was left active (typically T2 command)
                 Restart();
-                TunelTransparentni(zarizeni);
+                CopyDataPelmelioGprs_(zarizeni);
                 info.identifHW = VanillaExecute(COMMAND.READ_SW_IDENTIFICATION).dataObject as IdentifikaceSW;
             }
             // With no identification or an unknown loader, the operator decides whether to go on.
@@ -95,7 +95,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
             SrecFile pom = new SrecFile();
             pom.NactiSouborFW(info, FileDownloadSW);
 
-            info.NastavAdresy(requestFactory.elgasIIDevice.MaxDataLength, requestFactory.elgasIIDevice.ProtocolType);
+            info.NastavAdresy(requestFactory.pelmelioIIDevice.MaxDataLength, requestFactory.pelmelioIIDevice.ProtocolType);
 
             //while downloading an old firmware version to a new loader some communication errors would appear (sharp edges)
             if (info.identifHW.TypSWLoader == TypLoadru.TypLoadru_IndexII) {
@@ -138,12 +138,12 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
 
             // The limit of consecutive reading errors is capped at 2 for the whole download,
             // because a delayed answer could make a command be repeated.
-            if (requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine > 2)   //In case of older IRDAs (before date of 2.12.2010), the response to the command 20 was often delayed several too much (the command was repeated)
-                requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine = 2;
+            if (requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine > 2)   //In case of older IRDAs (before date of 2.12.2010), the response to the command 20 was often delayed several too much (the command was repeated)
+                requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine = 2;
 
             // The return value replaces JeLoader, so later steps see whether the device really
             // entered loader mode.
-            if (info.identifHW.JeLoader) info.identifHW.JeLoader = StartDownloadInLoaderFw0D();
+            if (info.identifHW.JeLoader) info.identifHW.JeLoader = StartDownloadFw0D();
             else
                 info.identifHW.JeLoader = StartDownloadFw0D(info.imageApp, new DATETIMEFabric(Constants.MIN_TIME_VALUE));
             // This pause gives the device time to switch mode before the tunnel is reopened and
@@ -151,7 +151,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
             Thread.Sleep(700);
 
             progressInfo.SetTotal(info.MaximalniAdresaBloku - info.MinimalniAdresaBloku);
-            TunelTransparentni(zarizeni);
+            CopyDataPelmelioGprs_(zarizeni);
             // Blocks are 256 bytes long. An empty block only moves the address and the progress
             // on. A run of non-empty blocks goes out in one DownloadFw01 call, and the address
             // then moves by 256 times the count.
@@ -166,7 +166,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
                         continue;
                     }
                     int pocetNeprazdnychBloku = info.CountNonEmptyBlocks();
-                    DownloadFw01(info.AdresaDownloadu, info.GetActualBlocks(pocetNeprazdnychBloku), info.identifHW.TypSWLoader, info.ConstParam.oem);
+                    DownLoadFw01(info.AdresaDownloadu, info.GetActualBlocks(pocetNeprazdnychBloku), info.identifHW.TypSWLoader, info.ConstParam.oem);
                     // Example: if three non-empty blocks were sent from 0x8000, the next address
                     // is 0x8000 + 3 * 256 = 0x8300.
                     info.AdresaDownloadu += (uint)(256 * pocetNeprazdnychBloku);
@@ -185,11 +185,11 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
             // The first end-of-download is sent with no retries. If it fails, the device is
             // restarted and the command is sent again over a newly detected tunnel.
             try {
-                requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine = 0;
-                EndDownloadFw02(new byte[] { });
+                requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine = 0;
+                EndDownLoadFw02(new byte[] { });
             } catch { Restart(); }
-            TunelDetekovat(zarizeni);
-            EndDownloadFw02(new byte[] { });
+            CopyData(zarizeni);
+            EndDownLoadFw02(new byte[] { });
             MemoryStream pomocnyArgument = new MemoryStream();
             BinaryWriter argument = new BinaryWriter(pomocnyArgument);
 
@@ -204,7 +204,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
 
             //Shortening the communication so that indexerNovy knows that the result was evaluated and will only show progress
             RemoveTunel();
-            WriteCommandToshiba72(pomocnyArgument);
+            PelmelioIIWriteCommandToshiba72Response(pomocnyArgument);
             progressInfo.Finish();
         }
 
@@ -274,9 +274,9 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
             progressInfo.Start(1);
 
             //prepare the unit - switch to loader mode, start loader and unlock flash
-            WriteFwKeyboard84(CommandToFW);
-            WriteFwKeyboard84(CommandToStartFW);
-            WriteFwKeyboard84(CommandToUnlock);
+            DownloadFWKeyboard84(CommandToFW);
+            DownloadFWKeyboard84(CommandToStartFW);
+            DownloadFWKeyboard84(CommandToUnlock);
             file.Reset();
             // The loop also stops when the executor is terminated. Then the restart below is still
             // sent.
@@ -291,10 +291,10 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
                 cmdWrite.Write((ushort)(file.AdresaUkazovatka - data.Length));
                 cmdWrite.Write((ushort)data.Length);
                 cmdWrite.Write(data);
-                WriteFwKeyboard84(mems.ToArray());
+                DownloadFWKeyboard84(mems.ToArray());
             }
-            WriteFwKeyboard84(CommandToRestart);
-            WriteCommandToshiba72(KeybCRC_ForSetup(KeyboardFW, file.GetBlok(0xE002, 4)));
+            DownloadFWKeyboard84(CommandToRestart);
+            PelmelioIIWriteCommandToshiba72Response(KeybCRC_ForSetup(KeyboardFW, file.GetBlok(0xE002, 4)));
         }
 
         //Compatibility of new firmware and MSP firmware in the device.
@@ -434,7 +434,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
                     if ( (!info.ConstParam.UmiBytCORTEX && (info.imageApp.verFW >= 1.15 && info.identifHW.verApp < 1.15 || info.imageApp.verFW < 1.15 && info.identifHW.verApp >= 1.15 ) ) ||
                          (!info.ConstParam.UmiOkamHodnotuCitacStat && !info.ConstParam.Umi_ELCOR3 && info.imageApp.UmiNovyFWOkHodnotyStatVelicin(info.BuildSWNovy) ) ) {
                         VanillaExecute(COMMAND.READ_PARAMETERS);
-                        ZPETNEODKAZY.ZPETNEODKAZYNODE[] nd = requestFactory.elgasIIDevice.Parameters.StrktParametru.ZpetneOdkazy.Odkazy;
+                        ZPETNEODKAZY.ZPETNEODKAZYNODE[] nd = requestFactory.pelmelioIIDevice.Parameters.StrktParametru.ZpetneOdkazy.Odkazy;
                         foreach (ZPETNEODKAZY.ZPETNEODKAZYNODE node in nd) {
                             switch (node.Typ) {
                                 case TYP.HRIDLOUP:
@@ -459,7 +459,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
                     //(unfortunately with a roll ova effect). This is not an obstacle, but one can write to device indication of backward FW switch-over to settings.           
                     if (!info.ConstParam.UmiBytCORTEX && info.imageApp.verFW >= 2.10 && info.identifHW.verApp < 2.10 && info.imageApp.TypFW.In(TYPSW.TypSW_ELCOR2, TYPSW.TypSW_DATCOM2)) {
                         VanillaExecute(COMMAND.READ_PARAMETERS);
-                        foreach (OBJEKTCISLODATA obiektOdzuzivany in requestFactory.elgasIIDevice.Parameters.ListOfVeliciny(t => t.Typ == TYP.PRUTOKPREP)) {
+                        foreach (OBJEKTCISLODATA obiektOdzuzivany in requestFactory.pelmelioIIDevice.Parameters.ListOfVeliciny(t => t.Typ == TYP.PRUTOKPREP)) {
                             if (((PRUTOKPREPDATA)obiektOdzuzivany).Bit_PrutokUNI) throw new NackException(TYPEERRORCOMMUNICATION.UNIFLOW_IN_PARAMETERS);
                         }
                     }
@@ -530,12 +530,12 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
         //represents an acceptable error (acceptable interference).
         structReadData FindProtocol(structReadData returnData = new structReadData()) {
             int protoIdx = 0;
-            while (deviceCommandExecutor.IsTerminated() && protoIdx < 2 && (error as NackException)?.Code != TYPEERRORCOMMUNICATION.BREAK) {
+            while (deviceCommandExecutor.IsTerminated() && protoIdx < 2 && (lastException as NackException)?.Code != TYPEERRORCOMMUNICATION.BREAK) {
                 switch (protoIdx++) {
                     case 0: {                  
                         // Protocol 0 is skipped when it is already set. protoIdx still moves on,
                         // so protocol 1 comes next.
-                        if (requestFactory.elgasIIDevice.ProtocolType == 0) continue; 
+                        if (requestFactory.pelmelioIIDevice.ProtocolType == 0) continue; 
                         SwitchProtocol(PROTOCOLS.ELGAS, 0, 0, 0);               
                     }; break;
                     case 1: {                  
@@ -544,15 +544,15 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII {
                 }
                 // Retries are turned off while probing, so each protocol gets one quick READ_TIME
                 // attempt.
-                requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine = 0;
+                requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine = 0;
                 //try to read Time
                 returnData = VanillaExecute(COMMAND.READ_TIME);
                 
             }
             
-            // The limit on consecutive errors is restored from popElgasIIDevice whichever protocol
+            // The limit on consecutive errors is restored from deviceBackup whichever protocol
             // succeeded.
-            requestFactory.elgasIIDevice.MaxReadingErrorsCountInLine = popElgasIIDevice.MaxReadingErrorsCountInLine;
+            requestFactory.pelmelioIIDevice.MaxReadingErrorsCountInLine = deviceBackup.MaxReadingErrorsCountInLine;
             return returnData;
         }
     }
