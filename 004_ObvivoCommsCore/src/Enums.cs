@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Obvivo.Comms.Core
@@ -721,8 +722,32 @@ namespace Obvivo.Comms.Core
             DRESSER,
             // names the DataFabric OEM lists give these values
             MIRINO = RMG,
-            METREG = PRIRELIO
+            METREG = PRIRELIO,
+            BRAVATEC = CPL, ZALVITIA = FMG, RALTENIX = MECI
         }
+        /// <summary>
+        /// Holds one entry for every OEM_Version member from 0 to 16. A new OEM_Version member
+        /// needs an entry here too, or the indexer throws KeyNotFoundException for it.
+        /// </summary>
+        public static Dictionary<OEM_Version, bool> OEMKombinaceProgramPristroj = new Dictionary<OEM_Version, bool>() { 
+            {OEM_Version.PELMELIO, false},
+            {OEM_Version.CYDELIO, false},
+            {OEM_Version.EVRENO, false},
+            {OEM_Version.BRAVATEC, false},
+            {OEM_Version.MIRINO, true},
+            {OEM_Version.MIDAFEN, false},
+            {OEM_Version.PAKISTAN_READER, true},
+            {OEM_Version.PAKISTAN_SETUP, true},
+            {OEM_Version.NORMEVEX, false},
+            {OEM_Version.ZALVITIA, true},
+            {OEM_Version.BRILELIO, false},
+            {OEM_Version.RALTENIX, false},
+            {OEM_Version.PELMELIO_BEZ_CZ, false},
+            {OEM_Version.PRIRELIO, false},
+            {OEM_Version.CYVAZA, true},
+            {OEM_Version.WELRAREN, false},
+            {OEM_Version.GALRIVAN, true}
+        };
 
         //how window will be report
         public enum OKNO_AKCE
@@ -1369,6 +1394,58 @@ namespace Obvivo.Comms.Core
             STRING10T,  //STRING with Temperature value - "Temp 17.45 C"
             NONE = 255
         }
+        /// <summary>
+        /// Length of each Modbus type in registers. A Modbus register is 16 bits, so FLOAT takes 2
+        /// registers (4 bytes) and DOUBLE takes 4 (8 bytes). Strings use two characters per
+        /// register: STRING16 takes 8 registers, and STRING9 takes 5 registers (10 bytes, one byte
+        /// more than the 9 characters). Every TYPMODBUS member, NONE included, has an entry here. A
+        /// new member needs one too, or indexing with it throws KeyNotFoundException.
+        /// </summary>
+        public static Dictionary<TYPMODBUS, byte> DelkaTypuModbus = new Dictionary<TYPMODBUS, byte>() { 
+            {TYPMODBUS.NONE, 0},
+            {TYPMODBUS.UINT, 1},
+            {TYPMODBUS.ULONG, 2},
+            {TYPMODBUS.FLOAT, 2},
+            {TYPMODBUS.DOUBLE, 4},
+            {TYPMODBUS.BYTE, 1},
+            {TYPMODBUS.BIT, 1},
+            {TYPMODBUS.DATE1, 3},
+            {TYPMODBUS.STRING6, 3},
+            {TYPMODBUS.STRING8, 4},
+            {TYPMODBUS.STRING12, 6},
+            {TYPMODBUS.STRING16, 8},
+            {TYPMODBUS.DATE2, 3},
+            {TYPMODBUS.BCD4, 2},
+            {TYPMODBUS.INT, 1},
+            {TYPMODBUS.DATE3, 2},
+            {TYPMODBUS.RESTFLOAT, 2},
+            {TYPMODBUS.ULONGFLOATREV, 4},
+            {TYPMODBUS.FLOATREV, 2},
+            {TYPMODBUS.UINTREV, 1},
+            {TYPMODBUS.ULONGREV, 2},
+            {TYPMODBUS.STRING9, 5},
+            {TYPMODBUS.STRING32, 16},
+            {TYPMODBUS.STRING3, 2},
+            {TYPMODBUS.DATE4, 6},
+            {TYPMODBUS.ULONGFLOAT, 4},
+            {TYPMODBUS.DBLLONG9, 2},
+            {TYPMODBUS.STRING48, 24},
+            {TYPMODBUS.ULONGULONG, 4},
+            {TYPMODBUS.DATE5, 3},
+            {TYPMODBUS.DATE6, 7},
+            {TYPMODBUS.FLOATSWAP, 2},
+            {TYPMODBUS.FLOATSWAPREV, 2},
+            {TYPMODBUS.FIX, 2},
+            {TYPMODBUS.FIXLONG, 4},
+            {TYPMODBUS.STRING80, 40},
+            {TYPMODBUS.DATE7, 2},
+            {TYPMODBUS.DATE8, 2},
+            {TYPMODBUS.DATE9, 4},
+            {TYPMODBUS.LASTEVENT, 4},
+            {TYPMODBUS.STRING16R, 8},
+            {TYPMODBUS.ULONG64, 4},
+            {TYPMODBUS.TIMEWINDOW, 41}
+        };
 
         //Type of modem
         public enum TYPMODEMU
