@@ -60,7 +60,8 @@ namespace Obvivo.Comms.Core
             ARCHIVDIAGNOSTIKYTOVARNI = 252,
             ARCHIVCTR = 253,
             ARCHIVCTRSMS = 224,
-            OKAMZITEHODNOTY = 255
+            OKAMZITEHODNOTY = 255,
+            denni = ARCHIVDENNI, mesicni = ARCHIVMESICNI
         }
 
         //Battery type
@@ -70,7 +71,9 @@ namespace Obvivo.Comms.Core
             SAFT = 1,
             EVE = 2,
             EVE_UDP = 3,
-            Vitz = 4
+            Vitz = 4,
+            // NONE and NOTSET are added here; NOTSET's value is a project-local choice
+            NONE = ZADNY, NOTSET = 0xFF
         }
 
         /// <summary>
@@ -128,7 +131,8 @@ namespace Obvivo.Comms.Core
             CRCTABULEK = 16,
             POSLCHYBA_MODEM = 17,
             CAS_BACKUP = 18,
-            ARCHIV_MEMORY = 19
+            ARCHIV_MEMORY = 19,
+            CAS_DISPLAY = CAS_DISPLEJ
         }
 
         /// <summary>
@@ -167,7 +171,10 @@ namespace Obvivo.Comms.Core
             POCET_CHYBAFLASH,
             POCET_CRCTABULEK,
             POCET_RESETARCHIVNAST,
-            POCET_ULOZENI_PAR
+            POCET_ULOZENI_PAR,
+            // the members below and their values (32 on, HODNOTA_CONT3 = 33 as the last of 34 slots) are a project-local choice
+            HODNOTA_VIRTUALBAT, HODNOTA_CONT3, HODNOTA_IODETEKT, HODNOTA_NAPNABWIEGAND, HODNOTA_BATPRISTROJ_ZARIZENI,
+            HODNOTA_SERTXD_FIRST, HODNOTA_SERRXD_SECOND, MEAN_SPEED, ACCUMULATED_ACT_FLOW, ACCUMULATED_FORW_FLOW
         }
 
         //Diagnostic mode error
@@ -443,7 +450,8 @@ namespace Obvivo.Comms.Core
             ID_RAM_IB0,
             ID_RAM_IB1,
             ID_RAM_SLOT1,
-            ID_RAM_SLOT2
+            ID_RAM_SLOT2,
+            ID_FlashTeplotaPico // added; its value (0x13) is a project-local choice
         }
 
         //Identifikacion which modem use for remote communication
@@ -591,8 +599,8 @@ namespace Obvivo.Comms.Core
             SMSCTR,
             SMSTXT,
             SynchrCasu,
-            Modem
-
+            Modem,
+            Separ = Separator
         };
 
 
@@ -796,7 +804,8 @@ namespace Obvivo.Comms.Core
             PREPOCETGOSTNX19MOD,
             PREPOCET_GOST_30319_2,
             PREPOCET_GOST_30319_3,
-            PREPOCET_SGERGmodH2
+            PREPOCET_SGERGmodH2,
+            NONE = 0xFF // added; its value is a project-local choice
         }
 
         //used communitacion protocols
@@ -820,7 +829,8 @@ namespace Obvivo.Comms.Core
             GAZ_MODEM,
             DSFG,
             CTR_EN,
-            ELGAS = PELMELIO // the name DataFabric's PROTOCOLS gives the value 0
+            ELGAS = PELMELIO, // the name DataFabric's PROTOCOLS gives the value 0
+            NONE = 0xFF // added; its value is a project-local choice
         }
 
 
@@ -854,7 +864,9 @@ namespace Obvivo.Comms.Core
             SMU,
             CMI_MID_PTB,
             PTB,
-            MID_IT
+            MID_IT,
+            // added; their values are a project-local choice
+            NONE = 0xFF, STANDARD = 0xFE
         }
 
         //used for FW downloading
@@ -1250,11 +1262,19 @@ namespace Obvivo.Comms.Core
             SYSTEMULTRAPICOELCOR3,
             HWULTRAPICOELCOR3,
             KONSTULTRAPICOELCOR3,
+            // the members below (161 on) and their values are a project-local choice
+            KOMUNIKACE, COUNTCALCHALL, COUNTCALCHALLPREP, ENERGIEVSTUP, VIRTUALINT, CITACKORPREP, CITONTIMESCHEDULEACT, ARCHIVORLOGHEADERSTR,
+            PRUTOKMOL, PRUTOKMOLPREP, CITACROZDILDOUBLE, OH2, ELREL_KONST, TER_KONST, INTERVALZAZNAMU, INTERVALMERENI, PALIVO, SYSTEMPARAM,
+            ZERO, MINUTA, HODINA, DEN, MESIC, ROK, CITACINTLGAS, CITACINTELGAS, MVOLGAS, MVOELGAS, TLAKLGAS, TEPLOTALGAS, PRUTOKLGAS,
+            PRUTOKELGAS, KOMPRESLGAS, KOMPRESELGAS, HUSTOTALGAS, HUSTOTAELGAS, HRIDLOUP, RTCDATCOM, TLAKDATCOM2, TLAKPREP, VSTUPDATCOM2,
+            VSTUPPREP, NEZNAMY,
             /// <summary>
             /// HODNOTYCITACU and NEDEFINOVANY are both 0xFF and cannot be told apart after a cast.
             /// </summary>
             HODNOTYCITACU = 0xFF,
-            NEDEFINOVANY = 0xFF
+            NEDEFINOVANY = 0xFF,
+            // "no type": ZjistiObsazeniCisel gives ZADNY where callers test NONE / NOT_ASSIGNED
+            NONE = ZADNY, NOT_ASSIGNED = ZADNY, NenixTyp = ZADNY, UNDEFINED = NEDEFINOVANY
         }
 
         public enum TYPAUTHENTIC
@@ -1305,7 +1325,10 @@ namespace Obvivo.Comms.Core
             ROVNICE_AND_NA_KONCI=130, ROVNICE_CHYBI_VELICINA=131, ROVNICE_CHYBI_INDEX=132, ROVNICE_CHYBI_LEVA_ZAVORKA=133, ROVNICE_CHYBI_OPERAND=134, ROVNICE_CHYBI_PRAVA_ZAVORKA=135, ROVNICE_CHYBI_UKONCENI_ZAVOREK=136,
             ROVNICE_CHYBNY_OPERATOR=137, ROVNICE_CHYBNY_ZNAK=138, ROVNICE_DESETINY_INDEX=139, ROVNICE_DLOUHA_ROVNICE=140, ROVNICE_LONG_OPERACE=141, ROVNICE_MENSI_NA_KONCI=142, ROVNICE_NEGACE_NA_KONCI=143, 
             ROVNICE_NEKOMPAKTIBILNI_TYPY=144, ROVNICE_NE_PRIRAZOVAT=145, ROVNICE_OBSAHUJE_2DESETINY=146, ROVNICE_OR_NA_KONCI=147, ROVNICE_SLOZITA=148, ROVNICE_SPATNE_HEX=149, 
-            ROVNICE_VETSI_NA_KONCI=150, HESLO_PREKROCEN_POCET_ATAKU=151,UNKNOWN = 999
+            ROVNICE_VETSI_NA_KONCI=150, HESLO_PREKROCEN_POCET_ATAKU=151,
+            // added for the channel projects; 152 to 155 are a project-local choice
+            SOCKET_ERROR = 152, EKOM_CHYBASOKETU = SOCKET_ERROR, ERRORCONNECTION = SOCKET_ERROR, ERRORLISTEN = 153, EKOM_CHYBAPOSLOUCHANI = ERRORLISTEN,
+            ERRORFILE = 154, EKOM_CHYBAVYROVNAVACI = ERRORFILE, CANTREAD = 155, konec_souboru = CANTREAD, RC_OK = NONE, UNKNOWN = 999
         }
 
         //Message type to user
@@ -1325,7 +1348,9 @@ namespace Obvivo.Comms.Core
             RECEIVED_CONST_PARAM,
             DATA_RECEIVED, //notification about data received
             INFORMATION_GET_VALUE,//request for value
-            SAVE_INFO_TO_DATABASE
+            SAVE_INFO_TO_DATABASE,
+            // Exception, CommError and CommException are added; their values are a project-local choice
+            Error = ERROR, Exception = 15, CommError = 16, CommException = 17
         }
 
         /// <summary>
@@ -1342,8 +1367,8 @@ namespace Obvivo.Comms.Core
             INACTIVE = 4,
             _5 ,
             _6,
-            _7
-
+            _7,
+            NAMUR_FORWARD_BINAR // added; its value (8) is a project-local choice
         }
 
         //Modbus type
@@ -1472,6 +1497,8 @@ namespace Obvivo.Comms.Core
             POINTERPARAM,
             IMPPOINTER,
             DELTAIMPPOINTER,
+            // the FUNC_ members are added; their values (free 4-bit codes) are a project-local choice
+            FUNC_LOGB = 8, FUNC_NATLOG, FUNC_CONVDATETIMETOUNIX, FUNC_CONVUNIXTODATETIME, FUNC_CONVDATETIMETOSECONDS, FUNC_CONVSECONDSTODATETIME,
             NEOBSAZENO = 15
         }
 
@@ -1664,7 +1691,10 @@ namespace Obvivo.Comms.Core
             kgm3 = 0xC0,
             lbsft3 = 0xC1,
             unknown = 0xff,
-            LastOne = 0xff
+            LastOne = 0xff,
+            // added: K and MJk bound the temperature units (callers test [Pa, K) and [K, MJk));
+            // the values of BARGAGE and MWe are a project-local choice
+            K = C, MJk = m3, CELSIUS = C, NIC = Default, BARGAGE = 0x0E, MWe = 0xBA
         }
 
         public enum UNIT_TYPE
