@@ -115,15 +115,6 @@ namespace Obvivo.Comms.Core
 		public static readonly Dictionary<TYP, Tuple<string[], string[]>> DefaultOznaceni = Enum.GetValues<TYP>().Distinct().ToDictionary(t => t, t => Tuple.Create(Stejne(t.ToString(), 3), Stejne("", 3)));
 		public static readonly string[] ZNACKASUPERKOMPRES = Stejne("SUPERKOMPRES", 3);
 		public static readonly Dictionary<TYPOKNA, byte> TYPOKNA_number = Enum.GetValues<TYPOKNA>().Distinct().ToDictionary(t => t, t => (byte)t);
-		// Copied from the stayed-out 004 DataFabric/Enums.cs (Enums.DelkaTypuModbus): registers per Modbus type.
-		public static readonly Dictionary<TYPMODBUS, byte> DelkaTypuModbus = new Dictionary<TYPMODBUS, byte> {
-			{ TYPMODBUS.NONE, 0 }, { TYPMODBUS.UINT, 1 }, { TYPMODBUS.ULONG, 2 }, { TYPMODBUS.FLOAT, 2 }, { TYPMODBUS.DOUBLE, 4 }, { TYPMODBUS.BYTE, 1 }, { TYPMODBUS.BIT, 1 },
-			{ TYPMODBUS.DATE1, 3 }, { TYPMODBUS.STRING6, 3 }, { TYPMODBUS.STRING8, 4 }, { TYPMODBUS.STRING12, 6 }, { TYPMODBUS.STRING16, 8 }, { TYPMODBUS.DATE2, 3 },
-			{ TYPMODBUS.BCD4, 2 }, { TYPMODBUS.INT, 1 }, { TYPMODBUS.DATE3, 2 }, { TYPMODBUS.RESTFLOAT, 2 }, { TYPMODBUS.ULONGFLOATREV, 4 }, { TYPMODBUS.FLOATREV, 2 },
-			{ TYPMODBUS.UINTREV, 1 }, { TYPMODBUS.ULONGREV, 2 }, { TYPMODBUS.STRING9, 5 }, { TYPMODBUS.STRING32, 16 }, { TYPMODBUS.STRING3, 2 }, { TYPMODBUS.DATE4, 6 },
-			{ TYPMODBUS.ULONGFLOAT, 4 }, { TYPMODBUS.DBLLONG9, 2 }, { TYPMODBUS.STRING48, 24 }, { TYPMODBUS.ULONGULONG, 4 }, { TYPMODBUS.DATE5, 3 }, { TYPMODBUS.DATE6, 7 },
-			{ TYPMODBUS.FLOATSWAP, 2 }, { TYPMODBUS.FLOATSWAPREV, 2 }, { TYPMODBUS.FIX, 2 }, { TYPMODBUS.FIXLONG, 4 }, { TYPMODBUS.STRING80, 40 }, { TYPMODBUS.DATE7, 2 },
-			{ TYPMODBUS.DATE8, 2 }, { TYPMODBUS.DATE9, 4 }, { TYPMODBUS.LASTEVENT, 4 }, { TYPMODBUS.STRING16R, 8 }, { TYPMODBUS.ULONG64, 4 }, { TYPMODBUS.TIMEWINDOW, 41 } };
 
 		// Language index: key, code page, culture (the order is a project-local choice).
 		public static readonly string[] TxtPoleJazykaPristroje = new[] { "Cestina", "Anglictina", "Nemcina", "Polstina", "Madarstina", "Rumunstina", "Bulharstina", "Rustina", "Ukrajinstina", "Francouzstina", "Italstina", "Spanelstina", "Portugalstina", "Holandstina", "Turectina", "Cinstina" }.Select(j => "SJazykPristroje" + j).ToArray();
