@@ -888,6 +888,11 @@ public partial class PARAM
         public String moduleName;
         public byte[] customersModRaw;
         public Battery_Info info;
+        /// <summary>
+        /// Battery IDs that Prepare_Battery_EEPROM matches a table entry by (module battery ID,
+        /// battery ID, 28-character SAFT / EVE IDs). The battery tables are not in the repo.
+        /// </summary>
+        public string moduleBatteryID = "", _batteryId = "", batteryIDsaft = "", batteryIDeve = "";
 
         public VLASTNOSTIBATERII(UInt16 _moduleID, String _moduleName, Battery_Info _info)
         {

@@ -262,6 +262,11 @@ namespace Obvivo.Comms.Core.DataFabric
 			public Enums.ZARIZENIPORT Typ;
 			public byte Address;
 			public PARAM.T_moduleInfo_ID modul;
+			/// <summary>
+			/// Battery ID the module reports (Prepare_Battery_EEPROM matches it); the module record
+			/// read here carries none, so it stays null.
+			/// </summary>
+			public string moduleBatteryID;
 
 			/// <summary>
 			/// The address is shown only for port types whose numeric value is 2 or less. Other
