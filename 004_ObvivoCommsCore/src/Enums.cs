@@ -1368,7 +1368,8 @@ namespace Obvivo.Comms.Core
             _5 ,
             _6,
             _7,
-            NAMUR_FORWARD_BINAR // added; its value (8) is a project-local choice
+            NAMUR_FORWARD_BINAR, // added; its value (8) is a project-local choice
+            NA_A // added; its value (9) is a project-local choice
         }
 
         //Modbus type
@@ -1858,5 +1859,58 @@ namespace Obvivo.Comms.Core
             VAL_TYPE_LAST_EVENT=0xF1,
             VAL_TYPE_DEFAULT = 0xFF        //Nutno ovj?it v?tvemi.
         };
+
+        // Archive field lengths in bytes: the numbers the 004 ArchiveStructure and Param.32 (record lengths) write for the same fields;
+        // _STATUS ones are the extreme-archive sizes (max, min + times); ANALOGINT is the 8-byte double that ANALOGDOUBLEDATA reads
+        public enum ARCHIVEDATALENGTH
+        {
+            LEN_OKNOTARIF = 1, LEN_ANALOG = 2, LEN_CITAC = 4, LEN_TYPCITACFAULT = 4, LEN_PRUTOK = 4, LEN_PRUTOKSTAT = 4, LEN_TIMER = 4,
+            LEN_PLYNELCOR2 = 4, LEN_CITACSTAT = 5, LEN_ANALOGTIMESTAT = 6, LEN_DOUBLE = 8, LEN_ANALOGINT = 8, LEN_PRUTOKTIMESTAT = 8,
+            LEN_CITACSTATDOUBLE = 9, LEN_METROLOG = 10, LEN_ANALOG_STATUS = 16, LEN_PRUTOK_STATUS = 20, LEN_ANALOGINT_STATUS = 28
+        }
+
+        // Reset codes of command 63: the literals of the 006 ElgasIIDriver rendition (bits of the StatusParam INITARCHIV flags)
+        public enum RESET : uint
+        {
+            ARCHIV_RYCHLY_1 = 1, ARCHIV_STATUSU = 2, ARCHIV_DATOVY = 4, ARCHIV_BINARNI = 16, ARCHIV_DENNI = 256, ARCHIV_MESICNI = 512,
+            ARCHIV_EXTREMU = 1024, ARCHIV_NASTAVENI = 2048, ARCHIV_STATISTIK = 4096, TEST_PRISTROJE = 8192, RESET_SUM_STATUS = 16384,
+            ARCHIV_RYCHLY_2 = 32768, ARCHIV_FAKTURACNI = 65536, ARCHIV_SLOZENIPLYNU = 131072, ARCHIV_DIAGNOSTIK = 262144,
+            ARCHIV_KOMUNIKACE = 524288, ARCHIV_VYJIMEK = 1048576, ARCHIV_UNIEVENT = 2097152
+        }
+
+        // Device language: the index order of Constants.TxtPoleJazykaPristroje and its code page / culture tables
+        public enum JAZYK
+        {
+            CZ = 0, DE = 2, HU = 4, RO = 5, BG = 6, RU = 7, KIN_UK = 8, FR = 9, IT = 10, ES = 11, NL = 13, KIN_TU = 14
+        }
+
+        // Modbus map element mode (PRVEKMAPY.Bit_Mod) of a map archive; in the listed order, so the two without a slot
+        // fall on the actual-value modes 0 and 5; PELMELIO_OCMD_SIM (8) is past the 3-bit mode
+        public enum ARCHIV
+        {
+            MesicniArchivDen, MesicniArchivTlak, MesicniArchivTeplota, MesicniArchivPretlak, MesicniArchivKompreszib, UDALOSTI,
+            StavoveInformace, LogbookInformace, PELMELIO_OCMD_SIM
+        }
+
+        // The values of POLEKOMUNIKACE, DATACHYBA and ODPOVEDSTAVUWRITE are a project-local choice (ERRORKOMPRESS lies past the
+        // 22 SKontrolaParametru texts that the status value indexes)
+        public enum POLEKOMUNIKACE { STATUSPARAM = 0 }
+        public enum DATACHYBA { ERRORKOMPRESS = 22 }
+        public enum ODPOVEDSTAVUWRITE { CHYBATYP = 1 }
+
+        // Software variant compared with the dongle's HaspInfo.VariantaSW; the value is a project-local choice (1, the lowest above None)
+        public enum VariantaSW { Varianta_Mrizkova = 1 }
+
+        /// <summary>
+        /// Resource keys of the driver progress texts: each key is its own name.
+        /// </summary>
+        public static class RESOURCESTRING
+        {
+            public const string IDS_READ_ZD_CONST = nameof(IDS_READ_ZD_CONST), IDS_READ_PARAM = nameof(IDS_READ_PARAM),
+                IDS_WRITE_DATA = nameof(IDS_WRITE_DATA), IDS_SYNCHRONIZACE_CASU = nameof(IDS_SYNCHRONIZACE_CASU),
+                IDS_READ_EEPROM = nameof(IDS_READ_EEPROM), IDS_WAIT_FOR_READ_COMMAND = nameof(IDS_WAIT_FOR_READ_COMMAND),
+                IDS_ERASE_EEPROM_WAIT_FOR_READ_COMMAND = nameof(IDS_ERASE_EEPROM_WAIT_FOR_READ_COMMAND),
+                IDS_WRITE_EEPROM_PROGRAM_WAIT_FOR_READ_COMMAND = nameof(IDS_WRITE_EEPROM_PROGRAM_WAIT_FOR_READ_COMMAND);
+        }
     }
 }

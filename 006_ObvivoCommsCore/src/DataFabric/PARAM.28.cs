@@ -249,7 +249,7 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // Map types other than INTEGER16 that have at least one archive with records need
           // firmware 1.15 or later.
-          if (modbusmapadata.Bit_TypMapa != Enums.MODBUSMAPATYP.INTEGER16 && modbusmapadata.InformaceArchiv.Any<PARAM.INFORMACEARCHIV>((Func<PARAM.INFORMACEARCHIV, bool>) (t => t.PocetZaznamu > 0)) && (double) lConstParam.iVerzeSW < 1.15 && !lConstParam.UmiBytCORTEX)
+          if (modbusmapadata.Bit_TypMapa != Enums.TypMapa.STARAMAPA && modbusmapadata.InformaceArchiv.Any<PARAM.INFORMACEARCHIV>((Func<PARAM.INFORMACEARCHIV, bool>) (t => t.PocetZaznamu > 0)) && (double) lConstParam.iVerzeSW < 1.15 && !lConstParam.UmiBytCORTEX)
             this.ListChyb.Add(ResourceString.GetString("SStaryFWProNovouMapuModbus"), (PARAM.OBJEKTDATA) modbusmapadata);
         }
         // Every DIAGNOSTIKA object is an error on firmware older than 2.0; there is no per-object
@@ -1096,7 +1096,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM)))
         {
-          if (!modemdata.Bit_VypinatModem && modemdata.TypModemu != Enums.MODEMTYP.Neurcen)
+          if (!modemdata.Bit_VypinatModem && modemdata.TypModemu != Enums.TYPMODEMU.ZADNY)
             this.ListWarning.Add(string.Format(ResourceString.GetString("sPozorVypinaniModem"), (object) modemdata.Oznaceni), (PARAM.OBJEKTDATA) modemdata);
         }
         if (this.SystemData.Umi_ELCOR3 && this.SystemData.Bit1_OvladaniJednimTlacitkem)

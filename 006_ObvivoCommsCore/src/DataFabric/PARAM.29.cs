@@ -75,7 +75,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
                             // ModulInfo is checked for null before the cast. The cast to CITACDATA
                             // relies on CITACDOUBLE quantities being of that type.
-                            if (velicina.Typ.In(Enums.TYP.CITACDOUBLE) && !velicina.Bit_VFVstup && ((CITACDATA)(velicina)).TypEncoderu == Enums.NAMURTYPENCODER.NA_A
+                            if (velicina.Typ.In(Enums.TYP.CITACDOUBLE) && !velicina.Bit_VFVstup && ((CITACDATA)(velicina)).TypEncoderu == Enums.TYPENKODERU.NA_A
                                     && velicinaTypy.ModulInfo != null && ((PARAMSCRNAMUR3)(velicinaTypy.ModulInfo)).iVerzeSW < 1.12)
                             {
                                 ListChyb.Add(string.Format($"\n\n{ResourceString.GetString("sKontrolaNamurNeaktivni")}: {ResourceString.GetString("SNeaktivni").ToUpper()}"), velicina);

@@ -283,7 +283,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                         // at MIN_TIME_VALUE, and the user decides whether to go
                                         // on; NO ends the read.
                                         dateTime = Constants.MIN_TIME_VALUE;
-                                        if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == Enums.RESPONSE.NO)
+                                        if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == EventReturn.No)
                                         {
                                             break;
                                         }
@@ -394,7 +394,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                             // marker too. NO ends the whole archive, and rows
                                             // already added stay.
                                             dateTimeFabric = new DATETIMEFabric(dateTime);
-                                            if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == Enums.RESPONSE.NO)
+                                            if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == EventReturn.No)
                                             {
                                                 break;
                                             }
@@ -715,7 +715,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                                                 // With a span of 100000, 99990 then 10 gives -99980
                                                                 // + 100000 = 20, and 10 then 99990 gives 99980 -
                                                                 // 100000 = -20.
-                                                                if (archiveStructure.Columns[column].Tag.Typ == Enums.TYP.CITAC && ((!((VELICINADATA)archiveStructure.Columns[column].Tag).Bit_VFVstup && ((VELICINADATA)archiveStructure.Columns[column].Tag).Bit_SmerWiegand) || ((CITACDATA)archiveStructure.Columns[column].Tag).TypEncoderu != Enums.TYPENCODER.OBECNY))
+                                                                if (archiveStructure.Columns[column].Tag.Typ == Enums.TYP.CITAC && ((!((VELICINADATA)archiveStructure.Columns[column].Tag).Bit_VFVstup && ((VELICINADATA)archiveStructure.Columns[column].Tag).Bit_SmerWiegand) || ((CITACDATA)archiveStructure.Columns[column].Tag).TypEncoderu != Enums.TYPENKODERU.NENI))
                                                                 {
                                                                     if (value < 0.0 - rolloverRange / 2.0)
                                                                     {
@@ -799,7 +799,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                                                 {
                                                                     value = 0.0;
                                                                 }
-                                                                if (archiveStructure.Columns[column].Tag.Typ == Enums.TYP.CITAC && ((!((VELICINADATA)archiveStructure.Columns[column].Tag).Bit_VFVstup && ((VELICINADATA)archiveStructure.Columns[column].Tag).Bit_SmerWiegand) || ((CITACDATA)archiveStructure.Columns[column].Tag).TypEncoderu != Enums.TYPENCODER.OBECNY))
+                                                                if (archiveStructure.Columns[column].Tag.Typ == Enums.TYP.CITAC && ((!((VELICINADATA)archiveStructure.Columns[column].Tag).Bit_VFVstup && ((VELICINADATA)archiveStructure.Columns[column].Tag).Bit_SmerWiegand) || ((CITACDATA)archiveStructure.Columns[column].Tag).TypEncoderu != Enums.TYPENKODERU.NENI))
                                                                 {
                                                                     if (value < 0.0 - rolloverRange / 2.0)
                                                                     {

@@ -525,7 +525,7 @@ namespace Obvivo.Comms.Core.DataFabric
 				TypJednotky = (Enums.UNIT)memStream.ReadByte();
 				if (TypJednotky == (Enums.UNIT)0)
 				{
-					TypJednotkyDefault = Typ != (Enums.J)0;
+					TypJednotkyDefault = Typ != (Enums.TYP)0;
 					TypJednotky = ResourceString.GetIdJednotky(Jednotky);
 				}
 				return memStream.Position;
@@ -659,7 +659,7 @@ namespace Obvivo.Comms.Core.DataFabric
 				TypJednotky = (Enums.UNIT)memStream.ReadByte();
 				if (TypJednotky == (Enums.UNIT)0)
 				{
-					TypJednotkyDefault = Typ != (Enums.J)0;
+					TypJednotkyDefault = Typ != (Enums.TYP)0;
 					TypJednotky = ResourceString.GetIdJednotky(Jednotky);
 				}
 				return memStream.Position;

@@ -98,7 +98,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                 // The pressure unit must be set and must come before SU_KELVIN in
                                 // the enum. This relies on all pressure units being ordered ahead
                                 // of the temperature units.
-                                if (adrVstupTlak.TypJednotky != Enums.UNITS.SU_NONE && adrVstupTlak.TypJednotky < Enums.UNITS.SU_KELVIN)
+                                if (adrVstupTlak.TypJednotky != Enums.UNIT.Default && adrVstupTlak.TypJednotky < Enums.UNIT.K)
                                 {
                                     // OK
                                 }
@@ -119,7 +119,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                 // Temperature units are taken as the half-open range from
                                 // SU_KELVIN up to, but not including, LAST_TEPLOTA_UNIT. Inserting
                                 // a unit into the enum moves these bounds.
-                                if (adrVstupTeplota.TypJednotky >= Enums.UNITS.SU_KELVIN && adrVstupTeplota.TypJednotky < Enums.UNITS.LAST_TEPLOTA_UNIT)
+                                if (adrVstupTeplota.TypJednotky >= Enums.UNIT.K && adrVstupTeplota.TypJednotky < Enums.UNIT.MJk)
                                 {
                                     // OK
                                 }
