@@ -309,6 +309,9 @@ namespace Obvivo.Comms.Core.DataFabric
 
       public Enums.TYP Typ { get; set; }
 
+      public static bool IsCitac(OBJEKTDATA o) => o != null && Enums.In(o.Typ, Enums.TYP.CITAC, Enums.TYP.CITACPREP, Enums.TYP.CITACNAHR, Enums.TYP.CITACPREPNAHR, Enums.TYP.CITACKOR, Enums.TYP.CITACDOUBLE,
+        Enums.TYP.CITACNAHRDOUBLE, Enums.TYP.CITACINT, Enums.TYP.CITACTARIF, Enums.TYP.CITACPREPTARIF, Enums.TYP.CITACROZDIL, Enums.TYP.CITACPREPROZDIL, Enums.TYP.CITACTARIFDOUBLE);
+
       public OBJEKTDATA()
       {
         AdresaBase = 0;

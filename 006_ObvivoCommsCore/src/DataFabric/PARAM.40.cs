@@ -16,6 +16,8 @@ namespace Obvivo.Comms.Core.DataFabric
 			[XmlIgnore]	public byte[] NazevRaw;
 			
 			public byte Cislo { get; set; }
+			// Database index of a quantity (VELICINADATA.IDVDatabazi); 0 for other objects.
+			[XmlIgnore] public int _IDV => (this as VELICINADATA)?.IDVDatabazi ?? 0;
 			
 			[XmlIgnore] public bool OznaceniJeDefault
 			{

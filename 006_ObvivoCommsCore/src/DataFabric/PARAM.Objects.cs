@@ -13,6 +13,8 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public partial class RYCHLYARCHIVDATA : OBJEKTCISLODATA
         {
+            // Structure of archive i (an ARCHIVETYPE value): the tree objects that archive i records.
+            public IEnumerable<OBJEKTCISLODATA> GetStrukturuArchivu(int i) => OwnerTreeStructure.ListOfAll(o => o is VELICINADATA v && v.Bit_Archiv((Enums.ARCHIVETYPE)i)).OfType<OBJEKTCISLODATA>();
             public override long Deserialize(MemoryStream memStream)
             {
                 BinaryReader sr = new BinaryReader(memStream);

@@ -281,6 +281,8 @@ namespace Obvivo.Comms.Core.DataFabric
             /// </summary>
             [XmlIgnore()]
             public override ushort Delka { get; internal set; } = 7;
+            // Device identity: its position among the devices, the index PoradiZarizeni gives.
+            [XmlIgnore()] public int IDZ => OwnerTreeNodeStructure?.Parent?.Nodes.IndexOf(OwnerTreeNodeStructure) ?? -1;
 
             #region Default addresses of devices
             [XmlIgnore()]

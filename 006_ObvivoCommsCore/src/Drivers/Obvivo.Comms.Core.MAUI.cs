@@ -277,6 +277,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         /// a byte, so it can never be read from a single packet-group byte such as PacketGroupIndex
         /// points at.
         /// </summary>
+        ReadArchivesDiagPelmelio7C = 253, // DT-file block only (read as a 7C archive); 7C is taken, so 253 is a project-local choice
         IniFile = 254,
         HASH_MD5 = 255,
         All = 256,
