@@ -1476,7 +1476,8 @@ namespace Obvivo.Comms.Core
         //Type of modem
         public enum TYPMODEMU
         {
-            ZADNY = 0, TEL, GPRS_SMS, GSM, GSM_SMS, GPRS, NBIOT
+            ZADNY = 0, TEL, GPRS_SMS, GSM, GSM_SMS, GPRS, NBIOT,
+            CISCOANDPRUTOK // added; its value (7, last, so TxtPoleTypModemu stays indexed by value) is a project-local choice
         }
 
         //type of window

@@ -39,7 +39,7 @@ namespace Obvivo.Comms.Core
 		public static readonly DateTime MAX_TIME_VALUE = new DateTime(2099, 12, 31, 23, 59, 59);
 
 		// Firmware and loader names as the image carries them (12 characters, space-padded): the enum member names.
-		public static readonly string[] TypySW = Enumerable.Range(0, (int)TYPSW.TypSW_EXT2 + 1).Select(i => ((TYPSW)i).ToString().Substring(6).PadRight(12)).ToArray();
+		public static readonly string[] TypySW = Enumerable.Range(0, (int)TYPSW.TypSW_picoJS + 1).Select(i => ((TYPSW)i).ToString().Substring(6).PadRight(12)).ToArray();
 		public static readonly string[] TypySWMetrolog = TypySW;
 		public static readonly string[] TypyLoaderu = Enumerable.Range(0, (int)TypLoadru.TypLoadru_EXT2 + 1).Select(i => ((TypLoadru)i).ToString().Substring(10).PadRight(12)).ToArray();
 		// Per firmware / loader type: any version accepted, every loader takes every type, archive address not checked.
@@ -106,6 +106,9 @@ namespace Obvivo.Comms.Core
 		public static readonly Dictionary<TYP, TYP[]> ZakladneTypy = new Dictionary<TYP, TYP[]>();
 		public static readonly Dictionary<TYP, string> TypJakoModbusVelicina = new Dictionary<TYP, string>();
 		public static readonly Dictionary<string, string> RovniceNahrady = new Dictionary<string, string>();
+		// Equation symbols without a number -> type: the names ZlozRovnici writes back (time units, ST, DST); "month" is a project-local choice (ZlozRovnici never writes one).
+		public static readonly Dictionary<string, TYP> RovniceZnacky = new Dictionary<string, TYP> { { "sec", TYP.ZERO }, { "min", TYP.MINUTA }, { "hour", TYP.HODINA }, { "day", TYP.DEN },
+			{ "month", TYP.MESIC }, { "year", TYP.ROK }, { "ST", TYP.PALIVO }, { "DST", TYP.SYSTEMPARAM } };
 		public static readonly PRVEKVAZBYVELICIN[] PoleVazebVelicin = { new PRVEKVAZBYVELICIN(TYP.ZADNY, new PRVEKADRESYDAT[0]) };
 		public static readonly Dictionary<TYP, byte> AdresyZarizeni = new Dictionary<TYP, byte> { { TYP.EXT1, 1 } };
 		// SYSTEMx -> { KONSTx, HWx }, by the member names of TYP.

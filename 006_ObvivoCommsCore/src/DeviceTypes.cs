@@ -51,6 +51,14 @@ namespace Obvivo.Comms.Core
         TypSW_picoELC3_2 = 41,
         TypSW_picoELC3s_2 = 42,
         TypSW_EXT2 = 43,
+        // The pico modem types below are named by PARAM.12 only; no copy gives their numbers, so 44-50 are project-local choices.
+        TypSW_picoTAURUSPlus = 44,
+        TypSW_picoZELIG = 45,
+        TypSW_picoGSM = 46,
+        TypSW_picoGSMDlazdice = 47,
+        TypSW_picoGSMDlazdiceL = 48,
+        TypSW_picoSUNPlus = 49,
+        TypSW_picoJS = 50,
     }
 
     /// <summary>
