@@ -45,6 +45,14 @@ namespace Obvivo.Comms.Core
         public static string TxtWrongLengthOfAnswer => StringPlaceholder.Id();
     }
 
+    public static class CommunicationString
+    {
+        public static string ACTIVATION => StringPlaceholder.Id();
+        public static string DOWNLOADING => StringPlaceholder.Id();
+        public static string TO_DEVICE_WAITING_FOR_ACTIVATION => StringPlaceholder.Id();
+        public static string VERIFYNG_FW => StringPlaceholder.Id();
+    }
+
     public static class IDSRESOURCE
     {
         public static string IDSRESOURCESTRING_NEPLATNE => StringPlaceholder.Id();
