@@ -6,7 +6,6 @@ using Obvivo.Comms.Core.DataFabric;
 
 namespace Obvivo.Comms.Core.Drivers
 {
-    using TYPSW = Obvivo.Comms.Core.DataFabric.TYPSW; // ImageFW.TypFW
     public class SrecFile
     {
         /// <summary>
@@ -148,13 +147,13 @@ namespace Obvivo.Comms.Core.Drivers
                     info.image = new Obvivo.Comms.Core.DataFabric.ImageFW(new System.IO.MemoryStream(info.ProgramBuffer), info.MinimalniAdresaBloku, info.identifHW.TypSWLoader);
                     if (info.image.ToshibaFamily)
                         info.MinimalniAdresaBloku = info.image.address;
-                    if ((TypLoadru)info.identifHW.TypSWLoader == TypLoadru.TypLoadru_Unknown)
+                    if (info.identifHW.TypSWLoader == TypLoadru.TypLoadru_Unknown)
                     {
                         // Tries each loader type in turn until one recognises a firmware it may
                         // load. If none fits, the last value tried is kept.
                         foreach (var typs in Enum.GetValues(typeof(TypLoadru)))
                         {
-                            info.identifHW.TypSWLoader = (DataFabric.TypLoadru)typs;
+                            info.identifHW.TypSWLoader = (TypLoadru)typs;
                             info.image = new DataFabric.ImageFW(new System.IO.MemoryStream(info.ProgramBuffer), info.MinimalniAdresaBloku, info.identifHW.TypSWLoader);
                             if (info.image.TypFW != TYPSW.TypSW_Unknown &&
                                 Constants.MoznostiDownloadu[(byte)info.identifHW.TypSWLoader, (byte)info.image.TypFW])

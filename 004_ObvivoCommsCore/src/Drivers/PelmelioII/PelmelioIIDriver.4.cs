@@ -55,7 +55,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 			// Firmware newer than the highest version this program knows for its TypSW is refused.
 			// An unknown TypSW skips the check, which also keeps that value from being used as an
 			// index into MaxVerzeSW.
-			if (response.ConstParam.TypSW != DataFabric.TYPSW.TypSW_Unknown && response.ConstParam.iVerzeSW > Constants.MaxVerzeSW[(int)response.ConstParam.TypSW])
+			if (response.ConstParam.TypSW != TYPSW.TypSW_Unknown && response.ConstParam.iVerzeSW > Constants.MaxVerzeSW[(int)response.ConstParam.TypSW])
 				throw new NackException(Enums.TYPEERRORCOMMUNICATION.FW_IS_NEWER_THEN_SW_PC);
 
 			// The user sees the constant parameters before the session goes on. Answering No

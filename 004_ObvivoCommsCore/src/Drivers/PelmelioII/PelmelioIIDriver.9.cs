@@ -1033,7 +1033,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             {
                 int bloky = info.IsEmptyBlock(info.AdresaDownloadu) ? 0 : info.CountNonEmptyBlocks();
                 if (bloky > 0)
-                    DownLoadFw01(info.AdresaDownloadu, info.GetActualBlocks(bloky), (TypLoadru)info.identifHW.TypSWLoader, info.ConstParam.oem);
+                    DownLoadFw01(info.AdresaDownloadu, info.GetActualBlocks(bloky), info.identifHW.TypSWLoader, info.ConstParam.oem);
                 info.AdresaDownloadu += (uint)(256 * Math.Max(bloky, 1));
                 progressInfo.Start(info.AdresaDownloadu - info.MinimalniAdresaBloku);
             }

@@ -12,9 +12,6 @@ using Obvivo.Comms.Core;
 using static Obvivo.Comms.Core.DataFabric.PARAM;
 
 namespace Obvivo.Comms.Core.Drivers.PelmelioII {
-    // IdentifikaceSW and ImageFW carry the DataFabric copies of these enums (same numbers; TypLoadru_EXT2 only in the root copy).
-    using TYPSW = Obvivo.Comms.Core.DataFabric.TYPSW;
-    using TypLoadru = Obvivo.Comms.Core.DataFabric.TypLoadru;
     /// <summary>
     /// Provides the ELGAS protocol driver functionality.
     /// </summary>
@@ -43,7 +40,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
             //codes of new loader types (TYPE 72/B)
             Dictionary<TypLoadru, byte> LoaderMap = new Dictionary<TypLoadru, byte> {
                     {TypLoadru.TypLoadru_HF, 3},     {TypLoadru.TypLoadru_AI, 13},       {TypLoadru.TypLoadru_SRM, 15},
-                    {TypLoadru.TypLoadru_EXT1, 10},  {(TypLoadru)Core.TypLoadru.TypLoadru_EXT2, 25},     {TypLoadru.TypLoadru_IndexII, 5},
+                    {TypLoadru.TypLoadru_EXT1, 10},  {TypLoadru.TypLoadru_EXT2, 25},     {TypLoadru.TypLoadru_IndexII, 5},
                     {TypLoadru.TypLoadru_Mod_AO, 14},{TypLoadru.TypLoadru_Mod_SCR, 6},   {TypLoadru.TypLoadru_Mod_NAM, 7},
                     {TypLoadru.TypLoadru_Mod_TMR, 17}};
 
@@ -169,7 +166,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
                         continue;
                     }
                     int pocetNeprazdnychBloku = info.CountNonEmptyBlocks();
-                    DownLoadFw01(info.AdresaDownloadu, info.GetActualBlocks(pocetNeprazdnychBloku), (Core.TypLoadru)info.identifHW.TypSWLoader, info.ConstParam.oem);
+                    DownLoadFw01(info.AdresaDownloadu, info.GetActualBlocks(pocetNeprazdnychBloku), info.identifHW.TypSWLoader, info.ConstParam.oem);
                     // Example: if three non-empty blocks were sent from 0x8000, the next address
                     // is 0x8000 + 3 * 256 = 0x8300.
                     info.AdresaDownloadu += (uint)(256 * pocetNeprazdnychBloku);
