@@ -888,6 +888,8 @@ public partial class PARAM
         public String moduleName;
         public byte[] customersModRaw;
         public Battery_Info info;
+        // Battery IDs the table entry is matched by (PelmelioIIDriver.Prepare_Battery_EEPROM).
+        public string moduleBatteryID, _batteryId, batteryIDsaft, batteryIDeve;
 
         public VLASTNOSTIBATERII(UInt16 _moduleID, String _moduleName, Battery_Info _info)
         {

@@ -262,6 +262,7 @@ namespace Obvivo.Comms.Core.DataFabric
 			public Enums.ZARIZENIPORT Typ;
 			public byte Address;
 			public PARAM.T_moduleInfo_ID modul;
+			public string moduleBatteryID;
 
 			/// <summary>
 			/// The address is shown only for port types whose numeric value is 2 or less. Other

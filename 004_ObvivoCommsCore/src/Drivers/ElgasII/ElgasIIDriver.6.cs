@@ -257,7 +257,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
                 inData = new
                 {
-                    tMod = moduly.Moduly.Select(tt => tt.moduleID).ToArray(),
+                    tMod = moduly.Moduly.Select(tt => tt.modul.moduleID).ToArray(),
                     tMod_b = moduly.Moduly.Select(t => t.moduleBatteryID).ToArray(),
                     typbt = (Enums.BATT_TYPE)inputObjects[0]
                 };
@@ -347,5 +347,14 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 return stream.ToArray();
             }
         }
+    }
+
+    internal static class BatteryIdExtensions
+    {
+        /// <summary>
+        /// Rearranges a 28-character SAFT/EVE battery ID. The order is not in the repo, so none is
+        /// made up: it throws.
+        /// </summary>
+        internal static string ArrangeInCategoriesToString(this string batteryId) => throw new NotSupportedException();
     }
 }
