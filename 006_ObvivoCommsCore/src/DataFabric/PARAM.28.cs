@@ -249,7 +249,7 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // Map types other than INTEGER16 that have at least one archive with records need
           // firmware 1.15 or later.
-          if (modbusmapadata.Bit_TypMapa != Enums.MODBUSMAPATYP.INTEGER16 && modbusmapadata.InformaceArchiv.Any<PARAM.INFORMACEARCHIV>((Func<PARAM.INFORMACEARCHIV, bool>) (t => t.PocetZaznamu > 0)) && (double) lConstParam.iVerzeSW < 1.15 && !lConstParam.UmiBytCORTEX)
+          if (modbusmapadata.Bit_TypMapa != Enums.TypMapa.STARAMAPA && modbusmapadata.InformaceArchiv.Any<PARAM.INFORMACEARCHIV>((Func<PARAM.INFORMACEARCHIV, bool>) (t => t.PocetZaznamu > 0)) && (double) lConstParam.iVerzeSW < 1.15 && !lConstParam.UmiBytCORTEX)
             this.ListChyb.Add(ResourceString.GetString("SStaryFWProNovouMapuModbus"), (PARAM.OBJEKTDATA) modbusmapadata);
         }
         // Every DIAGNOSTIKA object is an error on firmware older than 2.0; there is no per-object
@@ -558,7 +558,7 @@ namespace Obvivo.Comms.Core.DataFabric
         if (!lConstParam.UmiProtokolDLMS && !flag4)
           this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiProtokolDLMS")), (PARAM.OBJEKTDATA) this.SystemData);
         // Causes above 4 for switching the billing archive need DLMS billing archive support.
-        if (!lConstParam.UmiDlmsFakturacniArchiv && lConstParam.Umi_ELCOR3 && this.SystemData.PricinaPrepnutiFakturace > (byte) 4)
+        if (!lConstParam.UmiDlmsFakturacniArchiv && lConstParam.Umi_ELCOR3 && (byte) this.SystemData.PricinaPrepnutiFakturace > (byte) 4)
           this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiDlmsFakturacniArchiv")), (PARAM.OBJEKTDATA) this.SystemData);
         if (!lConstParam.UmiDlmsFakturacniArchiv)
         {
@@ -768,12 +768,12 @@ namespace Obvivo.Comms.Core.DataFabric
             this.ListChyb.Add(ResourceString.GetString("SModemJeNaDvouPortech"), (PARAM.OBJEKTDATA) this.SystemData);
           if (this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem1 || this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem1)
           {
-            if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (sbyte) 0) == (EntityFabric) null)
+            if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 0) == (EntityFabric) null)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), (object) 1), (PARAM.OBJEKTDATA) this.SystemData);
           }
           if (this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem2 || this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem2)
           {
-            if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (sbyte) 1) == (EntityFabric) null)
+            if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 1) == (EntityFabric) null)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), (object) 2), (PARAM.OBJEKTDATA) this.SystemData);
           }
         }
@@ -1096,7 +1096,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM)))
         {
-          if (!modemdata.Bit_VypinatModem && modemdata.TypModemu != Enums.MODEMTYP.Neurcen)
+          if (!modemdata.Bit_VypinatModem && modemdata.TypModemu != Enums.TYPMODEMU.ZADNY)
             this.ListWarning.Add(string.Format(ResourceString.GetString("sPozorVypinaniModem"), (object) modemdata.Oznaceni), (PARAM.OBJEKTDATA) modemdata);
         }
         if (this.SystemData.Umi_ELCOR3 && this.SystemData.Bit1_OvladaniJednimTlacitkem)
@@ -1107,7 +1107,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {
               // Without a quick-button map, or when every entry points to a page other than 0,
               // one-button control has nothing to act on.
-              PARAM.QUICKBUTTONMAPADATA quickbuttonmapadata = (PARAM.QUICKBUTTONMAPADATA) this.FindObjectTypCislo(Enums.TYP.QUICKBUTTONMAPA, (sbyte) 0);
+              PARAM.QUICKBUTTONMAPADATA quickbuttonmapadata = (PARAM.QUICKBUTTONMAPADATA) this.FindObjectTypCislo(Enums.TYP.QUICKBUTTONMAPA, (byte) 0);
               if ((EntityFabric) quickbuttonmapadata == (EntityFabric) null || quickbuttonmapadata.MapaHodnot.All<PARAM.QUICKBUTTONPRVEKMAPY>((Func<PARAM.QUICKBUTTONPRVEKMAPY, bool>) (mapa => mapa.Bit_Stranka != (byte) 0)))
                 this.ListWarning.Add(ResourceString.GetString("SChybaOvladaniJednimTlacitkem"), (PARAM.OBJEKTDATA) quickbuttonmapadata);
             }

@@ -262,6 +262,10 @@ namespace Obvivo.Comms.Core.DataFabric
 			public Enums.ZARIZENIPORT Typ;
 			public byte Address;
 			public PARAM.T_moduleInfo_ID modul;
+			/// <summary>
+			/// Battery ID the module reports (Prepare_Battery_EEPROM matches it); the module record
+			/// read here carries none, so it stays null.
+			/// </summary>
 			public string moduleBatteryID;
 
 			/// <summary>
