@@ -251,6 +251,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         StartDownloadFw0D = 13,
         ReadVersion04 = 4,
         None = 0,
+        Unknown = None,
         DownloadFw01 = 1,
         EndDownloadFw02 = 2,
         ReadRawMemory03 = 3,
