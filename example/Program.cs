@@ -1,12 +1,15 @@
 // Example: create the driver as a caller does and run the operation named on the command line.
 //   dotnet run --project example -- <port> <operation> [progOEM] [password]
-// Operations: connect, time, time-ex, konst, params, values, dt, dt-lite, modem-info, write-time,
-// or any COMMAND name (run through ExecuteOperation).
+// Operations: connect, restart, break, time, time-ex, konst, params, values, archive-time, archive-record, dt, dt-lite,
+// modem-info, write-time, or any COMMAND name (run through ExecuteOperation).
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Obvivo.Comms.Core;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
+using Obvivo.Comms.Core.Drivers;
 using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Driver;
 
@@ -27,23 +30,47 @@ class Program
             ["protocolType"] = Enums.PROTOCOLS.PELMELIO,
             ["progOEM"] = args.Length > 2 ? Enum.Parse<Enums.OEM_Version>(args[2], true) : default(Enums.OEM_Version),
             ["password"] = args.Length > 3 ? args[3] : string.Empty,
+            // The data file (.dt) of each operation is saved here, named by the device serial number.
+            ["typenameDT"] = TYPE_NAME_DT.SERIAL_NUMBER,
+            ["destinationDT"] = Path.Combine(Path.GetTempPath(), "obvivo-example"),
         };
         var driver = new DriverBase().Create(settings);
         driver.OnUserRequest += (sender, e) => PARAM.EventReturn.StillYes;
+        structReadData r;
         switch (args[1])
         {
-            case "connect": Console.WriteLine("connected: " + driver.Connect()); driver.Disconnect(); break;
+            case "connect": Console.WriteLine("connected: " + driver.Connect()); driver.Disconnect(); Console.WriteLine("disconnected"); break;
+            case "restart": driver.Connect(); driver.Restart(); Console.WriteLine("restarted, time: " + driver.Read_Time()); break;
+            case "break": driver.Break_Operation(); Console.WriteLine("after a break: " + Error(driver.ExecuteOperation(COMMAND.READ_TIME))); break;
             case "time": Console.WriteLine(driver.Read_Time()); break;
             case "time-ex": Console.WriteLine(driver.Read_Time_Ex()); break;
             case "konst": var k = driver.Read_Const_Parameters(); Console.WriteLine("serial {0}, OEM {1}, firmware {2}", k.VyrobniCisloPristroje, k.oem, k.VerzeSW); break;
-            case "params": Console.WriteLine("parameter image: {0} bytes", driver.Read_ALL_Parameters().Length); break;
-            case "values": Console.WriteLine("live values: {0} bytes", driver.Read_ALL_ActualValues().Length); break;
-            case "dt": driver.Read_Dt_All(); Console.WriteLine("data file read"); break;
-            case "dt-lite": driver.Read_Dt_All_Lite(); Console.WriteLine("data file read"); break;
+            case "params": var p = new ContentDT(driver.Read_ALL_Parameters()).treeStructure; Console.WriteLine("parameters: {0} devices, station '{1}'", p.ListOfZarizeni().Count, p.SystemData.NazevStanice); break;
+            case "values": var a = new ContentDT(driver.Read_ALL_ActualValues()).actual; Console.WriteLine("live values: {0} nodes, time {1}", a.Nodes.Count, a.ActualInformation); break;
+            case "archive-time":
+            case "archive-record":
+                var range = new Cas_Od_Do { casOd = new DATETIMEFabric(DateTime.Now.AddHours(-5)), casDo = new DATETIMEFabric(DateTime.Now) };
+                r = driver.ExecuteOperation(COMMAND.READ_SOME, args[1] == "archive-time" ? SUB_COMMAND.ARCHIVDATOVY : SUB_COMMAND.ARCHIVNASTAVENI, new object[] { range });
+                foreach (var arch in new ContentDT(r.memoryStream).archiv) Console.WriteLine("{0}: {1} records", arch.typArchive, arch.Rows.Count);
+                Console.WriteLine(Error(r));
+                break;
+            case "dt":
+            case "dt-lite":
+                r = driver.ExecuteOperation(args[1] == "dt" ? COMMAND.READ_DT_ALL : COMMAND.READ_DT_ALL_LITE);
+                var dt = new ContentDT(r.souborDT.fullNameDT);
+                Console.WriteLine("{0}: serial {1}, {2} blocks, archives {3}; {4}", r.souborDT.fullNameDT, dt.constParam?.VyrobniCisloPristroje,
+                    dt.Nodes.Count, string.Join(",", dt.archiv.Select(x => x.typArchive + "=" + x.Rows.Count)), Error(r));
+                break;
             case "write-time": driver.Write_Time(DateTime.Now); Console.WriteLine("time written: " + driver.Read_Time()); break;
-            case "modem-info": Console.WriteLine(driver.ExecuteOperation(COMMAND.READ_MODEM_INFO).ToString()); break;
+            case "modem-info":
+                r = driver.ExecuteOperation(COMMAND.READ_MODEM_INFO);
+                var m = r.dataObject as REGISTRACEGPRSDATA;
+                Console.WriteLine("modem info: serial {0}, router {1}; {2}", m?.VyrobniCisloPristroje, m == null ? "-" : Convert.ToHexString(m.GUIDRouterPELMELIO), Error(r));
+                break;
             default: Console.WriteLine(driver.ExecuteOperation(Enum.Parse<COMMAND>(args[1], true)).ToString()); break;
         }
         return 0;
     }
+
+    static string Error(structReadData r) => r.error == null ? "no error" : "error: " + r.error.Message;
 }

@@ -254,6 +254,9 @@ namespace Obvivo.Comms.Core.Communication
             {
                 return false;
             }
+            // End bytes behind the escape byte 0x03 are data (ElgasIIProtocol escapes 0x0D as 03 0D).
+            if (EndBytes.Length > 0 && usefulReadData.Count > EndBytes.Length && usefulReadData[usefulReadData.Count - EndBytes.Length - 1] == 0x03)
+                return false;
 
             var readDataIndex = usefulReadData.Count - 1;
 

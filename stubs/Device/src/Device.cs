@@ -52,6 +52,7 @@ namespace Obvivo.Comms.DeviceStandIn
             }
             konst.VyrobniCisloPristroje = serial;
             konst.VyrobniCisloDesky = serial + 100000;
+            if (o.Firmware != null || o.KonstFile == null) konst.VerzeSW = o.Firmware ?? "mELCOR2".PadRight(12) + "   ver.3.10";
             if (o.Oem != null) konst.oem = o.Oem.Value;
             if (o.Access != null) konst.PristupNaData = o.Access.Value;
             SetParams(o.ParamFile != null ? File.ReadAllBytes(o.ParamFile) : tree.CreateParametersToSave().ToArray());

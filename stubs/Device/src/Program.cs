@@ -19,7 +19,7 @@ namespace Obvivo.Comms.DeviceStandIn
         public class Options
         {
             public int Port, Udp;
-            public string SerialPath, Call, Record, KonstFile, ParamFile, ValuesFile, Password, ReadPassword;
+            public string SerialPath, Call, Record, KonstFile, ParamFile, ValuesFile, Password, ReadPassword, Firmware;
             public E.TYP SystemType = E.TYP.SYSTEMMELCOR2;
             public E.OEM_Version? Oem;
             public byte? Access;
@@ -43,6 +43,8 @@ namespace Obvivo.Comms.DeviceStandIn
   --params <file>         parameter image (60) instead of the one built
   --values <file>         live-values image (64) instead of a zero image of DelkaOkamzitychDat bytes
   --serial-number <n>     device serial number (default 12345678; the board number is n + 100000)
+  --firmware <text>       firmware text in the constants: a 12-character TypSW name, ""   ver."", the version
+                          (default ""mELCOR2        ver.3.10""; an empty name makes the driver take default constants)
   --oem <OEM_Version>     OEM in the constants (must equal the driver's progOEM)
   --access <byte>         access byte PristupNaData (bit 0: write password needed, bits 0+1: read password too)
   --password <p>          full (write) password, --read-password <p> the reading password
@@ -131,6 +133,7 @@ namespace Obvivo.Comms.DeviceStandIn
                     case "--params": o.ParamFile = Next(); break;
                     case "--values": o.ValuesFile = Next(); break;
                     case "--serial-number": o.Serial = uint.Parse(Next()); break;
+                    case "--firmware": o.Firmware = Next(); break;
                     case "--oem": o.Oem = Enum.Parse<E.OEM_Version>(Next(), true); break;
                     case "--access": o.Access = byte.Parse(Next()); break;
                     case "--password": o.Password = Next(); break;

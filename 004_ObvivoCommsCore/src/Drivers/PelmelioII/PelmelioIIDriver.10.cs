@@ -233,7 +233,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                             break;
                         case COMMAND.READ_ACTUAL_VALUES:
                             result.array = _getActualValues();
-                            result.souborDT.zapisBlok(PacketGroup.ReadActualValues64, result.memoryStream);
+                            result.souborDT.zapisBlok(PacketGroup.ReadActualValues64, result.array);
                             break;
                         case COMMAND.WRITE_VALUES:
                             // Input must be an object array holding the node, a boxed double and a
