@@ -46,18 +46,20 @@ class Program
             case "time-ex": Console.WriteLine(driver.Read_Time_Ex()); break;
             case "konst": var k = driver.Read_Const_Parameters(); Console.WriteLine("serial {0}, OEM {1}, firmware {2}", k.VyrobniCisloPristroje, k.oem, k.VerzeSW); break;
             case "params": var p = new ContentDT(driver.Read_ALL_Parameters()).treeStructure; Console.WriteLine("parameters: {0} devices, station '{1}'", p.ListOfZarizeni().Count, p.SystemData.NazevStanice); break;
-            case "values": var a = new ContentDT(driver.Read_ALL_ActualValues()).actual; Console.WriteLine("live values: {0} nodes, time {1}", a.Nodes.Count, a.ActualInformation); break;
+            case "values": var a = Parsed(driver.Read_ALL_ActualValues(), Enums.DT_Type.ActualValues).actual; Console.WriteLine("live values: {0} nodes, {1}", a.Nodes.Count, a.ActualInformation); break;
             case "archive-time":
             case "archive-record":
                 var range = new Cas_Od_Do { casOd = new DATETIMEFabric(DateTime.Now.AddHours(-5)), casDo = new DATETIMEFabric(DateTime.Now) };
-                r = driver.ExecuteOperation(COMMAND.READ_SOME, args[1] == "archive-time" ? SUB_COMMAND.ARCHIVDATOVY : SUB_COMMAND.ARCHIVNASTAVENI, new object[] { range });
-                foreach (var arch in new ContentDT(r.memoryStream).archiv) Console.WriteLine("{0}: {1} records", arch.typArchive, arch.Rows.Count);
+                // The archive layout comes from the parameters, so they are read too.
+                r = driver.ExecuteOperation(COMMAND.READ_SOME, SUB_COMMAND.PARAMETERS | (args[1] == "archive-time" ? SUB_COMMAND.ARCHIVDATOVY : SUB_COMMAND.ARCHIVNASTAVENI), new object[] { range });
+                foreach (var arch in Parsed(r.memoryStream, Enums.DT_Type.Archive).archiv) Console.WriteLine("{0}: {1} records", arch.typArchive, arch.Rows.Count);
                 Console.WriteLine(Error(r));
                 break;
             case "dt":
             case "dt-lite":
                 r = driver.ExecuteOperation(args[1] == "dt" ? COMMAND.READ_DT_ALL : COMMAND.READ_DT_ALL_LITE);
                 var dt = new ContentDT(r.souborDT.fullNameDT);
+                dt.Parse(Enums.DT_Type.Archive);
                 Console.WriteLine("{0}: serial {1}, {2} blocks, archives {3}; {4}", r.souborDT.fullNameDT, dt.constParam?.VyrobniCisloPristroje,
                     dt.Nodes.Count, string.Join(",", dt.archiv.Select(x => x.typArchive + "=" + x.Rows.Count)), Error(r));
                 break;
@@ -70,6 +72,13 @@ class Program
             default: Console.WriteLine(driver.ExecuteOperation(Enum.Parse<COMMAND>(args[1], true)).ToString()); break;
         }
         return 0;
+    }
+
+    static ContentDT Parsed(MemoryStream dt, Enums.DT_Type part)
+    {
+        var c = new ContentDT(dt);
+        c.Parse(part);
+        return c;
     }
 
     static string Error(structReadData r) => r.error == null ? "no error" : "error: " + r.error.Message;

@@ -63,7 +63,7 @@ namespace Obvivo.Comms.DeviceStandIn
             hwInfo.VyrobniCisloPristroje = partnerInfo.VyrobniCisloPristroje = serial;
             FullPassword = o.Password ?? "";
             ReadPassword = o.ReadPassword ?? "";
-            // Archives: hourly data, daily and monthly records up to the clock, one extremes record.
+            // Archives: hourly data, daily and monthly records up to the clock, one extremes record, one settings record.
             var now = Clock;
             now = now.Date.AddHours(now.Hour);
             var sd = tree?.SystemData;
@@ -72,6 +72,7 @@ namespace Obvivo.Comms.DeviceStandIn
             for (int i = 13; i >= 0; i--) AddRecord((byte)E.ARCHIVETYPE.ARCHIVDENNI, now.Date.AddDays(-i), (sd?.DelkaZaznamuArchivuDen ?? 20) + crc);
             for (int i = 2; i >= 0; i--) AddRecord((byte)E.ARCHIVETYPE.ARCHIVMESICNI, new DateTime(now.Year, now.Month, 1).AddMonths(-i), (sd?.DelkaZaznamuArchivuMesic ?? 20) + crc);
             AddRecord((byte)E.ARCHIVETYPE.ARCHIVEXTREMU, now, 22);
+            LogSetting(0x61);                                   // the parameter image was written once
         }
 
         /// <summary>Takes a new parameter image: its stored CRC goes to the constants (CRCPARAMETRU) and the 6C block.</summary>
@@ -98,10 +99,14 @@ namespace Obvivo.Comms.DeviceStandIn
             list.Add(new Record { No = no, Time = time, Bytes = ms.ToArray() });
         }
 
-        /// <summary>Settings archive (68/7C): u32 number, time, u16 record length; one record per write that changes the device.</summary>
+        /// <summary>
+        /// Settings archive (68/7C): u32 number, time, u16 record length, SETUPARCHIVE code (a password write, else a
+        /// non-metrological setting), u16 (here the group); one record per write that changes the device.
+        /// </summary>
         void LogSetting(byte group)
         {
-            AddRecord((byte)E.ARCHIVETYPE.ARCHIVNASTAVENI, Clock, 3, new byte[] { 13, 0, group });
+            var code = group == 0x6E ? E.SETUPARCHIVE.NAST_HESLO_ZAPIS : group == 0x6F ? E.SETUPARCHIVE.NAST_HESLO_CTENI : E.SETUPARCHIVE.NAST_NEMETROLOGICKE;
+            AddRecord((byte)E.ARCHIVETYPE.ARCHIVNASTAVENI, Clock, 5, new byte[] { 15, 0, (byte)code, group, 0 });
         }
 
         List<Record> Archive(byte type) => archives.TryGetValue(type, out var l) ? l : new List<Record>();
@@ -260,7 +265,9 @@ namespace Obvivo.Comms.DeviceStandIn
                 case 0x73: return groupPasswords;
                 case 0x74: groupPasswords = q; LogSetting(group); return new byte[0];
                 case 0x76: cryptKeys = q; return new byte[0];
-                case 0x70: return new SCADA().Serialize().ToArray();
+                case 0x70:                                              // long head: item echoed, no items, finished
+                    new SCADA_head { Item = q.Length >= 2 ? BitConverter.ToUInt16(q, 0) : (ushort)0, Finish = 1 }.Serialize(ms, false);
+                    return ms.ToArray();
                 case 0x72:                                              // special command: echo (2 bytes at least)
                     return q.Length >= 2 ? q : new byte[] { q.FirstOrDefault(), 0 };
                 case 0x78: return new byte[0];
@@ -334,14 +341,14 @@ namespace Obvivo.Comms.DeviceStandIn
             return ms.ToArray();
         }
 
-        /// <summary>68 / 7C: type, first number, u16 count -> prefix (type + count) and the records.</summary>
+        /// <summary>68 / 7C: type, first number, u16 count -> prefix (type + the first number echoed) and the records.</summary>
         byte[] ArchiveByNumber(bool wide, byte[] q)
         {
             if (q.Length < (wide ? 7 : 5)) return new byte[] { 0x10 };
             uint first = wide ? BitConverter.ToUInt32(q, 1) : BitConverter.ToUInt16(q, 1);
             int count = BitConverter.ToUInt16(q, wide ? 5 : 3);
             bool widePrefix = wide || q[0] == (byte)E.ARCHIVETYPE.ARCHIVVYJIMKA || q[0] == (byte)E.ARCHIVETYPE.ARCHIVKOMUNIKACE;
-            return Records(q[0], widePrefix, Archive(q[0]).Where(r => r.No >= first).Take(count));
+            return Records(q[0], widePrefix, Archive(q[0]).Where(r => r.No >= first).Take(count), first);
         }
 
         /// <summary>91 / 7D: type, u16 count, last time read -> prefix and the records after that time.</summary>
@@ -352,13 +359,14 @@ namespace Obvivo.Comms.DeviceStandIn
             return Records(q[0], wide, Archive(q[0]).Where(r => r.Time > after).Take(BitConverter.ToUInt16(q, 1)));
         }
 
-        static byte[] Records(byte type, bool widePrefix, IEnumerable<Record> records)
+        static byte[] Records(byte type, bool widePrefix, IEnumerable<Record> records, uint? first = null)
         {
             var list = records.ToList();
             var ms = new MemoryStream();
             var w = new BinaryWriter(ms);
             w.Write(type);
-            if (widePrefix) w.Write((uint)list.Count); else w.Write((ushort)list.Count);
+            uint v = first ?? (uint)list.Count;
+            if (widePrefix) w.Write(v); else w.Write((ushort)v);
             foreach (var r in list) w.Write(r.Bytes);
             return ms.ToArray();
         }

@@ -43,12 +43,13 @@ namespace Obvivo.Comms.DeviceStandIn
             return e.ToArray();
         }
 
+        /// <summary>Undoes Escape; the last byte is the end byte, so an 03 (a last CRC byte) before it stays.</summary>
         public static byte[] Unescape(byte[] raw)
         {
             var d = new List<byte>();
             for (int i = 0; i < raw.Length; i++)
             {
-                if (raw[i] == 0x03 && i + 1 < raw.Length && Reserved.Contains(raw[i + 1])) i++;
+                if (raw[i] == 0x03 && i + 2 < raw.Length && Reserved.Contains(raw[i + 1])) i++;
                 d.Add(raw[i]);
             }
             return d.ToArray();
@@ -80,7 +81,7 @@ namespace Obvivo.Comms.DeviceStandIn
             return new Frame { Dir = dir, Group = Group, Dst = Src, DstPort = SrcPort, Src = Dst, SrcPort = DstPort, Payload = payload };
         }
 
-        /// <summary>Reads one frame from a stream: skips to 02, stops at the first 0D not preceded by 03. Null at end of stream.</summary>
+        /// <summary>Reads one frame from a stream: skips to 02, stops at the first 0D not preceded by 03 (or ending a whole frame). Null at end of stream.</summary>
         public static byte[] Read(Stream s, List<byte> pending = null)
         {
             var buf = new List<byte>();
@@ -94,10 +95,17 @@ namespace Obvivo.Comms.DeviceStandIn
                     continue;
                 }
                 buf.Add((byte)b);
-                if (b == 0x0D && buf[buf.Count - 2] != 0x03)
+                if (b == 0x0D && (buf[buf.Count - 2] != 0x03 || Whole(buf)))
                     return buf.ToArray();
             }
             return null;
+        }
+
+        /// <summary>03 0D ends the frame too when the 03 completes a right CRC (a last CRC byte 03 is not escaped).</summary>
+        static bool Whole(List<byte> buf)
+        {
+            var d = Unescape(buf.Take(buf.Count - 1).ToArray());
+            return d.Length >= 15 && new PelmelioIIProtocolCrcVerifier().CreateCrc(d, 1, d.Length - 3).SequenceEqual(d.Skip(d.Length - 3));
         }
 
         // ---- AES wrap (PelmelioEncryption.Kryptuj / DekryptujData) ----
