@@ -62,6 +62,14 @@ namespace Obvivo.Comms.Tests.Device
             return driver;
         }
 
+        /// <summary>A driver over a channel the caller built: DeviceDriverFactory.Create(device, channel, logger), the device from Settings().</summary>
+        public IDeviceDriver DriverOver(ICommunicationChannel channel)
+        {
+            var driver = new DeviceDriverFactory().Create(new DriverBase().CreatePelmelioIIDevice(Settings()), channel, null);
+            driver.OnUserRequest += (sender, e) => PARAM.EventReturn.StillYes;
+            return driver;
+        }
+
         public void Dispose()
         {
             try { process.Kill(); } catch (InvalidOperationException) { }

@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Obvivo.Comms.Core;
+using Obvivo.Comms.Core.Communication;
+using Obvivo.Comms.Driver;
+using Obvivo.Comms.Tests.Device;
+using Xunit;
+
+namespace Obvivo.Comms.Tests.Channels
+{
+    /// <summary>005: the channels DriverBase.Create(settings) builds from typeChannel.</summary>
+    public class DriverChannelTests
+    {
+        internal static void AssertClock(DateTime time) => Assert.InRange((time - DateTime.Now).Duration().TotalSeconds, 0, 5);
+
+        [Theory]
+        [InlineData("tcpip")]
+        [InlineData("UdpIp")]
+        public void ReadTime_OverTheNetChannels(string typeChannel)
+        {
+            int udp = StandIn.FreePort();
+            using var device = new StandIn("--udp", udp.ToString());
+            var settings = device.Settings();
+            settings["typeChannel"] = typeChannel;
+            if (typeChannel == "UdpIp") settings["ip"] = "127.0.0.1:" + udp;
+            AssertClock(device.Driver(settings).Read_Time());
+        }
+
+        [SerialFact]
+        public void ReadTime_OverSerial()
+        {
+            using var pty = new PtyPair();
+            using var device = new StandIn("--serial", pty.B);
+            var settings = device.Settings();
+            settings["typeChannel"] = CommunicationInterfaceType.Serial;
+            settings["com"] = pty.A;
+            settings["baud"] = 9600;
+            AssertClock(device.Driver(settings).Read_Time());
+        }
+
+        /// <summary>A log recorded by the stand-in, replayed from a file ("ICP") or from lines (FileSmart).</summary>
+        [Theory]
+        [InlineData("ICP")]
+        [InlineData("FileSmart")]
+        public void ReplayedLog_GivesTheRecordedClock(string typeChannel)
+        {
+            string log = Path.GetTempFileName();
+            try
+            {
+                using var device = new StandIn("--record", log);
+                var settings = device.Settings();
+                var live = device.Driver(settings).Read_Time();
+                AssertClock(live);
+                settings["typeChannel"] = typeChannel;
+                settings["fileName"] = log;
+                settings["dataLogPositions"] = File.ReadAllLines(log);
+                Assert.Equal(live, device.Driver(settings).Read_Time());
+            }
+            finally { File.Delete(log); }
+        }
+
+        [Theory]
+        [InlineData("Stream", typeof(Exception))]                   // a name DriverBase has no case for
+        [InlineData("IcpConData", typeof(NotSupportedException))]   // DriverBase's case, no factory case
+        public void UnknownChannel_IsRefused(string typeChannel, Type error)
+        {
+            var settings = new Dictionary<string, object> { ["typeChannel"] = typeChannel, ["timeout"] = 1000 };
+            var ex = Assert.Throws(error, () => new DriverBase().Create(settings));
+            Assert.Contains(typeChannel, ex.Message);
+        }
+
+        [Theory]
+        [InlineData("ip", typeof(NackException))]                  // no address: the connect fails
+        [InlineData("timeout", typeof(NullReferenceException))]    // unboxed as int
+        public void MissingSetting_IsRefused(string key, Type error)
+        {
+            var settings = new Dictionary<string, object> { ["typeChannel"] = "TcpIp", ["ip"] = "127.0.0.1:1", ["timeout"] = 1000 };
+            settings.Remove(key);
+            Assert.Throws(error, () => new DriverBase().Create(settings));
+        }
+    }
+}
