@@ -184,8 +184,9 @@ namespace Obvivo.Comms.Core.Protocols
 
             for (var index = 0; index < data.Length; ++index)
             {
-                // The bounds check stops a trailing 0x03 from reading past the end of the array.
-                if (index + 1 < data.Length && data[index].Equals(MASK_TWO_BYTES[0]) && data[index + 1].Equals(MASK_TWO_BYTES[1]))
+                // The bounds check stops a trailing 0x03 from reading past the end of the array;
+                // 0x03 before the final end byte 0x0D is the last CRC byte, not an escape.
+                if (index + 2 < data.Length && data[index].Equals(MASK_TWO_BYTES[0]) && data[index + 1].Equals(MASK_TWO_BYTES[1]))
                 {
                     preparedData.Add(0x0D);
                     index++; // substract additional byte which represent 0x0D

@@ -48,7 +48,7 @@ namespace Obvivo.Comms.DeviceStandIn
             var d = new List<byte>();
             for (int i = 0; i < raw.Length; i++)
             {
-                if (raw[i] == 0x03 && i + 1 < raw.Length && Reserved.Contains(raw[i + 1])) i++;
+                if (raw[i] == 0x03 && i + 2 < raw.Length && Reserved.Contains(raw[i + 1])) i++;   // 03 before the end byte: the last CRC byte
                 d.Add(raw[i]);
             }
             return d.ToArray();
@@ -94,10 +94,17 @@ namespace Obvivo.Comms.DeviceStandIn
                     continue;
                 }
                 buf.Add((byte)b);
-                if (b == 0x0D && buf[buf.Count - 2] != 0x03)
+                if (b == 0x0D && (buf[buf.Count - 2] != 0x03 || EndsAt(buf)))
                     return buf.ToArray();
             }
             return null;
+        }
+
+        /// <summary>03 0D is an escaped 0D unless the length field (15 + payload, unescaped) puts the end byte here.</summary>
+        static bool EndsAt(List<byte> buf)
+        {
+            var d = Unescape(buf.Take(buf.Count - 1).ToArray());
+            return d.Length >= 6 && d.Length == BitConverter.ToUInt16(d, 4);
         }
 
         // ---- AES wrap (PelmelioEncryption.Kryptuj / DekryptujData) ----
