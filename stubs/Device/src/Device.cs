@@ -47,6 +47,7 @@ namespace Obvivo.Comms.DeviceStandIn
             if (o.ParamFile == null)
             {
                 tree = new TreeStructure(o.SystemType, 0);
+                if (o.Counter) tree.Add(E.TYP.CITAC, 0, tree.SystemData);
                 if (konst != null) tree.ConstParam = konst;
                 konst = tree.ConstParam;
             }

@@ -27,7 +27,7 @@ namespace Obvivo.Comms.DeviceStandIn
             public ushort? Sub;
             public byte[] Key;
             public int KeyId;
-            public bool Modem, NoSecurityBlock, Loader;
+            public bool Modem, NoSecurityBlock, Loader, Counter;
             public Dictionary<byte, byte> Nack = new Dictionary<byte, byte>();
             public HashSet<byte> BadCrc = new HashSet<byte>(), WrongGroup = new HashSet<byte>(), Silent = new HashSet<byte>();
         }
@@ -39,6 +39,7 @@ namespace Obvivo.Comms.DeviceStandIn
   --call <host:port>      call in: connect there, send an 87 frame with the modem info, then answer on that link
   --modem                 answer ""OK\r\n"" to ""AT...\r"" text
   --type <TYP>            system type of the parameter image built with TreeStructure (default SYSTEMMELCOR2)
+  --counter               the built parameter image holds a counter (CITAC 0) besides the modem
   --konst <file>          constant-parameter image (66) instead of the one built
   --params <file>         parameter image (60) instead of the one built
   --values <file>         live-values image (64) instead of a zero image of DelkaOkamzitychDat bytes
@@ -127,6 +128,7 @@ namespace Obvivo.Comms.DeviceStandIn
                     case "--record": o.Record = Next(); break;
                     case "--modem": o.Modem = true; break;
                     case "--type": o.SystemType = Enum.Parse<E.TYP>(Next(), true); break;
+                    case "--counter": o.Counter = true; break;
                     case "--konst": o.KonstFile = Next(); break;
                     case "--params": o.ParamFile = Next(); break;
                     case "--values": o.ValuesFile = Next(); break;

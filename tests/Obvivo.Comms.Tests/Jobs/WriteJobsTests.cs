@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using Obvivo.Comms.Core;
+using Obvivo.Comms.Core.Communication;
+using Obvivo.Comms.Core.DataFabric;
+using Obvivo.Comms.Core.Drivers;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
+using Obvivo.Comms.Tests.Device;
+using Xunit;
+
+namespace Obvivo.Comms.Tests.Jobs
+{
+    /// <summary>Write jobs and device commands against the device stand-in; errors raised (raiseException) so a refusal shows.</summary>
+    public class WriteJobsTests
+    {
+        static IDeviceDriver Driver(StandIn device, string password = null)
+        {
+            var settings = device.Settings();
+            settings["raiseException"] = true;
+            if (password != null) settings["password"] = password;
+            return device.Driver(settings);
+        }
+
+        static void Near(DateTime expected, DateTime actual) => Assert.InRange((actual - expected).Duration().TotalSeconds, 0, 5);
+
+        [Fact]
+        public void WriteTime_AndSynchroniseTime_SetTheDeviceClock()
+        {
+            using var device = new StandIn();
+            var driver = Driver(device);
+            var t = new DateTime(2024, 3, 4, 5, 6, 7);
+            driver.Write_Time(t);
+            Near(t, driver.Read_Time());
+            var sync = new SYNCHRONIZACECASU { Bit_SynchronizovatCas = true, Cas = new DATETIMEFabric(t.AddYears(-1)) };
+            driver.ExecuteOperation(COMMAND.SYNCHRON_TIME, SUB_COMMAND.NONE, new object[] { sync });
+            Near(t.AddYears(-1), driver.Read_Time());
+        }
+
+        [Fact]
+        public void DeviceCommands_RunAndReadStatusAndInfo()
+        {
+            using var device = new StandIn();
+            var driver = Driver(device);
+            driver.Reset_Device();
+            driver.Execute_Command(COMMAND.RESET_ARCHIVES_ALL, SUB_COMMAND.NONE);
+            driver.Execute_Command(COMMAND.HARD_RESET, SUB_COMMAND.NONE);
+            Assert.NotNull(driver.ExecuteOperation(COMMAND.READ_STATUS).dataObject);
+            Assert.Equal(12345678u, ((VyrobniInformaceFabric)driver.ExecuteOperation(COMMAND.READ_HW_INFO).dataObject).VyrobniCisloPristroje);
+            Assert.Equal(12345678u, ((VyrobniInformaceFabric)driver.ExecuteOperation(COMMAND.READ_PARTNER_INFO).dataObject).VyrobniCisloPristroje);
+        }
+
+        [Fact]
+        public void WriteReadingPassword_ThenRead6DShowsIt()
+        {
+            using var device = new StandIn();
+            var driver = Driver(device);
+            driver.WriteReadingPassword(new Password_ID("rd1234", 0));
+            Assert.Equal("rd1234", ((Password_ID)driver.ExecuteOperation(COMMAND.READ_PASSWORD_6D).dataObject).Password);
+        }
+
+        [Fact]
+        public void WriteRefusedByTheDevice_RaisesItsNack()
+        {
+            using var device = new StandIn("--nack", "69=02");
+            var ex = Assert.Throws<NackException>(() => Driver(device).Write_Time(DateTime.Now));
+            Assert.NotEqual(Enums.TYPEERRORCOMMUNICATION.NONE, ex.Code);
+        }
+
+        [Fact]
+        public void WriteWithoutTheDevicePassword_IsRefused_AndWithItPasses()
+        {
+            using var device = new StandIn("--access", "1", "--password", "secret");
+            var t = new DateTime(2024, 3, 4, 5, 6, 7);
+            Assert.Throws<NackException>(() => Driver(device).Write_Time(t));
+            var driver = Driver(device, "secret");
+            driver.Write_Time(t);
+            Near(t, driver.Read_Time());
+        }
+    }
+}
