@@ -59,6 +59,28 @@ namespace Obvivo.Comms.Tests.Jobs
         }
 
         [Fact]
+        public void EncryptedLink_GoesOutAs85_AndReads87Answers()
+        {
+            var record = System.IO.Path.GetTempFileName();
+            try
+            {
+                using var device = new StandIn("--key", "00112233445566778899AABBCCDDEEFF", "--record", record);
+                var settings = device.Settings();
+                settings["raiseException"] = true;
+                settings["Kryptuj"] = true;
+                settings["KEY"] = Convert.FromHexString("00112233445566778899AABBCCDDEEFF");
+                var driver = device.Driver(settings);
+                var t = new DateTime(2024, 3, 4, 5, 6, 7);
+                driver.Write_Time(t);
+                Near(t, driver.Read_Time());
+                var frames = System.IO.File.ReadAllText(record);
+                Assert.Contains("02FE8569", frames);
+                Assert.Contains("02FE8769", frames);
+            }
+            finally { System.IO.File.Delete(record); }
+        }
+
+        [Fact]
         public void WriteRefusedByTheDevice_RaisesItsNack()
         {
             using var device = new StandIn("--nack", "69=02");
