@@ -1,7 +1,7 @@
 // Example: create the driver as a caller does and run the operation named on the command line.
 //   dotnet run --project example -- <port> <operation> [progOEM] [password]
 // Operations: connect, time, time-ex, konst, params, values, dt, dt-lite, modem-info, write-time,
-// or any COMMAND name (run through ExecuteOperation).
+// sync-time, reset-device, reading-password <p>, fw <file>, or any COMMAND name (run through ExecuteOperation).
 using System;
 using System.Collections.Generic;
 using Obvivo.Comms.Core;
@@ -41,6 +41,12 @@ class Program
             case "dt": driver.Read_Dt_All(); Console.WriteLine("data file read"); break;
             case "dt-lite": driver.Read_Dt_All_Lite(); Console.WriteLine("data file read"); break;
             case "write-time": driver.Write_Time(DateTime.Now); Console.WriteLine("time written: " + driver.Read_Time()); break;
+            case "sync-time":
+                driver.ExecuteOperation(COMMAND.SYNCHRON_TIME, SUB_COMMAND.NONE, new object[] { new SYNCHRONIZACECASU { Bit_SynchronizovatCas = true, Cas = new DATETIMEFabric(DateTime.Now) } });
+                Console.WriteLine("time synchronised: " + driver.Read_Time()); break;
+            case "reset-device": driver.Reset_Device(); Console.WriteLine("device reset"); break;
+            case "reading-password": driver.WriteReadingPassword(new Password_ID(args[4], 0)); Console.WriteLine("read back: " + driver.ExecuteOperation(COMMAND.READ_PASSWORD_6D).dataObject); break;
+            case "fw": var fw = driver.Download_FW(args[4]); Console.WriteLine("firmware: " + (fw.error?.Message ?? "downloaded")); break;
             case "modem-info": Console.WriteLine(driver.ExecuteOperation(COMMAND.READ_MODEM_INFO).ToString()); break;
             default: Console.WriteLine(driver.ExecuteOperation(Enum.Parse<COMMAND>(args[1], true)).ToString()); break;
         }
