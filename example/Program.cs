@@ -1,7 +1,7 @@
 // Example: create the driver as a caller does and run the operation named on the command line.
 //   dotnet run --project example -- <port> <operation> [progOEM] [password]
 // Operations: connect, restart, break, time, time-ex, konst, params, values, archive-time, archive-record, dt, dt-lite,
-// modem-info, write-time, or any COMMAND name (run through ExecuteOperation).
+// modem-info, write-time, sync-time, reset-device, reading-password <p>, fw <file>, or any COMMAND name (run through ExecuteOperation).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -64,6 +64,12 @@ class Program
                     dt.Nodes.Count, string.Join(",", dt.archiv.Select(x => x.typArchive + "=" + x.Rows.Count)), Error(r));
                 break;
             case "write-time": driver.Write_Time(DateTime.Now); Console.WriteLine("time written: " + driver.Read_Time()); break;
+            case "sync-time":
+                driver.ExecuteOperation(COMMAND.SYNCHRON_TIME, SUB_COMMAND.NONE, new object[] { new SYNCHRONIZACECASU { Bit_SynchronizovatCas = true, Cas = new DATETIMEFabric(DateTime.Now) } });
+                Console.WriteLine("time synchronised: " + driver.Read_Time()); break;
+            case "reset-device": driver.Reset_Device(); Console.WriteLine("device reset"); break;
+            case "reading-password": driver.WriteReadingPassword(new Password_ID(args[4], 0)); Console.WriteLine("read back: " + driver.ExecuteOperation(COMMAND.READ_PASSWORD_6D).dataObject); break;
+            case "fw": var fw = driver.Download_FW(args[4]); Console.WriteLine("firmware: " + (fw.error?.Message ?? "downloaded")); break;
             case "modem-info":
                 r = driver.ExecuteOperation(COMMAND.READ_MODEM_INFO);
                 var m = r.dataObject as REGISTRACEGPRSDATA;
