@@ -10,7 +10,7 @@ namespace Obvivo.Comms.Core.DataFabric {
 /// PARAMetry v MyELCOM
 /// </summary>
 public partial class PARAM {
-    public static List<IdUserReq> ListIdUserReq;
+    public static List<IdUserReq> ListIdUserReq = new List<IdUserReq>();
 
     #region Archiv
 

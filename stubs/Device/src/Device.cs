@@ -44,13 +44,10 @@ namespace Obvivo.Comms.DeviceStandIn
         {
             Address = address;
             konst = o.KonstFile != null ? new SYSTEMDATAKONST(File.ReadAllBytes(o.KonstFile)) : null;
-            if (o.ParamFile == null)
-            {
-                tree = new TreeStructure(o.SystemType, 0);
-                if (o.Counter) tree.Add(E.TYP.CITAC, 0, tree.SystemData);
-                if (konst != null) tree.ConstParam = konst;
-                konst = tree.ConstParam;
-            }
+            tree = new TreeStructure(o.SystemType, 0);                // replaced by the --params image when it parses
+            if (o.Counter && o.ParamFile == null) tree.Add(E.TYP.CITAC, 0, tree.SystemData);
+            if (konst != null) tree.ConstParam = konst;
+            konst = tree.ConstParam;
             konst.VyrobniCisloPristroje = serial;
             konst.VyrobniCisloDesky = serial + 100000;
             if (o.Firmware != null || o.KonstFile == null) konst.VerzeSW = o.Firmware ?? "mELCOR2".PadRight(12) + "   ver.3.10";
@@ -92,6 +89,7 @@ namespace Obvivo.Comms.DeviceStandIn
             if (!archives.TryGetValue(type, out var list)) archives[type] = list = new List<Record>();
             var ms = new MemoryStream();
             uint no = list.Count == 0 ? 0 : list[list.Count - 1].No + 1;
+            time = time.AddTicks(-(time.Ticks % TimeSpan.TicksPerSecond));   // the device keeps whole seconds
             ms.Write(BitConverter.GetBytes(no), 0, 4);
             new DATETIMEFabric(time).Serialize(ms);
             var b = new byte[Math.Max(bodyLen, 0)];

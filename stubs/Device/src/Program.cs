@@ -29,7 +29,7 @@ namespace Obvivo.Comms.DeviceStandIn
             public int KeyId;
             public bool Modem, NoSecurityBlock, Loader, Counter;
             public Dictionary<byte, byte> Nack = new Dictionary<byte, byte>();
-            public HashSet<byte> BadCrc = new HashSet<byte>(), WrongGroup = new HashSet<byte>(), Silent = new HashSet<byte>();
+            public HashSet<byte> BadCrc = new HashSet<byte>(), WrongGroup = new HashSet<byte>(), Silent = new HashSet<byte>(), WrongPage = new HashSet<byte>();
         }
 
         const string Usage =
@@ -55,6 +55,7 @@ namespace Obvivo.Comms.DeviceStandIn
   --sub <address>         hold a second device at this address behind this one (tunnel, group 8E)
   --nack <GG[=CC]>        answer group GG (hex) with the 1-byte device error code CC (hex, default 01)
   --bad-crc <GG>, --wrong-group <GG>, --silent <GG>   answer group GG with a wrong CRC / another group / not at all
+  --wrong-page <GG>       answer the paged group GG (60, 66) echoing another offset than the one asked
   --record <file>         write every frame (request and answer) as bare hex, one per line (a replay file)";
 
         static Options options;
@@ -152,6 +153,7 @@ namespace Obvivo.Comms.DeviceStandIn
                     case "--bad-crc": o.BadCrc.Add(Hex(Next())); break;
                     case "--wrong-group": o.WrongGroup.Add(Hex(Next())); break;
                     case "--silent": o.Silent.Add(Hex(Next())); break;
+                    case "--wrong-page": o.WrongPage.Add(Hex(Next())); break;
                     default: throw new ArgumentException("unknown argument " + a[i]);
                 }
             }
@@ -201,6 +203,7 @@ namespace Obvivo.Comms.DeviceStandIn
                 Console.Error.WriteLine("group {0:X2}: {1}", f.Group, ex.Message);
                 answer = new byte[] { 0x10 };
             }
+            if (options.WrongPage.Contains(f.Group) && answer.Length > 6) answer[0] ^= 0x01;
             bool encrypt = crypt && options.Key != null && f.Group != 0x6C;
             var reply = f.Reply(encrypt ? (byte)0x87 : (byte)0x86, encrypt ? Frame.Wrap(answer, options.KeyId, options.Key, cbc) : answer);
             if (options.WrongGroup.Contains(f.Group)) reply.Group ^= 0x01;
