@@ -148,9 +148,9 @@ namespace Obvivo.Comms.Core.Protocols
         private byte[] RetrieveElgasProtocolReservedBytes(byte[] packetData)
         {
             byte[] result = new byte[0];
-            // Bytes 1 to 4 are compared with "IDZDL", so a packet shorter than 5 bytes takes the
-            // native branch.
-            if ("IDZDL" == System.Text.Encoding.ASCII.GetString(packetData.Skip(1).Take(4).ToArray<byte>()))
+            // Bytes 1 to 4 are compared with "IDZD" (a reply carries 4 prefix bytes before FE), so a
+            // packet shorter than 5 bytes takes the native branch.
+            if ("IDZD" == System.Text.Encoding.ASCII.GetString(packetData.Skip(1).Take(4).ToArray<byte>()))
             {
                 int length = packetData.Length - 4;
                 result = new byte[length];

@@ -26,6 +26,7 @@ namespace Obvivo.Comms.DeviceStandIn
             public uint Serial = 12345678;
             public ushort? Sub;
             public byte[] Key;
+            public E.PROTOCOLS Protocol = E.PROTOCOLS.PELMELIO;
             public int KeyId;
             public bool Modem, NoSecurityBlock, Loader;
             public Dictionary<byte, byte> Nack = new Dictionary<byte, byte>();
@@ -52,10 +53,12 @@ namespace Obvivo.Comms.DeviceStandIn
   --sub <address>         hold a second device at this address behind this one (tunnel, group 8E)
   --nack <GG[=CC]>        answer group GG (hex) with the 1-byte device error code CC (hex, default 01)
   --bad-crc <GG>, --wrong-group <GG>, --silent <GG>   answer group GG with a wrong CRC / another group / not at all
+  --protocol <PROTOCOLS>  frame the link as MODBUS, MODBUS_IGD, MODBUS_TCP, M900, GAZ_MODEM, DSFG, CTR or DLMS (default PELMELIO)
   --record <file>         write every frame (request and answer) as bare hex, one per line (a replay file)";
 
         static Options options;
         static Device device;
+        static Wire wire;
         static readonly object recordLock = new object();
 
         static int Main(string[] args)
@@ -70,6 +73,7 @@ namespace Obvivo.Comms.DeviceStandIn
             {
                 SecurityBlock = !options.NoSecurityBlock, Loader = options.Loader, Nack = options.Nack,
             };
+            if (options.Protocol != E.PROTOCOLS.PELMELIO) wire = new Wire(options.Protocol, options.Serial);
             if (options.Sub != null)
                 device.Sub = new Device(options, options.Serial + 1, options.Sub.Value) { SecurityBlock = !options.NoSecurityBlock };
             if (options.Port > 0)
@@ -126,6 +130,7 @@ namespace Obvivo.Comms.DeviceStandIn
                     case "--call": o.Call = Next(); break;
                     case "--record": o.Record = Next(); break;
                     case "--modem": o.Modem = true; break;
+                    case "--protocol": o.Protocol = Enum.Parse<E.PROTOCOLS>(Next(), true); break;
                     case "--type": o.SystemType = Enum.Parse<E.TYP>(Next(), true); break;
                     case "--konst": o.KonstFile = Next(); break;
                     case "--params": o.ParamFile = Next(); break;
@@ -163,7 +168,7 @@ namespace Obvivo.Comms.DeviceStandIn
                 {
                     var text = new List<byte>();
                     byte[] raw;
-                    while ((raw = Frame.Read(s, text)) != null)
+                    while ((raw = wire != null ? wire.Read(s) : Frame.Read(s, text)) != null)
                     {
                         if (raw.Length == 0)
                         {
@@ -184,7 +189,8 @@ namespace Obvivo.Comms.DeviceStandIn
         static byte[] Process(byte[] raw)
         {
             Log(raw);
-            var f = Frame.Parse(raw);
+            var f = wire != null ? wire.Parse(raw) : Frame.Parse(raw);
+            if (f == null && wire != null) return wire.Other(raw);
             if (f == null || (f.Dir != 0x84 && f.Dir != 0x85) || options.Silent.Contains(f.Group))
                 return null;
             bool crypt = f.Dir == 0x85, cbc = device.SecurityBlock && !device.Loader;
@@ -199,7 +205,7 @@ namespace Obvivo.Comms.DeviceStandIn
             bool encrypt = crypt && options.Key != null && f.Group != 0x6C;
             var reply = f.Reply(encrypt ? (byte)0x87 : (byte)0x86, encrypt ? Frame.Wrap(answer, options.KeyId, options.Key, cbc) : answer);
             if (options.WrongGroup.Contains(f.Group)) reply.Group ^= 0x01;
-            var packed = reply.Pack();
+            var packed = wire != null ? wire.Pack(raw, f, reply.Payload) : reply.Pack();
             if (options.BadCrc.Contains(f.Group))
             {
                 var d = Frame.Unescape(packed);
