@@ -130,7 +130,10 @@ namespace Obvivo.Comms.DeviceStandIn
                     case "--call": o.Call = Next(); break;
                     case "--record": o.Record = Next(); break;
                     case "--modem": o.Modem = true; break;
-                    case "--protocol": o.Protocol = Enum.Parse<E.PROTOCOLS>(Next(), true); break;
+                    case "--protocol":
+                        o.Protocol = Enum.Parse<E.PROTOCOLS>(Next(), true);
+                        if (!Wire.Framings.Contains(o.Protocol)) throw new ArgumentException("no framing for protocol " + o.Protocol);
+                        break;
                     case "--type": o.SystemType = Enum.Parse<E.TYP>(Next(), true); break;
                     case "--konst": o.KonstFile = Next(); break;
                     case "--params": o.ParamFile = Next(); break;

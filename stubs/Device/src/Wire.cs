@@ -14,6 +14,8 @@ namespace Obvivo.Comms.DeviceStandIn
 {
     class Wire
     {
+        public static readonly E.PROTOCOLS[] Framings = { E.PROTOCOLS.PELMELIO, E.PROTOCOLS.MODBUS, E.PROTOCOLS.MODBUS_IGD, E.PROTOCOLS.MODBUS_TCP,
+            E.PROTOCOLS.M900, E.PROTOCOLS.GAZ_MODEM, E.PROTOCOLS.DSFG, E.PROTOCOLS.CTR, E.PROTOCOLS.DLMS };
         readonly E.PROTOCOLS p;
         readonly uint serial;
 
@@ -61,7 +63,7 @@ namespace Obvivo.Comms.DeviceStandIn
                         return (h = Join(h, Take(s, 5))) == null ? null : Join(h, Take(s, BitConverter.ToUInt16(h, 9) - 5));
                     for (int b; Array.IndexOf(h, (byte)0x03) < 0 && (b = s.ReadByte()) >= 0;) h = Join(h, new[] { (byte)b });
                     return Array.IndexOf(h, (byte)0x03) < 0 ? null : h.Take(Array.IndexOf(h, (byte)0x03) + 1).ToArray();
-                default: throw new ArgumentException("no framing for protocol " + p);
+                default: return null;
             }
         }
 
