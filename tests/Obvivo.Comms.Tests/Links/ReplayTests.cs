@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.Drivers;
 using Obvivo.Comms.Driver;
 using Obvivo.Comms.Tests.Device;
@@ -9,50 +7,37 @@ using Xunit;
 
 namespace Obvivo.Comms.Tests.Links
 {
-    /// <summary>The clock and constants read from the stand-in and recorded (--record), then replayed without it.</summary>
+    /// <summary>
+    /// The constants read (6C, then the 66 pages) recorded from the stand-in (--record), then replayed without it.
+    /// The clock alone is replayed in Channels/ (DriverChannelTests, WinChannelTests).
+    /// </summary>
     public class ReplayTests
     {
-        static DateTime Record(StandIn device)
-        {
-            var live = device.Driver();
-            var time = live.Read_Time();
-            live.Read_Const_Parameters();
-            return time;
-        }
-
-        static void AssertReplays(IDeviceDriver replay, DateTime time)
-        {
-            Assert.Equal(time, replay.Read_Time());
-            Assert.Equal(777u, replay.Read_Const_Parameters().VyrobniCisloPristroje);
-        }
-
         [Theory]
         [InlineData("ICP")]
-        [InlineData(CommunicationInterfaceType.FileSmart)]
-        public void DriverBaseFileChannels_ReplayTimeAndConstants(object typeChannel)
+        [InlineData("FileSmart")]
+        public void ReadConstParameters_FromDriverBaseFileChannels(string typeChannel)
         {
             var file = Path.GetTempFileName();
             using var device = new StandIn("--record", file, "--serial-number", "777");
-            var time = Record(device);
+            device.Driver().Read_Const_Parameters();
             var settings = device.Settings();
             settings["typeChannel"] = typeChannel;
             settings["fileName"] = file;
             settings["dataLogPositions"] = File.ReadAllLines(file);
-            AssertReplays(device.Driver(settings), time);
+            Assert.Equal(777u, device.Driver(settings).Read_Const_Parameters().VyrobniCisloPristroje);
             File.Delete(file);
         }
 
         [Fact]
-        public void WinLogFileChannel_ReplaysTimeAndConstants()
+        public void ReadConstParameters_FromTheWinLogFileChannel()
         {
             var file = Path.GetTempFileName();
             using var device = new StandIn("--record", file, "--serial-number", "777");
-            var time = Record(device);
-            var pelmelioIIDevice = new DriverBase().CreatePelmelioIIDevice(device.Settings());
-            var channel = new CommunicationChannelFactory().Create(
-                new FileChannelParams(new DeviceDriverFactory().CreateCommunicationProtocol(pelmelioIIDevice), file), null);
-            var replay = new DeviceDriverFactory().Create(pelmelioIIDevice, channel, null, (s, e) => Obvivo.Comms.Core.DataFabric.PARAM.EventReturn.StillYes);
-            AssertReplays(replay, time);
+            device.Driver().Read_Const_Parameters();
+            var protocol = new DeviceDriverFactory().CreateCommunicationProtocol(new DriverBase().CreatePelmelioIIDevice(device.Settings()));
+            var channel = new CommunicationChannelFactory().Create(new FileChannelParams(protocol, file), null);
+            Assert.Equal(777u, device.DriverOver(channel).Read_Const_Parameters().VyrobniCisloPristroje);
             File.Delete(file);
         }
     }
