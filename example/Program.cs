@@ -1,8 +1,9 @@
 // Example: create the driver as a caller does and run the operation named on the command line.
-//   dotnet run --project example -- <port> <operation> [progOEM] [password] [protocolType]
+//   dotnet run --project example -- <port> <operation> [progOEM] [password]
 // Operations: connect, time, time-ex, konst, params, values, dt, dt-lite, modem-info, write-time,
-// or any COMMAND name (run through ExecuteOperation). Links: modem (AT/OK, stand-in --modem), tunnel:<address> (the
-// constants of the sub-device, stand-in --sub <address>), callin (listen on <port>, stand-in --call 127.0.0.1:<port>).
+// sync-time, reset-device, reading-password <p>, fw <file>, or any COMMAND name (run through ExecuteOperation).
+// Links: modem (AT/OK, stand-in --modem), tunnel:<address> (the constants of the sub-device, stand-in --sub <address>),
+// callin (listen on <port>, stand-in --call 127.0.0.1:<port>). The environment variable PROTOCOL sets protocolType.
 using System;
 using System.Collections.Generic;
 using Obvivo.Comms.Core;
@@ -25,7 +26,7 @@ class Program
             ["typeChannel"] = CommunicationInterfaceType.TcpIp,
             ["ip"] = "127.0.0.1:" + args[0],
             ["timeout"] = 3000,
-            ["protocolType"] = args.Length > 4 ? Enum.Parse<Enums.PROTOCOLS>(args[4], true) : Enums.PROTOCOLS.PELMELIO,
+            ["protocolType"] = Enum.Parse<Enums.PROTOCOLS>(Environment.GetEnvironmentVariable("PROTOCOL") ?? "PELMELIO", true),
             ["progOEM"] = args.Length > 2 ? Enum.Parse<Enums.OEM_Version>(args[2], true) : default(Enums.OEM_Version),
             ["password"] = args.Length > 3 ? args[3] : string.Empty,
         };
@@ -57,6 +58,12 @@ class Program
                 ((PelmelioIIDriver)driver).AppendTunel(new PARAM.ELCOR2DATA { Protokol = Enums.PROTOCOLS.PELMELIO, Adresa1 = ushort.Parse(t.Substring(7)) });
                 Console.WriteLine("sub-device serial " + driver.Read_Const_Parameters().VyrobniCisloPristroje);
                 break;
+            case "sync-time":
+                driver.ExecuteOperation(COMMAND.SYNCHRON_TIME, SUB_COMMAND.NONE, new object[] { new SYNCHRONIZACECASU { Bit_SynchronizovatCas = true, Cas = new DATETIMEFabric(DateTime.Now) } });
+                Console.WriteLine("time synchronised: " + driver.Read_Time()); break;
+            case "reset-device": driver.Reset_Device(); Console.WriteLine("device reset"); break;
+            case "reading-password": driver.WriteReadingPassword(new Password_ID(args[4], 0)); Console.WriteLine("read back: " + driver.ExecuteOperation(COMMAND.READ_PASSWORD_6D).dataObject); break;
+            case "fw": var fw = driver.Download_FW(args[4]); Console.WriteLine("firmware: " + (fw.error?.Message ?? "downloaded")); break;
             case "modem-info": Console.WriteLine(driver.ExecuteOperation(COMMAND.READ_MODEM_INFO).ToString()); break;
             default: Console.WriteLine(driver.ExecuteOperation(Enum.Parse<COMMAND>(args[1], true)).ToString()); break;
         }
