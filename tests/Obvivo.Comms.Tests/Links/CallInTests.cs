@@ -9,6 +9,7 @@ namespace Obvivo.Comms.Tests.Links
 {
     public class CallInTests
     {
+        /// <summary>ReadDeviceCryOut cuts the frame at its first 0D byte: this needs Constants.GUIDRouterPelmelio without one.</summary>
         [Fact]
         public void AcceptedCallIn_ReadDeviceCryOut_GivesTheDevicesRegistration()
         {
