@@ -39,7 +39,6 @@ class Program
             Console.WriteLine("call-in: " + callIn.ReadDeviceCryOut());
             return 0;
         }
-        if (args[1] == "modem") settings["logFileName"] = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "obvivo-example", "modem.log");   // ModemAnswer writes to the log
         var driver = new DriverBase().Create(settings);
         driver.OnUserRequest += (sender, e) => PARAM.EventReturn.StillYes;
         switch (args[1])

@@ -1,4 +1,3 @@
-using System.IO;
 using Obvivo.Comms.Tests.Device;
 using Xunit;
 
@@ -11,7 +10,6 @@ namespace Obvivo.Comms.Tests.Links
         {
             using var device = new StandIn("--modem");
             var settings = device.Settings();
-            settings["logFileName"] = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "modem.log");
             string read = "";
             Assert.True(device.Driver(settings).ModemAnswer("AT", "OK", ref read, 2));
             Assert.Contains("OK\r\n", read);

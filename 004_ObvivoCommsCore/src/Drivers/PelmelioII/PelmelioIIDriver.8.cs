@@ -143,7 +143,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     // The length in characters equals the byte count only because ASCII gives one
                     // byte per character.
                     _interface.Write(tx_buffer, 0, tx.Length);
-                    Logger.WriteLog("Tx:" + tx);
+                    Logger?.WriteLog("Tx:" + tx);
                 }
                 Sleep(200);
 
@@ -153,8 +153,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
                 // An empty read still adds a line break, so the log shows each attempt.
                 rx_string += rx_string.Length > 0 ? "" : "\r\n";
-                Logger.WriteLog("Rx:" + rx_string);
-                Logger.WriteLog("--------------------\r\n");
+                Logger?.WriteLog("Rx:" + rx_string);
+                Logger?.WriteLog("--------------------\r\n");
                 // Replies add up across attempts, so the expected text may span two reads; the
                 // caller's buffer keeps earlier content too.
                 rx_read += rx_string;
