@@ -91,8 +91,8 @@ namespace Obvivo.Comms.Core.Protocols
         public byte[] UnpackFromProtocolPacket(byte[] packetData, PacketGroup expectedPacketId, bool withoutCRC = false)
         {
             // Escaped pairs are undone first, so the offsets checked below match the frame as it
-            // was packed.
-            var data = ReturnElgasIIProtocolReservedBytes(packetData);
+            // was packed; a frame without CRC (the tunnel's inner frame) was packed unescaped.
+            var data = withoutCRC ? packetData.ToList() : ReturnElgasIIProtocolReservedBytes(packetData);
 
             if (data.Count <= (int)PacketGroupIndex)
             {

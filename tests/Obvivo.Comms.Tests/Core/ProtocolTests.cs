@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Obvivo.Comms.Core;
+using Obvivo.Comms.Core.Devices;
+using Obvivo.Comms.Core.Drivers;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
+using Obvivo.Comms.Core.Protocols;
+using Obvivo.Comms.Core.Security;
+using Xunit;
+
+namespace Obvivo.Comms.Tests.Core
+{
+    /// <summary>Frames as the driver makes them: the protocol from DeviceDriverFactory, the request from PelmelioIIRequestFactory.</summary>
+    public class ProtocolTests
+    {
+        // 0x03 before a reserved byte, the three reserved bytes, a begin byte and an answer code
+        static readonly byte[] Payload = { 0x03, 0x0D, 0x1B, 0x8D, 0x02, 0x86 };
+
+        static (ICommunicationProtocol, PelmelioIIRequestBase) Build(Enums.PROTOCOLS type, byte[] data = null)
+        {
+            var device = new PelmelioIIDevice { ProtocolType = type, Address = 0x1B0D, Port = 2 };
+            var protocol = new DeviceDriverFactory().CreateCommunicationProtocol(device);
+            return (protocol, new PelmelioIIRequestFactory(device, null).CreatePelmelioIIProtocol(data ?? Payload, PacketGroup.ReadTime6C));
+        }
+
+        [Theory]
+        [InlineData(Enums.PROTOCOLS.MODBUS, true)]
+        [InlineData(Enums.PROTOCOLS.MODBUS_IGD, true)]
+        [InlineData(Enums.PROTOCOLS.MODBUS_TCP, false)]
+        [InlineData(Enums.PROTOCOLS.M900, true)]
+        [InlineData(Enums.PROTOCOLS.GAZ_MODEM, true)]
+        [InlineData(Enums.PROTOCOLS.CTR, true)]
+        public void Frame_RoundTrips_AndCrcCatchesACorruptByte(Enums.PROTOCOLS type, bool crc)
+        {
+            var (protocol, request) = Build(type);
+            var frame = protocol.PackToProtocolPacket(request);
+            var back = protocol.UnpackFromProtocolPacket((byte[])frame.Clone(), PacketGroup.ReadTime6C);
+            Assert.Equal(Payload, back.Take(Payload.Length));
+            Assert.All(back.Skip(Payload.Length), b => Assert.Equal(0, b));   // CTR pads its data to 128 bytes
+            Assert.Throws<Exception>(() => protocol.UnpackFromProtocolPacket(frame, PacketGroup.ReadTime6C + 1));
+            if (crc)
+            {
+                frame[frame.Length - 6] ^= 0x40;
+                Assert.Throws<Exception>(() => protocol.UnpackFromProtocolPacket(frame, PacketGroup.ReadTime6C));
+            }
+        }
+
+        static List<byte> Escape(IEnumerable<byte> d)
+        {
+            var e = new List<byte>();
+            foreach (var b in d)
+            {
+                if (b == 0x0D || b == 0x1B || b == 0x8D) e.Add(0x03);
+                e.Add(b);
+            }
+            e.Add(0x0D);
+            return e;
+        }
+
+        [Fact]
+        public void PelmelioII_EscapesAfterTheCrc_AndUnpacksTheAnswer()
+        {
+            var (protocol, request) = Build(Enums.PROTOCOLS.PELMELIO);
+            var bare = protocol.PackToProtocolPacket(request, true);               // the tunnel's inner frame: no CRC, no escaping
+            Assert.Equal(new byte[] { 0x02, 0xFE, 0x84, 0x6C, 21, 0, 0x0D, 0x1B, 2, 0, 0, 0 }, bare.Take(12));
+            Assert.Equal(Payload, bare.Skip(12));
+            var crc = new PelmelioIIProtocolCrcVerifier();
+            Assert.Equal(Escape(bare.Concat(crc.CreateCrc(bare))), protocol.PackToProtocolPacket(request));
+
+            var answer = (byte[])bare.Clone();
+            answer[2] = 0x86;
+            Assert.Equal(Payload, protocol.UnpackFromProtocolPacket(answer, PacketGroup.ReadTime6C, true));
+            var wire = Escape(answer.Concat(crc.CreateCrc(answer))).ToArray();
+            Assert.Equal(Payload, protocol.UnpackFromProtocolPacket(wire, PacketGroup.ReadTime6C));
+            wire[14] ^= 0x40;
+            Assert.Throws<Exception>(() => protocol.UnpackFromProtocolPacket(wire, PacketGroup.ReadTime6C));
+        }
+
+        [Fact]
+        public void Dsfg_LoginGoesOutAsBareText()
+        {
+            var (protocol, request) = Build(Enums.PROTOCOLS.DSFG, Encoding.ASCII.GetBytes("CONN01"));
+            var frame = protocol.PackToProtocolPacket(request);
+            Assert.Equal("\u0002CONN01\u0003", Encoding.ASCII.GetString(frame));
+            Assert.Equal("CONN01", Encoding.ASCII.GetString(protocol.UnpackFromProtocolPacket(frame, PacketGroup.None)));
+        }
+    }
+}
