@@ -744,9 +744,8 @@ namespace Obvivo.Comms.Core.DataFabric
 				{
 					Directory.CreateDirectory(destinationDT);
 				}
-                // The folder and the name are joined with a backslash, so an empty destinationDT
-                // gives a path that starts with a backslash.
-                fullNameDT = destinationDT + "\\" + nameDT + extension;
+                // An empty destinationDT gives a name in the current folder.
+                fullNameDT = Path.Combine(destinationDT, nameDT + extension);
                 File.WriteAllBytes(fullNameDT, streamDtFile.ToArray());
             }
         }

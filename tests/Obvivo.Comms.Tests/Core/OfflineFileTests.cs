@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using Obvivo.Comms.Core;
+using Obvivo.Comms.Core.DataFabric;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
+using Obvivo.Comms.Core.Logs;
+using Xunit;
+
+namespace Obvivo.Comms.Tests.Core
+{
+    public class OfflineFileTests : IDisposable
+    {
+        readonly string dir = Directory.CreateTempSubdirectory("obvivo-").FullName;
+
+        public void Dispose() => Directory.Delete(dir, true);
+
+        /// <summary>Blocks as the driver writes them (zapisBlok per group), the MD5 block last, saved and read back.</summary>
+        [Fact]
+        public void DtFile_SavedAndReadBack()
+        {
+            var dt = new ContentDT { destinationDT = dir };
+            var time = new DATETIMEFabric(2026, 12, 14, 1, 2, 3).Serialize().ToArray();
+            var info = new INFORMACE_ZABEZPECENY_PRISTROJ { Typ = Enums.TYP.SYSTEMMELCOR2, VyrobniCisloDesky = 4321 }.Serialize().ToArray();
+            dt.zapisBlok(PacketGroup.ReadTime6C, time.Concat(info).ToArray());
+            dt.zapisBlok(PacketGroup.IniFile, new byte[] { (byte)'x' });
+            dt.zapisBlok(PacketGroup.IniFile, "[a]\nb=1"u8.ToArray());              // replaces the first IniFile block
+            dt.MD5_DtFile();
+            dt.SaveToFile("device", ".dt");
+            Assert.Equal(Path.Combine(dir, "device.dt"), dt.fullNameDT);
+
+            var back = new ContentDT(dt.fullNameDT);
+            Assert.Equal(Enums.TYPEERRORCOMMUNICATION.NONE, back.MD5Check());
+            back.Parse(PacketGroup.All);
+            Assert.Equal("[a]\nb=1", back.iniFile);
+            Assert.Equal(new DateTime(2026, 12, 14, 1, 2, 3), back.timeDevice.GetDateTime());
+            Assert.Equal(4321u, back.infoDevice.VyrobniCisloDesky);
+            Assert.Equal(3, back.Nodes.Count);
+
+            var bytes = File.ReadAllBytes(dt.fullNameDT);
+            bytes[10] ^= 1;
+            Assert.Equal(Enums.TYPEERRORCOMMUNICATION.ERROR_FILE_DT_DATA, new ContentDT(new MemoryStream(bytes)).MD5Check());
+        }
+
+        /// <summary>
+        /// A parameter tree as a device of the type holds it: read from the 66/60 blocks of a .dt file, and from a .par file
+        /// (tree, then constants, as WriteParamToFilePar lays it out; the writer itself refuses every tree with devices while
+        /// Constants.VlastnostiTypu has no entry for the system type, see README).
+        /// </summary>
+        [Fact]
+        public void ParameterTree_ReadFromDtAndParFiles()
+        {
+            var tree = new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR2, 0);
+            tree.ConstParam.VyrobniCisloPristroje = 12345;
+            var image = tree.CreateParametersToSave().ToArray();
+            var dt = new ContentDT { destinationDT = dir };
+            dt.zapisBlok(PacketGroup.ReadParamConst66, tree.ConstParam.Serialize().ToArray());
+            dt.zapisBlok(PacketGroup.ReadParameters60, image);
+            dt.SaveToFile("device", ".dt");
+            var fromDt = new FileDT().ReadParamFromFileDT(dt.fullNameDT);
+            Assert.Equal(12345u, fromDt.ConstParam.VyrobniCisloPristroje);
+            Assert.Equal(image, fromDt.CreateParametersToSave().ToArray());
+
+            var par = Path.Combine(dir, "device.par");
+            File.WriteAllBytes(par, fromDt.Serialize().ToArray().Concat(fromDt.ConstParam.Serialize().ToArray()).ToArray());
+            var fromPar = FilePar.ReadParamFromFilePar(par);
+            Assert.Equal(12345u, fromPar.ConstParam.VyrobniCisloPristroje);
+            Assert.Equal(image, fromPar.CreateParametersToSave().ToArray());
+        }
+    }
+}
