@@ -135,7 +135,7 @@ namespace Obvivo.Comms.Core.Drivers
 					list.Add(text.Substring(0, 48).Trim());
 					text = text.Remove(0, 48).Trim();
 				}
-				if (text.Length > 2)
+				if (text.Length > 0)
 				{
 					list.Add(text);
 				}
