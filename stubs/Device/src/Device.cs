@@ -304,6 +304,12 @@ namespace Obvivo.Comms.DeviceStandIn
                         return new byte[] { (byte)st, q[0] };
                     }
                 case 0x8E: return Tunnel(q);
+                case 0x86:                                              // point compressibility (KompresibilitaJednobodova): norma, t [°C], p [barg], gas
+                    if (q.Length < 9) return new byte[] { 0x10 };       // -> error 0, C, K; this device knows only the ideal-gas limit:
+                    w.Write((byte)0);                                   // K = Z/Zb = 1, C = p/pb * Tb/T at pb = 1.01325 bar, Tb = 273.15 K
+                    w.Write((float)((BitConverter.ToSingle(q, 5) + 1.01325) / 1.01325 * 273.15 / (BitConverter.ToSingle(q, 1) + 273.15)));
+                    w.Write(1f);
+                    return ms.ToArray();
                 default: return new byte[] { 0x10 };
             }
         }
