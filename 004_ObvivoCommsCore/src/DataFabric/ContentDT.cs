@@ -744,8 +744,8 @@ namespace Obvivo.Comms.Core.DataFabric
 				{
 					Directory.CreateDirectory(destinationDT);
 				}
-                // An empty destinationDT gives a name in the current folder.
-                fullNameDT = Path.Combine(destinationDT, nameDT + extension);
+                // An empty destinationDT saves into the current folder.
+                fullNameDT = Path.Combine(destinationDT ?? string.Empty, nameDT + extension);
                 File.WriteAllBytes(fullNameDT, streamDtFile.ToArray());
             }
         }
