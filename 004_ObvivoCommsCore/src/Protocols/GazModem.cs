@@ -24,7 +24,7 @@ namespace Obvivo.Comms.Core.Protocols
         public byte[] EndBytes { get { return new byte[0]; } }
         public byte ResponseIdentification { get { return ResponseId; } }
         public byte ResponseCryptIdentification { get { return 0x87; } }
-        public bool IsPacketRead(byte[] data) { return PacketGroupIndex >= data.Length || (data[PacketGroupIndex] != 0x84 && data[PacketGroupIndex] != 0x85); }
+        public bool IsPacketRead(byte[] data) { return PacketGroupIndex >= data.Length || (data[PacketGroupIndex - 1] != 0x84 && data[PacketGroupIndex - 1] != 0x85); }
 
         public byte[] PackToProtocolPacket(ICommunicationRequest request)
         {

@@ -26,10 +26,10 @@ namespace Obvivo.Comms.Core.Protocols
 
         public bool IsPacketRead(byte[] data)
         {
-            // Byte 0x84 or 0x85 at offset 9 marks an outgoing request; a packet too short to reach
+            // Byte 0x84 or 0x85 at offset 8 marks an outgoing request; a packet too short to reach
             // offset 9 counts as read.
             return (PacketGroupIndex < data.Length) ?
-                    (data[PacketGroupIndex] != 0x84 && data[PacketGroupIndex] != 0x85) : true;
+                    (data[PacketGroupIndex - 1] != 0x84 && data[PacketGroupIndex - 1] != 0x85) : true;
         }
         public byte[] PackToProtocolPacket(Communication.ICommunicationRequest communicationRequest, bool withoutCRC = false)
         {

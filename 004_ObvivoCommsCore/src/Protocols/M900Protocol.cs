@@ -53,7 +53,7 @@ namespace Obvivo.Comms.Core.Protocols
             return "{DeviceID=" + "0x" + ResponseIdentification.ToString("X2") + ",StartByte=" + 0x84.ToString("X2") + ",StartByte=" + 0x86.ToString("X2") +  ",DefaultPort=" + BitConverter.ToUInt16(DefaultAddress, 0).ToString() + ",DefaultPort=" + DefaultPort + ",PacketGroupIndex=" + PacketGroupIndex.ToString("X2") + "}";
         }
         /// <summary>
-        /// Index 5 holds the encryption flag byte, 0x84 or 0x85, in outgoing frames; seeing one
+        /// Index 4 holds the encryption flag byte, 0x84 or 0x85, in outgoing frames; seeing one
         /// there means the buffer is a request echo, not a reply. Buffers too short to reach index
         /// 5 count as read.
         /// </summary>
@@ -61,7 +61,7 @@ namespace Obvivo.Comms.Core.Protocols
         {
             if (PacketGroupIndex < data.Length)
             {
-                if (data[PacketGroupIndex] == (byte)0x84 || data[PacketGroupIndex] == (byte)0x85)
+                if (data[PacketGroupIndex - 1] == (byte)0x84 || data[PacketGroupIndex - 1] == (byte)0x85)
                 {
                     return false;
                 }

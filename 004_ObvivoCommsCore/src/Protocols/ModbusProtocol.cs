@@ -53,14 +53,14 @@ namespace Obvivo.Comms.Core.Protocols
             return "{DeviceID=" + "0x" + ResponseIdentification.ToString("X2") + ",StartByte=" + 0x84.ToString("X2") + ",StartByte=" + 0x86.ToString("X2") +  ",DefaultPort=" + BitConverter.ToUInt16(DefaultAddress, 0).ToString() + ",DefaultPort=" + DefaultPort + ",PacketGroupIndex=" + PacketGroupIndex.ToString("X2") + "}";
         }
         /// <summary>
-        /// Index 5 is where outgoing frames carry 0x84 or 0x85; a match there marks a request echo
+        /// Index 4 is where outgoing frames carry 0x84 or 0x85; a match there marks a request echo
         /// rather than a reply.
         /// </summary>
         public bool IsPacketRead(byte[] data)
         {
             if (PacketGroupIndex < data.Length)
             {
-                if (data[PacketGroupIndex] == (byte)0x84 || data[PacketGroupIndex] == (byte)0x85)
+                if (data[PacketGroupIndex - 1] == (byte)0x84 || data[PacketGroupIndex - 1] == (byte)0x85)
                 {
                     return false;
                 }

@@ -52,14 +52,14 @@ namespace Obvivo.Comms.Core.Protocols
             return "{DeviceID=" + "0x" + ResponseIdentification.ToString("X2") + ",StartByte=" + 0x84.ToString("X2") + ",StartByte=" + 0x86.ToString("X2") +  ",DefaultPort=" + BitConverter.ToUInt16(DefaultAddress, 0).ToString() + ",DefaultPort=" + DefaultPort + ",PacketGroupIndex=" + PacketGroupIndex.ToString("X2") + "}";
         }
         /// <summary>
-        /// Index 7 carries the 0x84 or 0x85 flag in this layout, so a match there means the buffer
+        /// Index 6 carries the 0x84 or 0x85 flag in this layout, so a match there means the buffer
         /// is a request echo.
         /// </summary>
         public bool IsPacketRead(byte[] data)
         {
             if (PacketGroupIndex < data.Length)
             {
-                if (data[PacketGroupIndex] == (byte)0x84 || data[PacketGroupIndex] == (byte)0x85)
+                if (data[PacketGroupIndex - 1] == (byte)0x84 || data[PacketGroupIndex - 1] == (byte)0x85)
                 {
                     return false;
                 }

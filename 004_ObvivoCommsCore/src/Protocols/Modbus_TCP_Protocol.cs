@@ -60,7 +60,7 @@ namespace Obvivo.Comms.Core.Protocols
         {
             if (PacketGroupIndex < data.Length)
             {
-                if (data[PacketGroupIndex] == (byte)0x84 || data[PacketGroupIndex] == (byte)0x85)
+                if (data[PacketGroupIndex - 1] == (byte)0x84 || data[PacketGroupIndex - 1] == (byte)0x85)
                 {
                     return false;
                 }

@@ -40,6 +40,10 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal(Payload, back.Take(Payload.Length));
             Assert.All(back.Skip(Payload.Length), b => Assert.Equal(0, b));   // CTR pads its data to 128 bytes
             Assert.Throws<Exception>(() => protocol.UnpackFromProtocolPacket(frame, PacketGroup.ReadTime6C + 1));
+            Assert.False(protocol.IsPacketRead(frame));                          // the log's direction: 84 is written, 86 read
+            var answer = (byte[])frame.Clone();
+            answer[protocol.PacketGroupIndex - 1] = 0x86;
+            Assert.True(protocol.IsPacketRead(answer));
             if (crc)
             {
                 frame[frame.Length - 6] ^= 0x40;
@@ -68,12 +72,14 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal(Payload, bare.Skip(12));
             var crc = new PelmelioIIProtocolCrcVerifier();
             Assert.Equal(Escape(bare.Concat(crc.CreateCrc(bare))), protocol.PackToProtocolPacket(request));
+            Assert.False(protocol.IsPacketRead(bare));
 
             var answer = (byte[])bare.Clone();
             answer[2] = 0x86;
             Assert.Equal(Payload, protocol.UnpackFromProtocolPacket(answer, PacketGroup.ReadTime6C, true));
             var wire = Escape(answer.Concat(crc.CreateCrc(answer))).ToArray();
             Assert.Equal(Payload, protocol.UnpackFromProtocolPacket(wire, PacketGroup.ReadTime6C));
+            Assert.True(protocol.IsPacketRead(wire));
             wire[14] ^= 0x40;
             Assert.Throws<Exception>(() => protocol.UnpackFromProtocolPacket(wire, PacketGroup.ReadTime6C));
         }
