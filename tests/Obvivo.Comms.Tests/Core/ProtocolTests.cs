@@ -92,5 +92,20 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal("\u0002CONN01\u0003", Encoding.ASCII.GetString(frame));
             Assert.Equal("CONN01", Encoding.ASCII.GetString(protocol.UnpackFromProtocolPacket(frame, PacketGroup.None)));
         }
+        /// <summary>DLMS: the (stand-in) Gurux client builds whole frames; they go out and come back unchanged, the APDU tag tells the direction.</summary>
+        [Theory]
+        [InlineData(Gurux.DLMS.Enums.InterfaceType.HDLC, new byte[] { 0x7E, 0xA0, 0x03, 0x73, 0x7E })]
+        [InlineData(Gurux.DLMS.Enums.InterfaceType.WRAPPER, new byte[] { 0, 1, 0, 1, 0, 0x10, 0, 2, 0x61, 0 })]
+        public void Dlms_PassesClientFramesThrough(Gurux.DLMS.Enums.InterfaceType link, byte[] answer)
+        {
+            var device = new PelmelioIIDevice { ProtocolType = Enums.PROTOCOLS.DLMS };
+            var protocol = (DLMSProtocol)new DeviceDriverFactory().CreateCommunicationProtocol(device);
+            protocol.Client.InterfaceType = link;
+            var aarq = protocol.Client.AARQRequest()[0];
+            Assert.Equal(aarq, protocol.PackToProtocolPacket(new PelmelioIIRequestBase(aarq)));
+            Assert.False(protocol.IsPacketRead(aarq));
+            Assert.True(protocol.IsPacketRead(answer));
+            Assert.Equal(answer, protocol.UnpackFromProtocolPacket(answer, PacketGroup.None));
+        }
     }
 }
