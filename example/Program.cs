@@ -2,6 +2,8 @@
 //   dotnet run --project example -- <port> <operation> [progOEM] [password]
 // Operations: connect, restart, break, time, time-ex, konst, params, values, archive-time, archive-record, dt, dt-lite,
 // modem-info, write-time, sync-time, reset-device, reading-password <p>, fw <file>, or any COMMAND name (run through ExecuteOperation).
+// Links: modem (AT/OK, stand-in --modem), tunnel:<address> (the constants of the sub-device, stand-in --sub <address>),
+// callin (listen on <port>, stand-in --call 127.0.0.1:<port>). The environment variable PROTOCOL sets protocolType.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,13 +29,22 @@ class Program
             ["typeChannel"] = CommunicationInterfaceType.TcpIp,
             ["ip"] = "127.0.0.1:" + args[0],
             ["timeout"] = 3000,
-            ["protocolType"] = Enums.PROTOCOLS.PELMELIO,
+            ["protocolType"] = Enum.Parse<Enums.PROTOCOLS>(Environment.GetEnvironmentVariable("PROTOCOL") ?? "PELMELIO", true),
             ["progOEM"] = args.Length > 2 ? Enum.Parse<Enums.OEM_Version>(args[2], true) : default(Enums.OEM_Version),
             ["password"] = args.Length > 3 ? args[3] : string.Empty,
             // The data file (.dt) of each operation is saved here, named by the device serial number.
             ["typenameDT"] = TYPE_NAME_DT.SERIAL_NUMBER,
             ["destinationDT"] = Path.Combine(Path.GetTempPath(), "obvivo-example"),
         };
+        if (args[1] == "callin")
+        {
+            var listener = new Obvivo.Comms.Driver.Channels.TcpCommunicationChannel(new Obvivo.Comms.Driver.Communication.SocketCommunicationInterface(new Obvivo.Comms.Driver.Communication.TcpSocket()), null);
+            listener.Bind("127.0.0.1:" + args[0]);
+            listener.Listen(1);
+            var callIn = new DriverBase().Create(settings, new Obvivo.Comms.Driver.Channels.TcpChannelParams(listener.Accept()));
+            Console.WriteLine("call-in: " + callIn.ReadDeviceCryOut());
+            return 0;
+        }
         var driver = new DriverBase().Create(settings);
         driver.OnUserRequest += (sender, e) => PARAM.EventReturn.StillYes;
         structReadData r;
@@ -64,6 +75,11 @@ class Program
                     dt.Nodes.Count, string.Join(",", dt.archiv.Select(x => x.typArchive + "=" + x.Rows.Count)), Error(r));
                 break;
             case "write-time": driver.Write_Time(DateTime.Now); Console.WriteLine("time written: " + driver.Read_Time()); break;
+            case "modem": string rx = ""; Console.WriteLine("modem answered: {0} {1}", driver.ModemAnswer("AT", "OK", ref rx, 3), rx.Trim()); break;
+            case var t when t.StartsWith("tunnel:"):
+                ((PelmelioIIDriver)driver).AppendTunel(new PARAM.ELCOR2DATA { Protokol = Enums.PROTOCOLS.PELMELIO, Adresa1 = ushort.Parse(t.Substring(7)) });
+                Console.WriteLine("sub-device serial " + driver.Read_Const_Parameters().VyrobniCisloPristroje);
+                break;
             case "sync-time":
                 driver.ExecuteOperation(COMMAND.SYNCHRON_TIME, SUB_COMMAND.NONE, new object[] { new SYNCHRONIZACECASU { Bit_SynchronizovatCas = true, Cas = new DATETIMEFabric(DateTime.Now) } });
                 Console.WriteLine("time synchronised: " + driver.Read_Time()); break;
