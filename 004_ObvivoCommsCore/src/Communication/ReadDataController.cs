@@ -268,13 +268,15 @@ namespace Obvivo.Comms.Core.Communication
             }
 
             // PELMELIO II (02 FE ...) escapes a 0x0D inside the frame as 03 0D: such a pair ends the
-            // frame only where its length field (u16 LE at 4, unescaped) puts the end byte.
+            // frame only where its length field (u16 LE at 4, unescaped) puts the end byte, and there
+            // only when the 03 is the last CRC byte (an escaped last CRC byte 0D is followed by the end).
             if (readDataIndex > 1 && usefulReadData[1] == 0xFE && usefulReadData[readDataIndex] == 0x03)
             {
                 var d = new List<byte>();
                 for (int i = 0; i <= readDataIndex; i++)
                     d.Add(i < readDataIndex && usefulReadData[i] == 0x03 && (usefulReadData[i + 1] == 0x0D || usefulReadData[i + 1] == 0x1B || usefulReadData[i + 1] == 0x8D) ? usefulReadData[++i] : usefulReadData[i]);
-                return d.Count >= 6 && d.Count == d[4] + d[5] * 256;
+                return d.Count >= 6 && d.Count == d[4] + d[5] * 256
+                    && new Security.PelmelioIIProtocolCrcVerifier().CreateCrc(d.Take(d.Count - 3).ToArray()).SequenceEqual(d.Skip(d.Count - 3));
             }
             return true;
         }
