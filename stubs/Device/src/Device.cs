@@ -283,6 +283,11 @@ namespace Obvivo.Comms.DeviceStandIn
                     }
                 case 0x87: return ModemInfo();
                 case 0x90: return new byte[0];
+                case 0x04:                                              // IdentifikaceSW without its length word; the loader gives its name and CRC only
+                    {
+                        var id = new IdentifikaceSW { nameApp = konst.VerzeSW, nameLoader = "mELCOR".PadRight(12) + "   ver.1.20", toAppRaw = 9999, toMtrlRaw = 9999 }.Serialize().ToArray();
+                        return Loader ? id.Skip(28).Take(28).ToArray() : id.Skip(2).ToArray();
+                    }
                 case 0x0D:                                              // start download: loader from now on; a5 5a = not a loader
                     if (q.Length == 0 && !Loader) return new byte[] { 0xA5, 0x5A };
                     Loader = true; Firmware.Clear();
@@ -294,6 +299,14 @@ namespace Obvivo.Comms.DeviceStandIn
                 case 0x02:
                     Console.WriteLine("firmware received: {0} blocks, {1} bytes", Firmware.Count, Firmware.Values.Sum(b => b.Length));
                     Loader = false;
+                    if (Firmware.Count > 0)                             // the image's name (ImageFW header) becomes the firmware in the constants
+                    {
+                        uint a0 = Firmware.Keys.First();
+                        var img = new byte[Math.Max(Firmware.Max(kv => kv.Key - a0 + kv.Value.Length), 512)];
+                        foreach (var kv in Firmware) kv.Value.CopyTo(img, kv.Key - a0);
+                        konst.VerzeSW = new ImageFW(new MemoryStream(img), 0, Obvivo.Comms.Core.TypLoadru.TypLoadru_mELCOR).nameFW;
+                        konstImage = konst.Serialize().ToArray();
+                    }
                     return new byte[0];
                 case 0x75:                                              // remote download: cmd, u32 address, data
                     {

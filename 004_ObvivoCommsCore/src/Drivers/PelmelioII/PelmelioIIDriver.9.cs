@@ -1013,16 +1013,17 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         }
 
         /// <summary>
-        /// CPU firmware, on the pattern of DownloadFWModule: a new download reads the identification
-        /// and the image and passes the firmware gates (KompaktibilitaFW); a continued one (info
+        /// CPU firmware, on the pattern of DownloadFWModule: a new download reads the constants when none
+        /// are cached, the identification (its error is raised when it fails) and the image and passes the firmware gates (KompaktibilitaFW); a continued one (info
         /// given) resumes at its address. Non-empty blocks go out in loader mode, then the end command.
         /// </summary>
         private void DownloadFW(object FileDownloadSW, INFORMACEDOWNLOADU info = null)
         {
             if (info == null)
             {
-                info = new INFORMACEDOWNLOADU { ConstParam = requestFactory.pelmelioIIDevice.ConstParam };
-                info.identifHW = VanillaExecute(COMMAND.READ_SW_IDENTIFICATION).dataObject as IdentifikaceSW;
+                info = new INFORMACEDOWNLOADU { ConstParam = requestFactory.pelmelioIIDevice.ConstParam ?? VanillaExecute(COMMAND.READ_PARAMETERS_KONST).constParam };
+                var id = VanillaExecute(COMMAND.READ_SW_IDENTIFICATION);
+                info.identifHW = id.dataObject as IdentifikaceSW ?? throw id.error;
                 new SrecFile().NactiSouborFW(info, FileDownloadSW);
                 info.NastavAdresy(requestFactory.pelmelioIIDevice.MaxDataLength, requestFactory.pelmelioIIDevice.ProtocolType);
                 KompaktibilitaFW(info);
