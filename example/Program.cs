@@ -1,7 +1,8 @@
 // Example: create the driver as a caller does and run the operation named on the command line.
 //   dotnet run --project example -- <port> <operation> [progOEM] [password]
 // Operations: connect, restart, break, time, time-ex, konst, params, values, archive-time, archive-record, dt, dt-lite,
-// modem-info, write-time, sync-time, reset-device, reading-password <p>, fw <file>, or any COMMAND name (run through ExecuteOperation).
+// modem-info, write-time, sync-time, reset-device, reading-password <p>, full-password <p>, group-passwords <p>, keys, battery, ftp,
+// calib (needs a password), fw <file>, or any COMMAND name (run through ExecuteOperation).
 // Links: modem (AT/OK, stand-in --modem), tunnel:<address> (the constants of the sub-device, stand-in --sub <address>),
 // callin (listen on <port>, stand-in --call 127.0.0.1:<port>). The environment variable PROTOCOL sets protocolType.
 using System;
@@ -85,6 +86,14 @@ class Program
                 Console.WriteLine("time synchronised: " + driver.Read_Time()); break;
             case "reset-device": driver.Reset_Device(); Console.WriteLine("device reset"); break;
             case "reading-password": driver.WriteReadingPassword(new Password_ID(args[4], 0)); Console.WriteLine("read back: " + driver.ExecuteOperation(COMMAND.READ_PASSWORD_6D).dataObject); break;
+            case "full-password": driver.WriteFullPassword(new Password_ID(args[4], 0)); Console.WriteLine("full password written"); break;
+            case "group-passwords":             // read first: ResourceString's first use registers the code pages PasswordsFabric needs
+                Console.WriteLine("group password 1 was: " + driver.ReadPasswords(1, 1).Hesla.Heslo[0]);
+                driver.WriteGroupPasswords(new PasswordsFabric(new[] { "", args[4] })); Console.WriteLine("group password 1: " + driver.ReadPasswords(1, 1).Hesla.Heslo[0]); break;
+            case "keys": Console.WriteLine(Error(driver.ExecuteOperation(COMMAND.WRITE_ENCRYPTION_KEYS_76, SUB_COMMAND.NONE, new object[] { new CryptKeysFabric() }))); break;
+            case "battery": driver.New_Battery(Enums.BATT_TYPE.SAFT); Console.WriteLine("battery set"); break;
+            case "ftp": Console.WriteLine(Error(driver.ExecuteOperation(COMMAND.INIT_FTP, SUB_COMMAND.NONE, new object[] { new DATETIMEFabric(DateTime.Now) }))); break;
+            case "calib": Console.WriteLine(Error(driver.ExecuteOperation(COMMAND.START_CALIB_MODE, SUB_COMMAND.NONE, new object[] { (byte)1 }))); break;
             case "fw": var fw = driver.Download_FW(args[4]); Console.WriteLine("firmware: " + (fw.error?.Message ?? "downloaded")); break;
             case "modem-info":
                 r = driver.ExecuteOperation(COMMAND.READ_MODEM_INFO);

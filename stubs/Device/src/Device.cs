@@ -282,7 +282,7 @@ namespace Obvivo.Comms.DeviceStandIn
                         return new byte[0];
                     }
                 case 0x87: return ModemInfo();
-                case 0x90: return new byte[0];
+                case 0x90: case 0x8D: return new byte[0];             // security session, calibration mode: taken
                 case 0x04:                                              // IdentifikaceSW without its length word; the loader gives its name and CRC only
                     {
                         var id = new IdentifikaceSW { nameApp = konst.VerzeSW, nameLoader = "mELCOR".PadRight(12) + "   ver.1.20", toAppRaw = 9999, toMtrlRaw = 9999 }.Serialize().ToArray();

@@ -49,6 +49,24 @@ namespace Obvivo.Comms.Tests.Jobs
             Assert.Equal(12345678u, ((VyrobniInformaceFabric)driver.ExecuteOperation(COMMAND.READ_PARTNER_INFO).dataObject).VyrobniCisloPristroje);
         }
 
+        /// <summary>Commands that take an input object, run as a caller does: battery (72), FTP (78), calibration (8D, a factory group: it needs a password; 8D goes escaped as 03 8D).</summary>
+        [Fact]
+        public void BatteryFtpAndCalibrationCommands_Run()
+        {
+            var record = System.IO.Path.GetTempFileName();
+            try
+            {
+                using var device = new StandIn("--record", record);
+                var driver = Driver(device);
+                driver.New_Battery(Enums.BATT_TYPE.SAFT);
+                Assert.Null(driver.ExecuteOperation(COMMAND.INIT_FTP, SUB_COMMAND.NONE, new object[] { new DATETIMEFabric(DateTime.Now) }).error);
+                Assert.Null(Driver(device, "secret").ExecuteOperation(COMMAND.START_CALIB_MODE, SUB_COMMAND.NONE, new object[] { (byte)1 }).error);
+                var frames = System.IO.File.ReadAllText(record);
+                foreach (var g in new[] { "72", "78", "038D" }) Assert.Contains("02FE86" + g, frames);
+            }
+            finally { System.IO.File.Delete(record); }
+        }
+
         [Fact]
         public void WriteReadingPassword_ThenRead6DShowsIt()
         {
