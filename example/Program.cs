@@ -1,7 +1,8 @@
 // Example: create the driver as a caller does and run the operation named on the command line.
 //   dotnet run --project example -- <port> <operation> [progOEM] [password]
 // Operations: connect, restart, break, time, time-ex, konst, params, values, archive-time, archive-record, dt, dt-lite,
-// modem-info, write-time, sync-time, reset-device, reading-password <p>, fw <file>, or any COMMAND name (run through ExecuteOperation).
+// modem-info, write-time, sync-time, reset-device, reading-password <p>, fw <file>, write-params (archive period 600 s),
+// write-value <v> (the first counter; stand-in --counter), or any COMMAND name (run through ExecuteOperation).
 // Links: modem (AT/OK, stand-in --modem), tunnel:<address> (the constants of the sub-device, stand-in --sub <address>),
 // callin (listen on <port>, stand-in --call 127.0.0.1:<port>). The environment variable PROTOCOL sets protocolType.
 using System;
@@ -84,6 +85,15 @@ class Program
                 driver.ExecuteOperation(COMMAND.SYNCHRON_TIME, SUB_COMMAND.NONE, new object[] { new SYNCHRONIZACECASU { Bit_SynchronizovatCas = true, Cas = new DATETIMEFabric(DateTime.Now) } });
                 Console.WriteLine("time synchronised: " + driver.Read_Time()); break;
             case "reset-device": driver.Reset_Device(); Console.WriteLine("device reset"); break;
+            case "write-params":
+                var wp = new ContentDT(driver.Read_ALL_Parameters()).treeStructure;
+                wp.SystemData.PeriodaArchivuSekund = 600;
+                Console.WriteLine("write: " + Error(driver.ExecuteOperation(COMMAND.WRITE_PARAMETERS, SUB_COMMAND.NONE, new object[] { wp })));
+                Console.WriteLine("archive period read back: " + new ContentDT(driver.Read_ALL_Parameters()).treeStructure.SystemData.PeriodaArchivuSekund); break;
+            case "write-value":
+                PARAM.ActualNodeStructure Counter() => Parsed(driver.Read_ALL_ActualValues(), Enums.DT_Type.ActualValues).actual.Nodes.First(n => n.Velicina.Typ == Enums.TYP.CITAC);
+                driver.Write_Actual_Value(Counter(), double.Parse(args[4]));
+                Console.WriteLine("counter read back: " + Counter().ValueString); break;
             case "reading-password": driver.WriteReadingPassword(new Password_ID(args[4], 0)); Console.WriteLine("read back: " + driver.ExecuteOperation(COMMAND.READ_PASSWORD_6D).dataObject); break;
             case "fw": var fw = driver.Download_FW(args[4]); Console.WriteLine("firmware: " + (fw.error?.Message ?? "downloaded")); break;
             case "modem-info":

@@ -45,7 +45,7 @@ namespace Obvivo.Comms.DeviceStandIn
             Address = address;
             konst = o.KonstFile != null ? new SYSTEMDATAKONST(File.ReadAllBytes(o.KonstFile)) : null;
             tree = new TreeStructure(o.SystemType, 0);                // replaced by the --params image when it parses
-            if (o.Counter && o.ParamFile == null) tree.Add(E.TYP.CITAC, 0, tree.SystemData);
+            if (o.Counter && o.ParamFile == null) tree.Add(E.TYP.CITAC, 0, tree.FindObjectTyp(Obvivo.Comms.Core.Constants.TYPHWPrevody[o.SystemType][1]));   // on input 0 of the HW device
             if (konst != null) tree.ConstParam = konst;
             konst = tree.ConstParam;
             konst.VyrobniCisloPristroje = serial;
@@ -221,11 +221,11 @@ namespace Obvivo.Comms.DeviceStandIn
                         t.Write(konst.PristupNaData); t.Write(statusWord); t.Write(statusWord); t.Write(0u); t.Write(0u); t.Write(konst.CRCPARAMETRU);
                         return (byte[])live.Clone();
                     }
-                case 0x65:                                              // random, type, number, u16 AdrOkam, value bytes
+                case 0x65:                                              // random, type, number, u16 AdrOkam (after the time stamp), value bytes
                     {
                         if (q.Length < 6) return new byte[] { 0x10 };
-                        int adr = BitConverter.ToUInt16(q, 3);
-                        if (adr < 6 || adr + q.Length - 5 > live.Length - 19) return new byte[] { 0x10 };
+                        int adr = 6 + BitConverter.ToUInt16(q, 3);
+                        if (adr + q.Length - 5 > live.Length - 19) return new byte[] { 0x10 };
                         Buffer.BlockCopy(q, 5, live, adr, q.Length - 5);
                         return new byte[] { q[0], 1 };
                     }

@@ -40,7 +40,7 @@ namespace Obvivo.Comms.DeviceStandIn
   --call <host:port>      call in: connect there, send an 87 frame with the modem info, then answer on that link
   --modem                 answer ""OK\r\n"" to ""AT...\r"" text
   --type <TYP>            system type of the parameter image built with TreeStructure (default SYSTEMMELCOR2)
-  --counter               the built parameter image holds a counter (CITAC 0) besides the modem
+  --counter               the built parameter image holds a counter (CITAC 0, on input 0 of the HW device) besides the modem
   --konst <file>          constant-parameter image (66) instead of the one built
   --params <file>         parameter image (60) instead of the one built
   --values <file>         live-values image (64) instead of a zero image of DelkaOkamzitychDat bytes

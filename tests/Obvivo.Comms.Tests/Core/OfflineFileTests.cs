@@ -43,9 +43,8 @@ namespace Obvivo.Comms.Tests.Core
         }
 
         /// <summary>
-        /// A parameter tree as a device of the type holds it: read from the 66/60 blocks of a .dt file, and from a .par file
-        /// (tree, then constants, as WriteParamToFilePar lays it out; the writer itself refuses every tree with devices while
-        /// Constants.VlastnostiTypu has no entry for the system type, see README).
+        /// A parameter tree as a device of the type holds it: read from the 66/60 blocks of a .dt file, and written to a
+        /// .par file (WriteParamToFilePar: tree, then constants) and read back.
         /// </summary>
         [Fact]
         public void ParameterTree_ReadFromDtAndParFiles()
@@ -62,7 +61,7 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal(image, fromDt.CreateParametersToSave().ToArray());
 
             var par = Path.Combine(dir, "device.par");
-            File.WriteAllBytes(par, fromDt.Serialize().ToArray().Concat(fromDt.ConstParam.Serialize().ToArray()).ToArray());
+            FilePar.WriteParamToFilePar(fromDt, par);
             var fromPar = FilePar.ReadParamFromFilePar(par);
             Assert.Equal(12345u, fromPar.ConstParam.VyrobniCisloPristroje);
             Assert.Equal(image, fromPar.CreateParametersToSave().ToArray());

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Obvivo.Comms.Core;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
@@ -34,6 +35,56 @@ namespace Obvivo.Comms.Tests.Jobs
             var sync = new SYNCHRONIZACECASU { Bit_SynchronizovatCas = true, Cas = new DATETIMEFabric(t.AddYears(-1)) };
             driver.ExecuteOperation(COMMAND.SYNCHRON_TIME, SUB_COMMAND.NONE, new object[] { sync });
             Near(t.AddYears(-1), driver.Read_Time());
+        }
+
+        static ContentDT Read(System.IO.MemoryStream dt, Enums.DT_Type part)
+        {
+            var c = new ContentDT(dt);
+            c.Parse(part);
+            return c;
+        }
+
+        /// <summary>
+        /// J8: the tree read back, changed (a new archive period, a counter on the HW device), written in 61 pages; the
+        /// archive-reset question is answered through UserRequest and the 63 mask clears the data archive.
+        /// Access byte 8: the service switch is on (with both switches off and full protection the write is refused).
+        /// </summary>
+        [Fact]
+        public void WriteParameters_WritesTheTreeInPages_AndResetsTheArchivesItChanges()
+        {
+            using var device = new StandIn("--access", "8");
+            var settings = device.Settings();
+            settings["raiseException"] = true;
+            settings["maxDataLength"] = 96;
+            var driver = device.Driver(settings);
+            var asked = new List<Enums.TYPEERRORCOMMUNICATION>();
+            driver.OnUserRequest += (s, e) => { asked.Add(e.TypeCommError); return PARAM.EventReturn.Yes; };   // Yes, not StillYes: every question reaches it
+            var tree = Read(driver.Read_ALL_Parameters(), Enums.DT_Type.Param).treeStructure;
+            tree.SystemData.PeriodaArchivuSekund = 600;
+            tree.Add(Enums.TYP.CITAC, 0, tree.FindObjectTyp(Enums.TYP.HWMELCOR2));
+            driver.Write_Parameters(tree);
+            Assert.Contains(Enums.TYPEERRORCOMMUNICATION.RESET_ARCHIVES_TOO, asked);
+            var back = Read(driver.Read_ALL_Parameters(), Enums.DT_Type.Param).treeStructure;
+            Assert.Equal(600, back.SystemData.PeriodaArchivuSekund);
+            Assert.Contains(back.ListOfVeliciny(), v => v.Typ == Enums.TYP.CITAC);
+            var range = new Cas_Od_Do { casOd = new DATETIMEFabric(DateTime.Now.AddHours(-5)), casDo = new DATETIMEFabric(DateTime.Now) };
+            var r = driver.ExecuteOperation(COMMAND.READ_SOME, SUB_COMMAND.PARAMETERS | SUB_COMMAND.ARCHIVDATOVY | SUB_COMMAND.ARCHIVNASTAVENI, new object[] { range });
+            var archives = Read(r.memoryStream, Enums.DT_Type.Archive).archiv;
+            Assert.NotEmpty(archives.Single(a => a.typArchive == Enums.ARCHIVETYPE.ARCHIVNASTAVENI).Rows);
+            Assert.DoesNotContain(archives, a => a.typArchive == Enums.ARCHIVETYPE.ARCHIVDATOVY && a.Rows.Count > 0);
+        }
+
+        /// <summary>J9: the counter's live value written through both overloads (65) and read back (64).</summary>
+        [Fact]
+        public void WriteActualValue_SetsTheCounter_ThroughBothOverloads()
+        {
+            using var device = new StandIn("--counter");
+            var driver = Driver(device);
+            PARAM.ActualNodeStructure Counter() => Read(driver.Read_ALL_ActualValues(), Enums.DT_Type.ActualValues).actual.Nodes.Single(n => n.Velicina.Typ == Enums.TYP.CITAC);
+            driver.Write_Actual_Value(Counter(), 1234);
+            Assert.Equal("1234", Counter().ValueString);
+            driver.Write_Actual_Value(Counter(), 55, PARAM.ActualValueSetup.TYPEVALUE.Absolute);
+            Assert.Equal("55", Counter().ValueString);
         }
 
         [Fact]

@@ -130,7 +130,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             double max = 1000000000.0;
 
             // Negative results are refusal codes, not types: -3 break, -1 refused, -2 no access
-            // rights. Any other value is compared against the type codes below.
+            // rights. Any other value is the edit code TypeEditActualValue gives (the type byte sent), compared below.
             edittyp = PARAM.TypeEditActualValue(actualNode, typeValue);
 
             if (edittyp == -3)
@@ -159,7 +159,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             // follows the declared type of AdrOkam.
             data.AddRange(BitConverter.GetBytes(actualNode.Velicina.AdrOkam));
             modbusnapocet = 5;
-            if (edittyp == (byte)Enums.TYP.ANALOG)
+            if (edittyp == 0)
             {   // ANALOG
                 modbusnapocet = 7;
                 double vstup = value;
@@ -181,7 +181,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.VALUE_OVER_RANGE);
                 }
             }
-            if (edittyp == (byte)Enums.TYP.IMPULSVYSTUP || edittyp == (byte)Enums.TYP.CITACPREP || edittyp == (byte)Enums.TYP.CITACPREPNAHR)
+            if (edittyp == 4 || edittyp == 1 || edittyp == 2)
             {   // IMPULS
                 modbusnapocet = 9;
                 // Adding 0.5 before the uint cast rounds to the nearest step. Example: 12.346 with
@@ -189,7 +189,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 hodnota_tmp = 0.5 + value / ((PARAM.IMPVYSTUPDATA)(actualNode.Velicina)).Digit;
                 // CITACPREP is clipped to 65535 instead of being refused, so a too-large value is
                 // written as that maximum.
-                if (edittyp == (byte)Enums.TYP.CITACPREP && hodnota_tmp > ushort.MaxValue)
+                if (edittyp == 2 && hodnota_tmp > ushort.MaxValue)
                     hodnota_tmp = ushort.MaxValue;
                 var vel_ima = (uint)(hodnota_tmp);
 
@@ -263,7 +263,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.VALUE_OVER_RANGE);
                 }
             }
-            if (edittyp == (byte)Enums.TYP.ENERGIEVSTUP)
+            if (edittyp == 15)
             {   // DOUBLE - ENERGIE VYSTUP
                 modbusnapocet = 13;
                 hodnota_tmp = value / ((PARAM.ENERGIEDATA)actualNode.Velicina).Digit;   // velicinu do prenasene hodnoty
@@ -271,7 +271,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 // checked for this type.
                 data.AddRange(BitConverter.GetBytes(value));
             }
-            if (edittyp == (byte)Enums.TYP.CITAC)
+            if (edittyp == 3)
             {   // CITAC 
                 modbusnapocet = 9;
                 hodnota_tmp = 0.5 + value / ((PARAM.CITACDATA)(actualNode.Velicina)).Digit;
@@ -289,7 +289,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.VALUE_OVER_RANGE);
                 }
             }
-            if (edittyp == (byte)Enums.TYP.CITACNAHR)
+            if (edittyp == 10)
             {   // CITAC 
                 modbusnapocet = 9;
                 hodnota_tmp = 0.5 + value / ((PARAM.CITACTARIFDATA)(actualNode.Velicina)).Digit;
@@ -305,7 +305,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.VALUE_OVER_RANGE);
                 }
             }
-            if (edittyp == (byte)Enums.TYP.BINARVYSTUP)
+            if (edittyp == 6)
             {   // BIN OUT
                 modbusnapocet = 6;
                 // Any non-zero value is sent as 1.
@@ -318,7 +318,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     data.Add(1);
                 }
             }
-            if (edittyp == (byte)Enums.TYP.CITACDOUBLE)
+            if (edittyp == 16)
             {   // CITAC DOUBLE
                 modbusnapocet = 9;
                 hodnota_tmp = 0.5 + value / ((PARAM.CITACDATA)(actualNode.Velicina)).Digit;
@@ -354,7 +354,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.VALUE_OVER_RANGE);
                 }
             }
-            if (edittyp == (byte)Enums.TYP.CITACNAHRDOUBLE)
+            if (edittyp == 17)
             {   // CITAC DOUBLE
                 modbusnapocet = 9;
                 hodnota_tmp = 0.5 + value / ((PARAM.CITACNAHRDATA)(actualNode.Velicina)).Digit;
@@ -370,7 +370,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.VALUE_OVER_RANGE);
                 }
             }
-            if (edittyp == (byte)Enums.TYP.CITACKOR || edittyp == (byte)Enums.TYP.CITACKORPREP)
+            if (edittyp == 14 || edittyp == (byte)Enums.TYP.CITACKORPREP)
             {   // CITAC CORRECTION
                 modbusnapocet = 13;
                 double pomocna;
@@ -397,7 +397,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.VALUE_OVER_RANGE);
                 }
             }
-            if (edittyp == (byte)Enums.TYP.CITACTARIF)
+            if (edittyp == 11)
             {   // CITAC TARIFF
                 modbusnapocet = 13;
                 double pomocna;
