@@ -20,6 +20,9 @@ namespace Obvivo.Comms.Driver.Communication
 
         protected ISocket socket;
 
+        /// <summary>The address Connect was given, for ReConnect once a closed socket has forgotten it.</summary>
+        private EndPoint endPoint;
+
         public string IP;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -150,7 +153,7 @@ namespace Obvivo.Comms.Driver.Communication
         public virtual void Connect(object connectionArgs)
         {
             // A non-EndPoint argument becomes null here and is passed on unchanged.
-            EndPoint endPoint = connectionArgs as EndPoint;
+            endPoint = connectionArgs as EndPoint;
             socket.Connect(endPoint);
         }
 
@@ -160,7 +163,7 @@ namespace Obvivo.Comms.Driver.Communication
             // connection does nothing.
             if (!socket.Connected)
             {
-                socket.ReConnect(socket.RemoteEndPoint);
+                socket.ReConnect(socket.RemoteEndPoint ?? endPoint);
             }
         }
 

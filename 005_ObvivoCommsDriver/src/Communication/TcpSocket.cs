@@ -184,9 +184,9 @@ namespace Obvivo.Comms.Driver.Communication
 
             if (socket != null)
             {
-                // Disconnect throws if the old socket is not connected; the new socket is created
-                // regardless of the reuse flag.
-                socket.Disconnect(reuseSocket: true);
+                // A new socket replaces the old one, which is closed (Disconnect threw on the
+                // unconnected or closed socket a reconnect is for).
+                socket.Close();
             }
 
             // GetNewSocket applies fixed 3000 ms timeouts, not the values set through SendTimeout

@@ -42,7 +42,7 @@ namespace Obvivo.Comms.Tests.Jobs
         }
 
         [Fact]
-        public void Link_ConnectsAndDisconnects_AndABreakStopsTheNextOperation()
+        public void Link_ConnectsAndDisconnects_AndABreakStopsTheNextOperation_UntilARestart()
         {
             using var device = new StandIn();
             var driver = device.Driver();
@@ -50,6 +50,8 @@ namespace Obvivo.Comms.Tests.Jobs
             driver.Disconnect();
             driver.Break_Operation();
             Assert.Equal(E.TYPEERRORCOMMUNICATION.BREAK, ((NackException)driver.ExecuteOperation(COMMAND.READ_TIME).error).Code);
+            driver.Restart();
+            Assert.InRange((driver.Read_Time() - DateTime.Now).Duration().TotalSeconds, 0, 5);
         }
 
         [Fact]
