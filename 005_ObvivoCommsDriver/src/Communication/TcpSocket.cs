@@ -189,8 +189,6 @@ namespace Obvivo.Comms.Driver.Communication
                 socket.Close();
             }
 
-            // GetNewSocket applies fixed 3000 ms timeouts, not the values set through SendTimeout
-            // or ReceiveTimeout.
             socket = GetNewSocket();
             socket.Connect(endPoint);
         }
@@ -251,9 +249,7 @@ namespace Obvivo.Comms.Driver.Communication
         private Socket GetNewSocket()
         {
             Socket result = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            // Literal defaults are used here, so custom timeouts are lost whenever ResetSocket or
-            // ReConnect runs.
-            ApplyOptions(result, receiveTimeout: 3000, sendTimeout: 3000);
+            ApplyOptions(result, receiveTimeout, sendTimeout);
 
             return result;
         }
