@@ -1,13 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using Obvivo.Comms.Core;
+using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.Devices;
 using Obvivo.Comms.Core.Drivers;
 using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Core.Protocols;
 using Obvivo.Comms.Core.Security;
+using Obvivo.Comms.Driver.Channels;
 using Xunit;
 
 namespace Obvivo.Comms.Tests.Core
@@ -82,6 +86,38 @@ namespace Obvivo.Comms.Tests.Core
             Assert.True(protocol.IsPacketRead(wire));
             wire[14] ^= 0x40;
             Assert.Throws<Exception>(() => protocol.UnpackFromProtocolPacket(wire, PacketGroup.ReadTime6C));
+        }
+
+        /// <summary>The reader ends a PELMELIO II frame at its first unescaped 0D, read over a TCP channel as the driver reads it:
+        /// an escaped 0D inside (03 0D), a last CRC byte 0D (03 0D 0D) or 03 (03 0D). The payload's second byte is searched for the CRC.</summary>
+        [Theory]
+        [InlineData(null)]
+        [InlineData((byte)0x0D)]
+        [InlineData((byte)0x03)]
+        public void Reader_TakesAPelmelioFrameWhole(byte? lastCrcByte)
+        {
+            ICommunicationProtocol protocol = null;
+            PelmelioIIRequestBase request = null;
+            for (int b = 0; request == null; b++)
+            {
+                var (p, r) = Build(Enums.PROTOCOLS.PELMELIO, new byte[] { 0x0D, (byte)b });
+                byte c3 = new PelmelioIIProtocolCrcVerifier().CreateCrc(p.PackToProtocolPacket(r, true))[2];
+                if (lastCrcByte == null ? c3 != 0x03 && c3 != 0x0D : c3 == lastCrcByte) (protocol, request) = (p, r);
+            }
+            var frame = protocol.PackToProtocolPacket(request);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var channel = new CommunicationChannelFactory().Create(new TcpChannelParams { IP = listener.LocalEndpoint.ToString(), ReadTimeout = 1000, WriteTimeout = 1000 }, null);
+            channel.Connect();
+            using (var device = listener.AcceptSocket())
+            {
+                device.Send(frame);
+                var executor = new CommunicationCommandExecutor(channel, null);
+                var commandData = new PelmelioIICommandDataFactory(protocol, new PelmelioIIDevice()).CreateCommandData(request, PacketGroup.ReadTime6C);
+                Assert.Equal(frame, executor.Read(new ReadDataControllerFactory().Create(commandData, executor)));
+            }
+            channel.Disconnect();
+            listener.Stop();
         }
 
         [Fact]
