@@ -67,11 +67,6 @@ namespace KeyManager
             certificates.PGPSetPelmelioKey(null);
         }
 
-        public static void PGPSetElgasKey()
-        {
-            certificates.PGPSetPelmelioKey(null);
-        }
-
         /// <summary>
         /// Reads the set of this serial from the storage again; false when there is none.
         /// </summary>
