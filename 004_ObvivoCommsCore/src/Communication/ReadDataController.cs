@@ -272,9 +272,7 @@ namespace Obvivo.Comms.Core.Communication
             // only when the 03 is the last CRC byte (an escaped last CRC byte 0D is followed by the end).
             if (readDataIndex > 1 && usefulReadData[1] == 0xFE && usefulReadData[readDataIndex] == 0x03)
             {
-                var d = new List<byte>();
-                for (int i = 0; i <= readDataIndex; i++)
-                    d.Add(i < readDataIndex && usefulReadData[i] == 0x03 && (usefulReadData[i + 1] == 0x0D || usefulReadData[i + 1] == 0x1B || usefulReadData[i + 1] == 0x8D) ? usefulReadData[++i] : usefulReadData[i]);
+                var d = new Protocols.PelmelioIIProtocol().ReturnElgasIIProtocolReservedBytes(usefulReadData.Take(readDataIndex + 1).ToArray());
                 return d.Count >= 6 && d.Count == d[4] + d[5] * 256
                     && new Security.PelmelioIIProtocolCrcVerifier().CreateCrc(d.Take(d.Count - 3).ToArray()).SequenceEqual(d.Skip(d.Count - 3));
             }
