@@ -36,7 +36,6 @@ namespace Obvivo.Comms.Core.Protocols
         public int UsefulDataCountIndexInReadData { get { return -1; } }
         public byte BeginByte { get { return 0x02; } }
         public byte[] EndBytes { get { return new byte[] { 0x0d }; } }
-        public byte EndByte { get { return 0x0d; } }
         protected byte RequestIdentification { get { return 0x84; } }
         public byte ResponseIdentification { get { return 0x86; } }
         public byte ResponseCryptIdentification { get { return 0x87; } }
