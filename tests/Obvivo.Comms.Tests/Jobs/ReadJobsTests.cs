@@ -8,6 +8,7 @@ using Obvivo.Comms.Core.Drivers;
 using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Tests.Device;
 using Xunit;
+using static Obvivo.Comms.Tests.Channels.DriverChannelTests;
 using E = Obvivo.Comms.Core.Enums;
 
 namespace Obvivo.Comms.Tests.Jobs
@@ -28,7 +29,7 @@ namespace Obvivo.Comms.Tests.Jobs
             using var device = new StandIn();
             var driver = device.Driver();
             var time = driver.Read_Time();
-            Assert.InRange((time - DateTime.Now).Duration().TotalSeconds, 0, 5);
+            AssertClock(time);
         }
 
         [Fact]
@@ -36,7 +37,7 @@ namespace Obvivo.Comms.Tests.Jobs
         {
             using var device = new StandIn("--serial-number", "4242");
             var time = device.Driver().Read_Time_Ex();
-            Assert.InRange((time.Time.GetDateTime() - DateTime.Now).Duration().TotalSeconds, 0, 5);
+            AssertClock(time.Time.GetDateTime());
             Assert.Equal(4242u, time.InformaceZabezpeceniPristroj.VyrobniCisloPristroje);
             Assert.Equal(E.OEM_Version.PELMELIO, time.InformaceZabezpeceniPristroj.oem);
         }
@@ -51,7 +52,7 @@ namespace Obvivo.Comms.Tests.Jobs
             driver.Break_Operation();
             Assert.Equal(E.TYPEERRORCOMMUNICATION.BREAK, ((NackException)driver.ExecuteOperation(COMMAND.READ_TIME).error).Code);
             driver.Restart();
-            Assert.InRange((driver.Read_Time() - DateTime.Now).Duration().TotalSeconds, 0, 5);
+            AssertClock(driver.Read_Time());
         }
 
         [Fact]
@@ -97,7 +98,7 @@ namespace Obvivo.Comms.Tests.Jobs
             using var device = new StandIn();
             var actual = Parsed(device.Driver().Read_ALL_ActualValues(), E.DT_Type.ActualValues).actual;
             Assert.NotNull(actual);
-            Assert.InRange((actual.ActualInformation.Cas.GetDateTime() - DateTime.Now).Duration().TotalSeconds, 0, 5);
+            AssertClock(actual.ActualInformation.Cas.GetDateTime());
         }
 
         [Fact]

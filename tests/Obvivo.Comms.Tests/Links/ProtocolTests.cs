@@ -3,6 +3,7 @@ using System.IO;
 using Obvivo.Comms.Core;
 using Obvivo.Comms.Tests.Device;
 using Xunit;
+using static Obvivo.Comms.Tests.Channels.DriverChannelTests;
 
 namespace Obvivo.Comms.Tests.Links
 {
@@ -29,7 +30,7 @@ namespace Obvivo.Comms.Tests.Links
         [InlineData(Enums.PROTOCOLS.DSFG)]
         public void ReadTime_OverTheProtocolsFraming(Enums.PROTOCOLS protocol)
         {
-            Assert.InRange((ReadTime(protocol) - DateTime.Now).Duration().TotalSeconds, 0, 5);
+            AssertClock(ReadTime(protocol));
         }
 
         /// <summary>
