@@ -156,7 +156,8 @@ namespace Obvivo.Comms.Driver.Communication
 
             if (socket != null)
             {
-                socket.Disconnect(reuseSocket: true);
+                // A new socket replaces the old one, which is closed (Disconnect threw on a closed socket).
+                socket.Close();
             }
 
             socket = GetNewSocket();
@@ -250,7 +251,7 @@ namespace Obvivo.Comms.Driver.Communication
         private Socket GetNewSocket()
         {
             Socket result = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            ApplyOptions(result, receiveTimeout: 32000, sendTimeout: 32000);
+            ApplyOptions(result, receiveTimeout, sendTimeout);
             return result;
         }
 

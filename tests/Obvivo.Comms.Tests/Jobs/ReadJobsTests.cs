@@ -42,11 +42,17 @@ namespace Obvivo.Comms.Tests.Jobs
             Assert.Equal(E.OEM_Version.PELMELIO, time.InformaceZabezpeceniPristroj.oem);
         }
 
-        [Fact]
-        public void Link_ConnectsAndDisconnects_AndABreakStopsTheNextOperation_UntilARestart()
+        [Theory]
+        [InlineData("TcpIp")]
+        [InlineData("UdpIp")]
+        public void Link_ConnectsAndDisconnects_AndABreakStopsTheNextOperation_UntilARestart(string typeChannel)
         {
-            using var device = new StandIn();
-            var driver = device.Driver();
+            int udp = StandIn.FreePort();
+            using var device = new StandIn("--udp", udp.ToString());
+            var settings = device.Settings();
+            settings["typeChannel"] = typeChannel;
+            if (typeChannel == "UdpIp") settings["ip"] = "127.0.0.1:" + udp;
+            var driver = device.Driver(settings);
             Assert.True(driver.Connect());
             driver.Disconnect();
             driver.Break_Operation();
