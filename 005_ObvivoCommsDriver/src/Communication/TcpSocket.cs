@@ -184,13 +184,11 @@ namespace Obvivo.Comms.Driver.Communication
 
             if (socket != null)
             {
-                // Disconnect throws if the old socket is not connected; the new socket is created
-                // regardless of the reuse flag.
-                socket.Disconnect(reuseSocket: true);
+                // A new socket replaces the old one, which is closed (Disconnect threw on the
+                // unconnected or closed socket a reconnect is for).
+                socket.Close();
             }
 
-            // GetNewSocket applies fixed 3000 ms timeouts, not the values set through SendTimeout
-            // or ReceiveTimeout.
             socket = GetNewSocket();
             socket.Connect(endPoint);
         }
@@ -251,9 +249,7 @@ namespace Obvivo.Comms.Driver.Communication
         private Socket GetNewSocket()
         {
             Socket result = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            // Literal defaults are used here, so custom timeouts are lost whenever ResetSocket or
-            // ReConnect runs.
-            ApplyOptions(result, receiveTimeout: 3000, sendTimeout: 3000);
+            ApplyOptions(result, receiveTimeout, sendTimeout);
 
             return result;
         }
