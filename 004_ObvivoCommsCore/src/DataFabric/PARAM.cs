@@ -22,8 +22,9 @@ namespace Obvivo.Comms.Core.DataFabric
 
         private static PARAM.TABLE_FRAME_ELEMENT[] _UndoStack;
 
-        internal static PARAM.VLASTNOSTIBATERII[] batteriesDevice;
+        // The battery tables are not in the repo (nothing fills them): empty until real tables exist.
+        internal static PARAM.VLASTNOSTIBATERII[] batteriesDevice = new PARAM.VLASTNOSTIBATERII[0];
 
-        internal static PARAM.VLASTNOSTIBATERII[] batteriesModem;
+        internal static PARAM.VLASTNOSTIBATERII[] batteriesModem = new PARAM.VLASTNOSTIBATERII[0];
     }
 }

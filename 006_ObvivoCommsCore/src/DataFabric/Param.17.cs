@@ -347,7 +347,7 @@ namespace Obvivo.Comms.Core.DataFabric
 		/// </summary>
 		public class MODULYINFO : EntityFabric
 		{
-			public List<PARAM.T_moduleInfo> Moduly;
+			public List<PARAM.T_moduleInfo> Moduly = new List<PARAM.T_moduleInfo>();
 
 			/// <summary>
 			/// True when any module sits on I2C1 at address 162. This decides how LinkaStr labels
@@ -362,7 +362,7 @@ namespace Obvivo.Comms.Core.DataFabric
 			}
 
 			[XmlIgnore]
-			public byte[] Data;
+			public byte[] Data = new byte[0];
 			[XmlIgnore]
 			public override ushort Delka { get; internal set; } = 2;
 
@@ -384,8 +384,7 @@ namespace Obvivo.Comms.Core.DataFabric
 			#endregion
 
 			/// <summary>
-			/// Assumes Moduly is filled and each entry has a non-null modul. A default-constructed
-			/// instance has a null list and throws here.
+			/// Assumes each entry has a non-null modul.
 			/// </summary>
 			public override string ToString()
 			{
@@ -470,8 +469,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
 			/// <summary>
 			/// Adds entries from a follow-up stream, reading from the current position to the
-			/// stream end. It needs a prior Deserialize, because it adds to Moduly and concatenates
-			/// onto Data; a null list or Data throws.
+			/// stream end, adding to Moduly and concatenating onto Data.
 			/// </summary>
 			public long Append(MemoryStream memStream)
 			{

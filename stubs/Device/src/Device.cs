@@ -270,8 +270,10 @@ namespace Obvivo.Comms.DeviceStandIn
                 case 0x72:                                              // special command: echo (2 bytes at least)
                     return q.Length >= 2 ? q : new byte[] { q.FirstOrDefault(), 0 };
                 case 0x78: return new byte[0];
-                case 0x7E:                                              // 2 = last module block
-                    w.Write((byte)2); w.Write(0u); new MODULYINFO().Serialize(ms);
+                case 0x7E:                                              // 2 = last block, the 4-byte query echoed (Nack checks its first 2), one module: port, address, T_moduleInfo_ID
+                    if (q.Length < 4) return new byte[] { 0x10 };
+                    w.Write((byte)2); w.Write(q, 0, 4); w.Write((byte)E.ZARIZENIPORT.I2C1); w.Write((byte)160);
+                    new T_moduleInfo_ID { moduleID = 0xFF04, moduleName = "MODEM", serialNo = 4711 }.Serialize(ms);
                     return ms.ToArray();
                 case 0x92: return hwInfo.Serialize().ToArray();
                 case 0x7F: return partnerInfo.Serialize().ToArray();

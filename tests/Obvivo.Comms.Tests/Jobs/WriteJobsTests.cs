@@ -118,6 +118,26 @@ namespace Obvivo.Comms.Tests.Jobs
             finally { System.IO.File.Delete(record); }
         }
 
+        /// <summary>
+        /// J10 New_Battery_Modem: the module list (7E) is read, then the 72 block needs the battery table of that module,
+        /// which is not in the repo (the tables are empty): the command is refused and no 72 goes out.
+        /// </summary>
+        [Fact]
+        public void NewBatteryModem_ReadsTheModules_ThenIsRefusedWithoutABatteryTable()
+        {
+            var record = System.IO.Path.GetTempFileName();
+            try
+            {
+                using var device = new StandIn("--record", record);
+                var ex = Assert.Throws<NackException>(() => Driver(device).New_Battery_Modem(Enums.BATT_TYPE.SAFT));
+                Assert.Equal(Enums.TYPEERRORCOMMUNICATION.COMMAND_NOT_EXECUTED, ex.Code);
+                var frames = System.IO.File.ReadAllText(record);
+                Assert.Contains("02FE867E", frames);
+                Assert.DoesNotContain("02FE8472", frames);
+            }
+            finally { System.IO.File.Delete(record); }
+        }
+
         [Fact]
         public void WriteReadingPassword_ThenRead6DShowsIt()
         {
