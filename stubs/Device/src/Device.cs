@@ -29,7 +29,8 @@ namespace Obvivo.Comms.DeviceStandIn
         uint statusWord;
         VyrobniInformaceFabric hwInfo = new VyrobniInformaceFabric(), partnerInfo = new VyrobniInformaceFabric();
         readonly Dictionary<byte, List<Record>> archives = new Dictionary<byte, List<Record>>();
-        public readonly SortedDictionary<uint, byte[]> Firmware = new SortedDictionary<uint, byte[]>();
+        public readonly SortedDictionary<uint, byte[]> Firmware = new SortedDictionary<uint, byte[]>(), Keyboard = new SortedDictionary<uint, byte[]>();
+        byte[] keyboardId = { 0, 2, 1, 0x11, 0x22, 0, 0 };  // 93: ?, minor, major version, CRC (image bytes E004, E005, E002, E003), 2 more
 
         // Groups whose payload starts with the 10-byte password prefix (PelmelioIIRequestFactory): read-password and
         // write-password modes. 03, 07 and 66 carry it only when the 6C reply held a security block of a type > 0; 0D only with data.
@@ -310,6 +311,17 @@ namespace Obvivo.Comms.DeviceStandIn
                         konstImage = konst.Serialize().ToArray();
                     }
                     return new byte[0];
+                case 0x93: return (byte[])keyboardId.Clone();
+                case 0x84:                                              // keyboard loader: 01 tunnel, 02 80 .. commands, 02 80 12 84 00 u16 address u16 length data, 03 restart; 90 = done
+                    if (q.Length == 1 && q[0] == 1) Keyboard.Clear();
+                    if (q.Length >= 9 && q[0] == 2 && q[2] == 0x12) Keyboard[BitConverter.ToUInt16(q, 5)] = q.Skip(9).ToArray();
+                    if (q.Length == 1 && q[0] == 3 && Keyboard.Count > 0)  // the image runs: its version and CRC are what 93 reads
+                    {
+                        byte At(uint a) => Keyboard.Where(kv => a >= kv.Key && a < kv.Key + kv.Value.Length).Select(kv => kv.Value[a - kv.Key]).FirstOrDefault();
+                        keyboardId = new byte[] { 0, At(0xE004), At(0xE005), At(0xE002), At(0xE003), 0, 0 };
+                        Console.WriteLine("keyboard firmware received: {0} blocks, {1} bytes", Keyboard.Count, Keyboard.Values.Sum(b => b.Length));
+                    }
+                    return new byte[] { 0x90 };
                 case 0x75:                                              // remote download: cmd, u32 address, data
                     {
                         if (q.Length < 1) return new byte[] { 0x10 };

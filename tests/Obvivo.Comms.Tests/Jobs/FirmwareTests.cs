@@ -6,6 +6,7 @@ using Obvivo.Comms.Core;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Core.DataFabric;
 using Obvivo.Comms.Core.Drivers;
+using Obvivo.Comms.Core.Drivers.PelmelioII;
 using Obvivo.Comms.Tests.Device;
 using Xunit;
 
@@ -50,6 +51,29 @@ namespace Obvivo.Comms.Tests.Jobs
             var driver = Driver(device);
             Assert.Null(driver.Download_FW(Srec("picoELCOR")).error);
             Assert.Equal("picoELCOR      ver.4.12", Driver(device).Read_Const_Parameters().VerzeSW);
+        }
+
+        /// <summary>
+        /// J13 keyboard firmware from a TXT file (@address lines, hex bytes): 93 reads the keyboard's version and CRC, 84 takes the
+        /// loader commands and the 128-byte blocks, 72 the CRCs; a second download finds the image there (93 shows its version and CRC).
+        /// </summary>
+        [Fact]
+        public void DownloadFwKeyboard_SendsTheTxtImage_AndASecondDownloadFindsItThere()
+        {
+            var img = Enumerable.Range(0, 300).Select(i => (byte)i).ToArray();
+            var file = Path.Combine(dir, "kbd.txt");
+            File.WriteAllLines(file, img.Chunk(16).Select(c => BitConverter.ToString(c).Replace("-", " ")).Prepend("@E000").Append("q"));
+            using var device = new StandIn();
+            var asked = new System.Collections.Generic.List<Enums.TYPEERRORCOMMUNICATION>();
+            structReadData Download()
+            {
+                var driver = Driver(device);
+                driver.OnUserRequest += (s, e) => { asked.Add(e.TypeCommError); return e.TypeCommError == Enums.TYPEERRORCOMMUNICATION.DOWNLOAD_FW_ALREADY_EXIST ? PARAM.EventReturn.No : PARAM.EventReturn.Yes; };
+                return driver.ExecuteOperation(COMMAND.DOWNLOAD_FW, SUB_COMMAND.DOWNLOAD_FW_KEYBOARD, new object[] { file });
+            }
+            Assert.Null(Download().error);
+            Assert.DoesNotContain(Enums.TYPEERRORCOMMUNICATION.DOWNLOAD_FW_ALREADY_EXIST, asked);
+            Assert.Equal(Enums.TYPEERRORCOMMUNICATION.BREAK, Assert.Throws<NackException>(() => Download()).Code);
         }
 
         /// <summary>
