@@ -160,7 +160,7 @@ namespace Obvivo.Comms.Core.DataFabric
             }
             set
             {
-                StringToArray(nameFWOnly + "   " + value.ToString("0.00", new CultureInfo("en-US")), nameFWRaw, null);
+                StringToArray(nameFWOnly + "   ver." + value.ToString("0.00", new CultureInfo("en-US")), nameFWRaw, null);
             }
         }
 
