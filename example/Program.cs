@@ -2,7 +2,7 @@
 //   dotnet run --project example -- <port> <operation> [progOEM] [password]
 // Operations: connect, restart, break, time, time-ex, konst, params, values, archive-time, archive-record, dt, dt-lite,
 // modem-info, write-time, sync-time, reset-device, reading-password <p>, full-password <p>, group-passwords <p>, keys, battery, ftp,
-// calib (needs a password), fw <file>, write-params (archive period 600 s),
+// calib (needs a password), fw <file>, fw-keyboard <TXT file>, battery-modem, session (90), write-params (archive period 600 s),
 // write-value <v> (the first counter; stand-in --counter), or any COMMAND name (run through ExecuteOperation).
 // Links: modem (AT/OK, stand-in --modem), tunnel:<address> (the constants of the sub-device, stand-in --sub <address>),
 // callin (listen on <port>, stand-in --call 127.0.0.1:<port>). The environment variable PROTOCOL sets protocolType.
@@ -104,6 +104,12 @@ class Program
             case "battery": driver.New_Battery(Enums.BATT_TYPE.SAFT); Console.WriteLine("battery set"); break;
             case "ftp": Console.WriteLine(Error(driver.ExecuteOperation(COMMAND.INIT_FTP, SUB_COMMAND.NONE, new object[] { new DATETIMEFabric(DateTime.Now) }))); break;
             case "calib": Console.WriteLine(Error(driver.ExecuteOperation(COMMAND.START_CALIB_MODE, SUB_COMMAND.NONE, new object[] { (byte)1 }))); break;
+            case "battery-modem":               // refused (COMMAND_NOT_EXECUTED) while the repo has no battery tables
+                try { driver.New_Battery_Modem(Enums.BATT_TYPE.SAFT); Console.WriteLine("modem battery set"); }
+                catch (NackException ex) { Console.WriteLine("modem battery refused: " + ex.Code); }
+                break;
+            case "fw-keyboard": Console.WriteLine("keyboard firmware: " + Error(driver.ExecuteOperation(COMMAND.DOWNLOAD_FW, SUB_COMMAND.DOWNLOAD_FW_KEYBOARD, new object[] { args[4] }))); break;
+            case "session": driver.Read_Time(); Console.WriteLine("security session (90): " + Error(driver.VanillaExecute(COMMAND.OPEN_SECURITY_SESSION))); break;
             case "fw": var fw = driver.Download_FW(args[4]); Console.WriteLine("firmware: " + (fw.error?.Message ?? "downloaded")); break;
             case "modem-info":
                 r = driver.ExecuteOperation(COMMAND.READ_MODEM_INFO);

@@ -47,6 +47,25 @@ namespace Obvivo.Comms.Tests.Jobs
         }
 
         /// <summary>
+        /// OPEN_SECURITY_SESSION has no case in ExecuteOperation (there 90 goes out only before an operation on a PAKISTAN
+        /// device with a session header); the first commit routes it through VanillaExecute: the session header and the board serial go out as 90.
+        /// </summary>
+        [Fact]
+        public void OpenSecuritySession_ThroughVanillaExecute_Sends90()
+        {
+            var record = Path.GetTempFileName();
+            try
+            {
+                using var device = new StandIn("--record", record);
+                var driver = Driver(device, s => s["hlaviceHIE"] = new HlaviceHIE { ChipID = 7, jePovolenZapis = 1 });
+                driver.Read_Time();                                        // the board serial the session carries comes from the 6C answer
+                Assert.Null(driver.VanillaExecute(COMMAND.OPEN_SECURITY_SESSION).error);
+                Assert.Contains("02FE8690", File.ReadAllText(record));
+            }
+            finally { File.Delete(record); }
+        }
+
+        /// <summary>
         /// On a PAKISTAN device, without a dongle (password variant below 4), a password write needs the session header
         /// (HlaviceHIE with writing allowed): without it the write is refused before it is sent; with it the session (90) opens first.
         /// </summary>
