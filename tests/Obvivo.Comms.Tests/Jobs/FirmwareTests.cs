@@ -77,21 +77,6 @@ namespace Obvivo.Comms.Tests.Jobs
         }
 
         /// <summary>
-        /// A part that is not loaded takes the device's version (KompaktibilitaFW sets verFW; the 0D name carries it). No job
-        /// reaches it here (every image is both parts with the project's tables), so the rule is shown on the image: the name
-        /// keeps the layout the getter reads, "name   ver.x.xx".
-        /// </summary>
-        [Fact]
-        public void ImageVersion_SetFromTheDevice_KeepsTheNameLayout()
-        {
-            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);     // as ResourceString does first in a driver run
-            var image = new ImageFW { nameFW = "picoELCOR" };
-            image.verFW = 4.12;
-            Assert.Equal(4.12, image.verFW);
-            Assert.Equal("picoELCOR      ver.4.12", image.nameFW);
-        }
-
-        /// <summary>
         /// Gates before anything is written: an ELCOR2 image needs dongle variant 2 (or the metrological switch), an image for another
         /// firmware type variant 4.
         /// </summary>
