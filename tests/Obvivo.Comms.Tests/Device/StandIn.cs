@@ -20,19 +20,26 @@ namespace Obvivo.Comms.Tests.Device
 
         public StandIn(params string[] args)
         {
-            Port = FreePort();
-            var dll = Path.Combine(AppContext.BaseDirectory, "Obvivo.Comms.DeviceStandIn.dll");
-            var psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
-            psi.ArgumentList.Add(dll);
-            psi.ArgumentList.Add("--port");
-            psi.ArgumentList.Add(Port.ToString());
-            foreach (var a in args) psi.ArgumentList.Add(a);
-            process = Process.Start(psi);
-            process.ErrorDataReceived += (s, e) => { };
-            process.BeginErrorReadLine();
-            string line = process.StandardOutput.ReadLine();
-            if (line == null || !line.StartsWith("device stand-in ready"))
-                throw new InvalidOperationException("device stand-in did not start: " + line);
+            // A free port can be taken by another test's outgoing connection before the stand-in binds it: try again on another.
+            for (int attempt = 0; ; attempt++)
+            {
+                Port = FreePort();
+                var dll = Path.Combine(AppContext.BaseDirectory, "Obvivo.Comms.DeviceStandIn.dll");
+                var psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
+                psi.ArgumentList.Add(dll);
+                psi.ArgumentList.Add("--port");
+                psi.ArgumentList.Add(Port.ToString());
+                foreach (var a in args) psi.ArgumentList.Add(a);
+                process = Process.Start(psi);
+                var error = new System.Text.StringBuilder();
+                process.ErrorDataReceived += (s, e) => { lock (error) error.AppendLine(e.Data); };
+                process.BeginErrorReadLine();
+                string line = process.StandardOutput.ReadLine();
+                if (line != null && line.StartsWith("device stand-in ready")) return;
+                process.WaitForExit();
+                process.Dispose();
+                if (attempt == 2) lock (error) throw new InvalidOperationException("device stand-in did not start: " + line + " " + error);
+            }
         }
 
         public static int FreePort()
