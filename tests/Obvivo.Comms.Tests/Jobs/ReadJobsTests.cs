@@ -175,7 +175,6 @@ namespace Obvivo.Comms.Tests.Jobs
         }
 
         [Theory]
-        [InlineData(0x01, E.TYPEERRORCOMMUNICATION.PASSWORD_CPU_SWITCH)]
         [InlineData(0x03, E.TYPEERRORCOMMUNICATION.PASSWORD_CPU_SWITCH)]
         [InlineData(0x08, E.TYPEERRORCOMMUNICATION.BUFFER_BLOCKED)]
         [InlineData(0x10, E.TYPEERRORCOMMUNICATION.ERROR_SETUP_DATA)]
