@@ -167,9 +167,8 @@ namespace Obvivo.Comms.Win.Communication
             if (connectionArgs is Stream) AnalyzeLog(connectionArgs as Stream);
             if (connectionArgs is string) AnalyzeLog(new MemoryStream(File.ReadAllBytes(connectionArgs as string)));
             if (connectionArgs is string[]) AnalyzeLog(GenerateStreamFromString(connectionArgs as string[]));
-            // Parsing this.stream again depends on Disconnect or Close having moved it back to the
-            // start.
-            if (connectionArgs == null) AnalyzeLog(stream); //aktualni log je vzdy ulozen v this.stream
+            // this.stream is parsed again from its start; with no stream the log stays empty.
+            if (connectionArgs == null && stream != null) { stream.Seek(0, SeekOrigin.Begin); AnalyzeLog(stream); } //aktualni log je vzdy ulozen v this.stream
             Step = 0;
             Index = 0;
             IsOpen = true;
