@@ -66,7 +66,7 @@ namespace Obvivo.Comms.Win.Communication
 		/// The offset is applied inside the new array, so bytes before the offset stay zero; the
 		/// port may fill fewer than count bytes, and the rest stay zero as well.
 		/// </summary>
-		public byte[] Read(int offset, int count) { byte[] data = new byte[count]; serialPort.Read(data, offset, count); return data; }
+		public byte[] Read(int offset, int count) { byte[] data = new byte[offset + count]; serialPort.Read(data, offset, count); return data; }
 
 		public void Write(byte[] buffer, int offset, int count) {
             serialPort.Write(buffer, offset, count);
