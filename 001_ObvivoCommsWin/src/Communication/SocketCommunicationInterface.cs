@@ -96,8 +96,10 @@ namespace Obvivo.Comms.Win.Communication
 
         public virtual void Write(byte[] buffer, int offset, int count)
         {
-            // Sends the whole buffer and ignores offset and count.
-            socket.Send(buffer);
+            // Sends count bytes of the buffer starting at offset.
+            byte[] part = new byte[count];
+            Array.Copy(buffer, offset, part, 0, count);
+            socket.Send(part);
         }
 
         public void DiscardInBuffer()
