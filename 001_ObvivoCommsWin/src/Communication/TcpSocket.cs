@@ -188,9 +188,10 @@ namespace Obvivo.Comms.Win.Communication
 
         public void ResetSocket()
         {
-            // A fresh socket is created with 3000 ms timeouts; the stored sendTimeout and
-            // receiveTimeout values are not applied to it.
+            // A fresh socket is created and the stored sendTimeout and receiveTimeout values are
+            // applied to it.
             socket = GetDefaultSocket();
+            SetSocketValues(socket, receiveTimeout, sendTimeout);
         }
 
         private Socket GetDefaultSocket()
