@@ -114,21 +114,28 @@ namespace Obvivo.Comms.Droid.Communication
         #endregion
 
         public int MaxReadBytesInDiscardInBuffer { get; set; }
+
+        private EndPoint lastEndPoint;
         #region public Interface
 
         public virtual void Connect(System.Object connectionArgs)
         {
             // A non-EndPoint argument becomes null through the cast, and TcpSocket.Connect then
             // throws ArgumentNullException.
-            socket.Connect(connectionArgs as EndPoint);
+            lastEndPoint = connectionArgs as EndPoint;
+            socket.Connect(lastEndPoint);
         }
 
         public virtual void ReConnect()
         {
-            // Reconnects to the endpoint the socket was last connected to; RemoteEndPoint must
-            // still be readable on the old socket.
+            // Reconnects on a fresh socket to the endpoint last passed to Connect, or else to the
+            // RemoteEndPoint of the current socket.
             if (!socket.Socket.Connected)
-                socket.Connect((EndPoint)socket.Socket.RemoteEndPoint);
+            {
+                EndPoint endPoint = lastEndPoint ?? (EndPoint)socket.Socket.RemoteEndPoint;
+                ResetSocket();
+                socket.Connect(endPoint);
+            }
         }
 
         public virtual void Disconnect()
@@ -182,8 +189,10 @@ namespace Obvivo.Comms.Droid.Communication
 
         public virtual void Write(Byte[] buffer, Int32 offset, Int32 count)
         {
-            // offset and count are ignored; the whole buffer is always sent.
-            socket.Send(buffer);
+            // Only count bytes starting at offset are sent.
+            Byte[] segment = new Byte[count];
+            Buffer.BlockCopy(buffer, offset, segment, 0, count);
+            socket.Send(segment);
         }
 
         public void DiscardInBuffer()
@@ -216,6 +225,7 @@ namespace Obvivo.Comms.Droid.Communication
         {
             // A non-Socket argument becomes null, and TcpSocket then substitutes a fresh default
             // socket.
+            lastEndPoint = null;
             socket.Socket = communicationComponent as Socket;
         }
 
