@@ -27,8 +27,8 @@ namespace Obvivo.Comms.Droid.Communication
         }
 
         /// <summary>
-        /// A null socket is replaced by a default one only locally; the caller's field keeps the
-        /// null.
+        /// A null socket is replaced by a default one only locally; the Socket setter replaces a
+        /// null itself.
         /// </summary>
         private void SetSocketValues(Socket socketToSet, Int32 readTimeout, Int32 writeTimeout)
         {
@@ -50,7 +50,7 @@ namespace Obvivo.Comms.Droid.Communication
             get { return this.socket; }
             set
             {
-                socket = value;
+                socket = value ?? GetDefaultSocket();
                 // The current cached timeouts and NoDelay are reapplied to every assigned socket,
                 // so settings made earlier are not lost.
                 SetSocketValues(socket, receiveTimeout, sendTimeout);
@@ -162,14 +162,14 @@ namespace Obvivo.Comms.Droid.Communication
         public void ResetSocket()
         {
             // The old socket is dropped without being closed or disposed; the new one starts with
-            // the default 3000 ms timeouts, not the cached values.
+            // the cached timeouts.
             socket = GetDefaultSocket();
         }
 
         private Socket GetDefaultSocket()
         {
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            SetSocketValues(socket, defaultTimeout, defaultTimeout);
+            SetSocketValues(socket, receiveTimeout, sendTimeout);
             return socket;
         }
         #endregion
