@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using LicenceClientSource;
 
 namespace KeyManager
@@ -84,7 +85,7 @@ namespace KeyManager
         /// </summary>
         public static void DecodeCSVLine(string line, ref KeyAndPassword KeyPass)
         {
-            var values = new List<string>(line.Split(csv_end_line[0])[0].Split(separator[0])).Select(val => val.Trim(bracket[0])).ToList();
+            var values = SplitCSVLine(line).Select(val => val.Trim(bracket[0])).ToList();
             CompleteValues(values);
             byte[][] savedKeys = null;
             string[] vals = null;
@@ -111,6 +112,30 @@ namespace KeyManager
                     break;
             }
             KeyPass.Save(KeyPass.VyrC, KeyPass.DeviceVyrC, ref savedKeys, ref vals, KeyPass.dtExpireTime);
+        }
+
+        private static List<string> SplitCSVLine(string line)
+        {
+            var fields = new List<string>();
+            var current = new StringBuilder();
+            bool quoted = false;
+            for (int i = 0; i < line.Length; i++)
+            {
+                char c = line[i];
+                // A bracket opens a field only at its start and closes it only before a separator or
+                // the line end, as GenerateCSVLine writes them; a bracket inside a password stays in it.
+                if (c == bracket[0] && (quoted ? i + 1 == line.Length || line[i + 1] == separator[0] || line[i + 1] == csv_end_line[0] : current.Length == 0)) quoted = !quoted;
+                else if (!quoted && c == csv_end_line[0]) break;
+                else if (!quoted && c == separator[0])
+                {
+                    fields.Add(current.ToString());
+                    current.Clear();
+                    continue;
+                }
+                current.Append(c);
+            }
+            fields.Add(current.ToString());
+            return fields;
         }
 
         public static byte GetVersion(string DLL_Version)
