@@ -288,7 +288,11 @@ namespace Obvivo.Comms.Core.Communication
                 // Sifrujeme data Requestu == dataPole
                 commandData.CommunicationRequest.Data = new PelmelioEncryption(pelmelioIIDevice).KryptujData(originalData, commandData.ExpectedPacketId);
             if (pelmelioIIDevice.Tunel != null)
+            {
+                _wrappedCommunicationRequest.Data = commandData.CommunicationRequest.Data;
                 WrapCommunicationRequestByResponsibleSyntheticPacket(commandData);
+                _wrappedCommunicationRequest.Data = originalData;
+            }
             // Transformujeme request na byte[] data
             byte[] buffer = _communicationProtocol.PackToProtocolPacket(commandData.CommunicationRequest, false);
             commandData.CommunicationRequest.Data = originalData;
@@ -314,11 +318,10 @@ namespace Obvivo.Comms.Core.Communication
                 {
                     System.Nullable<int> dataLen;
                     dataLen = data == null ? (System.Nullable<int>)null : data.Length;
-                    // A null payload yields a null length, the comparison is false, and the null
-                    // reaches UnwrapResponsibleSynthetic. A payload no longer than the tunnel
+                    // A null payload means the tunnelled device gave no answer. A payload no longer than the tunnel
                     // header, for example 3 bytes against a PacketGroupIndex of 4, means the
                     // tunnelled device gave no answer.
-                    if (dataLen <= _tunnelCommunicationProtocol.PacketGroupIndex - 1)
+                    if (dataLen == null || dataLen <= _tunnelCommunicationProtocol.PacketGroupIndex - 1)
                     {
                         // Nebyla odpoved
                         throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK, string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.MODULE_WITH_ADDR_DOESNT_RESPONSE), pelmelioIIDevice.TunelNazev));
