@@ -87,6 +87,7 @@ namespace Obvivo.Comms.Core.Communication
             ActualStep = 0;
             TimeStart = DateTime.Now;
             Step((int)StartStep);
+            StartTimeStep = ActualStep;
         }
 
 
