@@ -46,6 +46,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public Battery_Info(string _customersMod, float _moduleDailyChrg, float _MaxCapacity, float _batVoltageWarning, float _batVoltageError, float _batNomVoltage, Enums.BATT_TYPE _batType)
         {
+            Align();
             customersMod = _customersMod; moduleDailyChrg = _moduleDailyChrg; maxCapacity = _MaxCapacity; batVoltageWarning = _batVoltageWarning; batVoltageError = _batVoltageError; batNomVoltage = _batNomVoltage; batType = _batType;
         }
 
