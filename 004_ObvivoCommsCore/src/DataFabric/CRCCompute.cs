@@ -411,7 +411,8 @@ namespace Obvivo.Comms.Core.DataFabric
             return (byte)crc;
         }
         /// <summary>
-        /// Uses CRC12Tab with the same reflected step as the CRC16 loops. len is not checked
+        /// Uses CRC12Tab with the reflected step of the CRC16 loops, indexed by the low seven bits
+        /// to fit its 128 entries. len is not checked
         /// against buf.Length, so a larger len throws.
         /// </summary>
         public static ushort crc12_v1(byte[] buf, int len,ushort preset)
@@ -421,7 +422,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
             while (len-- > 0)
             {
-                crc = (ushort)((crc >> 8) ^ CRC12Tab[(crc ^ buf[index++]) & 0x00FF]);
+                crc = (ushort)((crc >> 8) ^ CRC12Tab[(crc ^ buf[index++]) & 0x007F]);
             }
 
             return crc;
