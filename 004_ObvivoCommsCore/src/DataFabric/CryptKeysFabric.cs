@@ -150,6 +150,7 @@ namespace Obvivo.Comms.Core.DataFabric
         public override MemoryStream Serialize(MemoryStream memStream)
         {
             var bw = new BinaryWriter(memStream);
+            StartPosition = memStream.Position;
             Align();
             for (byte i = 0; i < CryptKeysRaw.Length; i++)
             {
@@ -157,8 +158,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 bw.Write(CryptKeysRaw[i]);
             }
 
-            // StartPosition is not set here. The length is measured from whatever an earlier call
-            // or the constructor left.
+            // The length is measured from StartPosition, set at the start of this call.
             Delka = (ushort) (memStream.Position - StartPosition);
             return memStream;
         }
