@@ -286,8 +286,8 @@ namespace Obvivo.Comms.Core.DataFabric
 
                             // A key seen before becomes a list. Items named like their parent are
                             // added as values; other children go into a dictionary at the end of
-                            // the list. A second child with the same name there throws, and the
-                            // error is then caught and stored under DictionaryError.
+                            // the list. A second child with the same name there starts a new
+                            // dictionary at the end of the list.
                             if (dictionaryOut.ContainsKey(mainKey))
                             {
                                 if (!(dictionaryOut[mainKey] is List<object>))
@@ -305,7 +305,9 @@ namespace Obvivo.Comms.Core.DataFabric
                                     int listCount = listOut.Count;
                                     if (!(listOut[listCount - 1] is Dictionary<string, object>))
                                         listOut[listCount - 1] = new Dictionary<string, object>();
-                                    ((Dictionary<string, object>)listOut[listCount - 1]).Add(subKey, mainValue);
+                                    else if (((Dictionary<string, object>)listOut[listCount - 1]).ContainsKey(subKey))
+                                        listOut.Add(new Dictionary<string, object>());
+                                    ((Dictionary<string, object>)listOut[listOut.Count - 1]).Add(subKey, mainValue);
                                 }
                             }
                             else
