@@ -317,9 +317,9 @@ namespace Obvivo.Comms.Core.DataFabric
             bw.Write(fromMtrlRaw);
             bw.Write(toMtrlRaw);
 
-            // The CRC32 block is written only while the bytes written stay below Delka. With the
-            // default of 100 it fits, because 98 bytes come before it.
-            if (memStream.Position - StartPosition < Delka)
+            // The CRC32 block is written for a loader record, or while the bytes written stay below
+            // Delka. With the default of 100 it fits, because 98 bytes come before it.
+            if (JeLoader || memStream.Position - StartPosition < Delka)
             {
                 bw.Write(crc32App);
                 bw.Write(crc32Loader);
