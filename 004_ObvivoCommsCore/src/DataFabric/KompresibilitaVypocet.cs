@@ -24,7 +24,7 @@ namespace Obvivo.Comms.Core.DataFabric
             set { StringToArray(value, kompNameFWRaw, null); }
         }
         [System.Xml.Serialization.XmlIgnore]
-        public byte[] kompNameFWRaw;
+        public byte[] kompNameFWRaw = new byte[7];
 
 
 
