@@ -75,6 +75,7 @@ namespace Obvivo.Comms.Core.DataFabric.Obvivo.Comms.Core.Communication
     public void SetTotal(uint NewTotal)
     {
       TotalSteps = NewTotal;
+      if (TotalSteps == 0) TotalSteps = 100;
       Step(0);
     }
     public void AdjustTotal(uint NewTotal)
