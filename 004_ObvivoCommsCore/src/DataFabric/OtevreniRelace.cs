@@ -81,9 +81,8 @@ namespace Obvivo.Comms.Core.DataFabric
 
             writer.Write(this.Delka);
             writer.Write(rand1);
-            // This slot receives a fresh random value that is not stored in any field. deskaVC is
-            // not written.
-            writer.Write(NahodneCislo(rnd));
+            // This slot carries the board value from deskaVC.
+            writer.Write(deskaVC);
             hlavice.Serialize(memStream);
             writer.Write(rand2);
             writer.Write(rand3);
