@@ -228,7 +228,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                 if (int.TryParse(rt[t].Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out iResult))
                                 {
                                     xRovnice.Oper = TYPOPER.HODNOTA;
-                                    xRovnice.Val = TYPVAL.FLOAT;
+                                    xRovnice.Val = TYPVAL.LONG;
                                     PridejOperand(xRovnice, TYP.ZADNY, 0, iResult);
                                     break;
                                 }
