@@ -265,9 +265,9 @@ namespace Obvivo.Comms.Core.DataFabric
 							right = double.MinValue;
 						}
 						var typOperand1 = TypOperandu[Operand1];
-						// Only the left operand's type decides integer division. For example, 7 /
-						// 2 gives 3 when it is LONG and 3.5 otherwise.
-						var LongOperace = typOperand1.Val == Enums.TYPVAL.LONG;
+						// The left operand's type decides integer division, unless the divisor
+						// truncates to zero. For example, 7 / 2 gives 3 when it is LONG and 3.5 otherwise.
+						var LongOperace = typOperand1.Val == Enums.TYPVAL.LONG && (Int64)right != 0;
 						if (LongOperace)
 						{
 							rslt = (Int64)left / (Int64)right;
@@ -402,14 +402,14 @@ namespace Obvivo.Comms.Core.DataFabric
 								// operation.
 								if (TypOperandu[j - 1].Oper == Enums.TYPOPER.HODNOTA && Priorita[i - 1] == Priorita[j - 1] && (j >= 2 && Priorita[i - 1] >= Priorita[j - 2]))
 								{
-									Zpocti(j - 1, Operator[j - 1], i);
-									// Removes the folded right operand and the operator that
-									// joined them. Operand and type lists are indexed one past
-									// Priorita and Operator, hence j against j - 1.
-									Operand.RemoveAt(j);
-									TypOperandu.RemoveAt(j);
-									Priorita.RemoveAt(j - 1);
-									Operator.RemoveAt(j - 1);
+									Zpocti(j - 1, Operator[i - 1], i);
+									// Removes the folded right operand and the operator before
+									// it. Operand and type lists are indexed one past
+									// Priorita and Operator, hence i against i - 1.
+									Operand.RemoveAt(i);
+									TypOperandu.RemoveAt(i);
+									Priorita.RemoveAt(i - 1);
+									Operator.RemoveAt(i - 1);
 									smazano = true;
 									break;
 								}
