@@ -147,7 +147,7 @@ namespace Obvivo.Comms.Core.DataFabric
             }
             public override uint AdresaActual(VELICINADATA analog)
             {
-                return 162;
+                return 158;
             }
             public void Align()
             {
@@ -433,9 +433,11 @@ namespace Obvivo.Comms.Core.DataFabric
             {
                 // The year is stored as an offset from 2000 in one byte. Bytes 6 and 7 of the
                 // 8-byte DatumCasRaw are not used here. A zero month or day, as in a blank block,
-                // makes the DateTime constructor throw.
+                // gives DateTime.MinValue, which the setter stores back as zero bytes.
                 get
                 {
+                    if (DatumCasRaw[1] == 0 || DatumCasRaw[2] == 0)
+                        return DateTime.MinValue;
                     DateTime result = new DateTime(2000 + DatumCasRaw[0], DatumCasRaw[1],
                         DatumCasRaw[2], DatumCasRaw[3], DatumCasRaw[4], DatumCasRaw[5]);
                     return result;
@@ -444,6 +446,11 @@ namespace Obvivo.Comms.Core.DataFabric
                 {
                     // Only the last two digits of the year are kept, so 2099 and 1999 both store
                     // 99.
+                    if (value == DateTime.MinValue)
+                    {
+                        Array.Clear(DatumCasRaw, 0, 6);
+                        return;
+                    }
                     DatumCasRaw[0] = (byte)(value.Year % 100);
                     DatumCasRaw[1] = (byte)value.Month;
                     DatumCasRaw[2] = (byte)value.Day;
