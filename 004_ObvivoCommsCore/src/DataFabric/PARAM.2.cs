@@ -23,7 +23,7 @@ namespace Obvivo.Comms.Core.DataFabric
             ArchiveStructure archiveStructureMix = new ArchiveStructure(structure, Enums.ARCHIVETYPE.ARCHIVINVESTIGATIVNY, true);
             PARAM.StatusWord statusWord = new PARAM.StatusWord(Enums.TYPDIAGNOSTIKY.ARCHIVESTATUS64, structure.ConstParam);
             ArchiveStructure.ArchiveRow iidArchiveRow = new ArchiveStructure.ArchiveRow(archiveStructureMix, false);
-            archiveStructureMix.GenerateColumns(Enums.ARCHIVETYPE.ARCHIVNASTAVENI, structure, Type.GetType(floatDoubleToString ? "System.Double" : "System.DateTime"), 0u);
+            archiveStructureMix.GenerateColumns(Enums.ARCHIVETYPE.ARCHIVNASTAVENI, structure, Type.GetType(floatDoubleToString ? "System.String" : "System.Double"), 0u);
             statusWord.w64 = 0UL;
             // Holds the previous composition row; 30 nulls make the first composition record
             // compare against empty strings, so every non-empty value shows up as changed.
