@@ -352,7 +352,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                     // Pretoceni 8 gives 1e8.
                                     if (zarizeni.Typ == Enums.TYP.ENCODER_NAMUR3)
                                     {
-                                        ((PARAMSCRNAMUR3)modul).TypEncoderuSCR = Enums.TYPENKODERU.INDEXER_FORWARD;
+                                        ((PARAMSCRNAMUR3)modul).TypEncoderuSCR = Enums.TYPENKODERU.INDEXER;
                                         ((PARAMSCRNAMUR3)modul).KonstantaVF = ((CITACDATA)vel).DigitZakladni;
                                         ((PARAMSCRNAMUR3)modul).PretoceniVF = System.Math.Pow(10, ((CITACDATA)vel).Pretoceni);
                                         ((PARAMSCRNAMUR3)modul).DesetinySCR = ((CITACDATA)vel).Desetiny;
