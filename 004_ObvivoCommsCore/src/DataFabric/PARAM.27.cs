@@ -110,7 +110,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         if (cit.Vstup != 1) continue;
                         if (cit.AdresaDatPrutoku.TypCisloObjekt != null && cit.Parent.Typ.In(TYP.HWELCOR2, TYP.HWMELCOR2, TYP.HWMAXELCOR2, TYP.HWNANOELCOR) && cit.Bit_VFVstup)
                         {
-                            return JeKorekcniCitac1 == false;
+                            return JeKorekcniCitac2 == false;
                         }
                     }
                     return false;
