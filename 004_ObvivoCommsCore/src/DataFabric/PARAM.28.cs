@@ -189,7 +189,7 @@ namespace Obvivo.Comms.Core.DataFabric
                               Obsazeni.VstupuCITACPRUTOKSMER[p.Vstup + 3] = 1;
                             }
                           }
-                          else if (!p.Bit_SmerWiegand && ((p.Vstup & 1) == 0))
+                          else if (p.Bit_SmerWiegand && ((p.Vstup & 1) == 0))
                           {
                             Obsazeni.VstupuCITACPRUTOKSMER[p.Vstup + 1] = 1;
                           }
