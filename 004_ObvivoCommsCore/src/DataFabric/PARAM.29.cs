@@ -412,9 +412,9 @@ namespace Obvivo.Comms.Core.DataFabric
 
     public bool ArchivNonExist(Enums.ARCHIVETYPE Archiv)
     {
-     // A record length equal to the CRC size alone, 2 or 0, is taken to mean the archive holds no
-     // data.
-     var KonstantaPouzitaUCele = ConstParam.UmiArchivyCRC ? 2 : 0;
+     // A record length of zero is taken to mean the archive holds no data; stored lengths exclude
+     // the CRC bytes.
+     var KonstantaPouzitaUCele = 0;
      switch (Archiv)
      {
       case Enums.ARCHIVETYPE.ARCHIVDATOVY:
