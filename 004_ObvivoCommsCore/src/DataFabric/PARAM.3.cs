@@ -249,6 +249,14 @@ namespace Obvivo.Comms.Core.DataFabric
                                         RefreshMessage();
                                     }
                                 }
+                                else
+                                {
+                                    for (int i = 3; i < sloupce.Columns.Count; i++)
+                                    {
+                                        if (sloupce.Columns[i].Tag?.Typ == Enums.TYP.ANALOG)
+                                            ((ANALOGDATA)(object)sloupce.Columns[i].Tag).GetValue(binaryReader);
+                                    }
+                                }
                                 // Each sample moves the time on by 10,000,000 ticks (one second)
                                 // divided by the sample rate. At 4 samples per second that is
                                 // 2,500,000 ticks, or 0.25 s.
@@ -275,13 +283,13 @@ namespace Obvivo.Comms.Core.DataFabric
                             {
                                 PcapPkthdr rec = new PcapPkthdr(memoryStream);
                                 // At most 12288 bytes of a packet are kept. The stream moves on
-                                // only by that many bytes, so longer packets leave their remaining
-                                // bytes in the stream, where they are read as the next packet
-                                // header.
+                                // past the caplen bytes stored, so the next packet header is read
+                                // from its start.
                                 byte[] data = new byte[(int)Math.Min(rec.len, 12288u)];
                                 DATETIMEFabric cas = new DATETIMEFabric(rec.time);
                                 DateTime casZ = cas.GetDateTime();
                                 memoryStream.Read(data, 0, data.Length);
+                                memoryStream.Position += (long)rec.caplen - data.Length;
                                 if ((casZ >= FromTime) && (casZ <= ToTime))
                                 {
                                     ArchiveStructure.ArchiveRow row = new ArchiveStructure.ArchiveRow(sloupce, false);
