@@ -384,9 +384,10 @@ namespace Obvivo.Comms.Core.DataFabric
                         {
                             Double numer = 100;
 
-                            // The check is skipped when QMax <= 0. For QMax = 10,
-                            // PocetCelychMistObjem must be at least 10 * 8000 * 100 = 8000000.
-                            if ((QMax > 0) && ((SystemData.PocetCelychMistObjem) < QMax * 8000d * numer))
+                            // The check is skipped when QMax <= 0. For QMax = 10, the capacity
+                            // must be at least 10 * 8000 * 100 = 8000000. PocetCelychMistObjem is
+                            // already a power of ten on ELCOR3, otherwise a digit count.
+                            if ((QMax > 0) && ((SystemData.Umi_ELCOR3 ? SystemData.PocetCelychMistObjem : Math.Pow(10.0d, SystemData.PocetCelychMistObjem)) < QMax * 8000d * numer))
                                 ListChyb.Add(string.Format(ResourceString.GetString(02040582003), Citac.Oznaceni, rPrepocet.Oznaceni), Citac);
                         }
                     }
