@@ -192,7 +192,7 @@ namespace Obvivo.Comms.Core.DataFabric
 					retVal += "3 ";
 				} //if
 		
-				for(i = 1; i < serviceCenter.Length; i+= 2)
+				for(i = 0; i + 1 < serviceCenter.Length; i+= 2)
 				{
 					part = string.Format("{0:X2} ", serviceCenter[i + 1], serviceCenter[i]);
 					retVal += part;
@@ -200,16 +200,16 @@ namespace Obvivo.Comms.Core.DataFabric
 		
 				if (serviceCenter.Length % 2 != 0)
 				{
-					retVal = retVal + " " + serviceCenter[serviceCenter.Length] + "";
+					retVal = retVal + " " + serviceCenter[serviceCenter.Length - 1] + "";
 				} //if
 		
 			} //if
 		
 			retVal += "35 ";
 			retVal += "F1 ";
-			if (number[1] == '+')
+			if (number[0] == '+')
 			{
-				number = number.Substring(2, number.Length);
+				number = number.Substring(1);
 			} //if
 		
 			length = number.Length;
@@ -224,7 +224,7 @@ namespace Obvivo.Comms.Core.DataFabric
 				retVal += "3 ";
 			} //if
 		
-			for(i = 1; i < number.Length; i+= 2)
+			for(i = 0; i + 1 < number.Length; i+= 2)
 			{
 				part = string.Format("{0:X2} ", number[i + 1], number[i]);
 				retVal += part;
@@ -232,7 +232,7 @@ namespace Obvivo.Comms.Core.DataFabric
 		
 			if (number.Length % 2 != 0)
 			{
-				retVal = retVal + " " + number[i] + "";
+				retVal = retVal + " " + number[number.Length - 1] + "";
 			} //if
 		
 			retVal += "F1 ";
@@ -260,10 +260,10 @@ namespace Obvivo.Comms.Core.DataFabric
 				lengthText = string.Format("{0:X} ", length);
 				retVal += lengthText;
 				dataText = string.Empty;
-				lengthText = Unpack7Bit(messageText.ToCharArray()).ToString();
-				for(i = 1; i <= lengthText.Length; i++)
+				byte[] packedText = Pack7Bit(messageText.ToCharArray());
+				for(i = 0; i < packedText.Length; i++)
 				{
-					dataText += string.Format("{0:D3} ", lengthText[i]);
+					dataText += string.Format("{0:D3} ", packedText[i]);
 				} //for
 		
 			} //if
@@ -297,10 +297,10 @@ namespace Obvivo.Comms.Core.DataFabric
 		{
 			int separatorIndex;
 			string retVal = string.Empty;
-			if (text.ToCharArray()[1] == '"')
+			if (text.ToCharArray()[0] == '"')
 			{
-				// IndexOf matches literally, so this prefix is searched as plain characters.
-				separator = "\".*" + separator;
+				// A quoted field ends at its closing quote before the separator.
+				separator = "\"" + separator;
 			} //if
 		
 			separatorIndex = text.IndexOf(separator);
