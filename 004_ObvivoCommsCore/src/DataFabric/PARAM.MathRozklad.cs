@@ -196,7 +196,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 if (match.Success)
                 {
                     velicina = match.Groups[1].Value;
-                    cislo = Byte.Parse(match.Groups[2].Value);
+                    if (match.Groups[2].Value != "") cislo = Byte.Parse(match.Groups[2].Value);
                 }
 
                 if (Constants.RovniceZnacky.ContainsKey(velicina))
