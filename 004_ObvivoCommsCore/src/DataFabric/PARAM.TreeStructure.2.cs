@@ -62,11 +62,10 @@ namespace Obvivo.Comms.Core.DataFabric
 				switch (zarizeni.Typ)
 				{
 					case TYP.TLAK:
-					// The TLAKELGAS type is checked with pressure units and TLAK with temperature
-					// units, because the flag is set only for TLAKELGAS.
+					// The TLAKELGAS and TLAK types are both checked with pressure units.
 					case TYP.TLAKELGAS:
 						if (zarizeni.ModulInfo != null)
-							TestRozsahu(((PARAMTLAKTEPLOTA)zarizeni.ModulInfo).DolniMezMer, ((PARAMTLAKTEPLOTA)zarizeni.ModulInfo).HorniMezMer, zarizeni.OwnerTreeNodeStructure.FindObjectVstup(TYP.ANALOG, 0) as ANALOGDATA, zarizeni.Typ == TYP.TLAKELGAS);
+							TestRozsahu(((PARAMTLAKTEPLOTA)zarizeni.ModulInfo).DolniMezMer, ((PARAMTLAKTEPLOTA)zarizeni.ModulInfo).HorniMezMer, zarizeni.OwnerTreeNodeStructure.FindObjectVstup(TYP.ANALOG, 0) as ANALOGDATA, true);
 						break;
 					case TYP.HWELCOR:
 					case TYP.HWOPTIONELCOR:
@@ -77,12 +76,12 @@ namespace Obvivo.Comms.Core.DataFabric
 					case TYP.HWMINIELCOR:
 					case TYP.HWMAXELCOR2:
 					case TYP.HWNANOELCOR:
-						// The pressure and temperature limits are both tested against analog input
-						// 0.
+						// The pressure limits are tested against analog input 0 and the temperature
+						// limits against the device's temperature input.
 						if (zarizeni.AnalogEepromTlak != null)
 							TestRozsahu(zarizeni.AnalogEepromTlak.TlakDolniMer, zarizeni.AnalogEepromTlak.TlakHorniMer, zarizeni.OwnerTreeNodeStructure.FindObjectVstup(TYP.ANALOG, 0) as ANALOGDATA, true);
 						if (zarizeni.AnalogFlashTeplota != null)
-							TestRozsahu(zarizeni.AnalogFlashTeplota.MinMericiRozsah, zarizeni.AnalogFlashTeplota.MaxMericiRozsah, zarizeni.OwnerTreeNodeStructure.FindObjectVstup(TYP.ANALOG, 0) as ANALOGDATA, false);
+							TestRozsahu(zarizeni.AnalogFlashTeplota.MinMericiRozsah, zarizeni.AnalogFlashTeplota.MaxMericiRozsah, zarizeni.OwnerTreeNodeStructure.FindObjectVstup(TYP.ANALOG, (byte)zarizeni.AttribZarizeni.Teplota) as ANALOGDATA, false);
 						break;
 					case TYP.TEPLOTA_4W:
 						if (zarizeni.ModulInfo != null)
