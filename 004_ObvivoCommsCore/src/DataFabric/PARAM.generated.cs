@@ -8,9 +8,9 @@ namespace Obvivo.Comms.Core.DataFabric{
         {
             /// <summary>
             /// Two modes. With PouzeZmenaParametru true, the settings of mainVelicina are pushed
-            /// into every quantity whose first ZADNY-typed address points at it, and then
+            /// into every quantity whose source address points at it, and then
             /// recursively into their dependents. With false, mainVelicina first pulls its settings
-            /// from the quantity its own first ZADNY address names, and then pushes them down. If
+            /// from the quantity its own source address names, and then pushes them down. If
             /// no such source is found, its own fields fall back to neutral values.
             /// </summary>
             public void PrepisDoOdvozeneVeliciny(OBJEKTDATA mainVelicina, Boolean PouzeZmenaParametru)
@@ -64,9 +64,9 @@ namespace Obvivo.Comms.Core.DataFabric{
                                         foreach (OBJEKTCISLODATA zavislavelicina in ListOfVeliciny())
                                         {
                                             var adresazavislevelicinyfirst =
-                                                zavislavelicina.AdresaDatList().Where(xxx => xxx.Typ == Enums.TYP.ZADNY).FirstOrDefault();
+                                                zavislavelicina.AdresaDatList().Where(xxx => xxx.Meno == Constants.PoleVazebVelicin[prvekvazby].PrvekAdresyDat[0].AdresaDat).FirstOrDefault();
                                             // A quantity counts as dependent only if three things
-                                            // hold: its own link row is this row, its first ZADNY
+                                            // hold: its own link row is this row, its source
                                             // address has mainVelicina's type, and that address
                                             // has mainVelicina's Cislo. Matching on type alone
                                             // would tie it to every quantity of that type.
@@ -327,11 +327,11 @@ namespace Obvivo.Comms.Core.DataFabric{
                                     for (Int32 i = 0; i < Constants.PoleVazebVelicin[TypNaPrvekMaticeVazbyVelicin(mainVelicina)].PrvekAdresyDat[0].PovoleneTypy.Length; i++)
                                     {
                                         var adresaagregaovaneVelicinyfirst =
-                                                mainVelicina.AdresaDatList().Where(xxx => xxx.Typ == Enums.TYP.ZADNY).FirstOrDefault();
+                                                mainVelicina.AdresaDatList().Where(xxx => xxx.Meno == Constants.PoleVazebVelicin[TypNaPrvekMaticeVazbyVelicin(mainVelicina)].PrvekAdresyDat[0].AdresaDat).FirstOrDefault();
 
                                         // A quantity is the source only if its type is allowed for
                                         // the link row and both the type and the Cislo of
-                                        // mainVelicina's first ZADNY address equal its own.
+                                        // mainVelicina's source address equal its own.
                                         var OK1 = Constants.PoleVazebVelicin[TypNaPrvekMaticeVazbyVelicin(mainVelicina)].PrvekAdresyDat[0].PovoleneTypy[i] ==
                                             agregovavelicina.Typ &&
                                             adresaagregaovaneVelicinyfirst.Typ == agregovavelicina.Typ &&
