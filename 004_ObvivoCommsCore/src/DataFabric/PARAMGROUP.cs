@@ -386,8 +386,8 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override string ToString()
         {
-            // This throws when the list is empty, because row 0 is read unconditionally.
-            string pop = "RADKYOKEN:"+ PocetRadkuOken + "[0]="+RadkyOken[0] + "...";
+            // Row 0 is shown only when the list has rows.
+            string pop = "RADKYOKEN:"+ (RadkyOken?.Count ?? 0) + "[0]="+(RadkyOken != null && RadkyOken.Count > 0 ? RadkyOken[0]?.ToString() : "") + "...";
 
             return pop;
         }
