@@ -138,7 +138,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // parts 1 and 50.
         set
         {
-          VerzeHW = value.ToString("F2", new CultureInfo("en-UK"));
+          VerzeHW = value.ToString("F2", CultureInfo.InvariantCulture);
         }
       }
       /// <summary>
@@ -153,7 +153,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         set
         {
-          VerzeSW = value.ToString("F2", new CultureInfo("en-UK"));
+          VerzeSW = value.ToString("F2", CultureInfo.InvariantCulture);
         }
       }
       /// <summary>
