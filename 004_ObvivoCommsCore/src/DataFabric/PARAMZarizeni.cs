@@ -155,7 +155,14 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
                 set
                 {
-                    // The value must contain a '.', otherwise split[1] throws
+                    // An empty string, as the getter returns for 0xFF 0xFF, restores both bytes to 0xFF.
+                    if (value.Length == 0)
+                    {
+                        this.VerzeHWRaw[0] = 0xFF;
+                        this.VerzeHWRaw[1] = 0xFF;
+                        return;
+                    }
+                    // A non-empty value must contain a '.', otherwise split[1] throws
                     // IndexOutOfRangeException. Each part goes through GetByteSafe.
                     string[] split = value.Split('.');
                     this.VerzeHWRaw[0] = EntityFabric.GetByteSafe(split[0]);
