@@ -51,9 +51,9 @@ namespace Obvivo.Comms.Core.DataFabric
                 get
                 {
                     Enums.ID_Group result = Enums.ID_Group.ID_RAM;
-                    // OwnerTreeStructure is dereferenced without a null check here, unlike the two
+                    // A missing OwnerTreeStructure keeps the default ID_RAM group, like the two
                     // properties above.
-                    if (OwnerTreeStructure.ConstParam.Umi_ELCOR3)
+                    if (OwnerTreeStructure?.ConstParam.Umi_ELCOR3 == true)
                     {
                         // Group follows Bit_PORT, not DefaultPort, so a changed port selects a
                         // different memory group; unlisted ports keep ID_RAM.
