@@ -831,6 +831,8 @@ namespace Obvivo.Comms.Core.DataFabric
                                             Columns.Add(new ArchiveColumn(PARAM.NazevPoleSQL(velicina), typPole, velicina, disPos[ik]));
                                             pos += 4;
                                         }
+                                        else if ((((VELICINADATA)velicina).BitControl & BitArchivu) > 0 && typArchivu == Enums.ARCHIVETYPE.ARCHIVDATOVY)
+                                            pos += 4;
                                         break;
                                     case Enums.TYP.PRUTOKTIMESTAT:
                                         if ((((VELICINADATA)velicina).BitControl & BitArchivu) > 0 && typArchivu != Enums.ARCHIVETYPE.ARCHIVNASTAVENI && typArchivu != Enums.ARCHIVETYPE.ARCHIVSTATUSU && typArchivu != Enums.ARCHIVETYPE.ARCHIVDATOVY)
