@@ -128,13 +128,14 @@ namespace Obvivo.Comms.Core.DataFabric
 			}
 
 			/// <summary>
-			/// Always writes the optional tail, whatever Delka holds, so a record read without the
-			/// tail is written back longer than its length field says.
+			/// Writes the optional tail only when Delka extends past the bytes written before it,
+			/// matching the test in Deserialize.
 			/// </summary>
 			public override MemoryStream Serialize(MemoryStream memStream)
 			{
 				BinaryWriter writer = new BinaryWriter(memStream);
 				this.Align();
+				long startPosition = memStream.Position;
 				writer.Write(this.Delka);
 				writer.Write((byte)this.Typ);
 				writer.Write((byte)this.TypPristroje);
@@ -219,10 +220,13 @@ namespace Obvivo.Comms.Core.DataFabric
 				writer.Write(this.CRCMetrolog);
 				writer.Write(this.CRC32Metrolog);
 				writer.Write(this.CRC32App);
-				writer.Write(this.MinMezTeploty);
-				writer.Write(this.PodminkyProHutnotu);
-				writer.Write(this.TypHutnotaDefaultJednotka);
-				writer.Write(this.HutnotaDefaultJednotka);
+				if (memStream.Position - startPosition < (long)((ulong)this.Delka))
+				{
+					writer.Write(this.MinMezTeploty);
+					writer.Write(this.PodminkyProHutnotu);
+					writer.Write(this.TypHutnotaDefaultJednotka);
+					writer.Write(this.HutnotaDefaultJednotka);
+				}
 				return memStream;
 			}
 		}
