@@ -80,9 +80,19 @@ namespace Obvivo.Comms.Core.DataFabric
         /// </summary>
         public void Align()
         {
-            // Only replaces a null dictionary. Entries already present are left as they are.
+            // Rebuilds the dictionary in eTABULKY order. Entries already present keep their values,
+            // tables without an address get zero, and words past the named tables stay at the end.
             if (AdresyTabulek == null)
                 AdresyTabulek = new Dictionary<eTABULKY, UInt32>();
+            var aligned = new Dictionary<eTABULKY, UInt32>();
+            foreach (eTABULKY t in Enum.GetValues(typeof(eTABULKY)))
+            {
+                UInt32 adresa;
+                aligned[t] = AdresyTabulek.TryGetValue(t, out adresa) ? adresa : 0;
+            }
+            foreach (var item in AdresyTabulek)
+                if (!aligned.ContainsKey(item.Key)) aligned[item.Key] = item.Value;
+            AdresyTabulek = aligned;
         }
         /// <summary>
         /// Prevezme proud dat a naplni tuto tridu daty.
