@@ -113,7 +113,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         {
                             polozka.Cislo = objekt.AttribZarizeni.Tlak2;
                         }
-                        polozka.Enable = Merena && (objekt.OwnerTreeNodeStructure.JeVolnyVstupDefault(polozka.Typ, objekt.AttribZarizeni.Tlak)) || (objekt.OwnerTreeNodeStructure.JeVolnyVstupDefault(polozka.Typ, objekt.AttribZarizeni.Tlak2));
+                        polozka.Enable = Merena && ((objekt.OwnerTreeNodeStructure.JeVolnyVstupDefault(polozka.Typ, objekt.AttribZarizeni.Tlak)) || (objekt.OwnerTreeNodeStructure.JeVolnyVstupDefault(polozka.Typ, objekt.AttribZarizeni.Tlak2)));
                         break;
                     case MENU.Teplota:
                         // Same fallback as for pressure: the primary temperature input is
@@ -123,7 +123,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         {
                             polozka.Cislo = objekt.AttribZarizeni.Teplota2;
                         }
-                        polozka.Enable = Merena && (objekt.OwnerTreeNodeStructure.JeVolnyVstupDefault(polozka.Typ, objekt.AttribZarizeni.Teplota)) || (objekt.OwnerTreeNodeStructure.JeVolnyVstupDefault(polozka.Typ, objekt.AttribZarizeni.Teplota2));
+                        polozka.Enable = Merena && ((objekt.OwnerTreeNodeStructure.JeVolnyVstupDefault(polozka.Typ, objekt.AttribZarizeni.Teplota)) || (objekt.OwnerTreeNodeStructure.JeVolnyVstupDefault(polozka.Typ, objekt.AttribZarizeni.Teplota2)));
                         break;
                     case MENU.BarTlak:
                         polozka.Cislo = objekt.AttribZarizeni.BarTlak;
@@ -257,14 +257,14 @@ namespace Obvivo.Comms.Core.DataFabric
                         && Dostupne.Count > 0 && MaximalniPocetVelicin > PocetTypuVelicin[polozka.Typ];
                         break;
                     case MENU.BinarVystupni:
-                        // On a UPS the entry is retyped to BINSTAV. The Enable test below then
-                        // excludes UPS, so the entry stays disabled there. Only the final
-                        // JeVolnyVstup call sees the new type.
+                        // On a UPS the entry is retyped to BINSTAV, so UPS modules get BINSTAV
+                        // through this menu. Only the limit check and the final JeVolnyVstup
+                        // call see the new type.
                         if (objekt.Typ == TYP.UPS)
                         {
                             polozka.Typ = TYP.BINSTAV;
                         }
-                        polozka.Enable = Vystupni && objekt.Typ != TYP.UPS
+                        polozka.Enable = Vystupni
                         && Dostupne.Count > 0 && MaximalniPocetVelicin > PocetTypuVelicin[polozka.Typ];
                         break;
                     case MENU.ImpulsVystupni:
