@@ -159,7 +159,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         }
                     }
                 }
-                foreach (ZARIZENIDATA kolektor in ListOfAll(ob1 => (ob1 as ZARIZENIDATA).TypK == Enums.TypKomunikace.ElcorMbus))
+                foreach (ZARIZENIDATA kolektor in ListOfAll(ob1 => ob1 is ZARIZENIDATA && (ob1 as ZARIZENIDATA).TypK == Enums.TypKomunikace.ElcorMbus))
                 {
                     if (kolektor.FlashTeplotaLiteELCOR3 != null)
                     {
