@@ -178,10 +178,9 @@ namespace Obvivo.Comms.Core.DataFabric
                         }
                         else
                         {
-                            // This runs only when the text serial is null or empty.
-                            // Convert.ToUInt32 returns 0 for null and throws FormatException for
-                            // an empty string.
-                            citac.VyrobniCisloLong = Convert.ToUInt32(citac.VyrobniCisloPlynomeru);
+                            // This runs only when the text serial is null or empty, so the
+                            // numeric serial becomes 0.
+                            citac.VyrobniCisloLong = String.IsNullOrEmpty(citac.VyrobniCisloPlynomeru) ? 0u : Convert.ToUInt32(citac.VyrobniCisloPlynomeru);
                             citac.VyrobniCisloPlynomeruTextRaw[0] = 0;
                         }
                     }
@@ -375,10 +374,8 @@ namespace Obvivo.Comms.Core.DataFabric
                     for (int i = 1; i < kvp.Value.Count; i++)
                     {
                         VELICINADATA vd = (VELICINADATA)kvp.Value[i];
-                        // In append mode the largest-ID property is recomputed on each pass, so
-                        // every duplicate after the first gets its own new value. Because that
-                        // property returns a gap rather than a true maximum, the result is that
-                        // gap plus one.
+                        // In append mode the largest used ID is recomputed on each pass, so
+                        // every duplicate after the first gets its own new value one above it.
                         if (append)
                             vd.IDVDatabazi = (ushort)(NejvetsiIDVDatabazi + 1);
                         else
