@@ -37,6 +37,7 @@ namespace Obvivo.Comms.Core.DataFabric
             this.moduleTyp = _moduleTyp;
             this.moduleID = _moduleID;
             this.moduleAdr = _moduleAdr;
+            this.moduleNameRaw = new Byte[16];
             this.moduleName = _moduleName;
             this.info = _info;
         }
