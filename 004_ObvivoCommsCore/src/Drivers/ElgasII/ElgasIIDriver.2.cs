@@ -374,7 +374,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                 {
                                     // The pressure and temperature share one flash block, so it is
                                     // read only once, for the first physical input with Vstup 0 or
-                                    // 1. That input alone gets its instantaneous-value address
+                                    // 1. Each such input then gets its instantaneous-value address
                                     // set: pressure for 0, temperature for 1.
                                     if (nactenoTlakTeplota == false)
                                     {
@@ -386,20 +386,22 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                         if (TPA != null && TPA.Length > 0)
                                         {
                                             zarizeni.AnalogEepromTlakTeplota = new ANALOGEEPROMTLAKTEPLOTA(TPA, 0);
-                                            if (INP.Vstup == 0)
-                                            {
-                                                zarizeni.AnalogEepromTlakTeplota.AdresaOkamzitychHodnot.Update(INP);
-                                            }
-                                            else
-                                            {
-                                                zarizeni.AnalogEepromTlakTeplota.AdresaOkamzitychHodnotTeploty.Update(INP);
-                                            }
-
                                         }
                                         else
                                         {
                                             if (CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_PRESSURE_TEMPERATURE_TRANSMITTER)).Equals(EventReturn.No))
                                                 throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
+                                        }
+                                    }
+                                    if (zarizeni.AnalogEepromTlakTeplota != null)
+                                    {
+                                        if (INP.Vstup == 0)
+                                        {
+                                            zarizeni.AnalogEepromTlakTeplota.AdresaOkamzitychHodnot.Update(INP);
+                                        }
+                                        else
+                                        {
+                                            zarizeni.AnalogEepromTlakTeplota.AdresaOkamzitychHodnotTeploty.Update(INP);
                                         }
                                     }
                                 }
@@ -620,10 +622,10 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                     // when counter 2 is a correction counter.
                                     if (Prutok.Vstup == 1 && zarizeni.OwnerTreeStructure.JeKorekcniCitac2 == true)
                                     {
-                                        // Unlike counter 1, this check does not test
+                                        // As for counter 1, this check tests
                                         // UmiBytPlynomer before the cast to
                                         // FLASHKOREKCEPLYNOMERU_1.
-                                        if (((FLASHKOREKCEPLYNOMERU_1)zarizeni.FlashKorekcniCitac2).QMin * Prutok.DigitZakladni < 36000 && ((FLASHKOREKCEPLYNOMERU_1)zarizeni.FlashKorekcniCitac2).TabKoef.Count > 0)
+                                        if (!konst.UmiBytPlynomer && ((FLASHKOREKCEPLYNOMERU_1)zarizeni.FlashKorekcniCitac2).QMin * Prutok.DigitZakladni < 36000 && ((FLASHKOREKCEPLYNOMERU_1)zarizeni.FlashKorekcniCitac2).TabKoef.Count > 0)
                                         {   //Kontrola pokud je ve firmware Qmin vetsi nez udana kvantilita, pokud je 0koeficient tak se Qmin neuvazuje
                                             if (CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_QMIN_LOW, null, string.Format(ResourceString.CommError(TYPEERRORCOMMUNICATION.ERROR_QMIN_LOW), String.Format("{0:### ##0.0}", ((FLASHKOREKCEPLYNOMERU_1)zarizeni.FlashKorekcniCitac2).QMin * Prutok.DigitZakladni)))).Equals(EventReturn.No))
                                                 throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
