@@ -160,7 +160,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 						byte[] data = new byte[16];
 						for (int i = 0; i < 7; i++)
 						{
-							Buffer.BlockCopy(zarizeni.RamModulu, 0, data, 0, 16);
+							Buffer.BlockCopy(zarizeni.RamModulu, (32 + i * 16 / 2) * 2, data, 0, 16);
 							// The target moves in 8-register steps for inputs 0..6, giving
 							// registers 32, 40, ... 80.
 							WriteParamModbus(zarizeni, (ushort)(32 + i * 16 / 2), data);
