@@ -176,8 +176,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             //resetování rychlých archivů
             if (Archiv == ARCHIVETYPE.ARCHIVRYCHLY1 || Archiv == ARCHIVETYPE.ARCHIVRYCHLY2)
             {
-                queue1 = treePristroje.QueueZpetneOdkazy(a => a.Typ == TYP.VELICINA || a.Typ == TYP.ANALOGTIM || a.Typ == TYP.PRUTOKTIM || a.Typ == TYP.CITACROZDIL || a.Typ == TYP.CITACSTAT || a.Typ == TYP.CITACPREPSTAT || a.Typ == TYP.ANALOGTIMESTAT || a.Typ == TYP.PRUTOKTIMESTAT || a.Typ == TYP.CITACSTATDOUBLE || a.Typ == TYP.VELICINASAM || a.Typ == TYP.CITACSTATSAM || a.Typ == TYP.RYCHLYARCHIV);
-                queue2 = treeStructure.QueueZpetneOdkazy(a => a.Typ == TYP.VELICINA || a.Typ == TYP.ANALOGTIM || a.Typ == TYP.PRUTOKTIM || a.Typ == TYP.CITACROZDIL || a.Typ == TYP.CITACSTAT || a.Typ == TYP.CITACPREPSTAT || a.Typ == TYP.ANALOGTIMESTAT || a.Typ == TYP.PRUTOKTIMESTAT || a.Typ == TYP.CITACSTATDOUBLE || a.Typ == TYP.VELICINASAM || a.Typ == TYP.CITACSTATSAM || a.Typ == TYP.RYCHLYARCHIV);
+                queue1 = treePristroje.QueueZpetneOdkazy(a => a.Typ == TYP.RYCHLYARCHIV);
+                queue2 = treeStructure.QueueZpetneOdkazy(a => a.Typ == TYP.RYCHLYARCHIV);
 
                 if (queue1.Count != queue2.Count)
                 {
