@@ -226,6 +226,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                     ms.Write(readed, i, delkaVety);
                                     i += delkaVety;
                                     hlavicka.DelkaArchivuDT += (uint)delkaVety;
+                                    hlavicka.PocetZaznamuDT++;
 
                                     // The header is rewritten after every record, so the buffer
                                     // stays consistent even if a later packet fails with an
