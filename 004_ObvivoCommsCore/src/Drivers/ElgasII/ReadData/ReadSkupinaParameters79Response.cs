@@ -36,7 +36,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
 
         public override string ToString()
         {
-            return Data.ToString();
+            return Data?.ToString() ?? base.ToString();
         }
 
         //*** platnost zapisu 1- ok, 0 - nepovoleno zápisem, jinak chyba zápisu 
