@@ -267,9 +267,9 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             {   // DOUBLE - ENERGIE VYSTUP
                 modbusnapocet = 13;
                 hodnota_tmp = value / ((PARAM.ENERGIEDATA)actualNode.Velicina).Digit;   // velicinu do prenasene hodnoty
-                // Only here the unscaled value is written. hodnota_tmp is computed but no range is
+                // The scaled value is written. No range is
                 // checked for this type.
-                data.AddRange(BitConverter.GetBytes(value));
+                data.AddRange(BitConverter.GetBytes(hodnota_tmp));
             }
             if (edittyp == 3)
             {   // CITAC 
