@@ -78,7 +78,7 @@ namespace Obvivo.Comms.Core.Drivers
             {
                 if (addr == endMiddle)
                 {
-                    srecHeader = "S8" + ObalkaSrecLine(curraddr.ToString("X8"));
+                    srecHeader = "S8" + ObalkaSrecLine(curraddr.ToString("X6"));
                     lines.Add(srecHeader);
                     curraddr = 0;
                 }
@@ -91,7 +91,7 @@ namespace Obvivo.Comms.Core.Drivers
 
                 if (line.Any(q => q != 'F'))
                 {
-                    lines.Add("S2" + ObalkaSrecLine(addr.ToString("X8") + line));
+                    lines.Add("S2" + ObalkaSrecLine(addr.ToString("X6") + line));
                     // The S8 start address is the first non-empty record of the current image.
                     if (curraddr == 0)
                     {
@@ -99,7 +99,7 @@ namespace Obvivo.Comms.Core.Drivers
                     }
                 }
             }
-            srecHeader = "S8" + ObalkaSrecLine(curraddr.ToString("X8"));
+            srecHeader = "S8" + ObalkaSrecLine(curraddr.ToString("X6"));
             lines.Add(srecHeader);
             new FileMemory(DownloadSW).WriteAllLines(lines.ToArray());
         }
