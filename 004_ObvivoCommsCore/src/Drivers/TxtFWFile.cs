@@ -112,9 +112,8 @@ namespace Obvivo.Comms.Core.Drivers
           data.Add(txt.Substring(0, 48).Trim());
           txt = txt.Remove(0, 48).Trim();
         }
-        // A remainder of one byte, two characters, is not written, so saving and loading again can
-        // lose a block's last byte.
-        if (txt.Length > 2)
+        // Any remainder, even a single byte of two characters, is written as the block's last line.
+        if (txt.Length > 0)
           data.Add(txt);
       }
       File.WriteAllLines(FileNameDownloadSW, data.ToArray());
