@@ -16,7 +16,7 @@ namespace Obvivo.Comms.Core.Logs
             fullFileName = newFullFileName;
             fileLabel = System.IO.Path.GetFileNameWithoutExtension(fullFileName);
             string directoryName = System.IO.Path.GetDirectoryName(fullFileName);
-            if (!new System.IO.DirectoryInfo(directoryName).Exists)
+            if (!string.IsNullOrEmpty(directoryName) && !new System.IO.DirectoryInfo(directoryName).Exists)
             {
                 System.IO.Directory.CreateDirectory(directoryName);
             }
@@ -140,7 +140,7 @@ namespace Obvivo.Comms.Core.Logs
         {
                // Each byte becomes a space and two uppercase hex digits, e.g. {0x0A, 0xFF} after
                // prefix "TX:" gives "TX: 0A FF".
-               WriteLog(prefix + string.Concat(Array.ConvertAll(data, byteHex => " " + byteHex.ToString(@"X2"))));
+               WriteLog(prefix + string.Concat(Array.ConvertAll(data, byteHex => " " + byteHex.ToString(@"X2"))) + Environment.NewLine);
         }
         #endregion
     }
