@@ -263,7 +263,11 @@ namespace Obvivo.Comms.Driver.Communication
 
             // With no stored stream this passes null to AnalyzeLog, which makes StreamReader
             // throw.
-            if (connectionArgs == null) AnalyzeLog(mStreamTest);
+            if (connectionArgs == null)
+            {
+                mStreamTest?.Seek(0, SeekOrigin.Begin);
+                AnalyzeLog(mStreamTest);
+            }
 
             Step = 0;
             Index = 0;
