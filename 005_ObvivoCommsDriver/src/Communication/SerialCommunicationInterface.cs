@@ -119,8 +119,8 @@ namespace Obvivo.Comms.Driver.Communication
         /// <summary>This method reads a number of bytes from the port into a buffer</summary>
         public byte[] Read(int offset, int count)
         {
-            var result = new byte[count];
-            // Returns the whole count-length array even if fewer bytes arrived; the slots not
+            var result = new byte[offset + count];
+            // Returns the whole (offset + count)-length array even if fewer bytes arrived; the slots not
             // filled stay 0, and offset shifts where the data is written in the array.
             mSerialPort.Read(result, offset, count);
 
