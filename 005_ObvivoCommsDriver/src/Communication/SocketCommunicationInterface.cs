@@ -216,7 +216,9 @@ namespace Obvivo.Comms.Driver.Communication
 
         public virtual void Write(byte[] buffer, int offset, int count)
         {
-            socket.Send(buffer);
+            byte[] data = new byte[count];
+            Array.Copy(buffer, offset, data, 0, count);
+            socket.Send(data);
         }
 
         public void DiscardInBuffer()
