@@ -701,7 +701,7 @@ namespace AnalyzaDatNameSpace
                         {
                             // NaN inputs or a non-positive weight give a zero row, so the point
                             // has no influence on the fit.
-                            if(Double.IsNaN(Body[k-1].Up) == false && Double.IsNaN(Body[k-1].Ut) == false && Body[k-1].Vaha > 0.0)
+                            if(Double.IsNaN(Body[k-1].Up) == false && Double.IsNaN(Body[k-1].Ut) == false && Double.IsNaN(Body[k-1].Etalon) == false && Body[k-1].Vaha > 0.0)
                             {
 		                        U[k, i++] = Body[k-1].Vaha * IntPower(Body[k-1].Up * MaxUp, l) * IntPower(Body[k-1].Ut * MaxUt, j) * AgW;
                             }
