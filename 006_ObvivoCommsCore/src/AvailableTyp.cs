@@ -20,7 +20,7 @@ namespace Obvivo.Comms.Core
             Menu = _Menu;
         }
 
-        public string ToString()
+        public override string ToString()
         {
             // A leading "+" marks an enabled entry, so enabled items line up in a list.
             return (Enable ? "+" : " ") + Nazev + " [" + Typ.ToString() + ", " + Cislo.ToString() + ", " + Enable.ToString()  + ", " + Menu.ToString() + "]";
