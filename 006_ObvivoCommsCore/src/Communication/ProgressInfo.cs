@@ -44,7 +44,7 @@ namespace Obvivo.Comms.Core.Communication
         /// <summary>
         /// ToString
         /// </summary>
-        public string ToString() { return Percent.ToString("D") + "% (" + Action + ")"; }
+        public override string ToString() { return Percent.ToString("D") + "% (" + Action + ")"; }
 
         /// <summary>
         /// Percent
