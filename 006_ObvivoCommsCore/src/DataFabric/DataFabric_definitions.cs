@@ -42,6 +42,7 @@ namespace Obvivo.Comms.Core.DataFabric
 		)
 			: base()
 		{
+			this.Align();
 			this.customersMod = _customersMod;
 			this.moduleDailyChrg = _moduleDailyChrg;
 			this.maxCapacity = _MaxCapacity;
