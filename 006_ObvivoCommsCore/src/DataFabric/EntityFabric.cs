@@ -267,7 +267,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                 }
                                 else
                                 {
-                                    if (listOfObjects.Count == 0) listOfObjects.Add(new object());
+                                    if (listOfObjects.Count == 0 || ((listOfObjects[listOfObjects.Count - 1] as Dictionary<string, object>)?.ContainsKey(nodeName) ?? false)) listOfObjects.Add(new object());
                                     var lastIndex = listOfObjects.Count;
                                     if (!(listOfObjects[lastIndex - 1] is Dictionary<string, object>))
                                         listOfObjects[lastIndex - 1] = new Dictionary<string, object>();
