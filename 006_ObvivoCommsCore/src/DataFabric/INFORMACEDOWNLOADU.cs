@@ -355,9 +355,12 @@ namespace Obvivo.Comms.Core.DataFabric
                     adresa += DELKA_BLOKU;
                 } else
                 {
-                    // CountNonEmptyBlocks looks at AdresaDownloadu, not the local adresa, so the
-                    // group size here comes from the cursor position.
+                    // CountNonEmptyBlocks looks at AdresaDownloadu, so the cursor is moved to the
+                    // local adresa for the call and then put back.
+                    uint kurzor = AdresaDownloadu;
+                    AdresaDownloadu = adresa;
                     int n = CountNonEmptyBlocks();
+                    AdresaDownloadu = kurzor;
                     poc++;
                     adresa += DELKA_BLOKU * (uint)n;
                 }
