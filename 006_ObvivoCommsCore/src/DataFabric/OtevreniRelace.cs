@@ -97,19 +97,19 @@ namespace Obvivo.Comms.Core.DataFabric
 
             writer.Write(Delka);
             writer.Write(rand1);
-            // The slot after rand1 receives a fresh random value, not deskaVC; the deskaVC field
-            // is left unchanged.
-            writer.Write(NahodneCislo());
+            writer.Write(deskaVC);
 
             hlavice.Serialize(memStream);
 
             writer.Write(rand2);
             writer.Write(rand3);
 
-            // The CRC covers the whole stream written so far, including any bytes that were
-            // already in it before this message. Only the first two bytes of the generator output
-            // are used.
-            CRC = BitConverter.ToUInt16(crcGenerator.CreateCrc(memStream.ToArray()), 0);
+            // The CRC covers only the bytes of this message written so far. Only the first two
+            // bytes of the generator output are used.
+            byte[] vse = memStream.ToArray();
+            byte[] zprava = new byte[memStream.Position - StartPosition];
+            Array.Copy(vse, StartPosition, zprava, 0, zprava.Length);
+            CRC = BitConverter.ToUInt16(crcGenerator.CreateCrc(zprava), 0);
             writer.Write(CRC);
 
             // Runs after the CRC, so the length written here is not part of the CRC.
