@@ -290,8 +290,8 @@ namespace Obvivo.Comms.Core.DataFabric
 								node.State = ConstParam.DiagFlag((int)mode);
 								switch (mode)
 								{
-									case Enums.DIAGNOSTIC_MODE.CAS_NADPROUD_MODEM:
-									case Enums.DIAGNOSTIC_MODE.CAS_DISPLAY:
+									case Enums.DIAGNOSTIC_MODE.POCET_SERTXD:
+									case Enums.DIAGNOSTIC_MODE.POCET_SERRXD:
 										// On CORTEX devices these modes hold a packed pair (high
 										// 16 bits in thousandths, low 16 bits in hundredths);
 										// otherwise Pocet is a plain count.
