@@ -29,8 +29,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 b.Write(this.TabulkaPlatna); //4B
                 b.Write(this.Offset); //5B
                 b.Write(this.Digit); //9B
-                // The sum covers everything from StartPosition up to the SUM field.
-                b.Write(this.SUM = ComputeSUM(memStream, StartPosition, memStream.Position)); //13B
+                // Same range as in Deserialize: from after the prefix up to the SUM field itself.
+                b.Write(this.SUM = ComputeSUM(memStream, StartPosition + 2, memStream.Position)); //13B
                 this.ZapisDelku(memStream, -2);
                 this.Data = new byte[memStream.Position - this.StartPosition];
                 memStream.Position = this.StartPosition + 2L;
