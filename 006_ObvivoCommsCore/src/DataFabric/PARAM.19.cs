@@ -770,12 +770,12 @@ namespace Obvivo.Comms.Core.DataFabric
             /// Verze HW modulu
             /// </summary>
             [System.Xml.Serialization.XmlIgnore]
-            public byte[] VerzeHWRaw;
+            public byte[] VerzeHWRaw = new byte[2];
             /// <summary>
             /// Verze SW modulu
             /// </summary>
             [System.Xml.Serialization.XmlIgnore]
-            public byte[] VerzeSWRaw;
+            public byte[] VerzeSWRaw = new byte[2];
             /// <summary>
             /// Vyrobni cislo modulu
             /// </summary>
@@ -1023,8 +1023,8 @@ namespace Obvivo.Comms.Core.DataFabric
             public override UInt16 Delka { get; internal set; } = 948;
 
             /// <summary>
-            /// Unlike the other modules, the constructor does not call Align, so VerzeHWRaw and
-            /// VerzeSWRaw stay unset until Align or Deserialize runs.
+            /// Unlike the other modules, the constructor does not call Align. VerzeHWRaw and
+            /// VerzeSWRaw start as 2-byte arrays from their field initializers.
             /// </summary>
             public PARAM_EXT1()
             {
