@@ -46,7 +46,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 ObjRovnice = rovnice;
                 OwnerTreeStructure = rovnice?.OwnerTreeStructure;
                 // Symbol set index defaults to 1 when there is no owner or no constant parameters.
-                SadaZnaku = OwnerTreeStructure?.ConstParam.SadaOznaceni ?? 1;
+                SadaZnaku = OwnerTreeStructure?.ConstParam?.SadaOznaceni ?? 1;
                 // Collects the symbol of every default type with key below 255 in the chosen
                 // symbol set, used to recognise delta-quantity names.
                 DeltaZnacky = Constants.DefaultOznaceni.Where(t => ((int)t.Key < (255))).Select(t => t.Value.Item1[SadaZnaku]).ToArray();
