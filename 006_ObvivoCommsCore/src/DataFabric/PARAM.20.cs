@@ -434,7 +434,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         foreach (var a in Constants.PeriodaArchivu)
         {
-          if (PeriodSekund >= a.Key)
+          if (PeriodSekund >= (ushort)a.Value)
           {
             PeriodKeyDefault = a.Key;
           }
