@@ -35,7 +35,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         LocRez = LocOperand1 * LocOperand2;
                         break;
                     case TYPOPERATOR.DELENI:
-                        if (LocOperand2 < double.Epsilon)
+                        if (Math.Abs(LocOperand2) < double.Epsilon)
                         {
                             LocOperand2 = double.MinValue;
                         }
@@ -188,18 +188,17 @@ namespace Obvivo.Comms.Core.DataFabric
                                             // constant and folding here would change the result.
                                             if (Priorita[Priorita1 - 1] >= Priorita[Priorita2 - 2])
                                             {
-                                                Zpocti(Priorita2 - 1, Operator[Priorita2 - 1], Priorita1);
-                                                // The operand at Priorita2 is removed but its value
-                                                // is not lost. When folds chain, the next fold's
-                                                // right operand, at Priorita1, becomes the neighbour
-                                                // that Zpocti reads.
-                                                Operand.RemoveAt(Priorita2);
-                                                TypOperandu.RemoveAt(Priorita2);
+                                                Zpocti(Priorita2 - 1, Operator[Priorita1 - 1], Priorita1);
+                                                // The right constant at Priorita1 is removed. Its
+                                                // value now lives in the left constant, so it is
+                                                // not lost.
+                                                Operand.RemoveAt(Priorita1);
+                                                TypOperandu.RemoveAt(Priorita1);
                                                 // The operator and priority entries are removed at
                                                 // the index one below the operand, which keeps the
                                                 // one-extra-operand layout of the lists.
-                                                Priorita.RemoveAt(Priorita2 - 1);
-                                                Operator.RemoveAt(Priorita2 - 1);
+                                                Priorita.RemoveAt(Priorita1 - 1);
+                                                Operator.RemoveAt(Priorita1 - 1);
                                                 provedenVypocet = true;
                                                 break;
                                             }
@@ -617,8 +616,8 @@ namespace Obvivo.Comms.Core.DataFabric
                                 int IndexUpdatSmycka = IndexOperandu1; //celkem kontroluje max os 2 mezivysledku
                                 for (; IndexUpdatSmycka < IndexOperandu2; IndexUpdatSmycka++)
                                 {
-                                    if (((MatOperace[IndexOperandu1].TypOperandu1.Oper == TYPOPER.VYSLEDEK) && (MatSlot[(byte)MatOperace[IndexOperandu1].TypOperandu1.Oper, IndexUpdatSmycka] == eMezivysledek.Aktual)) ||
-                                        ((MatOperace[IndexOperandu1].TypOperandu2.Oper == TYPOPER.VYSLEDEK) && (MatSlot[(byte)MatOperace[IndexOperandu1].TypOperandu2.Oper, IndexUpdatSmycka] == eMezivysledek.Aktual)))
+                                    if (((MatOperace[IndexOperandu1].TypOperandu1.Oper == TYPOPER.VYSLEDEK) && (MatSlot[(byte)MatOperace[IndexOperandu1].TypOperandu1.Index, IndexUpdatSmycka] == eMezivysledek.Aktual)) ||
+                                        ((MatOperace[IndexOperandu1].TypOperandu2.Oper == TYPOPER.VYSLEDEK) && (MatSlot[(byte)MatOperace[IndexOperandu1].TypOperandu2.Index, IndexUpdatSmycka] == eMezivysledek.Aktual)))
                                     {
                                         break;
                                     }
