@@ -243,7 +243,7 @@ namespace Obvivo.Comms.Core.DataFabric
 			/// Fills in factory defaults. Later steps that depend on the device type overwrite the
 			/// general values set earlier, so the order of the type checks matters.
 			/// </summary>
-			public void ToDefault()
+			public virtual void ToDefault()
 			{
 				NejmensiPerioda = 15;
 				PeriodaArchivuSekund = 3600;

@@ -12,7 +12,7 @@ namespace Obvivo.Comms.Core.DataFabric
             /// <summary>
             /// Resets to the factory defaults for this device family, after the base defaults.
             /// </summary>
-            public void ToDefault()
+            public override void ToDefault()
             {
                 base.ToDefault();
 
