@@ -460,10 +460,10 @@ namespace Obvivo.Comms.Core.DataFabric
                     {
                         if (item.Bit_KratkyPuls == true)
                         {
-                            // The check fails either when the converter firmware is below 1.12 or
-                            // when the output sits on one of the listed boards, whatever its
-                            // firmware. On those boards a short pulse is always reported.
-                            if (FW_MSP < 1.12 || Enums.In(item.Parent.Typ, Enums.TYP.HWELCOR2, Enums.TYP.HWDATCOM2, Enums.TYP.HWDATCOMAMR2, Enums.TYP.HWDATCOMAMR3, Enums.TYP.DIO8, Enums.TYP.HWSIO, Enums.TYP.HWDATCOMRTU,
+                            // The check fails only when the converter firmware is below 1.12 and
+                            // the output sits on one of the listed boards. On those boards with
+                            // firmware 1.12 or newer a short pulse is accepted.
+                            if (FW_MSP < 1.12 && Enums.In(item.Parent.Typ, Enums.TYP.HWELCOR2, Enums.TYP.HWDATCOM2, Enums.TYP.HWDATCOMAMR2, Enums.TYP.HWDATCOMAMR3, Enums.TYP.DIO8, Enums.TYP.HWSIO, Enums.TYP.HWDATCOMRTU,
                                                                 Enums.TYP.HWOPTION2, Enums.TYP.HWOPTIONMELCOR2, Enums.TYP.HWDATCOMK4))
                             {
                                 // This error is added as an enum code rather than a resource
