@@ -302,10 +302,10 @@ namespace Obvivo.Comms.Core.DataFabric
 
                     foreach (ROVNICEDATA rovnice in ListOfAll(t => t.Typ == Enums.TYP.ROVNICE))
                     {
-                        // The new format is set only when "{" appears after position 0 and before
-                        // a "}". A leading "{" at index 0 does not count. The flag is never
+                        // The new format is set only when "{" appears at any position before
+                        // a "}". A leading "{" at index 0 also counts. The flag is never
                         // cleared here, so an expression that was already marked keeps the mark.
-                        if (rovnice.MatVyraz.IndexOf("{") > 0 && rovnice.MatVyraz.IndexOf("}") > 0 && rovnice.MatVyraz.IndexOf("{") < rovnice.MatVyraz.IndexOf("}"))
+                        if (rovnice.MatVyraz.IndexOf("{") >= 0 && rovnice.MatVyraz.IndexOf("}") > 0 && rovnice.MatVyraz.IndexOf("{") < rovnice.MatVyraz.IndexOf("}"))
                         {
                             rovnice.Bit_NovyFormat = true;
                         }
