@@ -269,6 +269,18 @@ namespace Obvivo.Comms.Core.DataFabric
                                             RefreshMessage();
                                         }
                                     }
+                                    else
+                                    {
+                                        // Samples outside the range still consume their bytes so
+                                        // the stream moves on to the next sample.
+                                        for (int column = 3; column < archiveStructure.Columns.Count; column++)
+                                        {
+                                            if (archiveStructure.Columns[column].Tag?.Typ == Enums.TYP.ANALOG)
+                                            {
+                                                ((ANALOGDATA)archiveStructure.Columns[column].Tag).GetValue(binaryReader);
+                                            }
+                                        }
+                                    }
                                     try
                                     {
                                         // The step is 10,000,000 ticks per second divided by the
@@ -663,10 +675,10 @@ namespace Obvivo.Comms.Core.DataFabric
                                                         // 4 bytes must directly follow the value.
                                                         column++;
                                                         // A uint32 count of seconds since 2000-01-01, so
-                                                        // 86400 gives 00:00 on 2000-01-02. int times uint is
+                                                        // 86400 gives 00:00 on 2000-01-02. The product is
                                                         // computed as long, so the full 32-bit range does
                                                         // not overflow.
-                                                        row.Values[column] = new DateTime(2000, 1, 1) + new TimeSpan((long)(10000000 * binaryReader.ReadUInt32()));
+                                                        row.Values[column] = new DateTime(2000, 1, 1) + new TimeSpan((long)(10000000L * binaryReader.ReadUInt32()));
                                                         break;
                                                     case Enums.TYP.CITAC:
                                                     case Enums.TYP.CITACNAHR:
