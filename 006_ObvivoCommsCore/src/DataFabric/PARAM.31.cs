@@ -243,7 +243,7 @@ namespace Obvivo.Comms.Core.DataFabric
                             Enums.In(Citac.Parent.Typ, Enums.TYP.HWELCOR2, Enums.TYP.HWMELCOR2, Enums.TYP.HWMAXELCOR2, Enums.TYP.HWNANOELCOR) &&
                             Citac.Bit_VFVstup)
                         {
-                            return !JeKorekcniCitac1;
+                            return !JeKorekcniCitac2;
                         }
                     }
                     return false;
