@@ -126,12 +126,11 @@ namespace Obvivo.Comms.Core.DataFabric
                         // checking whether it is free itself.
                         if (!seznamVolnychVstupu.Contains((byte)avtyp.Cislo))
                             avtyp.Cislo = zarizeni.AttribZarizeni.Tlak2;
-                        // && binds tighter than ||, so this reads as (isNeSystem && first slot
-                        // free) || second slot free. The Tlak2 slot can enable the entry even when
-                        // isNeSystem is false.
+                        // isNeSystem applies to both slots: a free Tlak or a free Tlak2 slot
+                        // enables the entry only on a device that can carry measured inputs.
                         avtyp.Enable =
-                                   isNeSystem && zarizeni.OwnerTreeNodeStructure.JeVolnyVstupDefault(avtyp.Typ, zarizeni.AttribZarizeni.Tlak)
-                                || zarizeni.OwnerTreeNodeStructure.JeVolnyVstupDefault(avtyp.Typ, zarizeni.AttribZarizeni.Tlak2);
+                                   isNeSystem && (zarizeni.OwnerTreeNodeStructure.JeVolnyVstupDefault(avtyp.Typ, zarizeni.AttribZarizeni.Tlak)
+                                || zarizeni.OwnerTreeNodeStructure.JeVolnyVstupDefault(avtyp.Typ, zarizeni.AttribZarizeni.Tlak2));
                         break;
 
                     /** Teplota */
@@ -141,11 +140,11 @@ namespace Obvivo.Comms.Core.DataFabric
                         // input. The byte cast keeps only the low 8 bits, as in the pressure case.
                         if (!seznamVolnychVstupu.Contains((byte)avtyp.Cislo))
                             avtyp.Cislo = zarizeni.AttribZarizeni.Teplota2;
-                        // Same precedence as the pressure case: a free Teplota2 slot enables the
-                        // entry regardless of isNeSystem.
+                        // As in the pressure case, isNeSystem applies to both the Teplota and
+                        // Teplota2 slots.
                         avtyp.Enable =
-                                    isNeSystem && zarizeni.OwnerTreeNodeStructure.JeVolnyVstupDefault(avtyp.Typ, zarizeni.AttribZarizeni.Teplota)
-                                || zarizeni.OwnerTreeNodeStructure.JeVolnyVstupDefault(avtyp.Typ, zarizeni.AttribZarizeni.Teplota2);
+                                    isNeSystem && (zarizeni.OwnerTreeNodeStructure.JeVolnyVstupDefault(avtyp.Typ, zarizeni.AttribZarizeni.Teplota)
+                                || zarizeni.OwnerTreeNodeStructure.JeVolnyVstupDefault(avtyp.Typ, zarizeni.AttribZarizeni.Teplota2));
                         break;
 
                     /** Barometrický tlak */
