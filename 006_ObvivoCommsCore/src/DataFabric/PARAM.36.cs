@@ -86,9 +86,9 @@ namespace Obvivo.Comms.Core.DataFabric
                     case 0:
                     // SET PERIODU CTENI U REDUKOVANYCH PARAMETRU
                     case 1:
-                        // At levels 0 and 1 SystemData is read without a null check, while level 2
-                        // does check it.
-                        SetPeriodyMereniDataSekund(velicina, PeriodMeasureAlign(velicina, SystemData.NejmensiPeriodaSekund));
+                        // At levels 0 and 1 the last entry of PeriodaCas is used when there is no
+                        // SystemData, as at level 2.
+                        SetPeriodyMereniDataSekund(velicina, PeriodMeasureAlign(velicina, SystemData != null ? SystemData.NejmensiPeriodaSekund : Constants.PeriodaCas.Last()));
                         break;
 
                     // PRO POLOZKU SE TOTOZNOU SPECIFIKACI
