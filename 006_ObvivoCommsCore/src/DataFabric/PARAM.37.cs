@@ -1089,8 +1089,9 @@ public partial class PARAM
                                 break;
                             }
                             break;
-                        // Pulse counters. Their rollover value is 11, unlike the 1000000000 used
-                        // by the other counter types below.
+                        // Pulse counters. Without ELCOR3 their rollover value is 1000000000, as
+                        // for the other counter types below; on ELCOR3 Pretoceni holds a digit
+                        // count instead, 11.
                         case Enums.TYP.CITAC:
                         case Enums.TYP.CITACDOUBLE:
                             ((PARAM.VELICINADATA) (object) velicina).Vstup = Vstup;
@@ -1098,7 +1099,7 @@ public partial class PARAM
                             ((PARAM.CITACDATA) (object) velicina).Digit = 1.0;
                             ((PARAM.CITACDATA) (object) velicina).DigitZakladni = 1.0;
                             ((PARAM.CITACDATA) (object) velicina).DigitZobrazeni = 1.0;
-                            ((PARAM.CITACDATA) (object) velicina).Pretoceni = 11U;
+                            ((PARAM.CITACDATA) (object) velicina).Pretoceni = SystemData?.Umi_ELCOR3 == true ? 11U : 1000000000U;
                             typ = velicina.Parent?.Typ;
                             // Without a parent type, no encoder-specific setting is applied, but
                             // the pairing calls below still run.
