@@ -499,6 +499,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 // MASTERDATA record, which has no name or designation on the wire.
                 NazevRaw = new byte[1];
                 OznaceniRaw = new byte[1];
+                Align();
             }
 
             public string ModemInicializace
