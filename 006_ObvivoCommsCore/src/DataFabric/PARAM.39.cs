@@ -75,11 +75,11 @@ namespace Obvivo.Comms.Core.DataFabric
                     if (Typ == Enums.TYP.NEZNAMY) return Enums.TYP_MODBUSMAPY.NOVA; // ladeni zpracovani MODBUSMAPADATA
                     if (Typ == Enums.TYP.MODBUSMAPA)
                     {
-                        // A MODBUSMAPA structure flagged NOVAMAPADEFAULT maps to MOCSTARA, and any
+                        // A MODBUSMAPA structure flagged STARAMAPA maps to MOCSTARA, and any
                         // other map type maps to STARA. Every other structure type (E3 and the
                         // rest) is NOVA. This result decides how many archive headers Align keeps
                         // and whether they are in the stream.
-                        if (Bit_TypMapa == Enums.TypMapa.NOVAMAPADEFAULT) return Enums.TYP_MODBUSMAPY.MOCSTARA;
+                        if (Bit_TypMapa == Enums.TypMapa.STARAMAPA) return Enums.TYP_MODBUSMAPY.MOCSTARA;
                         else return Enums.TYP_MODBUSMAPY.STARA;
                     }
                     return Enums.TYP_MODBUSMAPY.NOVA;
