@@ -67,7 +67,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                         // high 32 bits first; for example 0x0000000100000002 shows
                                         // as "00000001 00000002". This applies only to status
                                         // archives or when the device system data sets Umi_ELCOR3.
-                                        dT.Rows[row][col] = String.Format("{0:X8} {1:X8}", (UInt64)archiveStructure.Rows[row].Values[col] >> 32, (UInt64)archiveStructure.Rows[row].Values[col] & 0xffffffff);
+                                        dT.Rows[row][col] = String.Format("{0:X8} {1:X8}", Convert.ToUInt64(archiveStructure.Rows[row].Values[col]) >> 32, Convert.ToUInt64(archiveStructure.Rows[row].Values[col]) & 0xffffffff);
                                     }
                                 }
                                 else
