@@ -172,6 +172,7 @@ namespace Obvivo.Comms.Core.DataFabric
 			{
 				TypOknaTarifNovy = false;
 				Bit_Zobrazovat = true;
+				Align();
 				Tarif[0].ToDefault();
 				Tarif[1].ToDefault();
 				Align();
@@ -364,6 +365,7 @@ namespace Obvivo.Comms.Core.DataFabric
 			{
 				TypOknaTarifNovy = true;
 				Bit_Zobrazovat = true;
+				Align();
 				Tarif[0].ToDefault();
 				Tarif[1].ToDefault();
 				Align();
