@@ -59,13 +59,13 @@ namespace Obvivo.Comms.Core.DataFabric
                 // The getter uses text array index 1 when the flag is set and index 0 when it is
                 // clear.
                 get { return ResourceString.GetStringPole(Constants.TxtPoleTimerMod, timerControlMod ? 1 : 0); }
-                set { timerControlMod = (ResourceString.GetIdArray(value, Constants.TxtPoleTimerMod) > 1); }
+                set { timerControlMod = (ResourceString.GetIdArray(value, Constants.TxtPoleTimerMod) > 0); }
             }
             [XmlIgnore]
             public string timerControlNahoruDoluStr
             {
                 get { return ResourceString.GetStringPole(Constants.TxtPoleTimerNahoruDolu, timerControlNahoruDolu ? 1 : 0); }
-                set { timerControlNahoruDolu = (ResourceString.GetIdArray(value, Constants.TxtPoleTimerNahoruDolu) > 1); }
+                set { timerControlNahoruDolu = (ResourceString.GetIdArray(value, Constants.TxtPoleTimerNahoruDolu) > 0); }
             }
             [XmlIgnore]
             public string timerControlNulovaniStr
@@ -83,7 +83,7 @@ namespace Obvivo.Comms.Core.DataFabric
             public string timerControlStopSamospusteniStr
             {
                 get { return ResourceString.GetStringPole(Constants.TxtPoleTimerStopSamospousteni, timerControlStopSamospusteni ? 1 : 0); }
-                set { timerControlStopSamospusteni = (ResourceString.GetIdArray(value, Constants.TxtPoleTimerStopSamospousteni) > 1); }
+                set { timerControlStopSamospusteni = (ResourceString.GetIdArray(value, Constants.TxtPoleTimerStopSamospousteni) > 0); }
             }            
             /// <summary>
             /// The three address fields are structs or references that are kept in this fixed order
@@ -316,7 +316,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         if (this.Parent?.AttribZarizeni.Dobijeni == this.Vstup)
                             return this.menuGetStringLog01(jeElcor3, JeProLog1, 0x76, 0x75, "SOK", "SChyba");
                         if (this.Parent?.AttribZarizeni.Baterie == this.Vstup)
-                            return this.menuGetStringLog01(jeElcor3, JeProLog1, 0, 0, "SOK", "DSBaterieVybita");
+                            return this.menuGetStringLog01(jeElcor3, JeProLog1, -1, -1, "SOK", "DSBaterieVybita");
                         if (this.Parent?.AttribZarizeni.Naruseni == this.Vstup)
                             return this.menuGetStringLog01(jeElcor3, JeProLog1, 0x7B, 0x7C, "SLog", "SLog1");
                         return this.menuGetStringLog01(jeElcor3, JeProLog1, 0x6F, 0x70, "SLog", "SLog1");
