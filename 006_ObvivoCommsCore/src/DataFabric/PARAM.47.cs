@@ -393,11 +393,11 @@ namespace Obvivo.Comms.Core.DataFabric
 					if (VazbyNejsouAdresy)
 					{
 						// With VazbyNejsouAdresy set, the entries are packed codes rather than
-						// offsets. The low byte of Adresa minus AdresaBase is the type and the
+						// offsets. The low byte of Adresa is the type and the
 						// next byte is the number, so 0x0305 gives Typ 5 and Cislo 3. Bits above
 						// 15 are dropped.
-						Odkazy[i].Typ = (TYP)(int)((Odkazy[i].Adresa - AdresaBase) & 0xFF);
-						Odkazy[i].Cislo = (byte)(((Odkazy[i].Adresa - AdresaBase) & 0xFF00) >> 8);
+						Odkazy[i].Typ = (TYP)(int)(Odkazy[i].Adresa & 0xFF);
+						Odkazy[i].Cislo = (byte)((Odkazy[i].Adresa & 0xFF00) >> 8);
 					}
 					else
 					{
