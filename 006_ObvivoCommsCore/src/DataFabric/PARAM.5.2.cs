@@ -77,8 +77,8 @@ namespace Obvivo.Comms.Core.DataFabric
                     if (this is CITACDATA || this is CITACKORDATA || this is CITACNAHRDATA || this is CITACPREPDATA || this is CITACPREPNAHRDATA || this is CITACTARIFDATA || this is ENERGIEDATA || this is IMPVYSTUPDATA)
                     {
                         // Truncates instead of rounding. Example: with Desetiny 2, 12.349 becomes
-                        // 12.34; -1.231 becomes -1.24 because Floor moves toward minus infinity.
-                        return Math.Floor(value * Math.Pow(10, Desetiny)) / Math.Pow(10, Desetiny);
+                        // 12.34; -1.231 becomes -1.24 because truncation moves toward minus infinity.
+                        return UrezatNaDesetiny(value);
                     }
                 }
                 return value;
@@ -97,10 +97,22 @@ namespace Obvivo.Comms.Core.DataFabric
                 {
                     if (this is CITACDATA || this is CITACKORDATA || this is CITACNAHRDATA || this is CITACPREPDATA || this is CITACPREPNAHRDATA || this is CITACTARIFDATA || this is ENERGIEDATA || this is IMPVYSTUPDATA)
                     {
-                        return Math.Floor(GetValueFull(reader) * Math.Pow(10, Desetiny)) / Math.Pow(10, Desetiny);
+                        return UrezatNaDesetiny(GetValueFull(reader));
                     }
                 }
                 return Math.Round(GetValueFull(reader), Desetiny);
+            }
+            /// <summary>
+            /// Ořízne hodnotu směrem k minus nekonečnu na počet desetin.
+            /// </summary>
+            private double UrezatNaDesetiny(double value)
+            {
+                double result = Math.Round(value, Desetiny);
+                if (result > value)
+                {
+                    result = Math.Round(result - Math.Pow(10, -Desetiny), Desetiny);
+                }
+                return result;
             }
             /// <summary>
             /// Zarovná pole na jejich délku.
