@@ -88,16 +88,16 @@ public partial class PARAM {
         if (velicina.NazevJeDefault && !velicina.OznaceniJeDefault) {
             HideNazev += " " + velicina.Oznaceni;
         }
-        // Columns are matched by name, so a second call for the same quantity adds no column but
-        // still adds a null cell to every row.
+        // Columns are matched by name, so a second call for the same quantity adds no column and
+        // no cell.
         if (!archiveStructure.Columns.Any(t => t.ColumnName == HideNazev)) {
             archiveStructure.Columns.Add(new PARAM.ArchiveStructure.ArchiveColumn(HideNazev, Type.GetType("System.Double"), velicina, 0, 0, -1));
-        }
-        // Every existing row and the row being built get a null cell, so every row keeps one value
-        // per column even when the column already existed.
-        appendRow.Values.Add(null);
-        foreach (var row in archiveStructure.Rows) {
-            row.Values.Add(null);
+            // Every existing row and the row being built get a null cell for the new column, so
+            // every row keeps one value per column.
+            appendRow.Values.Add(null);
+            foreach (var row in archiveStructure.Rows) {
+                row.Values.Add(null);
+            }
         }
     }
 
@@ -205,7 +205,7 @@ public partial class PARAM {
             userReq = userReq,
             EventRet = eventReturn,
         };
-        if (PARAM.ListIdUserReq.Any(t => userIdReq.Id == System.Threading.Thread.CurrentThread.GetHashCode() && userIdReq.Sender.GetType().Name == sender.GetType().Name && t.Sender == sender)) {
+        if (PARAM.ListIdUserReq.Any(t => t.Id == userIdReq.Id && t.Sender.GetType().Name == sender.GetType().Name && t.Sender == sender)) {
             return;
         }
         PARAM.ListIdUserReq.Add(userIdReq);
@@ -234,8 +234,8 @@ public partial class PARAM {
         // they are reported as plain Yes or No.
         if (!Enums.In(userIdReq.EventRet, EventReturn.StillYes, EventReturn.StillNo)) {
             userIdReq.EventRet = userIdReq.userReq(userIdReq.userReq.Target, myProgressChangedEventArgs);
-            // The answer is always written into the last slot, whichever entry was matched above.
-            ListIdUserReq[ListIdUserReq.Count - 1] = userIdReq;
+            // The answer is written back into the slot of the entry chosen above.
+            ListIdUserReq[ListIdUserReq.FindLastIndex(t => t.Id == userIdReq.Id && t.Sender == userIdReq.Sender)] = userIdReq;
         }
         switch (userIdReq.EventRet) {
             case EventReturn.StillNo: return EventReturn.No;
