@@ -603,15 +603,13 @@ namespace Obvivo.Comms.Core.DataFabric
                 else
                     d = 0x00;
 
-                c = (byte)(c >> (( i-1 ) % 8));
-                d = (byte)(d << (( 8 - (i % 8))));
+                c = (byte)(c >> (i % 8));
+                d = (byte)(d << (7 - (i % 8)));
 
 
                 c = (byte)(c | d);
-                arr_return[k] = (char)c;
-
-                if ((i % 8) != 0)
-                    k++;
+                if ((i % 8) != 7)
+                    arr_return[k++] = (char)c;
 
             }
 
