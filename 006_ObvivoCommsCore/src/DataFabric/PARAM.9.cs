@@ -85,7 +85,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 else
                 {
                     temp = ("123456");
-                    temp = temp.Substring(3, temp.Length);
+                    temp = temp.Substring(3, temp.Length - 3);
                 }
 
                 //PDU type
@@ -100,7 +100,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     case 0x0B:
                         if (du == "00")
                         {
-                            pStrData = pStrData.Substring(3, pStrData.Length);
+                            pStrData = pStrData.Substring(3, pStrData.Length - 3);
                             du = pStrData.Substring(0, 2);
                         }
                         break;
