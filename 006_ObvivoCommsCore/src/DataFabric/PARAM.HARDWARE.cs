@@ -50,9 +50,9 @@ namespace Obvivo.Comms.Core.DataFabric
                     // overhead and 2 more when archives carry a CRC.
                     DelkaPotr = 2000 * (strhParam.DelkaByteBinaruSetpointuVBin + strhParam.DelkaByteChybVBin + strhParam.DelkaByteKoduVstupu + 10 + (lConstParam.UmiArchivyCRC == true ? 2 : 0));
                     // Integer-style ceiling division into pages. Example: 2000 * 12 = 24000 bytes
-                    // on 256-byte pages gives (24000 + 255) / 256 = 94.7, which stays fractional
-                    // because the value is a double.
-                    DelkaPotr = (DelkaPotr + (DelkaStr - 1)) / DelkaStr;
+                    // on 256-byte pages gives (24000 + 255) / 256 = 94.7, truncated to 94 whole
+                    // pages.
+                    DelkaPotr = Math.Floor((DelkaPotr + (DelkaStr - 1)) / DelkaStr);
                     if (lConstParam.Umi_ELCOR3 == true)
                     {
                         // ELCOR3-capable devices reserve one extra page per archive.
@@ -80,7 +80,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     {
                         // Size scales with the configured number of daily records.
                         DelkaPotr = SystemData.PocetZaznamuArchivuDen * (SystemData.DelkaZaznamuArchivuDen + 10 + (lConstParam.UmiArchivyCRC == true ? 2 : 0));
-                        DelkaPotr = (DelkaPotr + (DelkaStr - 1)) / DelkaStr;
+                        DelkaPotr = Math.Floor((DelkaPotr + (DelkaStr - 1)) / DelkaStr);
                         if (lConstParam.Umi_ELCOR3 == true)
                         {
                             DelkaPotr += 1;
@@ -100,7 +100,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 {
                     // Billing archive is sized for 15 records.
                     DelkaPotr = 15 * (SystemData.DelkaZaznamuArchivuFakturacni + 10 + (lConstParam.UmiArchivyCRC == true ? 2 : 0));
-                    DelkaPotr = (DelkaPotr + (DelkaStr - 1)) / DelkaStr;
+                    DelkaPotr = Math.Floor((DelkaPotr + (DelkaStr - 1)) / DelkaStr);
                     if (lConstParam.Umi_ELCOR3 == true)
                     {
                         DelkaPotr += 1;
@@ -119,7 +119,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 {
                     // Monthly archive is sized for 25 records.
                     DelkaPotr = 25 * (SystemData.DelkaZaznamuArchivuMesic + 10 + (lConstParam.UmiArchivyCRC == true ? 2 : 0));
-                    DelkaPotr = (DelkaPotr + (DelkaStr - 1)) / DelkaStr;
+                    DelkaPotr = Math.Floor((DelkaPotr + (DelkaStr - 1)) / DelkaStr);
                     if (lConstParam.Umi_ELCOR3 == true)
                     {
                         DelkaPotr += 1;
@@ -140,7 +140,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     strKlic = "ArchivHuku" + i;
                     lArchivniStranka.Add(strKlic, 0);
                     DelkaPotr = 6500;
-                    DelkaPotr = (DelkaPotr + (DelkaStr - 1)) / DelkaStr;
+                    DelkaPotr = Math.Floor((DelkaPotr + (DelkaStr - 1)) / DelkaStr);
                     if (lConstParam.Umi_ELCOR3 == true)
                     {
                         DelkaPotr += 1;
