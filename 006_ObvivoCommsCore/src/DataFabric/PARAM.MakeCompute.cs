@@ -176,7 +176,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     else if (tokens[index].StartsWith("0x") && int.TryParse(tokens[index].Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out int cisloX))
                     {
                         adTypOperandu.Oper = TYPOPER.HODNOTA;
-                        adTypOperandu.Val = TYPVAL.FLOAT;
+                        adTypOperandu.Val = TYPVAL.LONG;
                         PridejOperand(adTypOperandu, TYP.ZADNY, 0, cisloX);
                     }
                     else   // proved se jedna se o promenou nebo konstantu a ziskej adresu jednotlivych entit
