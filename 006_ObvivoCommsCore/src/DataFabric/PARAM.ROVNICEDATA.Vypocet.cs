@@ -47,7 +47,7 @@ namespace Obvivo.Comms.Core.DataFabric
                             // A divisor that is effectively zero is replaced with double.MinValue,
                             // so the quotient comes out as a tiny value and not infinity. Casting
                             // it to long also avoids a divide-by-zero exception.
-                            if (Math.Abs(operand2) < double.Epsilon)
+                            if (Math.Abs(operand2) < double.Epsilon || (operace.TypOperandu1.Val == Enums.TYPVAL.LONG && (long)operand2 == 0))
                                 operand2 = double.MinValue;
                             // Integer division applies only when the first operand is tagged LONG.
                             // For example, 7 / 2 gives 3.
