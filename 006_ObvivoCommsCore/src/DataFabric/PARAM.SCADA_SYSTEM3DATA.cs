@@ -428,8 +428,9 @@ namespace Obvivo.Comms.Core.DataFabric
                 // wire length.
                 Align();
 
-                // Delka is written as it stands, and a reader uses it to decide whether the tail
-                // fields are present.
+                // Delka is rewritten below with the written length, and a reader uses it to decide
+                // whether the tail fields are present.
+                long start = memStream.Position;
                 bw.Write(Delka);
                 bw.Write((byte)Typ);
 
@@ -520,6 +521,12 @@ namespace Obvivo.Comms.Core.DataFabric
                 bw.Write(PodminkyProHutnotu);
                 bw.Write(TypHutnotaDefaultJednotka);
                 bw.Write(HutnotaDefaultJednotka);
+                long end = memStream.Position;
+                Delka = (ushort)(end - start);
+                memStream.Position = start;
+                bw.Write(Delka);
+                bw.Flush();
+                memStream.Position = end;
                 return memStream;
             }
         }
