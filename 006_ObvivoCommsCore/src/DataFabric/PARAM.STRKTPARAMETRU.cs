@@ -214,7 +214,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 Hlavicka.Serialize(memStream);
                 Uroven0.Serialize(memStream);
 
-                Delka = (ushort)(memStream.Position - StartPosition);
+                Delka = (ushort)(Uroven0.AdresaDat - Hlavicka.StartPosition);
                 // Leaves the stream at the end of the data and not after the rewritten header.
                 memStream.Position = Uroven0.AdresaDat;
                 return memStream;
