@@ -119,12 +119,12 @@ namespace Obvivo.Comms.Core.DataFabric
                             TestRozsahu(zarizeni.AnalogEepromTlak.TlakDolniMer, zarizeni.AnalogEepromTlak.TlakHorniMer,
                             zarizeni.OwnerTreeNodeStructure.FindObjectVstup(TYP.ANALOG, 0) as ANALOGDATA, true);
                         }
-                        // The temperature limits are also tested against analog input 0, the same
-                        // input the pressure limits use.
+                        // The temperature limits are tested against analog input 1, where these
+                        // devices have their temperature input.
                         if (zarizeni.AnalogFlashTeplota != null)
                         {
                             TestRozsahu(zarizeni.AnalogFlashTeplota.MinMericiRozsah, zarizeni.AnalogFlashTeplota.MaxMericiRozsah,
-                            zarizeni.OwnerTreeNodeStructure.FindObjectVstup(TYP.ANALOG, 0) as ANALOGDATA, false);
+                            zarizeni.OwnerTreeNodeStructure.FindObjectVstup(TYP.ANALOG, 1) as ANALOGDATA, false);
                         }
                         break;
                     case TYP.HWLITEELCOR3:
