@@ -254,11 +254,11 @@ namespace Obvivo.Comms.Core.DataFabric
 
 
                 // These fields are read only if bytes are left in the stream, so a shorter, older
-                // block can still be read. The check compares against the end of the whole stream,
-                // not against Delka. If the stream holds only part of the tail, the reader throws
+                // block can still be read. The check compares against the block end given by
+                // Delka. If the stream holds only part of the tail, the reader throws
                 // EndOfStreamException. When the tail is skipped, these fields keep their earlier
                 // values.
-                if (memStream.Position < memStream.Length)
+                if (memStream.Position < StartPosition + Delka)
                 {
                     TypVyskaDefaultJednotka = (Enums.UNIT)bReader.ReadByte();
                     VyskaDefaultJednotkaRaw = bReader.ReadBytes(VyskaDefaultJednotkaRaw.Length);
