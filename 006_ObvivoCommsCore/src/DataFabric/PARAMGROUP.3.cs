@@ -30,7 +30,7 @@ namespace Obvivo.Comms.Core.DataFabric
 				get
 				{
 					// A null list casts to 0; counts above 255 wrap.
-					return (byte)(RadkyOken?.Count);
+					return (byte)(RadkyOken?.Count ?? 0);
 				}
 				set
 				{
@@ -52,8 +52,8 @@ namespace Obvivo.Comms.Core.DataFabric
 			}
 			public override string ToString()
 			{
-				// Throws when the list is empty or null.
-				return "PocetRadku=" + PocetRadkuOken + ", [" + RadkyOken[0] + "]";
+				// Shows only the first entry, if there is one.
+				return "PocetRadku=" + PocetRadkuOken + ", [" + (PocetRadkuOken > 0 ? RadkyOken[0]?.ToString() : "") + "]";
 			}
 			public override long Deserialize(MemoryStream memStream)
 			{
