@@ -527,7 +527,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
 			public override uint AdresaActual(VELICINADATA analog)
 			{
-				return 0xA2;
+				return 0x9E;
 			}
 
 			public void Align()
