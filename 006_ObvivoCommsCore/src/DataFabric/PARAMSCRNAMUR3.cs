@@ -214,11 +214,11 @@ namespace Obvivo.Comms.Core.DataFabric
 				Qcc2 = PelmelioConvert.ProhodFloat(to.ReadSingle());
 				KonfigBinar2 = PelmelioConvert.ProhodShort(to.ReadUInt16());
 
-				// The tail is read only when the whole stream is at least 512 bytes long. The
-				// check uses the full length, not the bytes left after StartPosition. For a
+				// The tail is read only when the stream holds at least 512 bytes from
+				// StartPosition onward. For a
 				// shorter stream the tail fields keep their previous values, while Serialize below
 				// always writes them.
-				if (memStream.Length >= 512)
+				if (memStream.Length - StartPosition >= 512)
 				{
 					Pulsy = PelmelioConvert.ProhodShort(to.ReadUInt16());
 					GPIO = PelmelioConvert.ProhodShort(to.ReadUInt16());
@@ -570,7 +570,7 @@ namespace Obvivo.Comms.Core.DataFabric
 			{
 				EntityFabric.Align(ref VerzeHWRaw, 2);
 				EntityFabric.Align(ref VerzeSWRaw, 2);
-				EntityFabric.Align(ref Nevyuzito, 2);
+				EntityFabric.Align(ref Nevyuzito, 4);
 				EntityFabric.Align(ref Nevyuzito2, 8);
 				EntityFabric.Align(ref Nevyuzito3, 4);
 				EntityFabric.Align(ref Nevyuzito4, 4);
