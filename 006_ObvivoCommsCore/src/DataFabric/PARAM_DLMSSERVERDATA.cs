@@ -47,9 +47,9 @@ public partial class PARAM
                     {
                         isActiveDST = scheduled_time.isActiveDST
                     };
-                    // The reverse of the getter: if the decoded time falls within daylight saving
-                    // time, one hour is added and the summer flags are set.
-                    if (dt.GetDateTime().IsDaylightSavingTime())
+                    // The reverse of the getter: if DST is active and the decoded time falls within
+                    // daylight saving time, one hour is added and the summer flags are set.
+                    if (dt.isActiveDST && dt.GetDateTime().IsDaylightSavingTime())
                     {
                         dt = dt.AddSeconds(3600);//+1
                         dt.isActiveDST = true;
