@@ -328,7 +328,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 {
                     if (item.Bit_VelicinaMetrolog)
                     {
-                        if (QMin <= 0)
+                        if (QMax <= 0)
                         {
                             ListChyb.Add(String.Format(ResourceString.GetString("SVelkyPrutokMalePretoceni1"), item.Oznaceni), item);
                         }
