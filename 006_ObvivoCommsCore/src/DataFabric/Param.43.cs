@@ -812,7 +812,7 @@ namespace Obvivo.Comms.Core.DataFabric
       }
 
       [System.Xml.Serialization.XmlIgnore]
-      public DateTime DateStart => new DateTime(2000, 1, (int) this.Day + 1, (int) this.Hour, (int) this.Minute, (int) this.Second);
+      public DateTime DateStart => new DateTime(2000, 1, 1, (int) this.Hour, (int) this.Minute, (int) this.Second).AddDays((double) this.Day);
 
       [System.Xml.Serialization.XmlIgnore]
       public DateTime DateLen => new DateTime(2000, 1, (int) this.Duration_Day + 1, (int) this.Duration_Hour, (int) this.Duration_Minute, (int) this.Duration_Second);
