@@ -183,14 +183,14 @@ namespace Obvivo.Comms.Core.DataFabric
                                 }
                                 return true;
                             }
-                            if ((5 <= citac.Vstup) && (citac.Vstup <= 7) && citac.Vstup - 3 == paragraf.Vstup && !citac.Bit_VFVstup && citac.Bit_SmerWiegand)
+                            if ((5 <= citac.Vstup) && (citac.Vstup <= 7) && paragraf.Vstup == citac.Vstup - 3 && !paragraf.Bit_VFVstup && paragraf.Bit_SmerWiegand)
                             {
                                 if (UpravitParametry)
                                 {
-                                    paragraf.Bit_VFVstup = false;
-                                    paragraf.Bit_SmerWiegand = false;
-                                    paragraf.TypEncoderu = Enums.TYPENKODERU.NENI;
-                                    PARAM.ExistujeParovyCitacSmerPrutok(paragraf, UpravitParametry);
+                                    citac.Bit_VFVstup = false;
+                                    citac.Bit_SmerWiegand = false;
+                                    citac.TypEncoderu = Enums.TYPENKODERU.NENI;
+                                    PARAM.ExistujeParovyCitacSmerPrutok(citac, UpravitParametry);
                                 }
                                 return true;
                             }
