@@ -639,8 +639,8 @@ namespace Obvivo.Comms.Core.DataFabric
             Enums.TYP typ = (Enums.TYP) br.ReadByte();
             byte number = br.ReadByte();
             // Each item starts with a type byte, a number byte and a length byte, and the length
-            // is counted from the number byte. For example, if the length byte ends at position
-            // 200 and holds 10, the item ends at 208.
+            // is counted from the type byte. The position is taken before the length byte is read,
+            // so if the type byte is at 200 and the length byte holds 12, the item ends at 212.
             long rawEnd = streamDT.Position + (long) br.ReadByte() - 2L;
             bool unknownSetting = false;
             // For system types, the number byte is instead the high byte of the length. A number
@@ -782,7 +782,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         // These codes are looked up in the map of conversion standards the system
                         // supports.
                         Dictionary<object, string> dictionary = treeStructure.SystemData.SupportedPrepocetPodleNormy();
-                        valueBefore = dictionary[(object) br.ReadByte()];
+                        valueBefore = dictionary[(object) (Enums.PREPOCETPODLENORMY) br.ReadByte()];
                         valueAfter = dictionary[(object) (Enums.PREPOCETPODLENORMY) br.ReadByte()];
                         break;
                       case 3:
