@@ -94,13 +94,13 @@ namespace Obvivo.Comms.Core.DataFabric
 
         /// <summary>
         /// Expected wire length for the flags set. With 2 window rows, the phone number and IP set,
-        /// it is 7 + 2*RadkyOken[0].Delka + 32 + 6, where the 6 is a 4-byte address plus a 2-byte
-        /// port. Uses RadkyOken[0], so Align must have run first.
+        /// it is 7 + 1 + 2*RadkyOken[0].Delka + 32 + 6, where the 1 is the row-count byte and the 6
+        /// is a 4-byte address plus a 2-byte port. Uses RadkyOken[0], so Align must have run first.
         /// </summary>
         public uint LengthReally()
         {
             uint length = 7;
-            if (Bit_SynchronizovatOkno) length += (uint)PocetRadkuOken * RadkyOken[0].Delka;
+            if (Bit_SynchronizovatOkno) length += 1 + (uint)PocetRadkuOken * RadkyOken[0].Delka;
             if (Bit_NastaveniTelCisla) length += (uint)TelCisloRaw.Length;
             if (Bit_NastaveniIP) length += 6;
             return length;
