@@ -865,14 +865,15 @@ namespace Obvivo.Comms.Core.DataFabric
 						}
 					}
 					// This block runs after the module fields have been filled, so
-					// PeriodaMereniSCR was already written above from the old
-					// NejmensiPeriodaSekund in this pass. Only the tree values (the device minimum
+					// PeriodaMereniSCR, written above from the old NejmensiPeriodaSekund in this
+					// pass, is written again here. The tree values (the device minimum
 					// and the CITACDOUBLE and PRUTOK periods) are raised here, to at least 60 s,
 					// when the first RAM byte of the module is 64. The condition also needs
 					// RamModulu to be non-null and non-empty before it reads index 0.
 					if (Zarizeni.Typ == Enums.TYP.ENCODER_NAMUR3 && Zarizeni.RamModulu != null && Zarizeni.RamModulu.Length != 0 && Zarizeni.RamModulu[0] == 64 && Zarizeni.NejmensiPeriodaSekund < 60)
 					{
 						Zarizeni.NejmensiPeriodaSekund = 60;
+						((PARAMSCRNAMUR3)Modul).PeriodaMereniSCR = Zarizeni.NejmensiPeriodaSekund;
 						foreach (VELICINADATA Velicina in Zarizeni.OwnerTreeNodeStructure.ListOfAll(t => t is VELICINADATA).Cast<VELICINADATA>())
 						{
 							if (Velicina.Typ == Enums.TYP.CITACDOUBLE) ((CITACDATA)Velicina).PeriodaMereniSekund = Zarizeni.NejmensiPeriodaSekund;
