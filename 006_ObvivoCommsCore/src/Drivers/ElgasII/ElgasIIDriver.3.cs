@@ -307,7 +307,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         case COMMAND.READ_ACTUAL_VALUES:
                             returnData.array = ReadActualValues64();
                             // The values come back in the array, and the stream written here is
-                            // the one already in the structure, which this branch does not set.
+                            // built from that array.
+                            returnData.memoryStream = new MemoryStream(returnData.array);
                             souborDT.zapisBlok(PacketGroup.ReadActualValues64, returnData.memoryStream, 0L);
                             break;
 
