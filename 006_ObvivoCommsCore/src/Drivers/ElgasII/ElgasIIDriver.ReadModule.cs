@@ -707,7 +707,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 foreach (PRUTOKDATA prutokData in prutoky)
                 {
                   //kontrola korekcni kaliberace
-                  if (prutokData.Vstup == 1 && zarizeni.OwnerTreeStructure.JeKorekcniCitac2 &&
+                  if (prutokData.Vstup == 1 && zarizeni.OwnerTreeStructure.JeKorekcniCitac2 && !kSys.UmiBytPlynomer &&
                         ((FLASHKOREKCEPLYNOMERU_1)zarizeni.FlashKorekcniCitac2).QMin * prutokData.DigitZakladni < 36000 &&
                         ((FLASHKOREKCEPLYNOMERU_1)zarizeni.FlashKorekcniCitac2).TabKoef.Count > 0)
                   {
