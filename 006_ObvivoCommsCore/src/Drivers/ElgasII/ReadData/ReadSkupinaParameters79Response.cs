@@ -44,7 +44,7 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
 
         public override string ToString()
         {
-            return Data.ToString();
+            return Data != null ? Data.ToString() : base.ToString();
         }
 
         public void Build(byte[] buildData)
