@@ -299,7 +299,7 @@ namespace Obvivo.Comms.Core.Drivers
                 (!constantsSkipped && PacketGroup == PacketGroup.ReadParamConst66 && BitConverter.ToUInt32(request, constOffset) != BitConverter.ToUInt32(response, 0))
                 || (Enums.In(PacketGroup, new[] { PacketGroup.ReadParameters60, PacketGroup.WriteParameters61 }) && BitConverter.ToUInt32(request, 10) != BitConverter.ToUInt32(response, 0))
                 || (PacketGroup == PacketGroup.ReadParametersSCADA70 && BitConverter.ToUInt16(request, 10) != BitConverter.ToUInt16(response, 0))
-                || (PacketGroup == PacketGroup.WriteSkupinaParameters77 && (request[10] != response[0] || (response[0] == 3 && request[11] != response[2])) && response.Length > 1)
+                || (PacketGroup == PacketGroup.WriteSkupinaParameters77 && (request[10] != response[0] || (response[0] == 3 && request[11] != response[1])) && response.Length > 1)
                 || (PacketGroup == PacketGroup.ReadSkupinaParameters79 && (request[10] != response[0] || (response[0] == 3 && request[11] != response[1])) && response.Length > 1)
                 || (Enums.In(PacketGroup, new[] { PacketGroup.ReadArchives67, PacketGroup.ReadArchives7B }) && response.Length != 0 && request[10] != response[0])
                 || (PacketGroup == PacketGroup.ReadArchives68 && (request[10] != response[0] || BitConverter.ToUInt16(request, 11) != BitConverter.ToUInt16(response, 1)))
