@@ -181,7 +181,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                 // module.
                                 for (int i = 0; i < 7; i++)
                                 {
-                                    Array.Copy(item.RamModulu, 0, Data, 0, 2 + 2 + 6 + 6);
+                                    Array.Copy(item.RamModulu, 64 + i * 16, Data, 0, 2 + 2 + 6 + 6);
                                     WriteParamModbus(item, (ushort)(32 + (i * 16 / 2)), Data);
                                     byloZapis = true;
                                 }
