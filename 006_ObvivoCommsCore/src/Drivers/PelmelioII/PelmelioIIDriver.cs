@@ -243,12 +243,12 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 				MyProgressChangedEventArgs Myargs = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.ENTER_ADJUSTED_VALUE,
 					null, string.Format(ResourceString.GetString("SZadejteHodnotuDostaveni"), i + 1));
 
-				// Declining a value prompt writes gain 1 and offset 0 to the device and reports
-				// success. Any points already entered are discarded.
+				// Declining a value prompt writes the gain and offset read before this run back to
+				// the device and reports success. Any points already entered are discarded.
 				if (CallOnUserRequest(Myargs) == 0)
 				{
-					Digit = 1;
-					Offset = 0;
+					Digit = SetDigit;
+					Offset = SetOffset;
 					ZapisKalib(analog, Modul, Digit, Offset);
 					return true;
 				}
