@@ -15,7 +15,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII.ReadData
                 throw new NackException(buildData[0], PacketGroup.ReadStackCRC06);
 
             var s = new BinaryReader(new MemoryStream(buildData));
-            // The reply length selects the layout: 6 and 10 byte replies use 16-bit fields and
+            // The reply length selects the layout: 6 and 10 byte replies use a 16-bit heap field and
             // leave the missing CRCs at zero; 16 bytes gives four 32-bit values.
             switch (buildData.Length)
             {
@@ -28,7 +28,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII.ReadData
                 case 10:
                     STACK = s.ReadUInt32();
                     Heap = s.ReadUInt16();
-                    CRC1 = s.ReadUInt16();
+                    CRC1 = s.ReadUInt32();
                     CRC2 = 0;
                     break;
                 case 16:
