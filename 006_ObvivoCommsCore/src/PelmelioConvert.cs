@@ -622,7 +622,7 @@ namespace Obvivo.Comms.Core
             vysledek[2] = BcdToHex((Byte)dt.Hour);           //hodiny
             vysledek[3] = BcdToHex((Byte)dt.Minute);         //minuty
             vysledek[0] = BcdToHex((Byte)dt.Second);         //vteriny
-            vysledek[1] = BcdToHex((Byte)dt.Millisecond);    //setiny
+            vysledek[1] = BcdToHex((Byte)(dt.Millisecond / 10));    //setiny
             return vysledek;
         }
         /// <summary>
@@ -672,7 +672,7 @@ namespace Obvivo.Comms.Core
             vysledek[3] = BcdToHex((Byte)dt.Hour);           //hodiny
             vysledek[2] = BcdToHex((Byte)dt.Minute);         //minuty
             vysledek[1] = BcdToHex((Byte)dt.Second);         //vteriny
-            vysledek[0] = BcdToHex((Byte)dt.Millisecond);    //setiny
+            vysledek[0] = BcdToHex((Byte)(dt.Millisecond / 10));    //setiny
             return vysledek;
         }
 
