@@ -90,8 +90,8 @@ namespace Obvivo.Comms.Core
         /// </summary>
         public static Byte GetIdArray(String value, String[] pole)
         {
-            for (byte j = 0; j < pole.Length; j++)
-                if (GetString(pole[j]) == value) return j;
+            for (int j = 0; j < pole.Length && j <= Byte.MaxValue; j++)
+                if (GetString(pole[j]) == value) return (byte)j;
             return 0;
         }
 
