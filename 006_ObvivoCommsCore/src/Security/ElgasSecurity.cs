@@ -168,7 +168,7 @@ namespace Obvivo.Comms.Core.Security
                     {
                         ChoiceKeyManagerStorage(elgasIIDevice.SourceUserPasswordsKeys, elgasIIDevice.UserAccesToSourcePasswordsKeys);
 
-                        heslo_asi_will_not_be_used = ClassKeyManager.LoadPassword(elgasIIDevice.PasswordID, elgasIIDevice.InformaceZabezpeceniPristroj.VyrobniCisloDesky);
+                        heslo_asi_will_not_be_used = elgasIIDevice.InformaceZabezpeceniPristroj == null ? null : ClassKeyManager.LoadPassword(elgasIIDevice.PasswordID, elgasIIDevice.InformaceZabezpeceniPristroj.VyrobniCisloDesky);
 
                         if (string.IsNullOrEmpty(heslo_asi_will_not_be_used))
                         {
@@ -183,6 +183,8 @@ namespace Obvivo.Comms.Core.Security
                     }
                 }
             }
+
+            if (heslo_asi_will_not_be_used == null) heslo_asi_will_not_be_used = "";
 
             Buffer.BlockCopy(PARAM.GetAnsiStringFromUnicode(heslo_asi_will_not_be_used), 0, HESLO, 0, Math.Min(6, heslo_asi_will_not_be_used.Length));
             Buffer.BlockCopy(BitConverter.GetBytes(elgasIIDevice.PasswordID), 0, HESLO, 6, 2);                          // ID od HASP
