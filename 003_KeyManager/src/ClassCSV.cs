@@ -241,7 +241,7 @@ namespace KeyManager
 
             for (int i = 0; i < lineArray.Count; i++)
             {
-                var values = new List<string>(lineArray[i].Split(csv_end_line[0])[0].Split(separator[0]));
+                var values = SplitCSVLine(lineArray[i]);
                 CompleteValues(values);
                 if (values[0] == KeyPass.VyrC.ToString() || GetDeviceVyrC(ref values) == KeyPass.VyrC.ToString())
                 {
@@ -309,7 +309,7 @@ namespace KeyManager
             List<string> lineArray = new List<string>(ReadAllLines(csv_path, ref KeyPass).Where(t=>!string.IsNullOrEmpty(t)));
             for (int i = 0; i < lineArray.Count; i++)
             {
-                var values = new List<string>(lineArray[i].Split(csv_end_line[0])[0].Split(separator[0]));
+                var values = SplitCSVLine(lineArray[i]);
                 ulong v = ulong.Parse(GetDeviceVyrC(ref values));
                 if (VyrC_from <= v && v <= VyrC_to) VyrC.Add(v);
             }
