@@ -46,6 +46,20 @@ namespace Obvivo.Comms.Tests
         }
 
         [Fact]
+        public void CsvKeepsPasswordsWithSeparators()
+        {
+            var csv = new ClassCSV(Path.Combine(dir, "keys.csv"));
+            var set = Set(1234);
+            set.password_main = "A,B";
+            set.passwords[0] = "C;D";
+            set.passwords[1] = "E\"F";
+            csv.Save(ref set);
+            var loaded = new KeyAndPassword { VyrC = 1234 };
+            csv.Load(ref loaded);
+            Assert.Equal(Line(set), Line(loaded));
+        }
+
+        [Fact]
         public void PgpFileAndCryptRoundTrip()
         {
             var (publicKey, privateKey) = KeyPair("secret");
