@@ -27,8 +27,8 @@ namespace Obvivo.Comms.Win.Communication
         {
             if (socketToSet == null)
             {
-                // The replacement socket is only local to this method, so a null assignment to the
-                // Socket property leaves the field null.
+                // The replacement socket is only local to this method; the Socket setter replaces a
+                // null itself.
                 socketToSet = GetDefaultSocket();
             }
             socketToSet.Blocking = true;
@@ -44,7 +44,7 @@ namespace Obvivo.Comms.Win.Communication
             get { return socket; }
             set
             {
-                socket = value;
+                socket = value ?? GetDefaultSocket();
                 // Each assigned socket, including accepted ones, is given the stored timeouts
                 // instead of the default ones.
                 SetSocketValues(socket, receiveTimeout, sendTimeout);
