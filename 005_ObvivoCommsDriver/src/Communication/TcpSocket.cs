@@ -39,8 +39,7 @@ namespace Obvivo.Comms.Driver.Communication
         {
             if (s == null)
             {
-                // Only the local parameter is replaced, so a null Socket assignment leaves the
-                // field null and just configures a discarded socket.
+                // Only the local parameter is replaced; the Socket setter replaces a null itself.
                 s = GetNewSocket();
             }
 
@@ -55,7 +54,7 @@ namespace Obvivo.Comms.Driver.Communication
             get { return socket; }
             set
             {
-                socket = value;
+                socket = value ?? GetNewSocket();
                 // Every injected socket, including ones produced by Accept, gets this instance's
                 // current timeouts and NoDelay.
                 ApplyOptions(socket, receiveTimeout, sendTimeout);
