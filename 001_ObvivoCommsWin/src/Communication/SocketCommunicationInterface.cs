@@ -51,12 +51,14 @@ namespace Obvivo.Comms.Win.Communication
 
         public int MaxReadBytesInDiscardInBuffer { get; set; }
 
-        public virtual void Connect(object connectionArgs) { socket.Connect(connectionArgs as EndPoint); }
+        private EndPoint lastEndPoint;
+
+        public virtual void Connect(object connectionArgs) { lastEndPoint = connectionArgs as EndPoint; socket.Connect(lastEndPoint); }
         /// <summary>
-        /// Reconnects to the remote end point of the same socket, so this needs a socket that was
-        /// connected before.
+        /// Reconnects on a fresh socket to the end point last passed to Connect, or else to the
+        /// remote end point of the current socket.
         /// </summary>
-        public virtual void ReConnect() { if (!(socket.Socket.Connected)) socket.Connect(socket.Socket.RemoteEndPoint as EndPoint); }
+        public virtual void ReConnect() { if (!(socket.Socket.Connected)) { EndPoint endPoint = lastEndPoint ?? socket.Socket.RemoteEndPoint; ResetSocket(); socket.Connect(endPoint); } }
         public virtual void Disconnect()
         {
             // Leftover input is drained before shutdown, and errors during the drain are ignored
@@ -121,7 +123,7 @@ namespace Obvivo.Comms.Win.Communication
         public void BlockAnswer() { }
         public void UnblockAnswer() { }
 
-        public virtual void Set(object communicationComponent) { socket.Socket = communicationComponent as Socket; }
+        public virtual void Set(object communicationComponent) { lastEndPoint = null; socket.Socket = communicationComponent as Socket; }
         public virtual void ResetCommunicationComponent() { ResetSocket(); }
 
         protected void ResetSocket() { socket.ResetSocket(); }
