@@ -180,11 +180,13 @@ namespace Obvivo.Comms.Droid.Communication
 
         public void Write(Byte[] buffer, Int32 offset, Int32 count)
         {
-            Int32 writedLength = usbSerialDriver.Write(buffer, WriteTimeout);
+            // Only count bytes starting at offset are sent; a partial write throws.
+            Byte[] segment = new Byte[count];
+            Buffer.BlockCopy(buffer, offset, segment, 0, count);
+            Int32 writedLength = usbSerialDriver.Write(segment, WriteTimeout);
 
-            // A partial write throws; offset and count are ignored and the whole buffer is sent.
-            if (writedLength != buffer.Length)
-                throw new IOException(string.Format(ResourceString.GetString("SWriteUsbError"), buffer.Length, writedLength));
+            if (writedLength != segment.Length)
+                throw new IOException(string.Format(ResourceString.GetString("SWriteUsbError"), segment.Length, writedLength));
         }
 
         public void DiscardInBuffer()
