@@ -335,13 +335,13 @@ namespace Obvivo.Comms.Core.DataFabric
 
                     /** Binarni výstup */
                     case Enums.MENU.BinarVystupni:
-                        // For UPS the type becomes BINSTAV, yet the next statement disables the
-                        // entry for UPS. The changed Typ still reaches the final JeVolnyVstup, so
+                        // For UPS the type becomes BINSTAV, so UPS modules get BINSTAV through
+                        // this menu. The changed Typ also reaches the final JeVolnyVstup, so
                         // Cislo is resolved as a BINSTAV slot.
                         if (zarizeni.Typ == TYP.UPS)
                             avtyp.Typ = TYP.BINSTAV;
                         avtyp.Enable =
-                            isVstupZarizeni && zarizeni.Typ != TYP.UPS
+                            isVstupZarizeni
                         && seznamVolnychVstupu.Count > 0 && maximalniPocetVelicinZarizeni > PocetTypuVelicin[avtyp.Typ];
                         break;
 
