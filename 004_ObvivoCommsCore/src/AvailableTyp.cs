@@ -17,10 +17,7 @@ namespace Obvivo.Comms.Core
 			this.Menu = _Menu;
 		}
 
-		/// <summary>
-		/// Hides object.ToString with 'new', so calls through an object reference do not reach it.
-		/// </summary>
-		public new string ToString()
+		public override string ToString()
 		{
 			return (this.Enable ? "EN" : "DIS") + this.Nazev + ": " + this.Typ.ToString() + "," + this.Cislo.ToString() + "," + this.Enable.ToString() + "," + this.Menu.ToString() + "\r\n";
 		}
