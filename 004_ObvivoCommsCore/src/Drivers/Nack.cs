@@ -304,7 +304,7 @@ namespace Obvivo.Comms.Core.Drivers {
 				 packetGroup != PacketGroup.ReadParamConst66 || BitConverter.ToUInt32(request, i1) == BitConverter.ToUInt32(response, 0)) &&
 				(!Enums.In(packetGroup, PacketGroup.ReadParameters60, PacketGroup.WriteParameters61) || BitConverter.ToUInt32(request, 10) == BitConverter.ToUInt32(response, 0)) &&
 				(packetGroup != PacketGroup.ReadParametersSCADA70 || BitConverter.ToUInt16(request, 10) == BitConverter.ToUInt16(response, 0)) &&
-				(packetGroup != PacketGroup.WriteSkupinaParameters77 || (request[10] == response[0] && (response[0] != 3 || request[11] == response[2]) || response.Length <= 1)) &&
+				(packetGroup != PacketGroup.WriteSkupinaParameters77 || (request[10] == response[0] && (response[0] != 3 || request[11] == response[1]) || response.Length <= 1)) &&
 				(packetGroup != PacketGroup.ReadSkupinaParameters79 || (request[10] == response[0] && (response[0] != 3 || request[11] == response[1]) || response.Length <= 1)) &&
 				(!Enums.In(packetGroup, PacketGroup.ReadArchives67, PacketGroup.ReadArchives7B) || response.Length == 0 || request[10] == response[0]) &&
 				(packetGroup != PacketGroup.ReadArchives68 || request[10] == response[0] && BitConverter.ToUInt16(request, 11) == BitConverter.ToUInt16(response, 1)) &&
