@@ -34,12 +34,11 @@ namespace Obvivo.Comms.Core.Drivers.ElgasII.ReadData
                     CRC1 = 0;
                     CRC2 = 0;
                     break;
-                // 10 bytes: the 2-byte CRC1 is read right after the heap, and the last 2 bytes are
-                // not read.
+                // 10 bytes: 4-byte stack, 2-byte heap, 4-byte CRC1.
                 case 10:
                     STACK = binaryReader.ReadUInt32();
                     Heap = binaryReader.ReadUInt16();
-                    CRC1 = binaryReader.ReadUInt16();
+                    CRC1 = binaryReader.ReadUInt32();
                     CRC2 = 0;
                     break;
                 // 16 bytes: four 4-byte values.
