@@ -355,9 +355,8 @@ namespace Obvivo.Comms.Core
 
         public static byte[] ProhodDateTimeToModbus(DateTime dt)
         {
-            // BcdToHex packs a value into BCD, so the millisecond byte only round-trips for values
-            // 0 to 99. Year must be 2000 to 2099.
-            return new byte[]{BcdToHex((byte)(dt.Second)),BcdToHex((byte)(dt.Millisecond)),BcdToHex((byte)(dt.Hour)),BcdToHex((byte)(dt.Minute)),
+            // The second byte holds hundredths of a second. Year must be 2000 to 2099.
+            return new byte[]{BcdToHex((byte)(dt.Second)),BcdToHex((byte)(dt.Millisecond / 10)),BcdToHex((byte)(dt.Hour)),BcdToHex((byte)(dt.Minute)),
                 BcdToHex((byte)(dt.Month)),BcdToHex((byte)(dt.Day)),0x00,BcdToHex((byte)(dt.Year - 2000))};
         }
 
@@ -380,7 +379,7 @@ namespace Obvivo.Comms.Core
 
         public static byte[] DateTimeToModbus(DateTime dt)
         {
-            return new byte[]{BcdToHex((byte)(dt.Millisecond)),BcdToHex((byte)(dt.Second)),BcdToHex((byte)(dt.Minute)),BcdToHex((byte)(dt.Hour)),
+            return new byte[]{BcdToHex((byte)(dt.Millisecond / 10)),BcdToHex((byte)(dt.Second)),BcdToHex((byte)(dt.Minute)),BcdToHex((byte)(dt.Hour)),
                 BcdToHex((byte)(dt.Day)),BcdToHex((byte)(dt.Month)),BcdToHex((byte)(dt.Year - 2000)),0x00};
         }
 
