@@ -91,11 +91,11 @@ namespace Obvivo.Comms.Core
         /// <returns>Vráci poradi</returns>
         public static byte GetIdArray(string value, string[] pole)
         {
-            for (byte i = 0; i < pole.Length; i++)
+            for (int i = 0; i < pole.Length && i <= byte.MaxValue; i++)
             {
                 if (GetString(pole[i]) == value)
                 {
-                    return i;
+                    return (byte)i;
                 }
             }
 
