@@ -128,6 +128,14 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal("\u0002CONN01\u0003", Encoding.ASCII.GetString(frame));
             Assert.Equal("CONN01", Encoding.ASCII.GetString(protocol.UnpackFromProtocolPacket(frame, PacketGroup.None)));
         }
+        /// <summary>The Modbus time holds hundredths of a second in BCD: 670 ms goes out as 0x67.</summary>
+        [Fact]
+        public void ModbusTime_PacksHundredths()
+        {
+            var time = new DateTime(2024, 5, 6, 7, 8, 9, 670);
+            Assert.Equal(0x67, PelmelioConvert.DateTimeToModbus(time)[0]);
+            Assert.Equal(0x67, PelmelioConvert.ProhodDateTimeToModbus(time)[1]);
+        }
         /// <summary>DLMS: the (stand-in) Gurux client builds whole frames; they go out and come back unchanged, the APDU tag tells the direction.</summary>
         [Theory]
         [InlineData(Gurux.DLMS.Enums.InterfaceType.HDLC, new byte[] { 0x7E, 0xA0, 0x03, 0x73, 0x7E })]
