@@ -341,11 +341,11 @@ namespace Obvivo.Comms.Core
                 // throwing.
                 if (Cas.All(b => b == 0))
                     return new DateTime();
-                // Register layout: [0] second, [1] millisecond byte, [2] hour, [3] minute, [4]
+                // Register layout: [0] second, [1] hundredths, [2] hour, [3] minute, [4]
                 // month, [5] day, [7] year since 2000, and [6] is not read. This matches
                 // ProhodDateTimeToModbus.
                 return new DateTime(2000 + HexToBcd(Cas[7]), HexToBcd(Cas[4]), HexToBcd(Cas[5]),
-                    HexToBcd(Cas[2]), HexToBcd(Cas[3]), HexToBcd(Cas[0]), HexToBcd(Cas[1]));
+                    HexToBcd(Cas[2]), HexToBcd(Cas[3]), HexToBcd(Cas[0]), HexToBcd(Cas[1]) * 10);
             }
             catch
             {
@@ -366,10 +366,10 @@ namespace Obvivo.Comms.Core
             {
                 if (Cas.All(b => b == 0))
                     return new DateTime();
-                // Layout is reversed relative to the swapped form: [0] ms, [1] s, [2] min, [3] h,
+                // Layout is reversed relative to the swapped form: [0] hundredths, [1] s, [2] min, [3] h,
                 // [4] day, [5] month, [6] year since 2000, and [7] is not read.
                 return new DateTime(2000 + HexToBcd(Cas[6]), HexToBcd(Cas[5]), HexToBcd(Cas[4]),
-                    HexToBcd(Cas[3]), HexToBcd(Cas[2]), HexToBcd(Cas[1]), HexToBcd(Cas[0]));
+                    HexToBcd(Cas[3]), HexToBcd(Cas[2]), HexToBcd(Cas[1]), HexToBcd(Cas[0]) * 10);
             }
             catch
             {

@@ -595,7 +595,7 @@ namespace Obvivo.Comms.Core
                     HexToBcd(Cas[2]),   //hodina
                     HexToBcd(Cas[3]),   //minuta
                     HexToBcd(Cas[0]),  //vteriny                                                                                     
-                    HexToBcd(Cas[1])   //setiny
+                    HexToBcd(Cas[1]) * 10   //setiny
                     );
             }
             catch
@@ -626,8 +626,7 @@ namespace Obvivo.Comms.Core
             return vysledek;
         }
         /// <summary>
-        /// Bytes 6 down to 0 hold year down to hundredths. The last field is passed to DateTime as
-        /// milliseconds.
+        /// Bytes 6 down to 0 hold year down to hundredths.
         /// </summary>
         public static DateTime ModbusToDateTime(Byte[] Cas)
         {
@@ -649,7 +648,7 @@ namespace Obvivo.Comms.Core
                    HexToBcd(Cas[3]),   //hodina
                    HexToBcd(Cas[2]),   //minuta
                    HexToBcd(Cas[1]),  //vteriny                                                                                     
-                   HexToBcd(Cas[0])   //setiny
+                   HexToBcd(Cas[0]) * 10   //setiny
                    );
             }
             catch
