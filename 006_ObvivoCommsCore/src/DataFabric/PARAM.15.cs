@@ -781,9 +781,9 @@ namespace Obvivo.Comms.Core.DataFabric
         public partial class ANALOGEEPROMTLAKTEPLOTA: EntityModul
         {
             [XmlIgnore] // VerzeHW x.y
-            public Byte[] VerzeHWRaw;
+            public Byte[] VerzeHWRaw = new Byte[2];
             [XmlIgnore]
-            public Byte[] VerzeSWRaw;
+            public Byte[] VerzeSWRaw = new Byte[2];
             public UInt32 VyrobniCislo;
             public UInt16 TypSnimace;
             public Byte[] Nevyuzito;
