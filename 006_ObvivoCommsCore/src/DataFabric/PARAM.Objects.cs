@@ -778,7 +778,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 // DatumAktivaceRaw counts whole seconds since 2000-01-01 (10,000,000 ticks per
                 // second); e.g. a raw value of 86400 gives 2000-01-02 00:00. The product is
                 // computed in long, so a uint value cannot overflow it.
-                get { return new DateTime(2000, 1, 1) + new TimeSpan(10000000 * DatumAktivaceRaw); }
+                get { return new DateTime(2000, 1, 1) + new TimeSpan(10000000L * DatumAktivaceRaw); }
                 // Setting truncates to whole seconds and casts to uint, so dates before 2000-01-01
                 // or past the uint range wrap rather than fail; sub-second parts are dropped, so a
                 // round trip through the raw field loses them.
@@ -862,7 +862,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {
                 // Same encoding as TARIF: seconds since 2000-01-01 held in a uint; e.g. raw 3600
                 // is 2000-01-01 01:00.
-                get { return new DateTime(2000, 1, 1) + new TimeSpan(10000000 * DatumAktivaceRaw); }
+                get { return new DateTime(2000, 1, 1) + new TimeSpan(10000000L * DatumAktivaceRaw); }
                 // Truncates to whole seconds; a date earlier than 2000-01-01 gives a negative
                 // count that wraps in the uint cast.
                 set { DatumAktivaceRaw = (uint)((value - new DateTime(2000, 1, 1)).Ticks / 10000000); }
