@@ -271,9 +271,12 @@ namespace Obvivo.Comms.Core.DataFabric {
 					adresa += DELKA_BLOKU;
 					continue;
 				}
-				// CountNonEmptyBlocks measures from AdresaDownloadu, not from the local adresa of
-				// this loop.
+				// CountNonEmptyBlocks measures from AdresaDownloadu, so the cursor is moved to the
+				// local adresa of this loop for the call and then put back.
+				var kurzor = AdresaDownloadu;
+				AdresaDownloadu = adresa;
 				var nonEmptyBlokCnt = CountNonEmptyBlocks();	//2 nebo 1 blok odkud bude nahráno
+				AdresaDownloadu = kurzor;
 				blocksCnt++;
 				//zbytek veskerych přeskakovanych celých bloků
 				adresa += (UInt32)(DELKA_BLOKU * nonEmptyBlokCnt);
