@@ -87,10 +87,12 @@ namespace Obvivo.Comms.Core.DataFabric
             writer.Write(rand2);
             writer.Write(rand3);
             
-            // The CRC is computed over the whole stream buffer, including any bytes before
-            // StartPosition, and is taken before the CRC itself is appended. The first two bytes
-            // of the verifier's result become the value, in BitConverter's machine byte order.
-            CRC = System.BitConverter.ToUInt16(crcVerifier.CreateCrc(memStream.ToArray()),0);
+            // The CRC is computed over the bytes of this message from StartPosition, and is taken
+            // before the CRC itself is appended. The first two bytes of the verifier's result
+            // become the value, in BitConverter's machine byte order.
+            byte[] zprava = new byte[memStream.Position - StartPosition];
+            System.Array.Copy(memStream.ToArray(), StartPosition, zprava, 0, zprava.Length);
+            CRC = System.BitConverter.ToUInt16(crcVerifier.CreateCrc(zprava),0);
             writer.Write(CRC);
             // This runs after the CRC is written, so the CRC covers the length field as it stood
             // when the CRC was computed.
