@@ -32,11 +32,11 @@ namespace Obvivo.Comms.Core.DataFabric
                     bool AddReducedPulse;
                     foreach (IMPVYSTUPDATA lIMPVYSTUPDATA in ListOfAll(o => o is IMPVYSTUPDATA))
                     {
-                        // A short pulse is flagged on firmware below 1.12, or on any listed
-                        // hardware type whatever the firmware.
+                        // A short pulse is flagged only on firmware below 1.12 on one of the
+                        // listed hardware types.
                         AddReducedPulse = lIMPVYSTUPDATA.Bit_KratkyPuls && (
                                             FW_MSP < 1.12
-                                            || Enums.In(lIMPVYSTUPDATA.Parent.Typ, Enums.TYP.HWELCOR2, Enums.TYP.HWDATCOM2, Enums.TYP.HWDATCOMAMR2, Enums.TYP.HWDATCOMAMR3, Enums.TYP.DIO8, Enums.TYP.HWSIO, Enums.TYP.HWDATCOMRTU, Enums.TYP.HWOPTION2, Enums.TYP.HWOPTIONMELCOR2, Enums.TYP.HWDATCOMK4)
+                                            && Enums.In(lIMPVYSTUPDATA.Parent.Typ, Enums.TYP.HWELCOR2, Enums.TYP.HWDATCOM2, Enums.TYP.HWDATCOMAMR2, Enums.TYP.HWDATCOMAMR3, Enums.TYP.DIO8, Enums.TYP.HWSIO, Enums.TYP.HWDATCOMRTU, Enums.TYP.HWOPTION2, Enums.TYP.HWOPTIONMELCOR2, Enums.TYP.HWDATCOMK4)
                                             );
                         if (AddReducedPulse) ListChyb.Add(Enums.TYPEERRORCOMMUNICATION.ERROR_SHORT_VARIABLE_OUTPUT_PULS, lIMPVYSTUPDATA);
                     }
