@@ -577,7 +577,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                                         // A time statistic uses two columns: the value, then
                                                         // a timestamp stored as seconds since 2000-01-01.
                                                         j++;
-                                                        row.Values[j] = (new DateTime(2000, 1, 1)) + new TimeSpan(10000000 * binaryReader.ReadUInt32());
+                                                        row.Values[j] = (new DateTime(2000, 1, 1)) + new TimeSpan(10000000L * binaryReader.ReadUInt32());
                                                         break;
                                                     case Enums.TYP.CITAC:
                                                     case Enums.TYP.CITACNAHR:
