@@ -1024,8 +1024,9 @@ namespace Obvivo.Comms.Core.DataFabric
                 ((OKNOTARIFDATA)velicina).ToDefault();
               }
               break;
-            // Counters start with unit digits and an overflow value of 11. The parent only selects
-            // the encoder type and the direction/VF flags.
+            // Counters start with unit digits and an overflow value of 1000000000 (on ELCOR3 a
+            // digit count of 11). The parent only selects the encoder type and the direction/VF
+            // flags.
             case TYP.CITAC:
             case TYP.CITACDOUBLE:
               ((VELICINADATA)velicina).Vstup = Vstup;
@@ -1033,7 +1034,7 @@ namespace Obvivo.Comms.Core.DataFabric
               ((CITACDATA)velicina).Digit = 1;
               ((CITACDATA)velicina).DigitZakladni = 1;
               ((CITACDATA)velicina).DigitZobrazeni = 1;
-              ((CITACDATA)velicina).Pretoceni = 11;
+              ((CITACDATA)velicina).Pretoceni = SystemData?.Umi_ELCOR3 == true ? 11U : 1000000000U;
 
               switch (velicina.Parent?.Typ)
               {
