@@ -42,8 +42,8 @@ namespace Obvivo.Comms.Core.DataFabric
 
                 OwnerTreeStructure = rovnice?.OwnerTreeStructure;
 
-                // Without an owner tree, naming set 1 is used.
-                this.SadaZnaku = (byte)((OwnerTreeStructure == null) ? 1 :
+                // Without an owner tree or its constant parameters, naming set 1 is used.
+                this.SadaZnaku = (byte)((OwnerTreeStructure?.ConstParam == null) ? 1 :
                                                          OwnerTreeStructure.ConstParam.SadaOznaceni);
 
                 // Delta symbols come from the first name in the first list of each type, whatever
