@@ -115,10 +115,10 @@ namespace Obvivo.Comms.Core.DataFabric
         switch (velicina.OwnerTreeNodeStructure.Level)
         {
           case (UInt16)Enums.NODETYPEOFTREE.ROOTNODE:
-            SetPeriodyMereniDataSekund(velicina, PeriodMeasureAlign(velicina, SystemData.NejmensiPeriodaSekund));
+            SetPeriodyMereniDataSekund(velicina, PeriodMeasureAlign(velicina, SystemData != null ? SystemData.NejmensiPeriodaSekund : Constants.PeriodaCas.Last()));
             break;
           case (UInt16)Enums.NODETYPEOFTREE.NODENODE:
-            SetPeriodyMereniDataSekund(velicina, PeriodMeasureAlign(velicina, SystemData.NejmensiPeriodaSekund));
+            SetPeriodyMereniDataSekund(velicina, PeriodMeasureAlign(velicina, SystemData != null ? SystemData.NejmensiPeriodaSekund : Constants.PeriodaCas.Last()));
             break;
           case (UInt16)Enums.NODETYPEOFTREE.LEAFNODE:
             // The last entry of PeriodaCas is used only when there is no SystemData and no parent.
