@@ -65,6 +65,22 @@ namespace Obvivo.Comms.Tests.Jobs
             finally { File.Delete(record); }
         }
 
+        /// <summary>The session request (84 90) carries the board serial read from 6C (12345678 + 100000, little-endian), not a random value.</summary>
+        [Fact]
+        public void OpenSecuritySession_CarriesTheBoardSerial()
+        {
+            var record = Path.GetTempFileName();
+            try
+            {
+                using var device = new StandIn("--record", record);
+                var driver = Driver(device, s => s["hlaviceHIE"] = new HlaviceHIE { ChipID = 7, jePovolenZapis = 1 });
+                driver.Read_Time();
+                Assert.Null(driver.VanillaExecute(COMMAND.OPEN_SECURITY_SESSION).error);
+                Assert.Contains("EEE7BD00", Array.Find(File.ReadAllLines(record), l => l.StartsWith("02FE8490")));
+            }
+            finally { File.Delete(record); }
+        }
+
         /// <summary>
         /// On a PAKISTAN device, without a dongle (password variant below 4), a password write needs the session header
         /// (HlaviceHIE with writing allowed): without it the write is refused before it is sent; with it the session (90) opens first.
