@@ -361,7 +361,7 @@ namespace Obvivo.Comms.Core.DataFabric
       // bytes and optional 2 CRC bytes each.
       pocetZaznamu = 2000;
       pocetZaznamu *= obov.DelkaByteBinaruSetpointuVBin + obov.DelkaByteChybVBin + obov.DelkaByteKoduVstupu + 10 + (lConstParam.UmiArchivyCRC ? 2 : 0);
-      f += (pocetZaznamu + (rtn - 1)) / rtn + (lConstParam.Umi_ELCOR3 ? 1 : 0);
+      f += Math.Floor((pocetZaznamu + (rtn - 1)) / rtn) + (lConstParam.Umi_ELCOR3 ? 1 : 0);
      }
      else
       f += 2 * (lConstParam.Umi_ELCOR3 ? 1 : 0);
@@ -375,7 +375,7 @@ namespace Obvivo.Comms.Core.DataFabric
       else
       {
        pocetZaznamu = SystemData.PocetZaznamuArchivuDen * (SystemData.DelkaZaznamuArchivuDen + 10 + (lConstParam.UmiArchivyCRC ? 2 : 0));
-       f += (pocetZaznamu + (rtn - 1)) / rtn + (lConstParam.Umi_ELCOR3 ? 1 : 0);
+       f += Math.Floor((pocetZaznamu + (rtn - 1)) / rtn) + (lConstParam.Umi_ELCOR3 ? 1 : 0);
       }
      }
      else
@@ -386,7 +386,7 @@ namespace Obvivo.Comms.Core.DataFabric
       // The billing archive holds 15 records here and the monthly archive 25, matching the counts
       // set in ZjistiDelkyArchivu.
       pocetZaznamu = 15 * (SystemData.DelkaZaznamuArchivuFakturacni + 10 + (lConstParam.UmiArchivyCRC ? 2 : 0));
-      f += (pocetZaznamu + (rtn - 1)) / rtn + (lConstParam.Umi_ELCOR3 ? 1 : 0);
+      f += Math.Floor((pocetZaznamu + (rtn - 1)) / rtn) + (lConstParam.Umi_ELCOR3 ? 1 : 0);
      }
      else
       f += 2 * (lConstParam.Umi_ELCOR3 ? 1 : 0);
@@ -394,7 +394,7 @@ namespace Obvivo.Comms.Core.DataFabric
      if (SystemData.DelkaZaznamuArchivuMesic > 0)
      {
       pocetZaznamu = 25 * (SystemData.DelkaZaznamuArchivuMesic + 10 + (lConstParam.UmiArchivyCRC ? 2 : 0));
-      f += (pocetZaznamu + (rtn - 1)) / rtn + (lConstParam.Umi_ELCOR3 ? 1 : 0);
+      f += Math.Floor((pocetZaznamu + (rtn - 1)) / rtn) + (lConstParam.Umi_ELCOR3 ? 1 : 0);
      }
      else
       f += 2 * (lConstParam.Umi_ELCOR3 ? 1 : 0);
@@ -404,7 +404,7 @@ namespace Obvivo.Comms.Core.DataFabric
      for (int i1 = 0; i1 < pocetVelicin; i1++)
      {
       pocetZaznamu = 6500;
-      f += (pocetZaznamu + (rtn - 1)) / rtn + (lConstParam.Umi_ELCOR3 ? 1 : 0);
+      f += Math.Floor((pocetZaznamu + (rtn - 1)) / rtn) + (lConstParam.Umi_ELCOR3 ? 1 : 0);
      }
 
      return f;
