@@ -369,7 +369,7 @@ namespace Obvivo.Comms.Core.DataFabric
          //PARAM DATA blok + sm
 
          [XmlIgnore]
-        public byte PocetRadkuOken { get { return (byte)(RadkyOken?.Count); } set 
+        public byte PocetRadkuOken { get { return (byte)(RadkyOken?.Count ?? 0); } set 
         {
             if (RadkyOken == null) { RadkyOken = new List<PARAM.RADKYOKEN>(); }
             while ( value > RadkyOken.Count)
