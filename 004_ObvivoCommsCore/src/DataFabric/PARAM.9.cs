@@ -39,13 +39,13 @@ namespace Obvivo.Comms.Core.DataFabric
                     set
                     {
                         // This is the inverse of the getter. The raw value is taken as standard
-                        // time, and one hour is added back when the resulting local time falls in
-                        // daylight saving. isActiveDST is copied from the current scheduled_time,
-                        // so that value must be non-null and its flags must be set before this
-                        // setter runs.
+                        // time, and one hour is added back when DST is active and the resulting
+                        // local time falls in daylight saving. isActiveDST is copied from the
+                        // current scheduled_time, so that value must be non-null and its flags
+                        // must be set before this setter runs.
                         DATETIMEFabric val = new DATETIMEFabric(value);
                         val.isActiveDST = scheduled_time.isActiveDST;
-                        if (val.GetDateTime().IsDaylightSavingTime())
+                        if (val.isActiveDST && val.GetDateTime().IsDaylightSavingTime())
                         {
                             val = val.AddSeconds(3600.0);
                             val.isActiveDST = true;
