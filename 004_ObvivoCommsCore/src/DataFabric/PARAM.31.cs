@@ -365,8 +365,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 {
                     if (Citac.Bit_VelicinaMetrolog)
                     {
-                        // A non-positive QMin is reported for every metrological counter.
-                        if (QMin <= 0)
+                        // A non-positive QMax is reported for every metrological counter.
+                        if (QMax <= 0)
                             ListChyb.Add(String.Format(ResourceString.GetString(2040582093), Citac.Oznaceni), Citac);
                         if (Math.Pow(10.0f, Citac.Pretoceni) < (QMax * 8000d))
                             ListChyb.Add(String.Format(ResourceString.GetString(2040582034), Citac.Oznaceni), Citac);
