@@ -855,6 +855,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     if ((zarizeni.Typ == Enums.TYP.ENCODER_NAMUR3) && (zarizeni.RamModulu != null) && (zarizeni.RamModulu.Length != 0) && (zarizeni.RamModulu[0] == 0x40) && zarizeni.NejmensiPeriodaSekund < 60)
                     {
                         zarizeni.NejmensiPeriodaSekund = 60;
+                        ((PARAMSCRNAMUR3)modul).PeriodaMereniSCR = zarizeni.NejmensiPeriodaSekund;
                         // The clamp is pushed only to quantities on inputs 0 and 1, and only to
                         // CITACDOUBLE and PRUTOK. Other counter types keep their own periods.
                         foreach (VELICINADATA vel1 in zarizeni.OwnerTreeNodeStructure.ListOfAll((OBJEKTDATA v1) => (v1 is VELICINADATA) && (((VELICINADATA)v1).VstupHW < 2)))
