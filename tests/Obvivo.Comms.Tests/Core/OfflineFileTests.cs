@@ -66,5 +66,17 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal(12345u, fromPar.ConstParam.VyrobniCisloPristroje);
             Assert.Equal(image, fromPar.CreateParametersToSave().ToArray());
         }
+
+        /// <summary>With counter truncation on, a reading that has just its decimals is kept: 0.29 stays 0.29, not 0.28.</summary>
+        [Fact]
+        public void CounterTruncation_KeepsAReadingWithExactlyItsDecimals()
+        {
+            var tree = new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR2, 0);
+            tree.SystemData.Bit_UrezavatCitace = true;
+            var counter = (PARAM.VELICINAJEDNDESETINYDATA)tree.Add(Enums.TYP.CITACDOUBLE, 0, tree.FindObjectTyp(Enums.TYP.HWMELCOR2));
+            counter.Desetiny = 2;
+            Assert.Equal(0.29, counter.UrezatCitac(0.29));
+            Assert.Equal(12.34, counter.UrezatCitac(12.349));
+        }
     }
 }
