@@ -328,6 +328,8 @@ namespace Obvivo.Comms.Core.DataFabric
 		{
 			BinaryWriter BW = new BinaryWriter(memStream);
 
+			this.StartPosition = memStream.Position;
+
 			Align();
 
 			// The index written is 1-based (1..7), matching the byte that Deserialize skips.
