@@ -25,7 +25,7 @@ namespace Obvivo.Comms.Core.DataFabric
         public ushort kompTableCRC;
 
         [XmlIgnore]
-        public byte[] kompNameFWRaw;
+        public byte[] kompNameFWRaw = new byte[7];
         public string kompNameFW { get { return GetString(kompNameFWRaw); } set { StringToArray(value, kompNameFWRaw); } }
 
         [XmlIgnore]
