@@ -43,7 +43,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         // The first operand's type decides between truncating integer division and
                         // floating division. For example, 7 / 2 gives 3 when the first operand is
                         // LONG and 3.5 otherwise.
-                        if (TypOperandu[Operand1].Val == TYPVAL.LONG)
+                        if (TypOperandu[Operand1].Val == TYPVAL.LONG && (long)LocOperand2 != 0)
                         {
                             LocRez = (long)LocOperand1 / (long)LocOperand2;
                         }
