@@ -774,10 +774,11 @@ namespace Obvivo.Comms.Core.DataFabric
 			public DateTime DatumCas  // MTakt prevody
 			{
 				// Only two year digits are stored, so the setter keeps Year % 100 and the getter
-				// adds 2000; a year of 1999 reads back as 2099. The DateTime constructor throws if
-				// the bytes hold an invalid date, such as month 0.
-				get { return new DateTime(2000 + DatumCasRaw[0], DatumCasRaw[1], DatumCasRaw[2], DatumCasRaw[3], DatumCasRaw[4], DatumCasRaw[5]); }
+				// adds 2000; a year of 1999 reads back as 2099. A zero month or day, as in a blank
+				// block, gives DateTime.MinValue, which the setter stores back as zero bytes.
+				get { return DatumCasRaw[1] == 0 || DatumCasRaw[2] == 0 ? DateTime.MinValue : new DateTime(2000 + DatumCasRaw[0], DatumCasRaw[1], DatumCasRaw[2], DatumCasRaw[3], DatumCasRaw[4], DatumCasRaw[5]); }
 				set {
+					if (value == DateTime.MinValue) { Array.Clear(DatumCasRaw, 0, 6); return; }
 					DatumCasRaw[0] = (byte)(value.Year % 100);
 					DatumCasRaw[1] = (byte)value.Month;
 					DatumCasRaw[2] = (byte)value.Day;
