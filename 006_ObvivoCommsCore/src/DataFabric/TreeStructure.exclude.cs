@@ -349,13 +349,12 @@ namespace Obvivo.Comms.Core.DataFabric
 
 								if (Zarizeni.Typ == Enums.TYP.ENCODER_NAMUR3)
 								{
-									((PARAMSCRNAMUR3)Modul).TypEncoderuSCR = Enums.TYPENKODERU.INDEXER_FORWARD;
+									((PARAMSCRNAMUR3)Modul).TypEncoderuSCR = Enums.TYPENKODERU.INDEXER;
 									((PARAMSCRNAMUR3)Modul).KonstantaVF = ((CITACDATA)Velicina).DigitZakladni;
 									((PARAMSCRNAMUR3)Modul).PretoceniVF = Math.Pow(10, ((CITACDATA)Velicina).Pretoceni);
 									((PARAMSCRNAMUR3)Modul).DesetinySCR = ((CITACDATA)Velicina).Desetiny;
-									// On firmware 1.12 or later, an input without an encoder keeps
-									// INDEXER_FORWARD. This repeats the assignment made just
-									// above.
+									// On firmware 1.12 or later, an input without an encoder gets
+									// INDEXER_FORWARD; older firmware keeps INDEXER.
 									if (((CITACDATA)Velicina).TypEncoderu == Enums.TYPENKODERU.NENI && ((PARAMSCRNAMUR3)Modul).iVerzeSW >= 1.12)
 									{
 										((PARAMSCRNAMUR3)Modul).TypEncoderuSCR = Enums.TYPENKODERU.INDEXER_FORWARD;
