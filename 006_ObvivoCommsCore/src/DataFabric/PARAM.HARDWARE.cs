@@ -158,9 +158,9 @@ namespace Obvivo.Comms.Core.DataFabric
             /// <returns>True- neexistuje False - existuje</returns>
             public bool ArchivNonExist(Enums.ARCHIVETYPE Archiv)
             {
-                // A record length equal to the CRC header size means the record carries no data,
-                // so the archive counts as absent.
-                byte nCRCHeader = ConstParam.UmiArchivyCRC ? (byte)2 : (byte)0;
+                // A record length of zero means the record carries no data, so the archive counts
+                // as absent; stored lengths exclude the CRC bytes.
+                byte nCRCHeader = 0;
 
                 switch (Archiv)
                 {
