@@ -319,6 +319,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                     DATETIMEFabric dateTimeFabric = new DATETIMEFabric(pcapPkthdr.time);
                                     dateTime = dateTimeFabric.GetDateTime();
                                     memoryStream.Read(packet, 0, packet.Length);
+                                    memoryStream.Position += (long)pcapPkthdr.caplen - packet.Length;
                                     if (FromTime <= dateTime && dateTime <= ToTime)
                                     {
                                         row = new ArchiveStructure.ArchiveRow(archiveStructure, false);
