@@ -351,11 +351,12 @@ namespace Obvivo.Comms.Core.DataFabric
 
 
                             // The scale here is fixed at 100, so the limit is QMax × 800,000.
-                            // Example: QMax 10 needs PocetCelychMistObjem of at least 8,000,000.
+                            // Example: QMax 10 needs a capacity of at least 8,000,000.
+                            // PocetCelychMistObjem is that capacity on ELCOR3, otherwise a digit count.
                             double PrepTlak = 100;
                             // With QMax zero or negative this test is skipped. The zero case is
                             // already reported per counter in the loop above.
-                            if (QMax > 0 && SystemData.PocetCelychMistObjem < (QMax * 8000d * PrepTlak))
+                            if (QMax > 0 && (SystemData.Umi_ELCOR3 ? SystemData.PocetCelychMistObjem : Math.Pow(10, SystemData.PocetCelychMistObjem)) < (QMax * 8000d * PrepTlak))
                             {
                                 ListChyb.Add(String.Format(ResourceString.GetString("SVelkyPrutokMalePretoceni"), itemCitac.Oznaceni, item.Oznaceni), itemCitac);
                             }
