@@ -394,9 +394,16 @@ namespace Obvivo.Comms.Core.DataFabric
                     }
                     return VerzeHWRaw[0].ToString() + "." + VerzeHWRaw[1].ToString("D2");
                 }
-                // Needs a '.' in the value, otherwise arr[1] throws.
+                // An empty value, as the getter gives for 0xFF 0xFF, sets both bytes back to 0xFF.
+                // Any other value needs a '.', otherwise arr[1] throws.
                 set
                 {
+                    if (value == "")
+                    {
+                        VerzeHWRaw[0] = 0xFF;
+                        VerzeHWRaw[1] = 0xFF;
+                        return;
+                    }
                     var arr = value.Split('.');
                     VerzeHWRaw[0] = EntityFabric.GetByteSafe(arr[0]);
                     VerzeHWRaw[1] = EntityFabric.GetByteSafe(arr[1]);
