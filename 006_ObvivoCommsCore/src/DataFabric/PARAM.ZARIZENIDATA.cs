@@ -360,9 +360,8 @@ namespace Obvivo.Comms.Core.DataFabric
                 {
                     ID_Group iGroup = ID_Group.ID_RAM;
 
-                    // OwnerTreeStructure is dereferenced without a null check, so Group throws
-                    // when the object has no tree.
-                    if (OwnerTreeStructure.ConstParam.Umi_ELCOR3)
+                    // Without a tree the object keeps the plain ID_RAM group, as DefaultPort does.
+                    if (OwnerTreeStructure?.ConstParam.Umi_ELCOR3 ?? false)
                     {
                         // Port values not listed here keep the plain ID_RAM group.
                         switch (Bit_PORT)
