@@ -257,6 +257,14 @@ namespace Obvivo.Comms.Core.DataFabric
         public void Align()
         {
             if (AdresyTabulek == null) AdresyTabulek = new System.Collections.Generic.Dictionary<eTABULKY, uint>();
+            // Serialize writes the addresses by position, so every named table gets a slot in
+            // eTABULKY order, zero when it has no address; words past the named tables stay last.
+            var aligned = new System.Collections.Generic.Dictionary<eTABULKY, uint>();
+            foreach (eTABULKY tab in Enum.GetValues(typeof(eTABULKY)))
+                aligned[tab] = AdresyTabulek.TryGetValue(tab, out uint adresa) ? adresa : 0;
+            foreach (System.Collections.Generic.KeyValuePair<eTABULKY, uint> t in AdresyTabulek)
+                if (!aligned.ContainsKey(t.Key)) aligned[t.Key] = t.Value;
+            AdresyTabulek = aligned;
         }
 
         public override long Deserialize(MemoryStream memStream)
