@@ -488,7 +488,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         }
                         else
                         {
-                            citac.VyrobniCisloLong = Convert.ToUInt32(citac.VyrobniCisloPlynomeru);
+                            citac.VyrobniCisloLong = string.IsNullOrEmpty(citac.VyrobniCisloPlynomeru) ? 0u : Convert.ToUInt32(citac.VyrobniCisloPlynomeru);
                             citac.VyrobniCisloPlynomeruTextRaw[0] = 0;
                         }
                     }
