@@ -284,6 +284,7 @@ namespace Obvivo.Comms.Core.Communication
 			/* tunel */
 			if (pelmelioIIDevice.Tunel != null)
 			{
+				communicationRequestTunel.Data = commandData.CommunicationRequest.Data;
 				BuildWriteTunel(commandData);
 			}
 
@@ -317,7 +318,7 @@ namespace Obvivo.Comms.Core.Communication
 				{
 					// An answer too short to hold the inner group byte means the tunnelled module
 					// did not reply.
-					if (readData?.Length <= (communicationProtocolTunel.PacketGroupIndex - 1))
+					if (readData == null || readData.Length <= (communicationProtocolTunel.PacketGroupIndex - 1))
 					{
 						throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK, String.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.MODULE_WITH_ADDR_DOESNT_RESPONSE), pelmelioIIDevice.TunelNazev));
 					}
