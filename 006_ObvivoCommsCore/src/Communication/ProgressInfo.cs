@@ -64,7 +64,7 @@ namespace Obvivo.Comms.Core.Communication
         /// <summary>
         /// Start Process
         /// </summary>
-        public void Start(uint StartStep=0) { ActualStep = 0; TimeStart = DateTime.Now; Step((int)StartStep); }
+        public void Start(uint StartStep=0) { ActualStep = 0; TimeStart = DateTime.Now; Step((int)StartStep); StartTimeStep = ActualStep; }
         /// <summary>
         /// This resets the baseline together with the clock. Otherwise the time spent before the
         /// restart would skew the seconds-per-percent rate.
