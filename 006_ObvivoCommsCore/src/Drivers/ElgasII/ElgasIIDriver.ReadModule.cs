@@ -425,7 +425,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
               foreach (ANALOGDATA analogData in analogy)
               {
                 // Inputs 0 and 1 come from one combined sensor, so the flag lets it be read only
-                // once. Only the input that triggers the read gets its address updated: pressure
+                // once. Each such input then gets its address updated: pressure
                 // for input 0, temperature for input 1.
                 if (analogData.Vstup <= 1 && !bBylVstCidloNactenKP094B)
                 {
@@ -436,14 +436,6 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   if (bPamPlynomJednTlakTeplota != null && bPamPlynomJednTlakTeplota.Length > 0)
                   {
                     zarizeni.AnalogEepromTlakTeplota = new ANALOGEEPROMTLAKTEPLOTA(bPamPlynomJednTlakTeplota);
-                    if (analogData.Vstup == 0)
-                    {
-                      zarizeni.AnalogEepromTlakTeplota.AdresaOkamzitychHodnot.Update(analogData);
-                    }
-                    else
-                    {
-                      zarizeni.AnalogEepromTlakTeplota.AdresaOkamzitychHodnotTeploty.Update(analogData);
-                    }
                   }
                   else
                   {
@@ -452,6 +444,17 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
                     }
+                  }
+                }
+                if (analogData.Vstup <= 1 && zarizeni.AnalogEepromTlakTeplota != null)
+                {
+                  if (analogData.Vstup == 0)
+                  {
+                    zarizeni.AnalogEepromTlakTeplota.AdresaOkamzitychHodnot.Update(analogData);
+                  }
+                  else
+                  {
+                    zarizeni.AnalogEepromTlakTeplota.AdresaOkamzitychHodnotTeploty.Update(analogData);
                   }
                 }
               }
