@@ -111,7 +111,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                      }
                                      memory.Write(data, pos, recordLen);
                                      pos += recordLen;
-                                     hArchiv.DelkaArchivuDT += (uint)recordLen;
+                                     hArchiv.DelkaArchivuDT += (uint)recordLen; hArchiv.PocetZaznamuDT++;
                                      _ZapisostrPS(memory, hArchiv);
                                  }
                                  if (response7B.PocetChtenychZaznamu <= 0 && recordCount <= 0)
