@@ -10,9 +10,9 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII.ReadData
         
         public void Build(byte[] buildData)
         {
-            // Headers 0x00 and 0x06 carry an error flag in bit 0x80 of byte 3 or 4; a three-byte
-            // reply with either header will read past the end.
-            if (buildData.Length < 3 || (buildData[0] == 0x00 && (buildData[3] & 0x80) > 0) || (buildData[0] == 0x06 && (buildData[4] & 0x80) > 0))
+            // Headers 0x00 and 0x06 carry an error flag in bit 0x80 of byte 3 or 4; a reply too
+            // short to hold that byte is rejected as well.
+            if (buildData.Length < 3 || (buildData[0] == 0x00 && (buildData.Length < 4 || (buildData[3] & 0x80) > 0)) || (buildData[0] == 0x06 && (buildData.Length < 5 || (buildData[4] & 0x80) > 0)))
             {
                 throw new Exception();
             }
