@@ -158,7 +158,7 @@ namespace Obvivo.Comms.Core.Security
                     {
                         ChoiceKeyManagerStorage(pelmelioIIDevice.SourceUserPasswordsKeys, pelmelioIIDevice.UserAccesToSourcePasswordsKeys);
 
-                        heslo_asi_will_not_be_used = ClassKeyManager.LoadPassword(pelmelioIIDevice.PasswordID, pelmelioIIDevice.InformaceZabezpeceniPristroj.VyrobniCisloDesky);
+                        heslo_asi_will_not_be_used = pelmelioIIDevice.InformaceZabezpeceniPristroj == null ? null : ClassKeyManager.LoadPassword(pelmelioIIDevice.PasswordID, pelmelioIIDevice.InformaceZabezpeceniPristroj.VyrobniCisloDesky);
 
                         if (string.IsNullOrEmpty(heslo_asi_will_not_be_used))
                         {
@@ -173,6 +173,8 @@ namespace Obvivo.Comms.Core.Security
                     }
                 }
             }
+
+            if (heslo_asi_will_not_be_used == null) heslo_asi_will_not_be_used = "";
 
             Buffer.BlockCopy(DataFabric.PARAM.GetAnsiStringFromUnicode(heslo_asi_will_not_be_used), 0, HESLO, 0, Math.Min(6, heslo_asi_will_not_be_used.Length));
             Buffer.BlockCopy(BitConverter.GetBytes(pelmelioIIDevice.PasswordID), 0, HESLO, 6, 2);
