@@ -34,9 +34,9 @@ namespace Obvivo.Comms.Win.Communication
             socketToSet.Blocking = true;
             socketToSet.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, writeTimeout);
             socketToSet.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, readTimeout);
-            // The noDelay value is applied through the Tcp-level Debug option, and the NoDelay
-            // setter does the same.
-            socketToSet.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.Debug, (this.noDelay ? 1 : 0));
+            // The stored noDelay value is applied as the Tcp-level NoDelay option, as the NoDelay
+            // setter does.
+            socketToSet.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.NoDelay, (this.noDelay ? 1 : 0));
         }
 
         public Socket Socket
@@ -120,7 +120,7 @@ namespace Obvivo.Comms.Win.Communication
             set
             {
                 this.noDelay = value;
-                socket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.Debug, (this.noDelay) ? 1 : 0);
+                socket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.NoDelay, (this.noDelay) ? 1 : 0);
             }
         }
 
