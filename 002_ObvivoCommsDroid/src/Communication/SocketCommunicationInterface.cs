@@ -132,7 +132,7 @@ namespace Obvivo.Comms.Droid.Communication
             // RemoteEndPoint of the current socket.
             if (!socket.Socket.Connected)
             {
-                EndPoint endPoint = lastEndPoint ?? (EndPoint)socket.Socket.RemoteEndPoint;
+                EndPoint endPoint = lastEndPoint ?? socket.Socket.RemoteEndPoint;
                 ResetSocket();
                 socket.Connect(endPoint);
             }
