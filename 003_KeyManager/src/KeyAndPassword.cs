@@ -112,7 +112,7 @@ namespace KeyManager
             }
         }
         public override string ToString() =>
-            $"{(ulong)(VyrC)} -> {(ulong)(DeviceVyrC)}, {StoreTime}, {ExpireTime}";
+            $"{VyrC} -> {DeviceVyrC}, {StoreTime}, {ExpireTime}";
 
         /// <summary>
         /// Throws FormatException unless the text is exactly in the universal sortable format.
