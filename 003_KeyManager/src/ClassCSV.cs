@@ -67,8 +67,8 @@ namespace KeyManager
             string[] savedPass = null;
             KeyPass.Load(ref savedKeys, ref savedPass);
 
-            if (savedPass == null) savedPass = new string[51];
-            if (savedKeys == null) savedKeys = new byte[8][];
+            if (savedPass == null) savedPass = new string[KeyAndPassword.PASSWORDS_COUNT];
+            if (savedKeys == null) savedKeys = new byte[KeyAndPassword.KEYS_COUNT][];
             return (
                 KeyPass.VyrC.ToString() + separator +
                 KeyPass.DLL_Version + separator +

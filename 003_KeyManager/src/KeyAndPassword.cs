@@ -430,7 +430,7 @@ namespace KeyManager
             {
                 if(this.passwords.Any(s => s != "") || this.password_main != "")
                 {
-                    storePasswords = new string[Math.Max(51, this.passwords.Length + 1)];
+                    storePasswords = new string[Math.Max(PASSWORDS_COUNT, this.passwords.Length + 1)];
                     storePasswords[0] = this.password_main;
                     Array.Copy(this.passwords, 0, storePasswords, 1, this.passwords.Length);
                 }
