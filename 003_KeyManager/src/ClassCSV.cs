@@ -209,7 +209,7 @@ namespace KeyManager
         /// <returns>bool : true if successful</returns>
         public bool Save(ref KeyAndPassword KeyPass)
         {
-            bool flag = true;
+            bool isNewSerial = true;
             List<string> lineArray = new List<string>();
             if (File.Exists(csv_path))
                 lineArray = new List<string>(ReadAllLines(csv_path, ref KeyPass));
@@ -220,11 +220,11 @@ namespace KeyManager
                 if (values[0] == KeyPass.VyrC.ToString())
                 {
                     lineArray[i] = GenerateCSVLine(ref KeyPass);
-                    flag = false;
+                    isNewSerial = false;
                     break;
                 }
             }
-            if (flag)
+            if (isNewSerial)
                 lineArray.Add(GenerateCSVLine(ref KeyPass));
 
             WriteAllLines(csv_path, ref KeyPass, lineArray.ToArray());
@@ -257,8 +257,8 @@ namespace KeyManager
         /// <returns>bool : true if successful</returns>
         public bool Delete(ref KeyAndPassword KeyPass)
         {
-            bool flag = false;
-            if (!File.Exists(csv_path)) return flag;
+            bool deleted = false;
+            if (!File.Exists(csv_path)) return deleted;
 
             List<string> lineArray = new List<string>(ReadAllLines(csv_path, ref KeyPass));
             for (int i = 0; i < lineArray.Count; i++)
@@ -266,15 +266,15 @@ namespace KeyManager
                 string[] values = lineArray[i].Split(separator[0]);
                 if (values[0] == KeyPass.VyrC.ToString())
                 {
-                    flag = true;
+                    deleted = true;
                     lineArray.RemoveAt(i);
                     break;
                 }
             }
-            if (flag)
+            if (deleted)
                 WriteAllLines(csv_path, ref KeyPass, lineArray.ToArray());
 
-            return flag;
+            return deleted;
         }
 
         /// <summary>

@@ -232,18 +232,18 @@ namespace KeyManager
         {
             if (string.IsNullOrEmpty(cert_string))
                 cert_string = cert_public;
-            bool flag = false;
+            bool afterBlankLine = false;
             // Returns the first line after the first blank line, trimmed and cut to 60 characters;
             // with no such line it falls back to the start of cert_public, even when another
             // string was passed.
-            string[] strArray = cert_string.Split('\n');
-            for (int i = 0; i < strArray.Length; ++i)
+            string[] lines = cert_string.Split('\n');
+            for (int i = 0; i < lines.Length; ++i)
             {
-                var str = strArray[i];
-                if (flag)
-                    return str.Trim().Substring(0, Math.Min(60, str.Trim().Length));
-                if (string.IsNullOrEmpty(str.Trim()))
-                    flag = true;
+                var line = lines[i];
+                if (afterBlankLine)
+                    return line.Trim().Substring(0, Math.Min(60, line.Trim().Length));
+                if (string.IsNullOrEmpty(line.Trim()))
+                    afterBlankLine = true;
             }
             return cert_public.Substring(0, Math.Min(60, cert_public.Length));
         }
@@ -490,16 +490,16 @@ namespace KeyManager
         {
             // Set to true when any content is found; the result is its negation. The main password
             // counts only when the passwords array has entries.
-            bool isEmpty = false;
+            bool hasContent = false;
             if (key_main != null)
             {
-                isEmpty = key_main.Any(b => b != 0x00);
+                hasContent = key_main.Any(b => b != 0x00);
             }
             for (int i = 0; i < keys?.Length; i++)
             {
                 if (keys[i] != null && keys[i].Any(b => b != 0x00))
                 {
-                    isEmpty = true;
+                    hasContent = true;
                     break;
                 }
             }
@@ -507,10 +507,10 @@ namespace KeyManager
             {
                 if (passwords.Any(s => s != "") || password_main != null && password_main != "")
                 {
-                    isEmpty = true;
+                    hasContent = true;
                 }
             }
-            return !isEmpty;
+            return !hasContent;
         }
 
         public bool IsEmptyLevel(EnumKey level)
