@@ -297,8 +297,7 @@ namespace Obvivo.Comms.Driver
         /// </summary>
         public static object Call(this Dictionary<string, object> _this, string key)
         {
-            object value = _this.ContainsKey(key) ? _this[key] : null;
-            return value;
+            return _this.ContainsKey(key) ? _this[key] : null;
         }
     }
 }

@@ -178,9 +178,7 @@ namespace Obvivo.Comms.Driver.Communication
                         + ResourceString.GetString("0x1653"));
 
                 // Reports the full length of the current packet, not what is left after Index.
-                var result = packet[Step].data.Length;
-
-                return result;
+                return packet[Step].data.Length;
             }
         }
 
@@ -236,10 +234,9 @@ namespace Obvivo.Comms.Driver.Communication
 
         public override string ToString()
         {
-            string result = "File" + RigthConstants.JUMPLINE + "Connected: " + mConnected + "\r\nStep: " + Step +
+            return "File" + RigthConstants.JUMPLINE + "Connected: " + mConnected + "\r\nStep: " + Step +
                             "\r\nIndex: " + Index + "\r\nTX: " + packetW.Count + "\r\nProtocol: " +
                             mProtocol + RigthConstants.JUMPLINE;
-            return result;
         }
 
         /// <summary>Opens the connection to the server.</summary>
@@ -323,8 +320,7 @@ namespace Obvivo.Comms.Driver.Communication
         {
             // Despite the name, this returns the length of the current packet, or 0 when
             // disconnected or past the end.
-            var num = mConnected && Step < packet.Count ? packet[Step].data.Length : 0;
-            return num;
+            return mConnected && Step < packet.Count ? packet[Step].data.Length : 0;
         }
 
         /// <summary>This method reads a number of bytes from the mock file into a buffer</summary>

@@ -40,11 +40,9 @@ namespace Obvivo.Comms.Driver.Communication
 
         public override string ToString()
         {
-            var result = direct + RigthConstants.SPACE + command +
+            return direct + RigthConstants.SPACE + command +
                          RigthConstants.JUMPLINE + BitConverter.ToString(data.Take(20).ToArray()) + (data.Length > 20 ? RigthConstants.CONTINUE 
                                                                                                                    : string.Empty);
-
-            return result;
         }
 
         public byte[] StringToByteArray(string hex)
@@ -60,16 +58,14 @@ namespace Obvivo.Comms.Driver.Communication
         {
             // Takes the group from the byte at the protocol's group index; a packet too short for
             // it has group None.
-            var result = mProtocol.PacketGroupIndex < data.Length
+            return mProtocol.PacketGroupIndex < data.Length
                 ? (PacketGroup) data[mProtocol.PacketGroupIndex]
                 : PacketGroup.None;
-            return result;
         }
 
         public Direction GetPacketDirect()
         {
-            var result = direct;
-            return result;
+            return direct;
         }
 
         public void Unpack(string line)

@@ -24,9 +24,7 @@ namespace Obvivo.Comms.Driver.Communication
 
         public override string ToString()
         {
-            string result = "mPort: " + mSerialPort.PortName + RigthConstants.JUMPLINE + "mBaudRate: " + mSerialPort.BaudRate + RigthConstants.SPACE;
-
-            return result;
+            return "mPort: " + mSerialPort.PortName + RigthConstants.JUMPLINE + "mBaudRate: " + mSerialPort.BaudRate + RigthConstants.SPACE;
         }
 
         public CommunicationInterfaceType Type =>CommunicationInterfaceType.Serial;
@@ -112,8 +110,7 @@ namespace Obvivo.Comms.Driver.Communication
 
         public int ReadByte()
         {
-            var result = mSerialPort.ReadByte();
-            return result;
+            return mSerialPort.ReadByte();
         }
 
         /// <summary>This method reads a number of bytes from the port into a buffer</summary>

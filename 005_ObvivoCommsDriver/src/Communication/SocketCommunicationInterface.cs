@@ -190,9 +190,7 @@ namespace Obvivo.Comms.Driver.Communication
             // Reads exactly one byte through SafetyReadBytes, so an orderly close or zero-length
             // result surfaces as a timeout exception.
             byte[] buffer = SafetyReadBytes(1);
-            int result = buffer[0];
-
-            return result;
+            return buffer[0];
         }
 
         public virtual byte[] Read(int offset, int count)

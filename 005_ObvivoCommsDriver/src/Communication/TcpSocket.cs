@@ -264,11 +264,10 @@ namespace Obvivo.Comms.Driver.Communication
 
             // Setting Socket on a fresh TcpSocket applies its default options to the accepted
             // connection.
-            ISocket result = new TcpSocket()
+            return new TcpSocket()
             {
                 Socket = acceptedTcpSocket
             };
-            return result;
         }
 
         public void Bind(EndPoint localEndPoint)

@@ -270,7 +270,7 @@ namespace Obvivo.Comms.Driver.Communication
             socket.ReceiveTimeout = receiveTimeout;
             // The new instance shares the same Socket but gets its own copy of the buffered
             // datagram and read position.
-            ISocket result = new UdpSocket()
+            return new UdpSocket()
             {
                 Socket = this.socket,
                 endPoint = this.EndPoint,
@@ -279,7 +279,6 @@ namespace Obvivo.Comms.Driver.Communication
                 iBuffer = this.iBuffer,
                 IsConnected = this.IsConnected
             };
-            return result;
         }
 
         public void Bind(EndPoint localEndPoint)
