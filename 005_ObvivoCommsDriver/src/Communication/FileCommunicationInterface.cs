@@ -49,29 +49,29 @@ namespace Obvivo.Comms.Driver.Communication
             // the loop retries if another thread changed it in between.
             add
             {
-                var num = mOnStepUserRequest;
-                StepUserRequest stepUserRequest;
+                var current = mOnStepUserRequest;
+                StepUserRequest expected;
                 do
                 {
-                    stepUserRequest = num;
-                    var stepUserRequest2 =
-                        (StepUserRequest) Delegate.Combine(stepUserRequest, value);
-                    num = Interlocked.CompareExchange(ref mOnStepUserRequest, stepUserRequest2,
-                        stepUserRequest);
-                } while (num != stepUserRequest);
+                    expected = current;
+                    var combined =
+                        (StepUserRequest) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange(ref mOnStepUserRequest, combined,
+                        expected);
+                } while (current != expected);
             }
             remove
             {
-                var num = mOnStepUserRequest;
-                StepUserRequest stepUserRequest;
+                var current = mOnStepUserRequest;
+                StepUserRequest expected;
                 do
                 {
-                    stepUserRequest = num;
-                    var stepUserRequest2 =
-                        (StepUserRequest) Delegate.Remove(stepUserRequest, value);
-                    num = Interlocked.CompareExchange(ref mOnStepUserRequest, stepUserRequest2,
-                        stepUserRequest);
-                } while (num != stepUserRequest);
+                    expected = current;
+                    var remaining =
+                        (StepUserRequest) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange(ref mOnStepUserRequest, remaining,
+                        expected);
+                } while (current != expected);
             }
         }
 
@@ -197,7 +197,7 @@ namespace Obvivo.Comms.Driver.Communication
             var stream = new MemoryStream();
             var streamWriter = new StreamWriter(stream);
             // Each entry becomes one line, so AnalyzeLog later reads it back as one packet.
-            foreach (var file in lines) streamWriter.Write(file + Environment.NewLine);
+            foreach (var line in lines) streamWriter.Write(line + Environment.NewLine);
             streamWriter.Flush();
             stream.Position = 0;
 
