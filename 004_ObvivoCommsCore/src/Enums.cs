@@ -20,8 +20,7 @@ namespace Obvivo.Comms.Core
         {
             // object.Equals is used instead of == because == cannot be applied to an unconstrained
             // T.
-            bool b = input.Any(c => object.Equals(c, value));
-            return (b);
+            return input.Any(c => object.Equals(c, value));
         }
         /// <summary>
         /// Copies up to length elements starting at offset. It never throws on a range past the
