@@ -103,7 +103,7 @@ namespace Obvivo.Comms.Core.Logs
                 fileForRead.Position = 0;
                 memoryStream.SetLength(0);
                 fileForRead.CopyTo(memoryStream, 4096);
-                return Obvivo.Comms.Core.DataFabric.PARAM.CreateTreeStructureFromDT((MemoryStream)memoryStream);
+                return Obvivo.Comms.Core.DataFabric.PARAM.CreateTreeStructureFromDT(memoryStream);
             }
         }
                 public byte[] ReadParamArrayFromFileDT(string fileName)
