@@ -116,8 +116,7 @@ namespace Obvivo.Comms.Core.Protocols
                 var crc = new PelmelioIIProtocolCrcVerifier();
                 crc.CheckCrc(data.ToArray());
             }
-            var result = GetPacketData(data, withoutCRC);
-            return result;
+            return GetPacketData(data, withoutCRC);
         }
 
         #region ElgasIIProtocol specific

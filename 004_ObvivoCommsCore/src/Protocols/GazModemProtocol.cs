@@ -72,8 +72,7 @@ namespace Obvivo.Comms.Core.Protocols
             var crc = new GazModemProtocolCrcVerifer();
             // The CRC is always checked, whatever withoutCRC says.
             crc.CheckCrc(packetData.ToArray());
-            var result = GetPacketData(packetData);
-            return result;
+            return GetPacketData(packetData);
         }
         private byte[] GetPacketData(byte[] packetData)
         {
