@@ -77,10 +77,10 @@ namespace Obvivo.Comms.Core.Protocols
             var dataLength = (UInt16)(7 + request.Data.Length);
             var payloadLen = (ushort)(3 + request.Data.Length);
             var packetContent = new List<Byte>();
-            packetContent.Add((byte)(this.PacketId >> 0x08)); packetContent.Add((byte)((ushort)this.PacketId));
+            packetContent.Add((byte)(this.PacketId >> 0x08)); packetContent.Add((byte)this.PacketId);
             packetContent.Add(Zeroes[1]); packetContent.Add(Zeroes[0]);
             packetContent.Add((byte)(dataLength >> 0x08));
-            packetContent.Add((byte)((ushort)dataLength));
+            packetContent.Add((byte)dataLength);
 
             packetContent.Add(request.DestinationAddress[0]);
             packetContent.Add(0x53);
