@@ -53,7 +53,7 @@ namespace Obvivo.Comms.Core.Protocols
             if (gazModemRequest.Kryptuj == true)
                 packet.Add(0x85);
             else
-                packet.Add(0x84);
+                packet.Add(RequestId);
             packet.Add((byte)gazModemRequest.Group);
             packet.Add(gazModemRequest.DestinationPort);
 

@@ -29,7 +29,7 @@ namespace Obvivo.Comms.Core.Protocols
             get { return 0x03; }
         }
         public const Byte FullPasswordLength = 10;
-        public static readonly byte[] EmptyPassword = new byte[10];
+        public static readonly byte[] EmptyPassword = new byte[FullPasswordLength];
 
         public byte BeginByte
         {
@@ -116,7 +116,7 @@ namespace Obvivo.Comms.Core.Protocols
         {
             // Drops a 7-byte header and a 5-byte footer; a 20-byte reply yields 8 payload bytes.
             // Replies under 12 bytes give a negative size and the array allocation throws.
-            var usedDataLength = data.Length - 7 - 5;
+            var usedDataLength = data.Length - 7 - ResponseFooterLength;
             var usefullData = new byte[usedDataLength];
 
             Array.Copy(data.ToArray(), 7, usefullData, 0, usefullData.Length);

@@ -29,7 +29,7 @@ namespace Obvivo.Comms.Core.Protocols
             get { return 0x03; }
         }
         public const Byte FullPasswordLength = 10;
-        public static readonly byte[] EmptyPassword = new byte[10];
+        public static readonly byte[] EmptyPassword = new byte[FullPasswordLength];
 
         public byte BeginByte
         {
