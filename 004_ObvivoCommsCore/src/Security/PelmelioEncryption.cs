@@ -181,8 +181,7 @@ namespace Obvivo.Comms.Core.Security
         public byte[] Dekryptuj(byte[] readBytes)
         {
             var encrypt = mCryptoProvider.CreateDecryptor();
-            var ret = encrypt.TransformFinalBlock(readBytes, 3, readBytes.Length - 3);
-            return ret;
+            return encrypt.TransformFinalBlock(readBytes, 3, readBytes.Length - 3);
         }
 
         /// <summary>
@@ -203,8 +202,7 @@ namespace Obvivo.Comms.Core.Security
                 Init(mDevice.ID_KEY, mDevice.InformaceZabezpeceniPristroj?.Typ > 0 ? (mDevice.InformaceZabezpeceniPristroj.UrovenBezpecosti) : Enums.UROVEN_BEZPECNOSTI.NEZNAMY);
             }
 
-            var ret = Kryptuj(writeBytes);
-            return ret;
+            return Kryptuj(writeBytes);
         }
 
         /// <summary>
@@ -214,8 +212,6 @@ namespace Obvivo.Comms.Core.Security
         /// <returns>dešifrovaná data buňky</returns>
         public byte[] DekryptujData(byte[] readBytes)
         {
-            byte[] ret;
-
             if ((int)mKeyID >= 0 && (int)mKeyID <= 7)
             {
                 if (mDevice.InformaceZabezpeceniPristroj?.Typ > 0)
@@ -249,8 +245,7 @@ namespace Obvivo.Comms.Core.Security
                 }
             }
 
-            ret = readBytes;
-            return ret;
+            return readBytes;
         }
 
     }

@@ -42,8 +42,7 @@ namespace Obvivo.Comms.Core.Security
 
         public byte[] CreateCrc(byte[] data)
         {
-            byte[] ret = CreateCrc(data, 1, data.Length);
-            return ret;
+            return CreateCrc(data, 1, data.Length);
         }
 
         #endregion .. Interface Implementation ..
@@ -91,9 +90,7 @@ namespace Obvivo.Comms.Core.Security
                 checksum3 = (byte)(j ^ b);
             }
 
-            byte[] Crc = new byte[] { checksum1, checksum2, checksum3 };
-
-            return Crc;
+            return new byte[] { checksum1, checksum2, checksum3 };
         }
 
         public byte[] CreateCrcEncrypt(byte[] data, int lenght)
