@@ -12,17 +12,17 @@ namespace Obvivo.Comms.Core.Security
         /// <summary>
         /// Posun prvního bajtu CRC od konce dat
         /// </summary>
-        private readonly byte BaseCRC = 4;
+        private readonly byte FirstCrcByteFromEnd = 4;
 
         /// <summary>
         /// Posun druhého bajtu CRC od konce dat
         /// </summary>
-        private readonly byte InitCRC = 3;
+        private readonly byte SecondCrcByteFromEnd = 3;
 
         /// <summary>
         /// Posun třetího bajtu CRC od konce dat
         /// </summary>
-        private readonly byte TempCrc = 2;
+        private readonly byte ThirdCrcByteFromEnd = 2;
 
         #endregion .. Konstanty ..
 
@@ -56,7 +56,7 @@ namespace Obvivo.Comms.Core.Security
         public void CheckCrc(byte[] dataToCheck, int start, int stop)
         {
             byte[] crc = CreateCrc(dataToCheck, start, stop - 4);
-            if (crc[0] != dataToCheck[stop - this.BaseCRC] || crc[1]!= dataToCheck[stop - this.InitCRC] || crc[2] != dataToCheck[stop - this.TempCrc])
+            if (crc[0] != dataToCheck[stop - this.FirstCrcByteFromEnd] || crc[1]!= dataToCheck[stop - this.SecondCrcByteFromEnd] || crc[2] != dataToCheck[stop - this.ThirdCrcByteFromEnd])
             {
                 throw new Exception(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.ERROR_CRC_UELCOR));
             }
