@@ -82,7 +82,7 @@ namespace Obvivo.Comms.Win.Communication
         /// from a closed peer.
         /// </summary>
         public int ReadByte() { byte[] data = SafetyReadBytes(1); return data[0]; }
-        public virtual byte[] Read(int offset, int count) { byte[] data = SafetyReadBytes(count); return data; }
+        public virtual byte[] Read(int offset, int count) { return SafetyReadBytes(count); }
 
         protected virtual byte[] SafetyReadBytes(int length)
         {
