@@ -172,8 +172,7 @@ namespace Obvivo.Comms.Droid.Communication
         /// </summary>
         public virtual Byte[] Read(Int32 offset, Int32 count)
         {
-            Byte[] readBytes = SafetyReadBytes(count);
-            return readBytes;
+            return SafetyReadBytes(count);
         }
 
         protected virtual Byte[] SafetyReadBytes(Int32 length)
