@@ -38,7 +38,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // Both operands are widened to long so that the comparison holds whatever integer types
         // the two properties have.
         if ((long) this.SystemData.MaximalniPocetZarizeni < (long) this.PocetTypuZarizeni)
-          this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitZarizeni"), (object) this.SystemData.MaximalniPocetZarizeni), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitZarizeni"), this.SystemData.MaximalniPocetZarizeni), (PARAM.OBJEKTDATA) this.SystemData);
         // Compares the number of objects of each type with the per-type limit of the system. Types
         // that the switch does not list count as zero and can never exceed a limit.
         foreach (Enums.TYP lnTyp1 in Enum.GetValues(typeof (Enums.TYP)))
@@ -123,7 +123,7 @@ namespace Obvivo.Comms.Core.DataFabric
           // display name in TypJakoModbusVelicina are checked, because that name is placed into
           // the message.
           if (Constants.TypJakoModbusVelicina.ContainsKey(lnTyp1) && this.SystemData.MaximalniPocetVelicin(lnTyp1) > 0 && this.SystemData.MaximalniPocetVelicin(lnTyp1) < lnPocetPozadavku)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitVelicinTypu"), (object) ResourceString.GetString(Constants.TypJakoModbusVelicina[lnTyp1]), (object) this.SystemData.MaximalniPocetVelicin(lnTyp1)), (PARAM.OBJEKTDATA) this.SystemData);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitVelicinTypu"), ResourceString.GetString(Constants.TypJakoModbusVelicina[lnTyp1]), this.SystemData.MaximalniPocetVelicin(lnTyp1)), (PARAM.OBJEKTDATA) this.SystemData);
         }
         // Returns the first type whose sequence numbers are not ascending, or NOT_ASSIGNED when
         // they all are. AddRaw with a null parent makes a throwaway object of that type only so
@@ -131,7 +131,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // renumbering.
         Enums.TYP lnTypPor = this.ZjistiObsazeniCisel();
         if (lnTypPor != Enums.TYP.NOT_ASSIGNED)
-          this.ListWarning.Add(string.Format(ResourceString.GetString("SPoradovaCislaNejsouVzestupna"), (object) ((PARAM.OBJEKTCISLODATA) this.AddRaw(lnTypPor, (PARAM.OBJEKTDATA) null)).DejOznaceni(Enums.ZNACKY.ZNACKA, false)), Enums.TYPEERRORCOMMUNICATION.RENUMBER_CONSECUTIVE_NUMBERS);
+          this.ListWarning.Add(string.Format(ResourceString.GetString("SPoradovaCislaNejsouVzestupna"), ((PARAM.OBJEKTCISLODATA) this.AddRaw(lnTypPor, (PARAM.OBJEKTDATA) null)).DejOznaceni(Enums.ZNACKY.ZNACKA, false)), Enums.TYPEERRORCOMMUNICATION.RENUMBER_CONSECUTIVE_NUMBERS);
         // Several objects share one visualisation ID. The message lists each ID with its
         // "label-name" pairs, one ID per line, e.g. "ID=5 (T1-Temp, T2-Temp2)".
         if (this.DuplicitneIDVDatabazi.Count > 0)
@@ -161,9 +161,9 @@ namespace Obvivo.Comms.Core.DataFabric
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.Pa && analogdata.TypJednotky < Enums.UNIT.K && (analogdata.Bit_VelicinaMetrolog && analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 12000.1))
             {
               if (Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.Generic, Enums.REGIONPOUZITI.PTB))
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
               else
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
             }
           }
         }
@@ -176,9 +176,9 @@ namespace Obvivo.Comms.Core.DataFabric
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.Pa && analogdata.TypJednotky < Enums.UNIT.K && (analogdata.Bit_VelicinaMetrolog && (analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 7500.1 || analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] < 99.9)))
             {
               if (Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.Generic, Enums.REGIONPOUZITI.PTB))
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
               else
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
             }
           }
         }
@@ -190,9 +190,9 @@ namespace Obvivo.Comms.Core.DataFabric
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.Pa && analogdata.TypJednotky < Enums.UNIT.K && (analogdata.Bit_VelicinaMetrolog && (analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 30000.1 || analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] < 99.9)))
             {
               if (Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.Generic, Enums.REGIONPOUZITI.PTB))
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
               else
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
             }
           }
         }
@@ -205,9 +205,9 @@ namespace Obvivo.Comms.Core.DataFabric
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.K && analogdata.TypJednotky < Enums.UNIT.MJk && (analogdata.Bit_VelicinaMetrolog && (analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 66.86 || analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] < -23.16)))
             {
               if (Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.Generic, Enums.REGIONPOUZITI.PTB))
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
               else
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
             }
           }
         }
@@ -219,9 +219,9 @@ namespace Obvivo.Comms.Core.DataFabric
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.K && analogdata.TypJednotky < Enums.UNIT.MJk && (analogdata.Bit_VelicinaMetrolog && (analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 77.01 || analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] < -23.16)))
             {
               if (Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.Generic, Enums.REGIONPOUZITI.PTB))
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
               else
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
             }
           }
         }
@@ -257,7 +257,7 @@ namespace Obvivo.Comms.Core.DataFabric
         if ((double) lConstParam.iVerzeSW < 2.0 && !lConstParam.UmiBytCORTEX)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.DIAGNOSTIKA)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         // From here on, each capability flag that is false turns every object of the matching type
         // into an error naming that object. A new object type that needs a firmware feature should
@@ -265,34 +265,34 @@ namespace Obvivo.Comms.Core.DataFabric
         if (!lConstParam.UmiTarifDiferCitacVyhrevnostZbZ)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACROZDIL, Enums.TYP.CITACPREPROZDIL, Enums.TYP.CITACTARIF, Enums.TYP.CITACPREPTARIF, Enums.TYP.OKNOTARIF, Enums.TYP.KOMPRES_Z, Enums.TYP.KOMPRES_ZB, Enums.TYP.VYHREVNOST))))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if (!lConstParam.UmiEnergie)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.ENERGIE, Enums.TYP.ENERGIENAHR))))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if (!lConstParam.UmiKorekcniCitac)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACKOR)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if (!lConstParam.UmiKorigovanyPrutok)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.PRUTOKKOR)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if (!lConstParam.UmiZakaznickeKlavObraz)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.QUICKBUTTONMAPA)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if (!lConstParam.UmiTarifNovy)
         {
           // Only objects of the newer tariff-window class are reported; older OKNOTARIF objects
           // pass.
           foreach (PARAM.VELICINADATA velicinadata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t is PARAM.OKNOTARIFNOVYDATA)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SNesouhlasiOknoTarif_FW"), (object) velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SNesouhlasiOknoTarif_FW"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
         }
         if (!lConstParam.UmiViceCitacuDif)
         {
@@ -302,7 +302,7 @@ namespace Obvivo.Comms.Core.DataFabric
             // error is added once for every object of that type, so 5 such counters give 5
             // messages.
             if (this.PocetTypuVelicin[objektcislodata2.Typ] > 4)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitCitacRozdil"), (object) 4), (PARAM.OBJEKTDATA) objektcislodata2);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitCitacRozdil"), 4), (PARAM.OBJEKTDATA) objektcislodata2);
           }
         }
         if (!lConstParam.UmiDelsiUzivatelskeJmenoHeslo)
@@ -312,7 +312,7 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.WAKEUPCTR)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaWakeUp"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaWakeUp"), (PARAM.OBJEKTDATA) oknodata);
           }
         }
         if (!lConstParam.UmiFTPklient)
@@ -320,38 +320,38 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.POSILANIFTP)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniFTP"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniFTP"), (PARAM.OBJEKTDATA) oknodata);
           }
           // Without FTP support, both FTP windows and FTP client objects are rejected.
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.FTPKLIENT)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if (!lConstParam.UmiHTTPklient)
         {
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.POSILANIHTTP)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniHTTP"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniHTTP"), (PARAM.OBJEKTDATA) oknodata);
           }
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.HTTPKLIENT)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if (!lConstParam.UmiSMSCTRaSMSTXT)
         {
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.SMSTXTPOSILANI)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniSMSTXT"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniSMSTXT"), (PARAM.OBJEKTDATA) oknodata);
           }
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.SMSCTRMAPA, Enums.TYP.SMSTXTMAPA, Enums.TYP.SYNCHRCASU))))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if (!lConstParam.UmiLoRa)
         {
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.LORA)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniLoRa"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniLoRa"), (PARAM.OBJEKTDATA) oknodata);
           }
         }
         if (!lConstParam.UmiCyvazaKlient)
@@ -359,15 +359,15 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.POSILANICYVAZA)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniCyvaza"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniCyvaza"), (PARAM.OBJEKTDATA) oknodata);
           }
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CYVAZAKLIENT)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if (!lConstParam.UmiProtokolDSfG)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.DSFGKLIENT)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         // A DSfG protocol on any port needs at least one DSfG client object. This holds even when
         // the firmware supports the protocol.
@@ -378,7 +378,7 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.ANALOG)))
           {
             if (analogdata.TypJednotky == Enums.UNIT.PSIA || analogdata.TypJednotky == Enums.UNIT.PSIG)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
           }
         }
         if (!lConstParam.Umi_ELCOR3)
@@ -386,12 +386,12 @@ namespace Obvivo.Comms.Core.DataFabric
           // The modem object of the system is excluded; only separately added modems need this
           // capability.
           foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM && !(t is PARAM.MODEMSYSTEMDATA))))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) modemdata.Oznaceni), (PARAM.OBJEKTDATA) modemdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), modemdata.Oznaceni), (PARAM.OBJEKTDATA) modemdata);
         }
         if (!lConstParam.UmiOdesilaniRozsirene)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.VOLANIMAPA)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if (!lConstParam.UmiBaromSnimac)
         {
@@ -526,7 +526,7 @@ namespace Obvivo.Comms.Core.DataFabric
         if (!lConstParam.UmiHustotaAndMath)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.HUSTOTA)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiHustota"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiHustota"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         // More than two sensors on IB0 is an error except on the KONSTMELCOR3 variant of the
         // device that JePristrojPakistan identifies.
@@ -566,7 +566,7 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.PRUTOKTIMESTAT, Enums.TYP.OKNOTARIF))))
           {
             if (((PARAM.VELICINADATA) objektcislodata2).Bit_ArchivFakturacni)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiTarifPrutokstatFaktArch"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiTarifPrutokstatFaktArch"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
           }
         }
         // On that device type the IR head must have no protocol.
@@ -586,7 +586,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 if (velicinadata1.Typ == Enums.TYP.CITACPREP && ((EntityFabric) ((PARAM.CITACPREPDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || (EntityFabric) ((PARAM.CITACPREPDATA) velicinadata1).AdresaDatPrepoctu.TypCisloObjekt == (EntityFabric) velicinadata2) || velicinadata1.Typ == Enums.TYP.CITACNAHR && (EntityFabric) ((PARAM.CITACNAHRDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || (velicinadata1.Typ == Enums.TYP.CITACPREPNAHR && (EntityFabric) ((PARAM.CITACPREPNAHRDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.CITACKOR && (EntityFabric) ((PARAM.CITACKORDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || Enums.In<Enums.TYP>(velicinadata1.Typ, Enums.TYP.CITACTARIF, Enums.TYP.CITACPREPTARIF) && (EntityFabric) ((PARAM.CITACTARIFDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.ENERGIE && (EntityFabric) ((PARAM.ENERGIEDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.ENERGIENAHR && (EntityFabric) ((PARAM.ENERGIEDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.KOEFPREP && ((EntityFabric) ((PARAM.KOEFPREPDATA) velicinadata1).AdresaDatTeploty.TypCisloObjekt == (EntityFabric) velicinadata2 || (EntityFabric) ((PARAM.KOEFPREPDATA) velicinadata1).AdresaDatTlaku.TypCisloObjekt == (EntityFabric) velicinadata2) || (Enums.In<Enums.TYP>(velicinadata1.Typ, Enums.TYP.KOMPRES, Enums.TYP.KOMPRES_Z, Enums.TYP.KOMPRES_ZB) && (EntityFabric) ((PARAM.KOMPRESDATA) velicinadata1).AdresaDatPrepoctu.TypCisloObjekt == (EntityFabric) velicinadata2)))
                 {
                   if (!velicinadata2.Bit_VelicinaMetrolog)
-                    this.ListChyb.Add(string.Format(ResourceString.GetString("SMetrologVelicinaMaVazbuNaNemetrologVelicinu"), (object) velicinadata1.Oznaceni, (object) velicinadata2.Oznaceni), (PARAM.OBJEKTDATA) velicinadata1);
+                    this.ListChyb.Add(string.Format(ResourceString.GetString("SMetrologVelicinaMaVazbuNaNemetrologVelicinu"), velicinadata1.Oznaceni, velicinadata2.Oznaceni), (PARAM.OBJEKTDATA) velicinadata1);
                 }
               }
             }
@@ -606,9 +606,9 @@ namespace Obvivo.Comms.Core.DataFabric
               if ((long) this.Obsazeni.VstupuCITAC[index] > 0L && (long) this.Obsazeni.VstupuPRUTOK[index] > 0L && (long) this.Obsazeni.VFVstupuCitac[index] != (long) this.Obsazeni.VFVstupuPrutok[index])
               {
                 if (zarizenidata1.Typ == Enums.TYP.DIO8)
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SModulDIOAdrDMaChybniNastavenModVfPulsu"), (object) zarizenidata1.Adresa), (PARAM.OBJEKTDATA) zarizenidata1);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SModulDIOAdrDMaChybniNastavenModVfPulsu"), zarizenidata1.Adresa), (PARAM.OBJEKTDATA) zarizenidata1);
                 else
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SHardwareELCORDATCOMAdrMaChybneNastModVfPulsu"), (object) zarizenidata1.Adresa), (PARAM.OBJEKTDATA) zarizenidata1);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SHardwareELCORDATCOMAdrMaChybneNastModVfPulsu"), zarizenidata1.Adresa), (PARAM.OBJEKTDATA) zarizenidata1);
               }
             }
           }
@@ -646,13 +646,13 @@ namespace Obvivo.Comms.Core.DataFabric
             {
               // On non-ELCOR3 devices the VF pulse digit has to fit the range 1 to 65535.
               if (Enums.In<Enums.TYP>(velicinadata.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE) && velicinadata.Bit_VFVstup && (((PARAM.CITACDATA) velicinadata).DigitZakladni > 65535.0 || ((PARAM.CITACDATA) velicinadata).DigitZakladni < 1.0))
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), (object) velicinadata.Oznaceni, (object) "1.0", (object) "65535.0"), (PARAM.OBJEKTDATA) velicinadata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), velicinadata.Oznaceni, "1.0", "65535.0"), (PARAM.OBJEKTDATA) velicinadata);
             }
             // The HF board digit has to lie between 0.001 and 999999.999.
             if (Enums.In<Enums.TYP>(velicinadata.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE) && ((PARAM.CITACDATA) velicinadata).TypEncoderu == Enums.TYPENKODERU.HF_DESKA && (((PARAM.CITACDATA) velicinadata).DigitZakladni > 999999.999 || ((PARAM.CITACDATA) velicinadata).DigitZakladni < 0.001))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), (object) velicinadata.Oznaceni, (object) "0.001", (object) "999999.999"), (PARAM.OBJEKTDATA) velicinadata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), velicinadata.Oznaceni, "0.001", "999999.999"), (PARAM.OBJEKTDATA) velicinadata);
             if (!this.SystemData.Umi_ELCOR3 && velicinadata.Typ == Enums.TYP.PRUTOK && velicinadata.Bit_VFVstup && (((PARAM.PRUTOKDATA) velicinadata).DigitZakladni > 65535.0 || ((PARAM.PRUTOKDATA) velicinadata).DigitZakladni < 1.0))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), (object) velicinadata.Oznaceni, (object) "1.0", (object) "65535.0"), (PARAM.OBJEKTDATA) velicinadata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), velicinadata.Oznaceni, "1.0", "65535.0"), (PARAM.OBJEKTDATA) velicinadata);
             // For a low-frequency counter on the device's own input, the base digit must be a
             // power of ten. d = log10(digit), so 0.01 gives -2 and 0.5 gives about -0.301, which
             // is not whole and is rejected.
@@ -668,17 +668,17 @@ namespace Obvivo.Comms.Core.DataFabric
                     // Exponents from -3 to 3 are allowed (0.001 to 1000). NANOELCOR allows -1 to 3
                     // (0.1 to 1000).
                     if ((Math.Ceiling(d) != Math.Floor(d) || d < -3.0 || d > 3.0))
-                      this.ListChyb.Add(string.Format(ResourceString.GetString("SZakladniDigitNeniCeleCislo"), (object) velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+                      this.ListChyb.Add(string.Format(ResourceString.GetString("SZakladniDigitNeniCeleCislo"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
                   }
                   else if ((Math.Ceiling(d) != Math.Floor(d) || d < -1.0 || d > 3.0))
-                    this.ListChyb.Add(string.Format(ResourceString.GetString("SZakladniDigitNeniCeleCisloNano"), (object) velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+                    this.ListChyb.Add(string.Format(ResourceString.GetString("SZakladniDigitNeniCeleCisloNano"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
                 }
               }
               // The integer places must fit the rollover minus the digit exponent. For example,
               // with a rollover of 9 and a digit of 10 (d = 1), at most 8 places are allowed. Zero
               // means automatic and is always allowed. Other values must lie in 5..n or -11..-5.
               if ((((PARAM.CITACDATA) velicinadata).PocetCelychMist > ((PARAM.CITACDATA) velicinadata).PretoceniPocitane - Math.Ceiling(d) || ((PARAM.CITACDATA) velicinadata).PocetCelychMist < 5 && ((PARAM.CITACDATA) velicinadata).PocetCelychMist > (short) 0 || ((PARAM.CITACDATA) velicinadata).PocetCelychMist < (short) 0 && ((PARAM.CITACDATA) velicinadata).PocetCelychMist > (short) -5 || ((PARAM.CITACDATA) velicinadata).PocetCelychMist < (short) -11) && ((PARAM.CITACDATA) velicinadata).PocetCelychMist != (short) 0)
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SNedovolenyPocetCelychMistProv"), (object) velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SNedovolenyPocetCelychMistProv"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
             }
           }
         }
@@ -686,7 +686,7 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // For a base quantity on these modules, the measuring period must be 30 s or less.
           if (Enums.In<Enums.TYP>(zarizenidata1.Typ, Enums.TYP.HWOPTIONMELCOR2, Enums.TYP.DIFTLAKELGAS, Enums.TYP.TLAKELGAS, Enums.TYP.TEPLOTAELGAS, Enums.TYP.TEPLOTA_4W, Enums.TYP.KOMBICIDLOELGAS) && zarizenidata1.Bit_ZakladniVelicina && zarizenidata1.NejmensiPeriodaSekund > 30)
-            this.ListChyb.Add(((PARAM.OBJEKTDATA) zarizenidata1).OwnerTreeNodeStructure.Text + " - " + string.Format(ResourceString.GetString("SModulMaVelkouPerioduMereni"), (object) zarizenidata1.Adresa), (PARAM.OBJEKTDATA) zarizenidata1);
+            this.ListChyb.Add(((PARAM.OBJEKTDATA) zarizenidata1).OwnerTreeNodeStructure.Text + " - " + string.Format(ResourceString.GetString("SModulMaVelkouPerioduMereni"), zarizenidata1.Adresa), (PARAM.OBJEKTDATA) zarizenidata1);
           if (Enums.In<Enums.TYP>(zarizenidata1.Typ, Enums.TYP.HWMELCOR2, Enums.TYP.HWMAXELCOR2, Enums.TYP.HWNANOELCOR, Enums.TYP.HWPICOELCOR, Enums.TYP.HWPICODATCOM, Enums.TYP.HWPICOELCOR3, Enums.TYP.HWULTRAPICOELCOR3) && zarizenidata1.Bit_ZakladniVelicina && zarizenidata1.NejmensiPeriodaSekund > 30)
             this.ListChyb.Add(ResourceString.GetString("SHardwareMaVelkouPerioduMereni"), (PARAM.OBJEKTDATA) zarizenidata1);
           if (Enums.In<Enums.TYP>(zarizenidata1.Typ, Enums.TYP.ENCODER_HF, Enums.TYP.AI_ELCOR3, Enums.TYP.SRM, Enums.TYP.ENCODER_SCR, Enums.TYP.ENCODER_NAMUR, Enums.TYP.ENCODER_SCR3, Enums.TYP.ENCODER_NAMUR3, Enums.TYP.EXT1, Enums.TYP.HWMELCOR3, Enums.TYP.HWLITEELCOR3, Enums.TYP.HWNANOELCOR3) && zarizenidata1.Bit_ZakladniVelicina)
@@ -696,9 +696,9 @@ namespace Obvivo.Comms.Core.DataFabric
             foreach (PARAM.VELICINADATA velicinadata in ((PARAM.OBJEKTDATA) zarizenidata1).OwnerTreeNodeStructure.ListOfVeliciny(null))
             {
               if (Enums.In<Enums.TYP>(velicinadata.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE) && velicinadata.Bit_VelicinaMetrolog && ((PARAM.CITACDATA) velicinadata).PeriodaMereniSekund > 30)
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaVelkouPerioduMereni"), (object) velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaVelkouPerioduMereni"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
               if (velicinadata.Typ == Enums.TYP.ANALOG && velicinadata.Bit_VelicinaMetrolog && ((PARAM.ANALOGDATA) velicinadata).PeriodaMereniSekund > 30)
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaVelkouPerioduMereni"), (object) velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaVelkouPerioduMereni"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
             }
           }
         }
@@ -711,9 +711,9 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (PARAM.OBJEKTDATA zariZeni in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) null))
           {
             if (Enums.In<Enums.TYP>(zariZeni.Typ, Enums.TYP.MELCOR2, Enums.TYP.MAXELCOR2) && lConstParam.iVerzeSW < Constants.MoznostiFWPripojitZarizeni[0, (int) lConstParam.TypSW])
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemNeumiZarizeni"), (object) ((PARAM.ZARIZENIDATA) zariZeni).Nazev), zariZeni);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemNeumiZarizeni"), ((PARAM.ZARIZENIDATA) zariZeni).Nazev), zariZeni);
             if (Enums.In<Enums.TYP>(zariZeni.Typ, Enums.TYP.DRESSERMC2) && lConstParam.iVerzeSW < Constants.MoznostiFWPripojitZarizeni[1, (int) lConstParam.TypSW])
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemNeumiZarizeni"), (object) ((PARAM.ZARIZENIDATA) zariZeni).Nazev), zariZeni);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemNeumiZarizeni"), ((PARAM.ZARIZENIDATA) zariZeni).Nazev), zariZeni);
           }
         }
         foreach (PARAM.BINARDATA binardata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.BINSTAV)))
@@ -733,29 +733,29 @@ namespace Obvivo.Comms.Core.DataFabric
           if ((lConstParam.TypSW == TYPSW.TypSW_picoELCORLite || lConstParam.Typ == Enums.TYP.KONSTPICODATCOM) && this.SystemData.NejmensiPeriodaSekund < 30 || this.SystemData.NejmensiPeriodaSekund < 10)
           {
             if (lConstParam.TypSW == TYPSW.TypSW_picoELCORLite || lConstParam.Typ == Enums.TYP.KONSTPICODATCOM)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaRychlaPeriodaMereni"), (object) 30), (PARAM.OBJEKTDATA) this.SystemData);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaRychlaPeriodaMereni"), 30), (PARAM.OBJEKTDATA) this.SystemData);
             else
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaRychlaPeriodaMereni"), (object) 10), (PARAM.OBJEKTDATA) this.SystemData);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaRychlaPeriodaMereni"), 10), (PARAM.OBJEKTDATA) this.SystemData);
           }
           if (!this.SystemData.Umi_ELCOR3)
           {
             foreach (PARAM.VELICINADATA velicinadata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINARVYSTUP, Enums.TYP.IMPULSVYSTUP))))
             {
               if (velicinadata.Typ == Enums.TYP.BINARVYSTUP)
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaBinarniVystup"), (object) ((PARAM.BINARDATA) velicinadata).DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, false)), (PARAM.OBJEKTDATA) velicinadata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaBinarniVystup"), ((PARAM.BINARDATA) velicinadata).DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, false)), (PARAM.OBJEKTDATA) velicinadata);
               if (velicinadata.Typ == Enums.TYP.IMPULSVYSTUP)
               {
                 PARAM.IMPVYSTUPDATA impvystupdata = (PARAM.IMPVYSTUPDATA) velicinadata;
                 if (impvystupdata.Bit_AktivniUroven)
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaAktivniUrovenLog1"), (object) impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaAktivniUrovenLog1"), impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
                 // Outside picoDATCOM, a long pulse, or a short pulse over 100, uses too much
                 // power. picoDATCOM only allows a long pulse with a time of exactly 1.
                 if (lConstParam.Typ != Enums.TYP.KONSTPICODATCOM && (!impvystupdata.Bit_KratkyPuls || impvystupdata.Bit_KratkyPuls && (int) impvystupdata.CasSepnuti > 100))
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaDlouhyCasSepnuti"), (object) impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaDlouhyCasSepnuti"), impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
                 if (lConstParam.Typ == Enums.TYP.KONSTPICODATCOM && (!impvystupdata.Bit_KratkyPuls && (int) impvystupdata.CasSepnuti != 1 || impvystupdata.Bit_KratkyPuls && (int) impvystupdata.CasSepnuti > 100))
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaDlouhyCasSepnuti"), (object) impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaDlouhyCasSepnuti"), impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
                 if (lConstParam.Typ != Enums.TYP.KONSTPICODATCOM && (int) impvystupdata.CasRozepnuti < 10)
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaKratkyCasRozepnuti"), (object) impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaKratkyCasRozepnuti"), impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
               }
             }
           }
@@ -769,12 +769,12 @@ namespace Obvivo.Comms.Core.DataFabric
           if (this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem1 || this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem1)
           {
             if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 0) == (EntityFabric) null)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), (object) 1), (PARAM.OBJEKTDATA) this.SystemData);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), 1), (PARAM.OBJEKTDATA) this.SystemData);
           }
           if (this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem2 || this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem2)
           {
             if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 1) == (EntityFabric) null)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), (object) 2), (PARAM.OBJEKTDATA) this.SystemData);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), 2), (PARAM.OBJEKTDATA) this.SystemData);
           }
         }
         if ((double) lConstParam.iVerzeSW > 0.0 && (double) lConstParam.iVerzeSW < 1.2 && !lConstParam.UmiBytCORTEX && this.SystemData.Typ != Enums.TYP.SYSTEMDATCOMK4 && this.SystemData.Protokol == Enums.PROTOCOLS.SNAM)
@@ -784,16 +784,16 @@ namespace Obvivo.Comms.Core.DataFabric
           // The minimum measuring period is 30 s for DATCOM and 10 s for DRESSERMC2. uELCOR and
           // Modbus devices need a system period of at least 10 s.
           if (zarizenidata1.Typ == Enums.TYP.DATCOM && zarizenidata1.NejmensiPeriodaSekund < 30)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SDatcomMaMalouPerioduMereni"), (object) zarizenidata1.Nazev, (object) "30"), (PARAM.OBJEKTDATA) zarizenidata1);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SDatcomMaMalouPerioduMereni"), zarizenidata1.Nazev, "30"), (PARAM.OBJEKTDATA) zarizenidata1);
           if (zarizenidata1.Typ == Enums.TYP.DRESSERMC2 && zarizenidata1.NejmensiPeriodaSekund < 10)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SDatcomMaMalouPerioduMereni"), (object) zarizenidata1.Nazev, (object) "10"), (PARAM.OBJEKTDATA) zarizenidata1);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SDatcomMaMalouPerioduMereni"), zarizenidata1.Nazev, "10"), (PARAM.OBJEKTDATA) zarizenidata1);
           if (Enums.In<Enums.TYP>(zarizenidata1.Typ, Enums.TYP.uELCOR, Enums.TYP.PRISTROJMODBUS) && this.SystemData.NejmensiPeriodaSekund < 10)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMaMalouPerioduMereni"), (object) zarizenidata1.Nazev), (PARAM.OBJEKTDATA) zarizenidata1);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMaMalouPerioduMereni"), zarizenidata1.Nazev), (PARAM.OBJEKTDATA) zarizenidata1);
         }
         foreach (PARAM.KOEFPREPDATA koefprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (b => b.Typ == Enums.TYP.KOEFPREP)))
         {
           if (koefprepdata.ModVypoctuKompres && this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.NONE)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SKompresibilitaNeniPocitana"), (object) koefprepdata.Oznaceni), (PARAM.OBJEKTDATA) koefprepdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SKompresibilitaNeniPocitana"), koefprepdata.Oznaceni), (PARAM.OBJEKTDATA) koefprepdata);
         }
         // Conversion factors exist and a standard is chosen, but nothing calculates them.
         if (!this.JsouPocitaneKoefPrep && this.PocetTypuVelicin[Enums.TYP.KOEFPREP] > 0 && this.SystemData.PrepocetPodleNormy != Enums.PREPOCETPODLENORMY.NONE)
@@ -809,7 +809,7 @@ namespace Obvivo.Comms.Core.DataFabric
           for (int index1 = 0; index1 < numArray.Length; ++index1)
           {
             if ((int) numArray[index1] > 1)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SKodyVstupuMajiStejnaCisla"), (object) kodvstupudata.Oznaceni), (PARAM.OBJEKTDATA) kodvstupudata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SKodyVstupuMajiStejnaCisla"), kodvstupudata.Oznaceni), (PARAM.OBJEKTDATA) kodvstupudata);
           }
         }
         if (!this.SystemData.JeMoznaKombinaceRegionNorma())
@@ -819,7 +819,7 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t is PARAM.ANALOGDATA)))
           {
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.Bit_VelicinaMetrolog && (analogdata.TypJednotky >= Enums.UNIT.Pa && analogdata.TypJednotky < Enums.UNIT.K) && analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 520.1)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
           }
         }
         if (!this.SystemData.Umi_ELCOR3)
@@ -865,9 +865,9 @@ namespace Obvivo.Comms.Core.DataFabric
           // The message lists the allowed values: pressure with four decimals, temperature with
           // two.
           if (!flag5)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTlakuE3"), (object) string.Join(", ", ((IEnumerable<double>) numArray1).Select<double, string>((Func<double, string>) (p => string.Format("{0:F4}", (object) p))))), (PARAM.OBJEKTDATA) this.SystemData);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTlakuE3"), string.Join(", ", ((IEnumerable<double>) numArray1).Select<double, string>((Func<double, string>) (p => string.Format("{0:F4}", p))))), (PARAM.OBJEKTDATA) this.SystemData);
           if (!flag6)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTeplotyE3"), (object) string.Join(", ", ((IEnumerable<double>) numArray2).Select<double, string>((Func<double, string>) (t => string.Format("{0:F2}", (object) t))))), (PARAM.OBJEKTDATA) this.SystemData);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTeplotyE3"), string.Join(", ", ((IEnumerable<double>) numArray2).Select<double, string>((Func<double, string>) (t => string.Format("{0:F2}", t))))), (PARAM.OBJEKTDATA) this.SystemData);
         }
         if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.Umi_ELCOR3)
         {
@@ -886,14 +886,14 @@ namespace Obvivo.Comms.Core.DataFabric
             // In these regions, metrological analog quantities on older devices may use only the
             // listed pressure and temperature units.
             if (!this.SystemData.Umi_ELCOR3 && (this.SystemData.RegionPouziti == Enums.REGIONPOUZITI.NONE || this.SystemData.RegionPouziti == Enums.REGIONPOUZITI.CMI_MID || (this.SystemData.RegionPouziti == Enums.REGIONPOUZITI.CMI_MID_PTB || this.SystemData.RegionPouziti == Enums.REGIONPOUZITI.VNIMS) || this.SystemData.RegionPouziti == Enums.REGIONPOUZITI.MID_IT) && ((objektdata.Typ == Enums.TYP.ANALOG || objektdata.Typ == Enums.TYP.ANALOGVYSTUP || (objektdata.Typ == Enums.TYP.ANALOGINT || objektdata.Typ == Enums.TYP.ANALOGINTDOUBLE)) && (((PARAM.ANALOGDATA) objektdata).Bit_VelicinaMetrolog && ((PARAM.ANALOGDATA) objektdata).TypJednotky != Enums.UNIT.Pa && (((PARAM.ANALOGDATA) objektdata).TypJednotky != Enums.UNIT.kPa && ((PARAM.ANALOGDATA) objektdata).TypJednotky != Enums.UNIT.MPa) && (((PARAM.ANALOGDATA) objektdata).TypJednotky != Enums.UNIT.PSI && ((PARAM.ANALOGDATA) objektdata).TypJednotky != Enums.UNIT.barr && ((PARAM.ANALOGDATA) objektdata).TypJednotky != Enums.UNIT.C) && (((PARAM.ANALOGDATA) objektdata).TypJednotky != Enums.UNIT.F && ((PARAM.ANALOGDATA) objektdata).TypJednotky != Enums.UNIT.Kelvin))))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), (object) ((PARAM.ANALOGDATA) objektdata).Oznaceni), objektdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), ((PARAM.ANALOGDATA) objektdata).Oznaceni), objektdata);
             // The counter unit text is compared with "m3" in the invariant culture (LCID 9), in
             // the object's culture and in the current culture. This lets labels from any of those
             // pass.
             if (!this.ConstParam.UmiBytPlynomer && (this.SystemData.RegionPouziti == Enums.REGIONPOUZITI.NONE || this.SystemData.RegionPouziti == Enums.REGIONPOUZITI.CMI_MID || (this.SystemData.RegionPouziti == Enums.REGIONPOUZITI.CMI_MID_PTB || this.SystemData.RegionPouziti == Enums.REGIONPOUZITI.VNIMS) || this.SystemData.RegionPouziti == Enums.REGIONPOUZITI.MID_IT) && (objektdata.Typ == Enums.TYP.CITAC || objektdata.Typ == Enums.TYP.CITACDOUBLE || (objektdata.Typ == Enums.TYP.CITACKOR || objektdata.Typ == Enums.TYP.CITACPREP) || (objektdata.Typ == Enums.TYP.CITACNAHR || objektdata.Typ == Enums.TYP.CITACNAHRDOUBLE || objektdata.Typ == Enums.TYP.CITACPREPNAHR)) && (((PARAM.VELICINADIGITDOUBLEDATA) objektdata).Bit_VelicinaMetrolog && ((PARAM.VELICINADIGITDOUBLEDATA) objektdata).Jednotky != ResourceString.GetJednotky(Enums.UNIT.m3, new CultureInfo(9)) && (((PARAM.VELICINADIGITDOUBLEDATA) objektdata).Jednotky != ResourceString.GetJednotky(Enums.UNIT.m3, objektdata.GetCultureInfo()) && ((PARAM.VELICINADIGITDOUBLEDATA) objektdata).Jednotky != ResourceString.GetJednotky(Enums.UNIT.m3, Thread.CurrentThread.CurrentCulture))))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), (object) ((PARAM.VELICINADATA) objektdata).Oznaceni), objektdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), ((PARAM.VELICINADATA) objektdata).Oznaceni), objektdata);
             if (this.SystemData.Umi_ELCOR3 && Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.CMI_MID, Enums.REGIONPOUZITI.CMI_MID_PTB, Enums.REGIONPOUZITI.MID_IT) && (Enums.In<Enums.TYP>(objektdata.Typ, Enums.TYP.ENERGIE, Enums.TYP.ENERGIENAHR) && ((PARAM.ENERGIEDATA) objektdata).Bit_VelicinaMetrolog && (((PARAM.ENERGIEDATA) objektdata).TypJednotky != Enums.UNIT.MJ && ((PARAM.ENERGIEDATA) objektdata).TypJednotky != Enums.UNIT.kWh)))
-              this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), (object) ((PARAM.ENERGIEDATA) objektdata).DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, false)), objektdata);
+              this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), ((PARAM.ENERGIEDATA) objektdata).DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, false)), objektdata);
           }
           if (this.SystemData.Umi_ELCOR3 && Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.CMI_MID, Enums.REGIONPOUZITI.CMI_MID_PTB, Enums.REGIONPOUZITI.MID_IT) && !Enums.In<Enums.UNIT>(this.SystemData.TypSpalneTeploDefaultJednotka, Enums.UNIT.MJm3, Enums.UNIT.kWhm3))
             this.ListWarning.Add(ResourceString.GetString("SSpalneTeploMaNepovoleneJednotky"), (PARAM.OBJEKTDATA) this.SystemData);
@@ -903,7 +903,7 @@ namespace Obvivo.Comms.Core.DataFabric
           // Only the four modes with temperature calculated are approved. Any combination where
           // ModVypoctuTeploty is false is rejected.
           if (koefprepdata.Bit_VelicinaMetrolog && this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.Generic && (this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.PTB && this.SystemData.Attrib.MetrologickyPristroj) && !(koefprepdata.ModVypoctuKompres & koefprepdata.ModVypoctuTlaku & koefprepdata.ModVypoctuTeploty) && !(!koefprepdata.ModVypoctuKompres & koefprepdata.ModVypoctuTlaku & koefprepdata.ModVypoctuTeploty) && !(!koefprepdata.ModVypoctuKompres & !koefprepdata.ModVypoctuTlaku & koefprepdata.ModVypoctuTeploty) && !(koefprepdata.ModVypoctuKompres & !koefprepdata.ModVypoctuTlaku & koefprepdata.ModVypoctuTeploty))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SKompresibilitaNeniSchvalena"), (object) koefprepdata.Oznaceni), (PARAM.OBJEKTDATA) koefprepdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SKompresibilitaNeniSchvalena"), koefprepdata.Oznaceni), (PARAM.OBJEKTDATA) koefprepdata);
         }
         // The short-pulse limit is 100 on CORTEX, 50 on picoDATCOM and 70 otherwise. Values from 8
         // up to twice the limit are allowed, e.g. 8..140 when the limit is 70.
@@ -911,12 +911,12 @@ namespace Obvivo.Comms.Core.DataFabric
         foreach (PARAM.IMPVYSTUPDATA impvystupdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t.Typ == Enums.TYP.IMPULSVYSTUP)))
         {
           if (impvystupdata.Bit_KratkyPuls && ((int) impvystupdata.CasSepnuti < 8 || (int) impvystupdata.CasSepnuti > num4 * 2))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahKratkehoPulsu"), (object) impvystupdata.Oznaceni, (object) num4), (PARAM.OBJEKTDATA) impvystupdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahKratkehoPulsu"), impvystupdata.Oznaceni, num4), (PARAM.OBJEKTDATA) impvystupdata);
           // CasSepnuti is kept in tenths of a second, which is why the message shows 0.1 - 25.5.
           if (this.ConstParam.Typ != Enums.TYP.KONSTPICODATCOM && !impvystupdata.Bit_KratkyPuls && (int) impvystupdata.CasSepnuti < 1)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahDlouhehoPulsu"), (object) impvystupdata.Oznaceni, (object) string.Format("{0} - {1}", (object) 0.1, (object) 25.5)), (PARAM.OBJEKTDATA) impvystupdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahDlouhehoPulsu"), impvystupdata.Oznaceni, string.Format("{0} - {1}", 0.1, 25.5)), (PARAM.OBJEKTDATA) impvystupdata);
           if (this.ConstParam.Typ == Enums.TYP.KONSTPICODATCOM && !impvystupdata.Bit_KratkyPuls && (int) impvystupdata.CasSepnuti != 1)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahDlouhehoPulsu"), (object) impvystupdata.Oznaceni, (object) string.Format("{0} - {1}", (object) 0.1, (object) 0.1)), (PARAM.OBJEKTDATA) impvystupdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahDlouhehoPulsu"), impvystupdata.Oznaceni, string.Format("{0} - {1}", 0.1, 0.1)), (PARAM.OBJEKTDATA) impvystupdata);
         }
         if (!lConstParam.UmiBytCORTEX)
         {
@@ -948,9 +948,9 @@ namespace Obvivo.Comms.Core.DataFabric
               this.ListChyb.Add(ResourceString.GetString("SPrazdnyNazevVeliciny"), (PARAM.OBJEKTDATA) objektcislodata1);
             // Database names are limited to 25 characters.
             if (PARAM.DejNazevVDatabazi(objektcislodata1).Length > 25 && (!objektcislodata1.Attrib.VelicinyBezHodnoty || objektcislodata1.Typ == Enums.TYP.ROVNICE))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyNazevVeliciny"), (object) PARAM.DejNazevVDatabazi(objektcislodata1)), (PARAM.OBJEKTDATA) objektcislodata1);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyNazevVeliciny"), PARAM.DejNazevVDatabazi(objektcislodata1)), (PARAM.OBJEKTDATA) objektcislodata1);
             if (list.Count<string>((Func<string, bool>) (t => t == PARAM.DejNazevVDatabazi(objektcislodata1))) > 1)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStejneNazvyVelicin"), (object) PARAM.DejNazevVDatabazi(objektcislodata1)), (PARAM.OBJEKTDATA) objektcislodata1);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStejneNazvyVelicin"), PARAM.DejNazevVDatabazi(objektcislodata1)), (PARAM.OBJEKTDATA) objektcislodata1);
           }
         }
         foreach (PARAM.VELICINABINDATA velicinabindata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.VELICINABINDATA)))
@@ -966,7 +966,7 @@ namespace Obvivo.Comms.Core.DataFabric
           if (string.IsNullOrEmpty(objektcislodata2.Oznaceni.Trim()))
             this.ListChyb.Add(ResourceString.GetString("SPrazdneOznaceniVeliciny"), (PARAM.OBJEKTDATA) objektcislodata2);
           if (objektcislodata2.Oznaceni.Trim() == objektcislodata3.Oznaceni.Trim())
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStejneOznaceniVelicin"), (object) objektcislodata2.Nazev, (object) objektcislodata3.Nazev, (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStejneOznaceniVelicin"), objektcislodata2.Nazev, objektcislodata3.Nazev, objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
           objektcislodata3 = objektcislodata2;
         }
         foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
@@ -974,7 +974,7 @@ namespace Obvivo.Comms.Core.DataFabric
           // Firmware from 0 up to below 4.0 (not CORTEX) cannot store custom labels; only default
           // labels are allowed.
           if ((objektcislodata2.Attrib.MajiArchivniNeboOkamzitouHodnotu || objektcislodata2.Attrib.VelicinyBezHodnoty) && ((double) this.ConstParam.iVerzeSW > 0.0 && (double) this.ConstParam.iVerzeSW < 4.0) && (!this.ConstParam.UmiBytCORTEX && !objektcislodata2.OznaceniJeDefault))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiOznaceniVelicin"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiOznaceniVelicin"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if ((double) lConstParam.iVerzeSW > 0.0 && (double) lConstParam.iVerzeSW <= 2.02 && !lConstParam.UmiBytCORTEX)
         {
@@ -999,11 +999,11 @@ namespace Obvivo.Comms.Core.DataFabric
             {
               case Enums.TYP.ANALOGTIMESTAT:
               case Enums.TYP.PRUTOKTIMESTAT:
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinyStatSeNearchivuji"), (object) objektcislodata2.Oznaceni) + " (" + ResourceString.GetString("ARCHIVDENNI") + ", " + ResourceString.GetString("ARCHIVDATOVY") + ")", (PARAM.OBJEKTDATA) objektcislodata2);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinyStatSeNearchivuji"), objektcislodata2.Oznaceni) + " (" + ResourceString.GetString("ARCHIVDENNI") + ", " + ResourceString.GetString("ARCHIVDATOVY") + ")", (PARAM.OBJEKTDATA) objektcislodata2);
                 break;
               case Enums.TYP.CITACSTATDOUBLE:
               case Enums.TYP.CITACPREPSTAT:
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinyStatSeNearchivuji"), (object) objektcislodata2.Oznaceni) + " (" + ResourceString.GetString("ARCHIVDENNI") + ", " + ResourceString.GetString("ARCHIVMESICNI") + ")", (PARAM.OBJEKTDATA) objektcislodata2);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinyStatSeNearchivuji"), objektcislodata2.Oznaceni) + " (" + ResourceString.GetString("ARCHIVDENNI") + ", " + ResourceString.GetString("ARCHIVMESICNI") + ")", (PARAM.OBJEKTDATA) objektcislodata2);
                 break;
             }
           }
@@ -1077,9 +1077,9 @@ namespace Obvivo.Comms.Core.DataFabric
             // With a DSfG client on RMG devices, modem passwords are limited to 16 characters and
             // user names to 38.
             if (modemdata.Heslo.Length > 16)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyStringModemu"), (object) modemdata.Heslo, (object) ((int) modemdata.Cislo + 1)), (PARAM.OBJEKTDATA) modemdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyStringModemu"), modemdata.Heslo, ((int) modemdata.Cislo + 1)), (PARAM.OBJEKTDATA) modemdata);
             if (modemdata.UzivatelskeJmeno.Length > 38)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyStringModemu"), (object) modemdata.UzivatelskeJmeno, (object) ((int) modemdata.Cislo + 1)), (PARAM.OBJEKTDATA) modemdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyStringModemu"), modemdata.UzivatelskeJmeno, ((int) modemdata.Cislo + 1)), (PARAM.OBJEKTDATA) modemdata);
           }
         }
         foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) (t => t.Typ == Enums.TYP.EXT1)))
@@ -1097,7 +1097,7 @@ namespace Obvivo.Comms.Core.DataFabric
         foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM)))
         {
           if (!modemdata.Bit_VypinatModem && modemdata.TypModemu != Enums.TYPMODEMU.ZADNY)
-            this.ListWarning.Add(string.Format(ResourceString.GetString("sPozorVypinaniModem"), (object) modemdata.Oznaceni), (PARAM.OBJEKTDATA) modemdata);
+            this.ListWarning.Add(string.Format(ResourceString.GetString("sPozorVypinaniModem"), modemdata.Oznaceni), (PARAM.OBJEKTDATA) modemdata);
         }
         if (this.SystemData.Umi_ELCOR3 && this.SystemData.Bit1_OvladaniJednimTlacitkem)
         {
@@ -1118,9 +1118,9 @@ namespace Obvivo.Comms.Core.DataFabric
         foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.ANALOGDATA)))
         {
           if (analogdata.Parent.Typ == Enums.TYP.TLAKELGAS && analogdata.TypJednotky >= Enums.UNIT.K)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneJednotkyVeliciny"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneJednotkyVeliciny"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
           if (Enums.In<Enums.TYP>(analogdata.Parent.Typ, Enums.TYP.TEPLOTAELGAS, Enums.TYP.TEPLOTA_4W) && (analogdata.TypJednotky < Enums.UNIT.K || analogdata.TypJednotky >= Enums.UNIT.MJk))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneJednotkyVeliciny"), (object) analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneJednotkyVeliciny"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
         }
         foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
         {
@@ -1138,7 +1138,7 @@ namespace Obvivo.Comms.Core.DataFabric
               foreach (PARAM.CITACPREPDATA citacprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACPREP)))
               {
                 if ((EntityFabric) citacprepdata.AdresaDatCitace.TypCisloObjekt == (EntityFabric) citacdata)
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), (object) citacprepdata.Oznaceni), (PARAM.OBJEKTDATA) citacprepdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), citacprepdata.Oznaceni), (PARAM.OBJEKTDATA) citacprepdata);
               }
             }
             foreach (PARAM.PRUTOKDATA prutokdata in ((PARAM.OBJEKTDATA) zarizenidata1).OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.PRUTOK))))
@@ -1146,7 +1146,7 @@ namespace Obvivo.Comms.Core.DataFabric
               foreach (PARAM.PRUTOKPREPDATA prutokprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.PRUTOKPREP)))
               {
                 if ((EntityFabric) prutokprepdata.AdresaDatPrutoku_CitacePrep.TypCisloObjekt == (EntityFabric) prutokdata)
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), (object) prutokprepdata.Oznaceni), (PARAM.OBJEKTDATA) prutokprepdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), prutokprepdata.Oznaceni), (PARAM.OBJEKTDATA) prutokprepdata);
               }
             }
           }
@@ -1156,17 +1156,17 @@ namespace Obvivo.Comms.Core.DataFabric
           // This reports only the first parse error of each equation.
           PARAM.TreeErrorList treeErrorList = rovnicedata.UpravVyjadreniVyrazu();
           if (treeErrorList.Count > 0)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SChybaRovnice"), (object) rovnicedata.Oznaceni) + string.Format("\r\n    {0}", (object) treeErrorList[0]), (PARAM.OBJEKTDATA) rovnicedata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SChybaRovnice"), rovnicedata.Oznaceni) + string.Format("\r\n    {0}", treeErrorList[0]), (PARAM.OBJEKTDATA) rovnicedata);
           if (!lConstParam.UmiHustotaAndMath)
           {
             if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.MATHLOG10)))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), (object) "log()", (object) rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "log()", rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
             if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.MATHLN)))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), (object) "ln()", (object) rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "ln()", rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
             if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.MATHPOW)))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), (object) "pow()", (object) rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "pow()", rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
             if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.DEWPOINT)))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), (object) "dew()", (object) rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "dew()", rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
           }
         }
         if (!this.ConstParam.UmiUltraLite)
@@ -1180,13 +1180,13 @@ namespace Obvivo.Comms.Core.DataFabric
           // modem is powered from the device battery.
           PARAM.ANALOGDATA obj = (PARAM.ANALOGDATA) this.ZarizeniHW.OwnerTreeNodeStructure.FindObjectVstup(Enums.TYP.ANALOG, (byte) 6);
           if ((EntityFabric) obj != (EntityFabric) null)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SNemeriKapacituBatModemu"), (object) obj.Oznaceni), (PARAM.OBJEKTDATA) obj);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SNemeriKapacituBatModemu"), obj.Oznaceni), (PARAM.OBJEKTDATA) obj);
         }
         foreach (PARAM.OKNODATA oknodata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.OKNODATA)))
         {
           // Input 255 marks a window that needs to be written to the device.
           if (oknodata.Vstup == (byte) 255)
-            this.ListWarning.Add(string.Format(ResourceString.GetString("sVyzadujeZapis"), (object) oknodata.Oznaceni), (PARAM.OBJEKTDATA) oknodata);
+            this.ListWarning.Add(string.Format(ResourceString.GetString("sVyzadujeZapis"), oknodata.Oznaceni), (PARAM.OBJEKTDATA) oknodata);
         }
         foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
         {
@@ -1199,14 +1199,14 @@ namespace Obvivo.Comms.Core.DataFabric
           if (objektcislodata2 is PARAM.ENERGIEDATA)
             unit = ((PARAM.ENERGIEDATA) objektcislodata2).TypJednotky;
           if (unit == Enums.UNIT.MWe)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
         {
           // An enum value outside the defined set can only come from loaded data, so it is only a
           // warning.
-          if (objektcislodata2 is PARAM.ANALOGDATA && !Enum.IsDefined(typeof (Enums.UNIT), (object) ((PARAM.ANALOGDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.CITACDATA && !Enum.IsDefined(typeof (Enums.UNIT), (object) ((PARAM.CITACDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.CITACPREPDATA && !Enum.IsDefined(typeof (Enums.UNIT), (object) ((PARAM.CITACPREPDATA) objektcislodata2).TypJednotky) || (objektcislodata2 is PARAM.ENERGIEDATA && !Enum.IsDefined(typeof (Enums.UNIT), (object) ((PARAM.ENERGIEDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.PRUTOKDATA && !Enum.IsDefined(typeof (Enums.UNIT), (object) ((PARAM.PRUTOKDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.PRUTOKPREPDATA && !Enum.IsDefined(typeof (Enums.UNIT), (object) ((PARAM.PRUTOKPREPDATA) objektcislodata2).TypJednotky)))
-            this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), (object) objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+          if (objektcislodata2 is PARAM.ANALOGDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.ANALOGDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.CITACDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.CITACDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.CITACPREPDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.CITACPREPDATA) objektcislodata2).TypJednotky) || (objektcislodata2 is PARAM.ENERGIEDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.ENERGIEDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.PRUTOKDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.PRUTOKDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.PRUTOKPREPDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.PRUTOKPREPDATA) objektcislodata2).TypJednotky)))
+            this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
         }
         if (this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC)
         {
@@ -1218,7 +1218,7 @@ namespace Obvivo.Comms.Core.DataFabric
               // "(dens)". The message is added once per equation.
               if (matoperace.TypOperandu1.Oper == Enums.TYPOPER.POINTERPARAM && matoperace.Operand1.Hodnota == 313U || matoperace.TypOperandu2.Oper == Enums.TYPOPER.POINTERPARAM && matoperace.Operand2.Hodnota == 313U)
               {
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SChybaRovnice"), (object) rovnicedata.Oznaceni) + " (dens)", (PARAM.OBJEKTDATA) rovnicedata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SChybaRovnice"), rovnicedata.Oznaceni) + " (dens)", (PARAM.OBJEKTDATA) rovnicedata);
                 break;
               }
             }
