@@ -38,7 +38,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // Both operands are widened to long so that the comparison holds whatever integer types
         // the two properties have.
         if ((long) this.SystemData.MaximalniPocetZarizeni < (long) this.PocetTypuZarizeni)
-          this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitZarizeni"), this.SystemData.MaximalniPocetZarizeni), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitZarizeni"), this.SystemData.MaximalniPocetZarizeni), this.SystemData);
         // Compares the number of objects of each type with the per-type limit of the system. Types
         // that the switch does not list count as zero and can never exceed a limit.
         foreach (Enums.TYP lnTyp1 in Enum.GetValues(typeof (Enums.TYP)))
@@ -123,7 +123,7 @@ namespace Obvivo.Comms.Core.DataFabric
           // display name in TypJakoModbusVelicina are checked, because that name is placed into
           // the message.
           if (Constants.TypJakoModbusVelicina.ContainsKey(lnTyp1) && this.SystemData.MaximalniPocetVelicin(lnTyp1) > 0 && this.SystemData.MaximalniPocetVelicin(lnTyp1) < lnPocetPozadavku)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitVelicinTypu"), ResourceString.GetString(Constants.TypJakoModbusVelicina[lnTyp1]), this.SystemData.MaximalniPocetVelicin(lnTyp1)), (PARAM.OBJEKTDATA) this.SystemData);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitVelicinTypu"), ResourceString.GetString(Constants.TypJakoModbusVelicina[lnTyp1]), this.SystemData.MaximalniPocetVelicin(lnTyp1)), this.SystemData);
         }
         // Returns the first type whose sequence numbers are not ascending, or NOT_ASSIGNED when
         // they all are. AddRaw with a null parent makes a throwaway object of that type only so
@@ -131,7 +131,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // renumbering.
         Enums.TYP lnTypPor = this.ZjistiObsazeniCisel();
         if (lnTypPor != Enums.TYP.NOT_ASSIGNED)
-          this.ListWarning.Add(string.Format(ResourceString.GetString("SPoradovaCislaNejsouVzestupna"), ((PARAM.OBJEKTCISLODATA) this.AddRaw(lnTypPor, (PARAM.OBJEKTDATA) null)).DejOznaceni(Enums.ZNACKY.ZNACKA, false)), Enums.TYPEERRORCOMMUNICATION.RENUMBER_CONSECUTIVE_NUMBERS);
+          this.ListWarning.Add(string.Format(ResourceString.GetString("SPoradovaCislaNejsouVzestupna"), ((PARAM.OBJEKTCISLODATA) this.AddRaw(lnTypPor, null)).DejOznaceni(Enums.ZNACKY.ZNACKA, false)), Enums.TYPEERRORCOMMUNICATION.RENUMBER_CONSECUTIVE_NUMBERS);
         // Several objects share one visualisation ID. The message lists each ID with its
         // "label-name" pairs, one ID per line, e.g. "ID=5 (T1-Temp, T2-Temp2)".
         if (this.DuplicitneIDVDatabazi.Count > 0)
@@ -161,9 +161,9 @@ namespace Obvivo.Comms.Core.DataFabric
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.Pa && analogdata.TypJednotky < Enums.UNIT.K && (analogdata.Bit_VelicinaMetrolog && analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 12000.1))
             {
               if (Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.Generic, Enums.REGIONPOUZITI.PTB))
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
               else
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
             }
           }
         }
@@ -176,9 +176,9 @@ namespace Obvivo.Comms.Core.DataFabric
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.Pa && analogdata.TypJednotky < Enums.UNIT.K && (analogdata.Bit_VelicinaMetrolog && (analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 7500.1 || analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] < 99.9)))
             {
               if (Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.Generic, Enums.REGIONPOUZITI.PTB))
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
               else
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
             }
           }
         }
@@ -190,9 +190,9 @@ namespace Obvivo.Comms.Core.DataFabric
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.Pa && analogdata.TypJednotky < Enums.UNIT.K && (analogdata.Bit_VelicinaMetrolog && (analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 30000.1 || analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] < 99.9)))
             {
               if (Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.Generic, Enums.REGIONPOUZITI.PTB))
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
               else
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
             }
           }
         }
@@ -205,9 +205,9 @@ namespace Obvivo.Comms.Core.DataFabric
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.K && analogdata.TypJednotky < Enums.UNIT.MJk && (analogdata.Bit_VelicinaMetrolog && (analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 66.86 || analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] < -23.16)))
             {
               if (Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.Generic, Enums.REGIONPOUZITI.PTB))
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
               else
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
             }
           }
         }
@@ -219,9 +219,9 @@ namespace Obvivo.Comms.Core.DataFabric
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.K && analogdata.TypJednotky < Enums.UNIT.MJk && (analogdata.Bit_VelicinaMetrolog && (analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 77.01 || analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] < -23.16)))
             {
               if (Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.Generic, Enums.REGIONPOUZITI.PTB))
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
               else
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
             }
           }
         }
@@ -231,33 +231,33 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // Blocking an equation (Bit_Nepocitat) needs firmware 1.14 or later.
           if (rovnicedata.Bit_Nepocitat && (double) lConstParam.iVerzeSW < 1.14 && !lConstParam.UmiBytCORTEX)
-            this.ListChyb.Add(ResourceString.GetString("SStaryFWProBlokovaniRovnice"), (PARAM.OBJEKTDATA) rovnicedata);
+            this.ListChyb.Add(ResourceString.GetString("SStaryFWProBlokovaniRovnice"), rovnicedata);
         }
         foreach (PARAM.VELICINADATA velicinadata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINARVYSTUP, Enums.TYP.IMPULSVYSTUP))))
         {
           // A disabled output needs firmware 1.14 or later. Binary and pulse outputs use
           // Bit_VystupPovolen; analog outputs use Bit_VystupPovolen2 below.
           if (!velicinadata.Bit_VystupPovolen && (double) lConstParam.iVerzeSW < 1.14 && !lConstParam.UmiBytCORTEX)
-            this.ListChyb.Add(ResourceString.GetString("SStaryFWProBlokovaniVystupu"), (PARAM.OBJEKTDATA) velicinadata);
+            this.ListChyb.Add(ResourceString.GetString("SStaryFWProBlokovaniVystupu"), velicinadata);
         }
         foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.ANALOGVYSTUP)))
         {
           if (!analogdata.Bit_VystupPovolen2 && (double) lConstParam.iVerzeSW < 1.14 && !lConstParam.UmiBytCORTEX)
-            this.ListChyb.Add(ResourceString.GetString("SStaryFWProBlokovaniVystupu"), (PARAM.OBJEKTDATA) analogdata);
+            this.ListChyb.Add(ResourceString.GetString("SStaryFWProBlokovaniVystupu"), analogdata);
         }
         foreach (PARAM.MODBUSMAPADATA modbusmapadata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.MODBUSMAPA, Enums.TYP.MODBUSMAPA_E3))))
         {
           // Map types other than INTEGER16 that have at least one archive with records need
           // firmware 1.15 or later.
           if (modbusmapadata.Bit_TypMapa != Enums.TypMapa.STARAMAPA && modbusmapadata.InformaceArchiv.Any<PARAM.INFORMACEARCHIV>((Func<PARAM.INFORMACEARCHIV, bool>) (t => t.PocetZaznamu > 0)) && (double) lConstParam.iVerzeSW < 1.15 && !lConstParam.UmiBytCORTEX)
-            this.ListChyb.Add(ResourceString.GetString("SStaryFWProNovouMapuModbus"), (PARAM.OBJEKTDATA) modbusmapadata);
+            this.ListChyb.Add(ResourceString.GetString("SStaryFWProNovouMapuModbus"), modbusmapadata);
         }
         // Every DIAGNOSTIKA object is an error on firmware older than 2.0; there is no per-object
         // condition.
         if ((double) lConstParam.iVerzeSW < 2.0 && !lConstParam.UmiBytCORTEX)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.DIAGNOSTIKA)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         // From here on, each capability flag that is false turns every object of the matching type
         // into an error naming that object. A new object type that needs a firmware feature should
@@ -265,34 +265,34 @@ namespace Obvivo.Comms.Core.DataFabric
         if (!lConstParam.UmiTarifDiferCitacVyhrevnostZbZ)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACROZDIL, Enums.TYP.CITACPREPROZDIL, Enums.TYP.CITACTARIF, Enums.TYP.CITACPREPTARIF, Enums.TYP.OKNOTARIF, Enums.TYP.KOMPRES_Z, Enums.TYP.KOMPRES_ZB, Enums.TYP.VYHREVNOST))))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiEnergie)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.ENERGIE, Enums.TYP.ENERGIENAHR))))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiKorekcniCitac)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACKOR)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiKorigovanyPrutok)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.PRUTOKKOR)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiZakaznickeKlavObraz)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.QUICKBUTTONMAPA)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiTarifNovy)
         {
           // Only objects of the newer tariff-window class are reported; older OKNOTARIF objects
           // pass.
           foreach (PARAM.VELICINADATA velicinadata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t is PARAM.OKNOTARIFNOVYDATA)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SNesouhlasiOknoTarif_FW"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SNesouhlasiOknoTarif_FW"), velicinadata.Oznaceni), velicinadata);
         }
         if (!lConstParam.UmiViceCitacuDif)
         {
@@ -302,7 +302,7 @@ namespace Obvivo.Comms.Core.DataFabric
             // error is added once for every object of that type, so 5 such counters give 5
             // messages.
             if (this.PocetTypuVelicin[objektcislodata2.Typ] > 4)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitCitacRozdil"), 4), (PARAM.OBJEKTDATA) objektcislodata2);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMuzeMitCitacRozdil"), 4), objektcislodata2);
           }
         }
         if (!lConstParam.UmiDelsiUzivatelskeJmenoHeslo)
@@ -312,7 +312,7 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.WAKEUPCTR)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaWakeUp"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaWakeUp"), oknodata);
           }
         }
         if (!lConstParam.UmiFTPklient)
@@ -320,38 +320,38 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.POSILANIFTP)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniFTP"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniFTP"), oknodata);
           }
           // Without FTP support, both FTP windows and FTP client objects are rejected.
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.FTPKLIENT)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiHTTPklient)
         {
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.POSILANIHTTP)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniHTTP"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniHTTP"), oknodata);
           }
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.HTTPKLIENT)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiSMSCTRaSMSTXT)
         {
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.SMSTXTPOSILANI)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniSMSTXT"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniSMSTXT"), oknodata);
           }
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.SMSCTRMAPA, Enums.TYP.SMSTXTMAPA, Enums.TYP.SYNCHRCASU))))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiLoRa)
         {
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.LORA)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniLoRa"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniLoRa"), oknodata);
           }
         }
         if (!lConstParam.UmiCyvazaKlient)
@@ -359,26 +359,26 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.POSILANICYVAZA)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniCyvaza"), (PARAM.OBJEKTDATA) oknodata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniCyvaza"), oknodata);
           }
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CYVAZAKLIENT)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiProtokolDSfG)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.DSFGKLIENT)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         // A DSfG protocol on any port needs at least one DSfG client object. This holds even when
         // the firmware supports the protocol.
         if (!this.Contains((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.DSFGKLIENT)) && (this.SystemData.Protokol_IRHlavice == Enums.PROTOCOLS.DSFG || this.SystemData.Protokol_0 == Enums.PROTOCOLS.DSFG || (this.SystemData.Protokol_1 == Enums.PROTOCOLS.DSFG || this.SystemData.Protokol_2 == Enums.PROTOCOLS.DSFG)))
-          this.ListChyb.Add(ResourceString.GetString("SNeniDSFGklient"), (PARAM.OBJEKTDATA) null);
+          this.ListChyb.Add(ResourceString.GetString("SNeniDSFGklient"), null);
         if (!lConstParam.UmiUpravyUS_JednoTlacitko)
         {
           foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.ANALOG)))
           {
             if (analogdata.TypJednotky == Enums.UNIT.PSIA || analogdata.TypJednotky == Enums.UNIT.PSIG)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), analogdata.Oznaceni), analogdata);
           }
         }
         if (!lConstParam.Umi_ELCOR3)
@@ -386,12 +386,12 @@ namespace Obvivo.Comms.Core.DataFabric
           // The modem object of the system is excluded; only separately added modems need this
           // capability.
           foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM && !(t is PARAM.MODEMSYSTEMDATA))))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), modemdata.Oznaceni), (PARAM.OBJEKTDATA) modemdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), modemdata.Oznaceni), modemdata);
         }
         if (!lConstParam.UmiOdesilaniRozsirene)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.VOLANIMAPA)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiBaromSnimac)
         {
@@ -400,7 +400,7 @@ namespace Obvivo.Comms.Core.DataFabric
             // Input 5 on these hardware types is the one that this check treats as needing
             // barometric sensor support.
             if ((int) analogdata.Vstup == 5 && Enums.In<Enums.TYP>(analogdata.Parent.Typ, Enums.TYP.HWMELCOR2, Enums.TYP.HWMAXELCOR2, Enums.TYP.HWNANOELCOR, Enums.TYP.HWPICOELCOR, Enums.TYP.HWPICODATCOM))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProBarometrickyTlakMSP")), (PARAM.OBJEKTDATA) analogdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProBarometrickyTlakMSP")), analogdata);
           }
         }
         // On these two firmware types, a binary input placed on the tamper input of the hardware
@@ -415,7 +415,7 @@ namespace Obvivo.Comms.Core.DataFabric
               // The tamper input number comes from the device properties and depends on
               // UmiUltraLite.
               if ((int) binardata.Vstup == (int) Constants.DejVlastnostiZarizeni(Enums.TYP.HWPICOELCOR3, lConstParam.UmiUltraLite).Naruseni)
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiTamper")), (PARAM.OBJEKTDATA) binardata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiTamper")), binardata);
             }
           }
           foreach (PARAM.ZARIZENIDATA zarizenidata in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) (t => t.Typ == Enums.TYP.HWULTRAPICOELCOR3)))
@@ -423,23 +423,23 @@ namespace Obvivo.Comms.Core.DataFabric
             foreach (PARAM.BINARDATA binardata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINSTAV))))
             {
               if ((int) binardata.Vstup == (int) Constants.DejVlastnostiZarizeni(Enums.TYP.HWULTRAPICOELCOR3, lConstParam.UmiUltraLite).Naruseni)
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiTamper")), (PARAM.OBJEKTDATA) binardata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiTamper")), binardata);
             }
           }
         }
         if (this.SystemData.Typ == Enums.TYP.SYSTEMELCOR2 && this.SystemData.RegionPouziti == Enums.REGIONPOUZITI.SMU && (double) lConstParam.iVerzeSW < 2.22)
-          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiSchvaleniSMU")), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiSchvaleniSMU")), this.SystemData);
         // A device either uses double counters or single counters, never both. Counters of the
         // other kind mean the parameters were made for another device.
         if (lConstParam.UmiCitaceDouble)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACNAHR, Enums.TYP.CITACTARIF, Enums.TYP.CITACSTAT))))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("S_ERR_PARAMETERS_FOR_OTHER_DEVICE")), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("S_ERR_PARAMETERS_FOR_OTHER_DEVICE")), objektcislodata2);
         }
         else
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACDOUBLE, Enums.TYP.CITACNAHRDOUBLE, Enums.TYP.CITACTARIFDOUBLE, Enums.TYP.CITACSTATDOUBLE))))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("S_ERR_PARAMETERS_FOR_OTHER_DEVICE")), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("S_ERR_PARAMETERS_FOR_OTHER_DEVICE")), objektcislodata2);
         }
         // An HF encoder module needs double-counter support.
         if (!lConstParam.UmiCitaceDouble)
@@ -456,7 +456,7 @@ namespace Obvivo.Comms.Core.DataFabric
             foreach (PARAM.CITACDATA citacdata in zariZeni.OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACDOUBLE)))
             {
               if (citacdata.Bit_SmerWiegand && PARAM.ExistujeParovyCitacSmerCitac(citacdata, false))
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiCitacNaVstupuKdeJeSmer")), (PARAM.OBJEKTDATA) citacdata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiCitacNaVstupuKdeJeSmer")), citacdata);
             }
           }
         }
@@ -469,7 +469,7 @@ namespace Obvivo.Comms.Core.DataFabric
           if ((EntityFabric) zarizeniAvstup == (EntityFabric) null)
             zarizeniAvstup = citactarifdata.AdresaDatCitace.TypCisloObjekt;
           else if ((EntityFabric) zarizeniAvstup != (EntityFabric) citactarifdata.AdresaDatCitace.TypCisloObjekt)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneVazbyCitacuTarif")), (PARAM.OBJEKTDATA) citactarifdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneVazbyCitacuTarif")), citactarifdata);
         }
         PARAM.OBJEKTCISLODATA zarizeniAvstup1 = (PARAM.OBJEKTCISLODATA) null;
         foreach (PARAM.CITACTARIFDATA citactarifdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACPREPTARIF)))
@@ -477,7 +477,7 @@ namespace Obvivo.Comms.Core.DataFabric
           if ((EntityFabric) zarizeniAvstup1 == (EntityFabric) null)
             zarizeniAvstup1 = citactarifdata.AdresaDatCitace.TypCisloObjekt;
           else if ((EntityFabric) zarizeniAvstup1 != (EntityFabric) citactarifdata.AdresaDatCitace.TypCisloObjekt)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneVazbyCitacuTarif")), (PARAM.OBJEKTDATA) citactarifdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneVazbyCitacuTarif")), citactarifdata);
         }
         // A non-zero Spotreba means a minimum is set, and that needs this capability.
         if (!lConstParam.UmiMinMaxCitacStat)
@@ -485,28 +485,28 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (PARAM.CITACSTATDATA citacstatdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACSTAT, Enums.TYP.CITACSTATDOUBLE, Enums.TYP.CITACPREPSTAT))))
           {
             if (citacstatdata.Spotreba > 0)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SCitacStatNepodporujeMinimum")), (PARAM.OBJEKTDATA) citacstatdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SCitacStatNepodporujeMinimum")), citacstatdata);
           }
         }
         if (!lConstParam.UmiOpakovatVolani && this.SystemData.TimeoutOpakovaniAlarmu > 0)
-          this.ListChyb.Add(ResourceString.GetString("SStaryFWProOpakovaniVolani"), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(ResourceString.GetString("SStaryFWProOpakovaniVolani"), this.SystemData);
         foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM)))
         {
           // An internal modem cannot be assigned to the port that Bit_1_Modem or Bit_2_Modem
           // selects. Modem number 0 matches Modem1 and number 1 matches Modem2.
           if (modemdata.Bit_InterniModem && (modemdata.Cislo == (sbyte) 0 && this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem1 || (int) modemdata.Cislo == 1 && this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem2 || (modemdata.Cislo == (sbyte) 0 && this.SystemData.Bit_2_Modem == Enums.BitControl_Modem.Modem1 || (int) modemdata.Cislo == 1 && this.SystemData.Bit_2_Modem == Enums.BitControl_Modem.Modem2)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SInterniModemNmuzeBytNaCOM1_2")), (PARAM.OBJEKTDATA) modemdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SInterniModemNmuzeBytNaCOM1_2")), modemdata);
         }
         // Below the grid software variant, the CTR protocol needs an archive period of exactly one
         // hour (3600 s).
         if (HASP.HaspInfo.VariantaSW < Enums.VariantaSW.Varianta_Mrizkova && this.SystemData.Protokol == Enums.PROTOCOLS.CTR && this.SystemData.PeriodaArchivuSekund != 3600)
-          this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnaPeriodaArchivu_CTR")), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnaPeriodaArchivu_CTR")), this.SystemData);
         if (!lConstParam.UmiKriteriumSetpointu)
         {
           foreach (PARAM.SETPOINTDATA setpointdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.SETPOINT)))
           {
             if (setpointdata.Kriterium > 0)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiSetpointKriterium")), (PARAM.OBJEKTDATA) setpointdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiSetpointKriterium")), setpointdata);
           }
         }
         // With criterion support, at most one setpoint may have a criterion. The count grows
@@ -520,58 +520,58 @@ namespace Obvivo.Comms.Core.DataFabric
             if (setpointdata.Kriterium > 0)
               ++num3;
             if (num3 > 1)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SSetpointSKriteriemJenJeden")), (PARAM.OBJEKTDATA) setpointdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SSetpointSKriteriemJenJeden")), setpointdata);
           }
         }
         if (!lConstParam.UmiHustotaAndMath)
         {
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.HUSTOTA)))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiHustota"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiHustota"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         // More than two sensors on IB0 is an error except on the KONSTMELCOR3 variant of the
         // device that JePristrojPakistan identifies.
         if ((!PARAM.JePristrojPakistan(lConstParam) || lConstParam.Typ != Enums.TYP.KONSTMELCOR3) && this.PocetCidelIB0 > 2)
-          this.ListChyb.Add(string.Format(ResourceString.GetString("SPrekrocenMaxPocetCidelIB0")), (PARAM.OBJEKTDATA) null);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("SPrekrocenMaxPocetCidelIB0")), null);
         // On ELCOR3, display scrolling needs bit 128 of the display capability word. Older devices
         // cannot scroll at all.
         if (this.SystemData.Bit_RolovatDisplay && (!lConstParam.Umi_ELCOR3 || lConstParam.Umi_ELCOR3 && (lConstParam.display & 128) != 128))
-          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiRolovatDisplej")), (PARAM.OBJEKTDATA) null);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiRolovatDisplej")), null);
         // Without length checking of the condition tables, the highest allowed indexes are 9 for
         // density and 7 for calorific value.
         if (!lConstParam.UmiKontroluDelkyTabulekPodminek && (this.SystemData.PodminkyProHutnotu > (byte) 9 || (int) this.SystemData.PodminkyProSpalneTeplo > 7))
-          this.ListChyb.Add(string.Format(ResourceString.GetString("SFWNeumiTytoPodminky")), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("SFWNeumiTytoPodminky")), this.SystemData);
         // The flags are false when the protocol is in use. Older devices have one Protokol field;
         // ELCOR3 devices have four port fields, and all of them are checked.
         bool flag2 = true;
         if (!lConstParam.Umi_ELCOR3 && this.SystemData.Protokol == Enums.PROTOCOLS.GAZ_MODEM || lConstParam.Umi_ELCOR3 && (this.SystemData.Protokol_IRHlavice == Enums.PROTOCOLS.GAZ_MODEM || this.SystemData.Protokol_0 == Enums.PROTOCOLS.GAZ_MODEM || (this.SystemData.Protokol_1 == Enums.PROTOCOLS.GAZ_MODEM || this.SystemData.Protokol_2 == Enums.PROTOCOLS.GAZ_MODEM)))
           flag2 = false;
         if (!lConstParam.UmiProtokolGazModem && !flag2)
-          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiProtokolGazModem")), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiProtokolGazModem")), this.SystemData);
         bool flag3 = true;
         if (!lConstParam.Umi_ELCOR3 && this.SystemData.Protokol == Enums.PROTOCOLS.DSFG || lConstParam.Umi_ELCOR3 && (this.SystemData.Protokol_IRHlavice == Enums.PROTOCOLS.DSFG || this.SystemData.Protokol_0 == Enums.PROTOCOLS.DSFG || (this.SystemData.Protokol_1 == Enums.PROTOCOLS.DSFG || this.SystemData.Protokol_2 == Enums.PROTOCOLS.DSFG)))
           flag3 = false;
         if (!lConstParam.UmiProtokolDSfG && !flag3)
-          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiProtokolDSFG")), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiProtokolDSFG")), this.SystemData);
         bool flag4 = true;
         if (!lConstParam.Umi_ELCOR3 && this.SystemData.Protokol == Enums.PROTOCOLS.DLMS || lConstParam.Umi_ELCOR3 && (this.SystemData.Protokol_IRHlavice == Enums.PROTOCOLS.DLMS || this.SystemData.Protokol_0 == Enums.PROTOCOLS.DLMS || (this.SystemData.Protokol_1 == Enums.PROTOCOLS.DLMS || this.SystemData.Protokol_2 == Enums.PROTOCOLS.DLMS)))
           flag4 = false;
         if (!lConstParam.UmiProtokolDLMS && !flag4)
-          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiProtokolDLMS")), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiProtokolDLMS")), this.SystemData);
         // Causes above 4 for switching the billing archive need DLMS billing archive support.
         if (!lConstParam.UmiDlmsFakturacniArchiv && lConstParam.Umi_ELCOR3 && (byte) this.SystemData.PricinaPrepnutiFakturace > (byte) 4)
-          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiDlmsFakturacniArchiv")), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiDlmsFakturacniArchiv")), this.SystemData);
         if (!lConstParam.UmiDlmsFakturacniArchiv)
         {
           // The cast to VELICINADATA relies on both selected types having that base class.
           foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.PRUTOKTIMESTAT, Enums.TYP.OKNOTARIF))))
           {
             if (((PARAM.VELICINADATA) objektcislodata2).Bit_ArchivFakturacni)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiTarifPrutokstatFaktArch"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiTarifPrutokstatFaktArch"), objektcislodata2.Oznaceni), objektcislodata2);
           }
         }
         // On that device type the IR head must have no protocol.
         if (PARAM.JePristrojPakistan(lConstParam) && this.SystemData.Protokol_IRHlavice != Enums.PROTOCOLS.NONE)
-          this.ListChyb.Add(string.Format(ResourceString.GetString("sSpatnyProtokol_IR")), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(string.Format(ResourceString.GetString("sSpatnyProtokol_IR")), this.SystemData);
         // A metrological quantity may read only from metrological sources. For each metrological
         // quantity, every other quantity is tested against each address field used by its type.
         // Cost grows with the square of the quantity count.
@@ -586,7 +586,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 if (velicinadata1.Typ == Enums.TYP.CITACPREP && ((EntityFabric) ((PARAM.CITACPREPDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || (EntityFabric) ((PARAM.CITACPREPDATA) velicinadata1).AdresaDatPrepoctu.TypCisloObjekt == (EntityFabric) velicinadata2) || velicinadata1.Typ == Enums.TYP.CITACNAHR && (EntityFabric) ((PARAM.CITACNAHRDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || (velicinadata1.Typ == Enums.TYP.CITACPREPNAHR && (EntityFabric) ((PARAM.CITACPREPNAHRDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.CITACKOR && (EntityFabric) ((PARAM.CITACKORDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || Enums.In<Enums.TYP>(velicinadata1.Typ, Enums.TYP.CITACTARIF, Enums.TYP.CITACPREPTARIF) && (EntityFabric) ((PARAM.CITACTARIFDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.ENERGIE && (EntityFabric) ((PARAM.ENERGIEDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.ENERGIENAHR && (EntityFabric) ((PARAM.ENERGIEDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.KOEFPREP && ((EntityFabric) ((PARAM.KOEFPREPDATA) velicinadata1).AdresaDatTeploty.TypCisloObjekt == (EntityFabric) velicinadata2 || (EntityFabric) ((PARAM.KOEFPREPDATA) velicinadata1).AdresaDatTlaku.TypCisloObjekt == (EntityFabric) velicinadata2) || (Enums.In<Enums.TYP>(velicinadata1.Typ, Enums.TYP.KOMPRES, Enums.TYP.KOMPRES_Z, Enums.TYP.KOMPRES_ZB) && (EntityFabric) ((PARAM.KOMPRESDATA) velicinadata1).AdresaDatPrepoctu.TypCisloObjekt == (EntityFabric) velicinadata2)))
                 {
                   if (!velicinadata2.Bit_VelicinaMetrolog)
-                    this.ListChyb.Add(string.Format(ResourceString.GetString("SMetrologVelicinaMaVazbuNaNemetrologVelicinu"), velicinadata1.Oznaceni, velicinadata2.Oznaceni), (PARAM.OBJEKTDATA) velicinadata1);
+                    this.ListChyb.Add(string.Format(ResourceString.GetString("SMetrologVelicinaMaVazbuNaNemetrologVelicinu"), velicinadata1.Oznaceni, velicinadata2.Oznaceni), velicinadata1);
                 }
               }
             }
@@ -606,9 +606,9 @@ namespace Obvivo.Comms.Core.DataFabric
               if ((long) this.Obsazeni.VstupuCITAC[index] > 0L && (long) this.Obsazeni.VstupuPRUTOK[index] > 0L && (long) this.Obsazeni.VFVstupuCitac[index] != (long) this.Obsazeni.VFVstupuPrutok[index])
               {
                 if (zarizenidata1.Typ == Enums.TYP.DIO8)
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SModulDIOAdrDMaChybniNastavenModVfPulsu"), zarizenidata1.Adresa), (PARAM.OBJEKTDATA) zarizenidata1);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SModulDIOAdrDMaChybniNastavenModVfPulsu"), zarizenidata1.Adresa), zarizenidata1);
                 else
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SHardwareELCORDATCOMAdrMaChybneNastModVfPulsu"), zarizenidata1.Adresa), (PARAM.OBJEKTDATA) zarizenidata1);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SHardwareELCORDATCOMAdrMaChybneNastModVfPulsu"), zarizenidata1.Adresa), zarizenidata1);
               }
             }
           }
@@ -624,7 +624,7 @@ namespace Obvivo.Comms.Core.DataFabric
               foreach (PARAM.CITACDATA citacdata1 in zarizenidata1.OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE))))
               {
                 if ((int) citacdata1.Vstup == 1 && citacdata1.TypEncoderu == Enums.TYPENKODERU.GWF_SCR)
-                  this.ListChyb.Add(ResourceString.GetString("SEXT1nemuzeMitSmerEnkoder"), (PARAM.OBJEKTDATA) citacdata);
+                  this.ListChyb.Add(ResourceString.GetString("SEXT1nemuzeMitSmerEnkoder"), citacdata);
               }
             }
           }
@@ -636,7 +636,7 @@ namespace Obvivo.Comms.Core.DataFabric
           // MELCOR2 or MAXELCOR2 outside the listed regions. Flow quantities are exempt from the
           // hardware rules.
           if (velicinadata.Bit_SmerWiegand && !velicinadata.Bit_VFVstup && !this.ConstParam.UmiBytCORTEX && ((double) this.ConstParam.iVerzeSW < 2.0 || velicinadata.Parent.Typ == Enums.TYP.HWELCOR2 && velicinadata.Typ != Enums.TYP.PRUTOK && velicinadata.Bit_VelicinaMetrolog && this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.NMI || Enums.In<Enums.TYP>(velicinadata.Parent.Typ, Enums.TYP.HWMELCOR2, Enums.TYP.HWMAXELCOR2) && velicinadata.Typ != Enums.TYP.PRUTOK && velicinadata.Bit_VelicinaMetrolog && this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.Generic && this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.CMI_MID && this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.PTB && this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.CMI_MID_PTB && this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.MID_IT))
-            this.ListChyb.Add(ResourceString.GetString("SFWNeumiSmerCitani"), (PARAM.OBJEKTDATA) velicinadata);
+            this.ListChyb.Add(ResourceString.GetString("SFWNeumiSmerCitani"), velicinadata);
         }
         if (!lConstParam.UmiBytPlynomer)
         {
@@ -646,13 +646,13 @@ namespace Obvivo.Comms.Core.DataFabric
             {
               // On non-ELCOR3 devices the VF pulse digit has to fit the range 1 to 65535.
               if (Enums.In<Enums.TYP>(velicinadata.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE) && velicinadata.Bit_VFVstup && (((PARAM.CITACDATA) velicinadata).DigitZakladni > 65535.0 || ((PARAM.CITACDATA) velicinadata).DigitZakladni < 1.0))
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), velicinadata.Oznaceni, "1.0", "65535.0"), (PARAM.OBJEKTDATA) velicinadata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), velicinadata.Oznaceni, "1.0", "65535.0"), velicinadata);
             }
             // The HF board digit has to lie between 0.001 and 999999.999.
             if (Enums.In<Enums.TYP>(velicinadata.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE) && ((PARAM.CITACDATA) velicinadata).TypEncoderu == Enums.TYPENKODERU.HF_DESKA && (((PARAM.CITACDATA) velicinadata).DigitZakladni > 999999.999 || ((PARAM.CITACDATA) velicinadata).DigitZakladni < 0.001))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), velicinadata.Oznaceni, "0.001", "999999.999"), (PARAM.OBJEKTDATA) velicinadata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), velicinadata.Oznaceni, "0.001", "999999.999"), velicinadata);
             if (!this.SystemData.Umi_ELCOR3 && velicinadata.Typ == Enums.TYP.PRUTOK && velicinadata.Bit_VFVstup && (((PARAM.PRUTOKDATA) velicinadata).DigitZakladni > 65535.0 || ((PARAM.PRUTOKDATA) velicinadata).DigitZakladni < 1.0))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), velicinadata.Oznaceni, "1.0", "65535.0"), (PARAM.OBJEKTDATA) velicinadata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkyDigitVFPulsu"), velicinadata.Oznaceni, "1.0", "65535.0"), velicinadata);
             // For a low-frequency counter on the device's own input, the base digit must be a
             // power of ten. d = log10(digit), so 0.01 gives -2 and 0.5 gives about -0.301, which
             // is not whole and is rejected.
@@ -668,17 +668,17 @@ namespace Obvivo.Comms.Core.DataFabric
                     // Exponents from -3 to 3 are allowed (0.001 to 1000). NANOELCOR allows -1 to 3
                     // (0.1 to 1000).
                     if ((Math.Ceiling(d) != Math.Floor(d) || d < -3.0 || d > 3.0))
-                      this.ListChyb.Add(string.Format(ResourceString.GetString("SZakladniDigitNeniCeleCislo"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+                      this.ListChyb.Add(string.Format(ResourceString.GetString("SZakladniDigitNeniCeleCislo"), velicinadata.Oznaceni), velicinadata);
                   }
                   else if ((Math.Ceiling(d) != Math.Floor(d) || d < -1.0 || d > 3.0))
-                    this.ListChyb.Add(string.Format(ResourceString.GetString("SZakladniDigitNeniCeleCisloNano"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+                    this.ListChyb.Add(string.Format(ResourceString.GetString("SZakladniDigitNeniCeleCisloNano"), velicinadata.Oznaceni), velicinadata);
                 }
               }
               // The integer places must fit the rollover minus the digit exponent. For example,
               // with a rollover of 9 and a digit of 10 (d = 1), at most 8 places are allowed. Zero
               // means automatic and is always allowed. Other values must lie in 5..n or -11..-5.
               if ((((PARAM.CITACDATA) velicinadata).PocetCelychMist > ((PARAM.CITACDATA) velicinadata).PretoceniPocitane - Math.Ceiling(d) || ((PARAM.CITACDATA) velicinadata).PocetCelychMist < 5 && ((PARAM.CITACDATA) velicinadata).PocetCelychMist > (short) 0 || ((PARAM.CITACDATA) velicinadata).PocetCelychMist < (short) 0 && ((PARAM.CITACDATA) velicinadata).PocetCelychMist > (short) -5 || ((PARAM.CITACDATA) velicinadata).PocetCelychMist < (short) -11) && ((PARAM.CITACDATA) velicinadata).PocetCelychMist != (short) 0)
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SNedovolenyPocetCelychMistProv"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SNedovolenyPocetCelychMistProv"), velicinadata.Oznaceni), velicinadata);
             }
           }
         }
@@ -686,24 +686,24 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // For a base quantity on these modules, the measuring period must be 30 s or less.
           if (Enums.In<Enums.TYP>(zarizenidata1.Typ, Enums.TYP.HWOPTIONMELCOR2, Enums.TYP.DIFTLAKELGAS, Enums.TYP.TLAKELGAS, Enums.TYP.TEPLOTAELGAS, Enums.TYP.TEPLOTA_4W, Enums.TYP.KOMBICIDLOELGAS) && zarizenidata1.Bit_ZakladniVelicina && zarizenidata1.NejmensiPeriodaSekund > 30)
-            this.ListChyb.Add(((PARAM.OBJEKTDATA) zarizenidata1).OwnerTreeNodeStructure.Text + " - " + string.Format(ResourceString.GetString("SModulMaVelkouPerioduMereni"), zarizenidata1.Adresa), (PARAM.OBJEKTDATA) zarizenidata1);
+            this.ListChyb.Add(zarizenidata1.OwnerTreeNodeStructure.Text + " - " + string.Format(ResourceString.GetString("SModulMaVelkouPerioduMereni"), zarizenidata1.Adresa), zarizenidata1);
           if (Enums.In<Enums.TYP>(zarizenidata1.Typ, Enums.TYP.HWMELCOR2, Enums.TYP.HWMAXELCOR2, Enums.TYP.HWNANOELCOR, Enums.TYP.HWPICOELCOR, Enums.TYP.HWPICODATCOM, Enums.TYP.HWPICOELCOR3, Enums.TYP.HWULTRAPICOELCOR3) && zarizenidata1.Bit_ZakladniVelicina && zarizenidata1.NejmensiPeriodaSekund > 30)
-            this.ListChyb.Add(ResourceString.GetString("SHardwareMaVelkouPerioduMereni"), (PARAM.OBJEKTDATA) zarizenidata1);
+            this.ListChyb.Add(ResourceString.GetString("SHardwareMaVelkouPerioduMereni"), zarizenidata1);
           if (Enums.In<Enums.TYP>(zarizenidata1.Typ, Enums.TYP.ENCODER_HF, Enums.TYP.AI_ELCOR3, Enums.TYP.SRM, Enums.TYP.ENCODER_SCR, Enums.TYP.ENCODER_NAMUR, Enums.TYP.ENCODER_SCR3, Enums.TYP.ENCODER_NAMUR3, Enums.TYP.EXT1, Enums.TYP.HWMELCOR3, Enums.TYP.HWLITEELCOR3, Enums.TYP.HWNANOELCOR3) && zarizenidata1.Bit_ZakladniVelicina)
           {
             // Only metrological counters and analog inputs on these devices are tested against the
             // 30 s limit.
-            foreach (PARAM.VELICINADATA velicinadata in ((PARAM.OBJEKTDATA) zarizenidata1).OwnerTreeNodeStructure.ListOfVeliciny(null))
+            foreach (PARAM.VELICINADATA velicinadata in zarizenidata1.OwnerTreeNodeStructure.ListOfVeliciny(null))
             {
               if (Enums.In<Enums.TYP>(velicinadata.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE) && velicinadata.Bit_VelicinaMetrolog && ((PARAM.CITACDATA) velicinadata).PeriodaMereniSekund > 30)
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaVelkouPerioduMereni"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaVelkouPerioduMereni"), velicinadata.Oznaceni), velicinadata);
               if (velicinadata.Typ == Enums.TYP.ANALOG && velicinadata.Bit_VelicinaMetrolog && ((PARAM.ANALOGDATA) velicinadata).PeriodaMereniSekund > 30)
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaVelkouPerioduMereni"), velicinadata.Oznaceni), (PARAM.OBJEKTDATA) velicinadata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaVelkouPerioduMereni"), velicinadata.Oznaceni), velicinadata);
             }
           }
         }
         if (!lConstParam.UmiBytPlynomer && this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.Generic && this.SystemData.PocetCelychMistObjemPrep < (byte) 8 && this.SystemData.PocetCelychMistObjemPrep != (byte) 0)
-          this.ListChyb.Add(ResourceString.GetString("SNekompatPocetCelychMistPrepNorma"), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(ResourceString.GetString("SNekompatPocetCelychMistPrepNorma"), this.SystemData);
         // Skipped when the firmware type or version is unknown. The table rows are 0 for
         // MELCOR2/MAXELCOR2 and 1 for DRESSERMC2. The columns are indexed by firmware type.
         if (lConstParam.TypSW != TYPSW.TypSW_Unknown && (double) lConstParam.iVerzeSW > 0.0)
@@ -721,7 +721,7 @@ namespace Obvivo.Comms.Core.DataFabric
           // Firmware versions 1.0 up to 1.2 have no switch on hardware inputs 7 and 8 of AMR2. A
           // version of zero is treated as unknown and is not checked.
           if ((double) lConstParam.iVerzeSW > 0.0 && (double) lConstParam.iVerzeSW < 1.2 && binardata.Parent.Typ == Enums.TYP.HWDATCOMAMR2 && ((int) binardata.VstupHW == 7 || (int) binardata.VstupHW == 8))
-            this.ListChyb.Add(ResourceString.GetString("SAMR2NemaSpinace"), (PARAM.OBJEKTDATA) binardata);
+            this.ListChyb.Add(ResourceString.GetString("SAMR2NemaSpinace"), binardata);
         }
         // Power checks for battery devices below the grid variant. They cover archive periods
         // below 300 s, and measuring periods below 30 s (picoELCORLite/picoDATCOM) or 10 s
@@ -729,33 +729,33 @@ namespace Obvivo.Comms.Core.DataFabric
         if (HASP.HaspInfo.VariantaSW < Enums.VariantaSW.Varianta_Mrizkova && (lConstParam.UmiBytPlynomer || lConstParam.Typ == Enums.TYP.KONSTPICODATCOM))
         {
           if (this.SystemData.PeriodaArchivuSekund < 300)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaRychlaPeriodaArchivu")), (PARAM.OBJEKTDATA) this.SystemData);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaRychlaPeriodaArchivu")), this.SystemData);
           if ((lConstParam.TypSW == TYPSW.TypSW_picoELCORLite || lConstParam.Typ == Enums.TYP.KONSTPICODATCOM) && this.SystemData.NejmensiPeriodaSekund < 30 || this.SystemData.NejmensiPeriodaSekund < 10)
           {
             if (lConstParam.TypSW == TYPSW.TypSW_picoELCORLite || lConstParam.Typ == Enums.TYP.KONSTPICODATCOM)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaRychlaPeriodaMereni"), 30), (PARAM.OBJEKTDATA) this.SystemData);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaRychlaPeriodaMereni"), 30), this.SystemData);
             else
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaRychlaPeriodaMereni"), 10), (PARAM.OBJEKTDATA) this.SystemData);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaRychlaPeriodaMereni"), 10), this.SystemData);
           }
           if (!this.SystemData.Umi_ELCOR3)
           {
             foreach (PARAM.VELICINADATA velicinadata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINARVYSTUP, Enums.TYP.IMPULSVYSTUP))))
             {
               if (velicinadata.Typ == Enums.TYP.BINARVYSTUP)
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaBinarniVystup"), ((PARAM.BINARDATA) velicinadata).DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, false)), (PARAM.OBJEKTDATA) velicinadata);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaBinarniVystup"), ((PARAM.BINARDATA) velicinadata).DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, false)), velicinadata);
               if (velicinadata.Typ == Enums.TYP.IMPULSVYSTUP)
               {
                 PARAM.IMPVYSTUPDATA impvystupdata = (PARAM.IMPVYSTUPDATA) velicinadata;
                 if (impvystupdata.Bit_AktivniUroven)
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaAktivniUrovenLog1"), impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaAktivniUrovenLog1"), impvystupdata.Oznaceni), impvystupdata);
                 // Outside picoDATCOM, a long pulse, or a short pulse over 100, uses too much
                 // power. picoDATCOM only allows a long pulse with a time of exactly 1.
                 if (lConstParam.Typ != Enums.TYP.KONSTPICODATCOM && (!impvystupdata.Bit_KratkyPuls || impvystupdata.Bit_KratkyPuls && (int) impvystupdata.CasSepnuti > 100))
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaDlouhyCasSepnuti"), impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaDlouhyCasSepnuti"), impvystupdata.Oznaceni), impvystupdata);
                 if (lConstParam.Typ == Enums.TYP.KONSTPICODATCOM && (!impvystupdata.Bit_KratkyPuls && (int) impvystupdata.CasSepnuti != 1 || impvystupdata.Bit_KratkyPuls && (int) impvystupdata.CasSepnuti > 100))
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaDlouhyCasSepnuti"), impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaDlouhyCasSepnuti"), impvystupdata.Oznaceni), impvystupdata);
                 if (lConstParam.Typ != Enums.TYP.KONSTPICODATCOM && (int) impvystupdata.CasRozepnuti < 10)
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaKratkyCasRozepnuti"), impvystupdata.Oznaceni), (PARAM.OBJEKTDATA) impvystupdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaKratkyCasRozepnuti"), impvystupdata.Oznaceni), impvystupdata);
               }
             }
           }
@@ -765,39 +765,39 @@ namespace Obvivo.Comms.Core.DataFabric
           // On ELCOR3 the same modem cannot be on both ports, and each modem that is used needs
           // its own modem object with number 0 or 1.
           if (this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem1 && this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem1 || this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem2 && this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem2)
-            this.ListChyb.Add(ResourceString.GetString("SModemJeNaDvouPortech"), (PARAM.OBJEKTDATA) this.SystemData);
+            this.ListChyb.Add(ResourceString.GetString("SModemJeNaDvouPortech"), this.SystemData);
           if (this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem1 || this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem1)
           {
             if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 0) == (EntityFabric) null)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), 1), (PARAM.OBJEKTDATA) this.SystemData);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), 1), this.SystemData);
           }
           if (this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem2 || this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem2)
           {
             if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 1) == (EntityFabric) null)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), 2), (PARAM.OBJEKTDATA) this.SystemData);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), 2), this.SystemData);
           }
         }
         if ((double) lConstParam.iVerzeSW > 0.0 && (double) lConstParam.iVerzeSW < 1.2 && !lConstParam.UmiBytCORTEX && this.SystemData.Typ != Enums.TYP.SYSTEMDATCOMK4 && this.SystemData.Protokol == Enums.PROTOCOLS.SNAM)
-          this.ListChyb.Add(ResourceString.GetString("SPristrojNepodporujeSNAM"), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(ResourceString.GetString("SPristrojNepodporujeSNAM"), this.SystemData);
         foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) null))
         {
           // The minimum measuring period is 30 s for DATCOM and 10 s for DRESSERMC2. uELCOR and
           // Modbus devices need a system period of at least 10 s.
           if (zarizenidata1.Typ == Enums.TYP.DATCOM && zarizenidata1.NejmensiPeriodaSekund < 30)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SDatcomMaMalouPerioduMereni"), zarizenidata1.Nazev, "30"), (PARAM.OBJEKTDATA) zarizenidata1);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SDatcomMaMalouPerioduMereni"), zarizenidata1.Nazev, "30"), zarizenidata1);
           if (zarizenidata1.Typ == Enums.TYP.DRESSERMC2 && zarizenidata1.NejmensiPeriodaSekund < 10)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SDatcomMaMalouPerioduMereni"), zarizenidata1.Nazev, "10"), (PARAM.OBJEKTDATA) zarizenidata1);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SDatcomMaMalouPerioduMereni"), zarizenidata1.Nazev, "10"), zarizenidata1);
           if (Enums.In<Enums.TYP>(zarizenidata1.Typ, Enums.TYP.uELCOR, Enums.TYP.PRISTROJMODBUS) && this.SystemData.NejmensiPeriodaSekund < 10)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMaMalouPerioduMereni"), zarizenidata1.Nazev), (PARAM.OBJEKTDATA) zarizenidata1);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMaMalouPerioduMereni"), zarizenidata1.Nazev), zarizenidata1);
         }
         foreach (PARAM.KOEFPREPDATA koefprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (b => b.Typ == Enums.TYP.KOEFPREP)))
         {
           if (koefprepdata.ModVypoctuKompres && this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.NONE)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SKompresibilitaNeniPocitana"), koefprepdata.Oznaceni), (PARAM.OBJEKTDATA) koefprepdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SKompresibilitaNeniPocitana"), koefprepdata.Oznaceni), koefprepdata);
         }
         // Conversion factors exist and a standard is chosen, but nothing calculates them.
         if (!this.JsouPocitaneKoefPrep && this.PocetTypuVelicin[Enums.TYP.KOEFPREP] > 0 && this.SystemData.PrepocetPodleNormy != Enums.PREPOCETPODLENORMY.NONE)
-          this.ListChyb.Add(ResourceString.GetString("SKeficientPrepoctuNeniPocitany"), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(ResourceString.GetString("SKeficientPrepoctuNeniPocitany"), this.SystemData);
         foreach (PARAM.KODVSTUPUDATA kodvstupudata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.KODVSTUPU)))
         {
           // Counts the first byte of each code, which sits at PocetBytuKodu*i. Any byte value that
@@ -809,17 +809,17 @@ namespace Obvivo.Comms.Core.DataFabric
           for (int index1 = 0; index1 < numArray.Length; ++index1)
           {
             if ((int) numArray[index1] > 1)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SKodyVstupuMajiStejnaCisla"), kodvstupudata.Oznaceni), (PARAM.OBJEKTDATA) kodvstupudata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SKodyVstupuMajiStejnaCisla"), kodvstupudata.Oznaceni), kodvstupudata);
           }
         }
         if (!this.SystemData.JeMoznaKombinaceRegionNorma())
-          this.ListChyb.Add(ResourceString.GetString("SNormaNeniVRegionu"), (PARAM.OBJEKTDATA) this.SystemData);
+          this.ListChyb.Add(ResourceString.GetString("SNormaNeniVRegionu"), this.SystemData);
         if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGANX19MOD && Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.CMI_MID, Enums.REGIONPOUZITI.CMI_MID_PTB, Enums.REGIONPOUZITI.MID_IT))
         {
           foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t is PARAM.ANALOGDATA)))
           {
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.Bit_VelicinaMetrolog && (analogdata.TypJednotky >= Enums.UNIT.Pa && analogdata.TypJednotky < Enums.UNIT.K) && analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 520.1)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
           }
         }
         if (!this.SystemData.Umi_ELCOR3)
@@ -828,7 +828,7 @@ namespace Obvivo.Comms.Core.DataFabric
           // in kPa with a tolerance of 0.0001. The temperature tolerance is about 1e-6 times the
           // value, with 1e-6 for zero.
           if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.PrepocetPodleNormy != Enums.PREPOCETPODLENORMY.NONE && (Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.CMI_MID, Enums.REGIONPOUZITI.CMI_MID_PTB, Enums.REGIONPOUZITI.VNIMS, Enums.REGIONPOUZITI.MID_IT) && (Math.Abs(this.SystemData.VztaznyTlak - 100.0) > 0.0001 && Math.Abs(this.SystemData.VztaznyTlak - 101.325) > 0.0001 && Math.Abs(this.SystemData.VztaznyTlak - 101.592) > 0.0001 && (Math.Abs(this.SystemData.VztaznyTlak - 99.994665) > 0.0001 && Math.Abs(this.SystemData.VztaznyTlak - 101.325353) > 0.0001) && Math.Abs(this.SystemData.VztaznyTlak - 101.559775) > 0.0001 || Math.Abs(this.SystemData.VztaznaTeplota - 0.0) > 1E-06 && Math.Abs(this.SystemData.VztaznaTeplota - 15.0) > 1.5E-05 && Math.Abs(this.SystemData.VztaznaTeplota - 15.5555555) > 1.5E-05 && (Math.Abs(this.SystemData.VztaznaTeplota - 20.0) > 2E-05 && Math.Abs(this.SystemData.VztaznaTeplota - 25.0) > 2.5E-05 && Math.Abs(this.SystemData.VztaznaTeplota - 27.0) > 2.7E-05))))
-            this.ListChyb.Add(ResourceString.GetString("SSpatnyVycetVztaznychHodnot"), (PARAM.OBJEKTDATA) this.SystemData);
+            this.ListChyb.Add(ResourceString.GetString("SSpatnyVycetVztaznychHodnot"), this.SystemData);
         }
         else if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.PrepocetPodleNormy != Enums.PREPOCETPODLENORMY.NONE && Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.CMI_MID, Enums.REGIONPOUZITI.CMI_MID_PTB, Enums.REGIONPOUZITI.VNIMS, Enums.REGIONPOUZITI.MID_IT))
         {
@@ -865,9 +865,9 @@ namespace Obvivo.Comms.Core.DataFabric
           // The message lists the allowed values: pressure with four decimals, temperature with
           // two.
           if (!flag5)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTlakuE3"), string.Join(", ", ((IEnumerable<double>) numArray1).Select<double, string>((Func<double, string>) (p => string.Format("{0:F4}", p))))), (PARAM.OBJEKTDATA) this.SystemData);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTlakuE3"), string.Join(", ", ((IEnumerable<double>) numArray1).Select<double, string>((Func<double, string>) (p => string.Format("{0:F4}", p))))), this.SystemData);
           if (!flag6)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTeplotyE3"), string.Join(", ", ((IEnumerable<double>) numArray2).Select<double, string>((Func<double, string>) (t => string.Format("{0:F2}", t))))), (PARAM.OBJEKTDATA) this.SystemData);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTeplotyE3"), string.Join(", ", ((IEnumerable<double>) numArray2).Select<double, string>((Func<double, string>) (t => string.Format("{0:F2}", t))))), this.SystemData);
         }
         if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.Umi_ELCOR3)
         {
@@ -876,7 +876,7 @@ namespace Obvivo.Comms.Core.DataFabric
             // The reference conditions must match the calorific value table row chosen by
             // PodminkyProSpalneTeplo, within 0.01.
             if (this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.Generic && this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.PTB && (Math.Abs(this.SystemData.VztaznyTlak - Constants.PrepocetSpalnehoTeplaP2[(int) this.SystemData.PodminkyProSpalneTeplo]) > 0.01 || Math.Abs(this.SystemData.VztaznaTeplota - Constants.PrepocetSpalnehoTeplaT2[(int) this.SystemData.PodminkyProSpalneTeplo]) > 0.01))
-              this.ListChyb.Add(ResourceString.GetString("SNesouhlasiVztaznePodminkySpalnehoTepla"), (PARAM.OBJEKTDATA) this.SystemData);
+              this.ListChyb.Add(ResourceString.GetString("SNesouhlasiVztaznePodminkySpalnehoTepla"), this.SystemData);
           }
         }
         if (this.SystemData.Attrib.MetrologickyPristroj)
@@ -896,14 +896,14 @@ namespace Obvivo.Comms.Core.DataFabric
               this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), ((PARAM.ENERGIEDATA) objektdata).DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, false)), objektdata);
           }
           if (this.SystemData.Umi_ELCOR3 && Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.CMI_MID, Enums.REGIONPOUZITI.CMI_MID_PTB, Enums.REGIONPOUZITI.MID_IT) && !Enums.In<Enums.UNIT>(this.SystemData.TypSpalneTeploDefaultJednotka, Enums.UNIT.MJm3, Enums.UNIT.kWhm3))
-            this.ListWarning.Add(ResourceString.GetString("SSpalneTeploMaNepovoleneJednotky"), (PARAM.OBJEKTDATA) this.SystemData);
+            this.ListWarning.Add(ResourceString.GetString("SSpalneTeploMaNepovoleneJednotky"), this.SystemData);
         }
         foreach (PARAM.KOEFPREPDATA koefprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (b => b.Typ == Enums.TYP.KOEFPREP)))
         {
           // Only the four modes with temperature calculated are approved. Any combination where
           // ModVypoctuTeploty is false is rejected.
           if (koefprepdata.Bit_VelicinaMetrolog && this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.Generic && (this.SystemData.RegionPouziti != Enums.REGIONPOUZITI.PTB && this.SystemData.Attrib.MetrologickyPristroj) && !(koefprepdata.ModVypoctuKompres & koefprepdata.ModVypoctuTlaku & koefprepdata.ModVypoctuTeploty) && !(!koefprepdata.ModVypoctuKompres & koefprepdata.ModVypoctuTlaku & koefprepdata.ModVypoctuTeploty) && !(!koefprepdata.ModVypoctuKompres & !koefprepdata.ModVypoctuTlaku & koefprepdata.ModVypoctuTeploty) && !(koefprepdata.ModVypoctuKompres & !koefprepdata.ModVypoctuTlaku & koefprepdata.ModVypoctuTeploty))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SKompresibilitaNeniSchvalena"), koefprepdata.Oznaceni), (PARAM.OBJEKTDATA) koefprepdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SKompresibilitaNeniSchvalena"), koefprepdata.Oznaceni), koefprepdata);
         }
         // The short-pulse limit is 100 on CORTEX, 50 on picoDATCOM and 70 otherwise. Values from 8
         // up to twice the limit are allowed, e.g. 8..140 when the limit is 70.
@@ -911,12 +911,12 @@ namespace Obvivo.Comms.Core.DataFabric
         foreach (PARAM.IMPVYSTUPDATA impvystupdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t.Typ == Enums.TYP.IMPULSVYSTUP)))
         {
           if (impvystupdata.Bit_KratkyPuls && ((int) impvystupdata.CasSepnuti < 8 || (int) impvystupdata.CasSepnuti > num4 * 2))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahKratkehoPulsu"), impvystupdata.Oznaceni, num4), (PARAM.OBJEKTDATA) impvystupdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahKratkehoPulsu"), impvystupdata.Oznaceni, num4), impvystupdata);
           // CasSepnuti is kept in tenths of a second, which is why the message shows 0.1 - 25.5.
           if (this.ConstParam.Typ != Enums.TYP.KONSTPICODATCOM && !impvystupdata.Bit_KratkyPuls && (int) impvystupdata.CasSepnuti < 1)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahDlouhehoPulsu"), impvystupdata.Oznaceni, string.Format("{0} - {1}", 0.1, 25.5)), (PARAM.OBJEKTDATA) impvystupdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahDlouhehoPulsu"), impvystupdata.Oznaceni, string.Format("{0} - {1}", 0.1, 25.5)), impvystupdata);
           if (this.ConstParam.Typ == Enums.TYP.KONSTPICODATCOM && !impvystupdata.Bit_KratkyPuls && (int) impvystupdata.CasSepnuti != 1)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahDlouhehoPulsu"), impvystupdata.Oznaceni, string.Format("{0} - {1}", 0.1, 0.1)), (PARAM.OBJEKTDATA) impvystupdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahDlouhehoPulsu"), impvystupdata.Oznaceni, string.Format("{0} - {1}", 0.1, 0.1)), impvystupdata);
         }
         if (!lConstParam.UmiBytCORTEX)
         {
@@ -931,7 +931,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 num5 = (int) impvystupdata.CasSepnuti;
               else if ((int) impvystupdata.CasSepnuti != num5)
               {
-                this.ListChyb.Add(ResourceString.GetString("SJednaHodnotaKratkychPulsu"), (PARAM.OBJEKTDATA) impvystupdata);
+                this.ListChyb.Add(ResourceString.GetString("SJednaHodnotaKratkychPulsu"), impvystupdata);
                 break;
               }
             }
@@ -945,18 +945,18 @@ namespace Obvivo.Comms.Core.DataFabric
           if (objektcislodata1.Attrib.MajiArchivniNeboOkamzitouHodnotu)
           {
             if (PARAM.DejNazevVDatabazi(objektcislodata1).Trim().Length == 0 && (!objektcislodata1.Attrib.VelicinyBezHodnoty || objektcislodata1.Typ == Enums.TYP.ROVNICE))
-              this.ListChyb.Add(ResourceString.GetString("SPrazdnyNazevVeliciny"), (PARAM.OBJEKTDATA) objektcislodata1);
+              this.ListChyb.Add(ResourceString.GetString("SPrazdnyNazevVeliciny"), objektcislodata1);
             // Database names are limited to 25 characters.
             if (PARAM.DejNazevVDatabazi(objektcislodata1).Length > 25 && (!objektcislodata1.Attrib.VelicinyBezHodnoty || objektcislodata1.Typ == Enums.TYP.ROVNICE))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyNazevVeliciny"), PARAM.DejNazevVDatabazi(objektcislodata1)), (PARAM.OBJEKTDATA) objektcislodata1);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyNazevVeliciny"), PARAM.DejNazevVDatabazi(objektcislodata1)), objektcislodata1);
             if (list.Count<string>((Func<string, bool>) (t => t == PARAM.DejNazevVDatabazi(objektcislodata1))) > 1)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SStejneNazvyVelicin"), PARAM.DejNazevVDatabazi(objektcislodata1)), (PARAM.OBJEKTDATA) objektcislodata1);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SStejneNazvyVelicin"), PARAM.DejNazevVDatabazi(objektcislodata1)), objektcislodata1);
           }
         }
         foreach (PARAM.VELICINABINDATA velicinabindata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.VELICINABINDATA)))
         {
           if (velicinabindata.TextProLog0.Trim().Length == 0 || velicinabindata.TextProLog1.Trim().Length == 0)
-            this.ListChyb.Add(ResourceString.GetString("SPrazdnyNazevVeliciny"), (PARAM.OBJEKTDATA) velicinabindata);
+            this.ListChyb.Add(ResourceString.GetString("SPrazdnyNazevVeliciny"), velicinabindata);
         }
         // The "?" object holds the previous label. After sorting, equal labels sit next to each
         // other, so comparing each one with the one before finds all duplicates.
@@ -964,9 +964,9 @@ namespace Obvivo.Comms.Core.DataFabric
         foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null).OrderBy<PARAM.OBJEKTCISLODATA, string>((Func<PARAM.OBJEKTCISLODATA, string>) (t => t.Oznaceni.Trim())))
         {
           if (string.IsNullOrEmpty(objektcislodata2.Oznaceni.Trim()))
-            this.ListChyb.Add(ResourceString.GetString("SPrazdneOznaceniVeliciny"), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(ResourceString.GetString("SPrazdneOznaceniVeliciny"), objektcislodata2);
           if (objektcislodata2.Oznaceni.Trim() == objektcislodata3.Oznaceni.Trim())
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SStejneOznaceniVelicin"), objektcislodata2.Nazev, objektcislodata3.Nazev, objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SStejneOznaceniVelicin"), objektcislodata2.Nazev, objektcislodata3.Nazev, objektcislodata2.Oznaceni), objektcislodata2);
           objektcislodata3 = objektcislodata2;
         }
         foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
@@ -974,7 +974,7 @@ namespace Obvivo.Comms.Core.DataFabric
           // Firmware from 0 up to below 4.0 (not CORTEX) cannot store custom labels; only default
           // labels are allowed.
           if ((objektcislodata2.Attrib.MajiArchivniNeboOkamzitouHodnotu || objektcislodata2.Attrib.VelicinyBezHodnoty) && ((double) this.ConstParam.iVerzeSW > 0.0 && (double) this.ConstParam.iVerzeSW < 4.0) && (!this.ConstParam.UmiBytCORTEX && !objektcislodata2.OznaceniJeDefault))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiOznaceniVelicin"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiOznaceniVelicin"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if ((double) lConstParam.iVerzeSW > 0.0 && (double) lConstParam.iVerzeSW <= 2.02 && !lConstParam.UmiBytCORTEX)
         {
@@ -984,7 +984,7 @@ namespace Obvivo.Comms.Core.DataFabric
             // archive.
             if (objektcislodata2.Attrib.VelicinaProFakturacniArchiv && ((PARAM.VELICINADATA) objektcislodata2).Bit_ArchivFakturacni)
             {
-              this.ListChyb.Add(ResourceString.GetString("SNeumiFakturacniArchiv"), (PARAM.OBJEKTDATA) objektcislodata2);
+              this.ListChyb.Add(ResourceString.GetString("SNeumiFakturacniArchiv"), objektcislodata2);
               break;
             }
           }
@@ -999,11 +999,11 @@ namespace Obvivo.Comms.Core.DataFabric
             {
               case Enums.TYP.ANALOGTIMESTAT:
               case Enums.TYP.PRUTOKTIMESTAT:
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinyStatSeNearchivuji"), objektcislodata2.Oznaceni) + " (" + ResourceString.GetString("ARCHIVDENNI") + ", " + ResourceString.GetString("ARCHIVDATOVY") + ")", (PARAM.OBJEKTDATA) objektcislodata2);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinyStatSeNearchivuji"), objektcislodata2.Oznaceni) + " (" + ResourceString.GetString("ARCHIVDENNI") + ", " + ResourceString.GetString("ARCHIVDATOVY") + ")", objektcislodata2);
                 break;
               case Enums.TYP.CITACSTATDOUBLE:
               case Enums.TYP.CITACPREPSTAT:
-                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinyStatSeNearchivuji"), objektcislodata2.Oznaceni) + " (" + ResourceString.GetString("ARCHIVDENNI") + ", " + ResourceString.GetString("ARCHIVMESICNI") + ")", (PARAM.OBJEKTDATA) objektcislodata2);
+                this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinyStatSeNearchivuji"), objektcislodata2.Oznaceni) + " (" + ResourceString.GetString("ARCHIVDENNI") + ", " + ResourceString.GetString("ARCHIVMESICNI") + ")", objektcislodata2);
                 break;
             }
           }
@@ -1012,7 +1012,7 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // The allowed packet size is 256 to 1460.
           if (dsfgklientdata.GPRS_maxPaketSize < (ushort) 256 || dsfgklientdata.GPRS_maxPaketSize > (ushort) 1460)
-            this.ListChyb.Add(ResourceString.GetString("SDSFGklientChybaMaxPaket"), (PARAM.OBJEKTDATA) dsfgklientdata);
+            this.ListChyb.Add(ResourceString.GetString("SDSFGklientChybaMaxPaket"), dsfgklientdata);
           // The four instance addresses must all differ. Each pair (i, j) with i < j is tested,
           // and the search stops at the first match for each i.
           for (int index1 = 0; index1 < 3; ++index1)
@@ -1022,7 +1022,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {
               if ((int) dsfgklientdata.instE_addresses[index1] == (int) dsfgklientdata.instE_addresses[index2])
               {
-                this.ListChyb.Add(ResourceString.GetString("SDSFGklientChybaAdres") + ", adr[" + index1.ToString() + "]=adr[" + index2.ToString() + "]", (PARAM.OBJEKTDATA) dsfgklientdata);
+                this.ListChyb.Add(ResourceString.GetString("SDSFGklientChybaAdres") + ", adr[" + index1.ToString() + "]=adr[" + index2.ToString() + "]", dsfgklientdata);
                 break;
               }
             }
@@ -1037,7 +1037,7 @@ namespace Obvivo.Comms.Core.DataFabric
               else
                 return false;
             })))
-              this.ListChyb.Add(ResourceString.GetString("SDSFGklientChybaZnaku") + "(password)", (PARAM.OBJEKTDATA) dsfgklientdata);
+              this.ListChyb.Add(ResourceString.GetString("SDSFGklientChybaZnaku") + "(password)", dsfgklientdata);
           }
           if (!dsfgklientdata.busIdentification.All<char>((Func<char, bool>) (t =>
           {
@@ -1064,12 +1064,12 @@ namespace Obvivo.Comms.Core.DataFabric
             else
               return false;
           }))))
-            this.ListChyb.Add(ResourceString.GetString("SDSFGklientChybaZnaku"), (PARAM.OBJEKTDATA) dsfgklientdata);
+            this.ListChyb.Add(ResourceString.GetString("SDSFGklientChybaZnaku"), dsfgklientdata);
         }
         // The memory must hold one archive page plus one spare page, or two on ELCOR3, each of
         // DelkaStrankyArchivu bytes. A memory size of 0 or an unknown loader skips this check.
         if (lConstParam.TypLOADER != TypLoadru.TypLoadru_Unknown && lConstParam.Pamet > 0U && lConstParam.Pamet < (this.ZjistiDelkaArchivniStranky(lConstParam) + (lConstParam.Umi_ELCOR3 ? 2 : 1)) * Constants.DelkaStrankyArchivu[(int) lConstParam.TypLOADER])
-          this.ListChyb.Add(ResourceString.GetString("SZadnaPametProDatovyArchiv"), (PARAM.OBJEKTDATA) null);
+          this.ListChyb.Add(ResourceString.GetString("SZadnaPametProDatovyArchiv"), null);
         if (lConstParam.oem == Enums.OEM_Version.RMG && this.PocetTypuVelicin[Enums.TYP.DSFGKLIENT] > 0)
         {
           foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM)))
@@ -1077,9 +1077,9 @@ namespace Obvivo.Comms.Core.DataFabric
             // With a DSfG client on RMG devices, modem passwords are limited to 16 characters and
             // user names to 38.
             if (modemdata.Heslo.Length > 16)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyStringModemu"), modemdata.Heslo, ((int) modemdata.Cislo + 1)), (PARAM.OBJEKTDATA) modemdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyStringModemu"), modemdata.Heslo, ((int) modemdata.Cislo + 1)), modemdata);
             if (modemdata.UzivatelskeJmeno.Length > 38)
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyStringModemu"), modemdata.UzivatelskeJmeno, ((int) modemdata.Cislo + 1)), (PARAM.OBJEKTDATA) modemdata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyStringModemu"), modemdata.UzivatelskeJmeno, ((int) modemdata.Cislo + 1)), modemdata);
           }
         }
         foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) (t => t.Typ == Enums.TYP.EXT1)))
@@ -1089,7 +1089,7 @@ namespace Obvivo.Comms.Core.DataFabric
             if (citacdata.Bit_VFVstup)
             {
               // Only one warning per EXT1 device.
-              this.ListWarning.Add(string.Format(ResourceString.GetString("sPozorVybijeniBaterie")), (PARAM.OBJEKTDATA) citacdata);
+              this.ListWarning.Add(string.Format(ResourceString.GetString("sPozorVybijeniBaterie")), citacdata);
               break;
             }
           }
@@ -1097,7 +1097,7 @@ namespace Obvivo.Comms.Core.DataFabric
         foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM)))
         {
           if (!modemdata.Bit_VypinatModem && modemdata.TypModemu != Enums.TYPMODEMU.ZADNY)
-            this.ListWarning.Add(string.Format(ResourceString.GetString("sPozorVypinaniModem"), modemdata.Oznaceni), (PARAM.OBJEKTDATA) modemdata);
+            this.ListWarning.Add(string.Format(ResourceString.GetString("sPozorVypinaniModem"), modemdata.Oznaceni), modemdata);
         }
         if (this.SystemData.Umi_ELCOR3 && this.SystemData.Bit1_OvladaniJednimTlacitkem)
         {
@@ -1109,44 +1109,44 @@ namespace Obvivo.Comms.Core.DataFabric
               // one-button control has nothing to act on.
               PARAM.QUICKBUTTONMAPADATA quickbuttonmapadata = (PARAM.QUICKBUTTONMAPADATA) this.FindObjectTypCislo(Enums.TYP.QUICKBUTTONMAPA, (byte) 0);
               if ((EntityFabric) quickbuttonmapadata == (EntityFabric) null || quickbuttonmapadata.MapaHodnot.All<PARAM.QUICKBUTTONPRVEKMAPY>((Func<PARAM.QUICKBUTTONPRVEKMAPY, bool>) (mapa => mapa.Bit_Stranka != (byte) 0)))
-                this.ListWarning.Add(ResourceString.GetString("SChybaOvladaniJednimTlacitkem"), (PARAM.OBJEKTDATA) quickbuttonmapadata);
+                this.ListWarning.Add(ResourceString.GetString("SChybaOvladaniJednimTlacitkem"), quickbuttonmapadata);
             }
           }
           else
-            this.ListWarning.Add(ResourceString.GetString("SNeumiOvladaniJednimTlacitkem"), (PARAM.OBJEKTDATA) null);
+            this.ListWarning.Add(ResourceString.GetString("SNeumiOvladaniJednimTlacitkem"), null);
         }
         foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.ANALOGDATA)))
         {
           if (analogdata.Parent.Typ == Enums.TYP.TLAKELGAS && analogdata.TypJednotky >= Enums.UNIT.K)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneJednotkyVeliciny"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneJednotkyVeliciny"), analogdata.Oznaceni), analogdata);
           if (Enums.In<Enums.TYP>(analogdata.Parent.Typ, Enums.TYP.TEPLOTAELGAS, Enums.TYP.TEPLOTA_4W) && (analogdata.TypJednotky < Enums.UNIT.K || analogdata.TypJednotky >= Enums.UNIT.MJk))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneJednotkyVeliciny"), analogdata.Oznaceni), (PARAM.OBJEKTDATA) analogdata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneJednotkyVeliciny"), analogdata.Oznaceni), analogdata);
         }
         foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
         {
           // Each quantity must have at most one value source.
           List<string> list1 = this.ZdrojHodnoty(objektcislodata2);
           if (list1.Count > 1)
-            this.ListChyb.Add(ResourceString.GetString("SMeasurand") + " " + objektcislodata2.Oznaceni + ":\r\n     " + ResourceString.GetString("SMnohoZdrojuHodnoty") + "   " + string.Join(", ", (IEnumerable<string>) list1), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(ResourceString.GetString("SMeasurand") + " " + objektcislodata2.Oznaceni + ":\r\n     " + ResourceString.GetString("SMnohoZdrojuHodnoty") + "   " + string.Join(", ", (IEnumerable<string>) list1), objektcislodata2);
         }
         foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) (t => t.Typ == Enums.TYP.ENCODER_SCR3)))
         {
           if (zarizenidata1.Bit_KorekceVm)
           {
-            foreach (PARAM.CITACDATA citacdata in ((PARAM.OBJEKTDATA) zarizenidata1).OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE))))
+            foreach (PARAM.CITACDATA citacdata in zarizenidata1.OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE))))
             {
               foreach (PARAM.CITACPREPDATA citacprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACPREP)))
               {
                 if ((EntityFabric) citacprepdata.AdresaDatCitace.TypCisloObjekt == (EntityFabric) citacdata)
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), citacprepdata.Oznaceni), (PARAM.OBJEKTDATA) citacprepdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), citacprepdata.Oznaceni), citacprepdata);
               }
             }
-            foreach (PARAM.PRUTOKDATA prutokdata in ((PARAM.OBJEKTDATA) zarizenidata1).OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.PRUTOK))))
+            foreach (PARAM.PRUTOKDATA prutokdata in zarizenidata1.OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.PRUTOK))))
             {
               foreach (PARAM.PRUTOKPREPDATA prutokprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.PRUTOKPREP)))
               {
                 if ((EntityFabric) prutokprepdata.AdresaDatPrutoku_CitacePrep.TypCisloObjekt == (EntityFabric) prutokdata)
-                  this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), prutokprepdata.Oznaceni), (PARAM.OBJEKTDATA) prutokprepdata);
+                  this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), prutokprepdata.Oznaceni), prutokprepdata);
               }
             }
           }
@@ -1156,23 +1156,23 @@ namespace Obvivo.Comms.Core.DataFabric
           // This reports only the first parse error of each equation.
           PARAM.TreeErrorList treeErrorList = rovnicedata.UpravVyjadreniVyrazu();
           if (treeErrorList.Count > 0)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SChybaRovnice"), rovnicedata.Oznaceni) + string.Format("\r\n    {0}", treeErrorList[0]), (PARAM.OBJEKTDATA) rovnicedata);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SChybaRovnice"), rovnicedata.Oznaceni) + string.Format("\r\n    {0}", treeErrorList[0]), rovnicedata);
           if (!lConstParam.UmiHustotaAndMath)
           {
             if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.MATHLOG10)))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "log()", rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "log()", rovnicedata.Oznaceni), rovnicedata);
             if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.MATHLN)))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "ln()", rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "ln()", rovnicedata.Oznaceni), rovnicedata);
             if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.MATHPOW)))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "pow()", rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "pow()", rovnicedata.Oznaceni), rovnicedata);
             if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.DEWPOINT)))
-              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "dew()", rovnicedata.Oznaceni), (PARAM.OBJEKTDATA) rovnicedata);
+              this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "dew()", rovnicedata.Oznaceni), rovnicedata);
           }
         }
         if (!this.ConstParam.UmiUltraLite)
         {
           if (this.ConstParam.Umi_Modem_Napajen_z_Bat_Pristroje)
-            this.ListChyb.Add(ResourceString.GetString("SFWNepodporujeModemBatPristroje"), (PARAM.OBJEKTDATA) this.SystemData);
+            this.ListChyb.Add(ResourceString.GetString("SFWNepodporujeModemBatPristroje"), this.SystemData);
         }
         else if (this.ConstParam.Umi_Modem_Napajen_z_Bat_Pristroje)
         {
@@ -1180,13 +1180,13 @@ namespace Obvivo.Comms.Core.DataFabric
           // modem is powered from the device battery.
           PARAM.ANALOGDATA obj = (PARAM.ANALOGDATA) this.ZarizeniHW.OwnerTreeNodeStructure.FindObjectVstup(Enums.TYP.ANALOG, (byte) 6);
           if ((EntityFabric) obj != (EntityFabric) null)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SNemeriKapacituBatModemu"), obj.Oznaceni), (PARAM.OBJEKTDATA) obj);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SNemeriKapacituBatModemu"), obj.Oznaceni), obj);
         }
         foreach (PARAM.OKNODATA oknodata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.OKNODATA)))
         {
           // Input 255 marks a window that needs to be written to the device.
           if (oknodata.Vstup == (byte) 255)
-            this.ListWarning.Add(string.Format(ResourceString.GetString("sVyzadujeZapis"), oknodata.Oznaceni), (PARAM.OBJEKTDATA) oknodata);
+            this.ListWarning.Add(string.Format(ResourceString.GetString("sVyzadujeZapis"), oknodata.Oznaceni), oknodata);
         }
         foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
         {
@@ -1199,14 +1199,14 @@ namespace Obvivo.Comms.Core.DataFabric
           if (objektcislodata2 is PARAM.ENERGIEDATA)
             unit = ((PARAM.ENERGIEDATA) objektcislodata2).TypJednotky;
           if (unit == Enums.UNIT.MWe)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
         {
           // An enum value outside the defined set can only come from loaded data, so it is only a
           // warning.
           if (objektcislodata2 is PARAM.ANALOGDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.ANALOGDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.CITACDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.CITACDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.CITACPREPDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.CITACPREPDATA) objektcislodata2).TypJednotky) || (objektcislodata2 is PARAM.ENERGIEDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.ENERGIEDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.PRUTOKDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.PRUTOKDATA) objektcislodata2).TypJednotky) || objektcislodata2 is PARAM.PRUTOKPREPDATA && !Enum.IsDefined(typeof (Enums.UNIT), ((PARAM.PRUTOKPREPDATA) objektcislodata2).TypJednotky)))
-            this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), objektcislodata2.Oznaceni), (PARAM.OBJEKTDATA) objektcislodata2);
+            this.ListWarning.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC)
         {
@@ -1218,7 +1218,7 @@ namespace Obvivo.Comms.Core.DataFabric
               // "(dens)". The message is added once per equation.
               if (matoperace.TypOperandu1.Oper == Enums.TYPOPER.POINTERPARAM && matoperace.Operand1.Hodnota == 313U || matoperace.TypOperandu2.Oper == Enums.TYPOPER.POINTERPARAM && matoperace.Operand2.Hodnota == 313U)
               {
-                this.ListWarning.Add(string.Format(ResourceString.GetString("SChybaRovnice"), rovnicedata.Oznaceni) + " (dens)", (PARAM.OBJEKTDATA) rovnicedata);
+                this.ListWarning.Add(string.Format(ResourceString.GetString("SChybaRovnice"), rovnicedata.Oznaceni) + " (dens)", rovnicedata);
                 break;
               }
             }
