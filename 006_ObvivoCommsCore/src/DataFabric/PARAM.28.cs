@@ -466,17 +466,17 @@ namespace Obvivo.Comms.Core.DataFabric
         PARAM.OBJEKTCISLODATA zarizeniAvstup = (PARAM.OBJEKTCISLODATA) null;
         foreach (PARAM.CITACTARIFDATA citactarifdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACTARIF, Enums.TYP.CITACTARIFDOUBLE))))
         {
-          if ((EntityFabric) zarizeniAvstup == (EntityFabric) null)
+          if (zarizeniAvstup == null)
             zarizeniAvstup = citactarifdata.AdresaDatCitace.TypCisloObjekt;
-          else if ((EntityFabric) zarizeniAvstup != (EntityFabric) citactarifdata.AdresaDatCitace.TypCisloObjekt)
+          else if (zarizeniAvstup != citactarifdata.AdresaDatCitace.TypCisloObjekt)
             this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneVazbyCitacuTarif")), citactarifdata);
         }
         PARAM.OBJEKTCISLODATA zarizeniAvstup1 = (PARAM.OBJEKTCISLODATA) null;
         foreach (PARAM.CITACTARIFDATA citactarifdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACPREPTARIF)))
         {
-          if ((EntityFabric) zarizeniAvstup1 == (EntityFabric) null)
+          if (zarizeniAvstup1 == null)
             zarizeniAvstup1 = citactarifdata.AdresaDatCitace.TypCisloObjekt;
-          else if ((EntityFabric) zarizeniAvstup1 != (EntityFabric) citactarifdata.AdresaDatCitace.TypCisloObjekt)
+          else if (zarizeniAvstup1 != citactarifdata.AdresaDatCitace.TypCisloObjekt)
             this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneVazbyCitacuTarif")), citactarifdata);
         }
         // A non-zero Spotreba means a minimum is set, and that needs this capability.
@@ -583,7 +583,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {
               foreach (PARAM.VELICINADATA velicinadata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t is PARAM.VELICINADATA)))
               {
-                if (velicinadata1.Typ == Enums.TYP.CITACPREP && ((EntityFabric) ((PARAM.CITACPREPDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || (EntityFabric) ((PARAM.CITACPREPDATA) velicinadata1).AdresaDatPrepoctu.TypCisloObjekt == (EntityFabric) velicinadata2) || velicinadata1.Typ == Enums.TYP.CITACNAHR && (EntityFabric) ((PARAM.CITACNAHRDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || (velicinadata1.Typ == Enums.TYP.CITACPREPNAHR && (EntityFabric) ((PARAM.CITACPREPNAHRDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.CITACKOR && (EntityFabric) ((PARAM.CITACKORDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || Enums.In<Enums.TYP>(velicinadata1.Typ, Enums.TYP.CITACTARIF, Enums.TYP.CITACPREPTARIF) && (EntityFabric) ((PARAM.CITACTARIFDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.ENERGIE && (EntityFabric) ((PARAM.ENERGIEDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.ENERGIENAHR && (EntityFabric) ((PARAM.ENERGIEDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == (EntityFabric) velicinadata2 || velicinadata1.Typ == Enums.TYP.KOEFPREP && ((EntityFabric) ((PARAM.KOEFPREPDATA) velicinadata1).AdresaDatTeploty.TypCisloObjekt == (EntityFabric) velicinadata2 || (EntityFabric) ((PARAM.KOEFPREPDATA) velicinadata1).AdresaDatTlaku.TypCisloObjekt == (EntityFabric) velicinadata2) || (Enums.In<Enums.TYP>(velicinadata1.Typ, Enums.TYP.KOMPRES, Enums.TYP.KOMPRES_Z, Enums.TYP.KOMPRES_ZB) && (EntityFabric) ((PARAM.KOMPRESDATA) velicinadata1).AdresaDatPrepoctu.TypCisloObjekt == (EntityFabric) velicinadata2)))
+                if (velicinadata1.Typ == Enums.TYP.CITACPREP && (((PARAM.CITACPREPDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || ((PARAM.CITACPREPDATA) velicinadata1).AdresaDatPrepoctu.TypCisloObjekt == velicinadata2) || velicinadata1.Typ == Enums.TYP.CITACNAHR && ((PARAM.CITACNAHRDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || (velicinadata1.Typ == Enums.TYP.CITACPREPNAHR && ((PARAM.CITACPREPNAHRDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || velicinadata1.Typ == Enums.TYP.CITACKOR && ((PARAM.CITACKORDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || Enums.In<Enums.TYP>(velicinadata1.Typ, Enums.TYP.CITACTARIF, Enums.TYP.CITACPREPTARIF) && ((PARAM.CITACTARIFDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || velicinadata1.Typ == Enums.TYP.ENERGIE && ((PARAM.ENERGIEDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || velicinadata1.Typ == Enums.TYP.ENERGIENAHR && ((PARAM.ENERGIEDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || velicinadata1.Typ == Enums.TYP.KOEFPREP && (((PARAM.KOEFPREPDATA) velicinadata1).AdresaDatTeploty.TypCisloObjekt == velicinadata2 || ((PARAM.KOEFPREPDATA) velicinadata1).AdresaDatTlaku.TypCisloObjekt == velicinadata2) || (Enums.In<Enums.TYP>(velicinadata1.Typ, Enums.TYP.KOMPRES, Enums.TYP.KOMPRES_Z, Enums.TYP.KOMPRES_ZB) && ((PARAM.KOMPRESDATA) velicinadata1).AdresaDatPrepoctu.TypCisloObjekt == velicinadata2)))
                 {
                   if (!velicinadata2.Bit_VelicinaMetrolog)
                     this.ListChyb.Add(string.Format(ResourceString.GetString("SMetrologVelicinaMaVazbuNaNemetrologVelicinu"), velicinadata1.Oznaceni, velicinadata2.Oznaceni), velicinadata1);
@@ -768,12 +768,12 @@ namespace Obvivo.Comms.Core.DataFabric
             this.ListChyb.Add(ResourceString.GetString("SModemJeNaDvouPortech"), this.SystemData);
           if (this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem1 || this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem1)
           {
-            if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 0) == (EntityFabric) null)
+            if (this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 0) == null)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), 1), this.SystemData);
           }
           if (this.SystemData.Bit_0_Modem == Enums.BitControl_Modem.Modem2 || this.SystemData.Bit_1_Modem == Enums.BitControl_Modem.Modem2)
           {
-            if ((EntityFabric) this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 1) == (EntityFabric) null)
+            if (this.FindObjectTypCislo(Enums.TYP.MODEM, (byte) 1) == null)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SNeexistujeParametrizacniObjektModemu"), 2), this.SystemData);
           }
         }
@@ -1108,7 +1108,7 @@ namespace Obvivo.Comms.Core.DataFabric
               // Without a quick-button map, or when every entry points to a page other than 0,
               // one-button control has nothing to act on.
               PARAM.QUICKBUTTONMAPADATA quickbuttonmapadata = (PARAM.QUICKBUTTONMAPADATA) this.FindObjectTypCislo(Enums.TYP.QUICKBUTTONMAPA, (byte) 0);
-              if ((EntityFabric) quickbuttonmapadata == (EntityFabric) null || quickbuttonmapadata.MapaHodnot.All<PARAM.QUICKBUTTONPRVEKMAPY>((Func<PARAM.QUICKBUTTONPRVEKMAPY, bool>) (mapa => mapa.Bit_Stranka != (byte) 0)))
+              if (quickbuttonmapadata == null || quickbuttonmapadata.MapaHodnot.All<PARAM.QUICKBUTTONPRVEKMAPY>((Func<PARAM.QUICKBUTTONPRVEKMAPY, bool>) (mapa => mapa.Bit_Stranka != (byte) 0)))
                 this.ListWarning.Add(ResourceString.GetString("SChybaOvladaniJednimTlacitkem"), quickbuttonmapadata);
             }
           }
@@ -1137,7 +1137,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {
               foreach (PARAM.CITACPREPDATA citacprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACPREP)))
               {
-                if ((EntityFabric) citacprepdata.AdresaDatCitace.TypCisloObjekt == (EntityFabric) citacdata)
+                if (citacprepdata.AdresaDatCitace.TypCisloObjekt == citacdata)
                   this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), citacprepdata.Oznaceni), citacprepdata);
               }
             }
@@ -1145,7 +1145,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {
               foreach (PARAM.PRUTOKPREPDATA prutokprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.PRUTOKPREP)))
               {
-                if ((EntityFabric) prutokprepdata.AdresaDatPrutoku_CitacePrep.TypCisloObjekt == (EntityFabric) prutokdata)
+                if (prutokprepdata.AdresaDatPrutoku_CitacePrep.TypCisloObjekt == prutokdata)
                   this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), prutokprepdata.Oznaceni), prutokprepdata);
               }
             }
@@ -1179,7 +1179,7 @@ namespace Obvivo.Comms.Core.DataFabric
           // Analog input 6 of the hardware is reported if a quantity is placed on it while the
           // modem is powered from the device battery.
           PARAM.ANALOGDATA obj = (PARAM.ANALOGDATA) this.ZarizeniHW.OwnerTreeNodeStructure.FindObjectVstup(Enums.TYP.ANALOG, (byte) 6);
-          if ((EntityFabric) obj != (EntityFabric) null)
+          if (obj != null)
             this.ListChyb.Add(string.Format(ResourceString.GetString("SNemeriKapacituBatModemu"), obj.Oznaceni), obj);
         }
         foreach (PARAM.OKNODATA oknodata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.OKNODATA)))
