@@ -138,7 +138,7 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           string duplicityIdInfo = string.Empty;
           foreach (KeyValuePair<ushort, List<PARAM.OBJEKTCISLODATA>> keyValuePair in this.DuplicitneIDVDatabazi)
-            duplicityIdInfo = duplicityIdInfo + "ID=" + keyValuePair.Key.ToString() + " (" + string.Join(", ", keyValuePair.Value.Select<PARAM.OBJEKTCISLODATA, string>((Func<PARAM.OBJEKTCISLODATA, string>) (t => t.Oznaceni + "-" + t.Nazev))) + ")" + Environment.NewLine;
+            duplicityIdInfo = duplicityIdInfo + "ID=" + keyValuePair.Key.ToString() + " (" + string.Join(", ", keyValuePair.Value.Select<PARAM.OBJEKTCISLODATA, string>(t => t.Oznaceni + "-" + t.Nazev)) + ")" + Environment.NewLine;
           this.ListWarning.Add(string.Format(ResourceString.GetString("SAdresyVeVizualizaciNejsouJednoznacna")) + " " + duplicityIdInfo, Enums.TYPEERRORCOMMUNICATION.RENUMBER_IDV_NUMBERS);
         }
         // The address, input-link, gas and counter range checks write into the same lists, so
@@ -154,7 +154,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // region gets an error.
         if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETGOSTNX19MOD)
         {
-          foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.ANALOGDATA)))
+          foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny(t => t is PARAM.ANALOGDATA))
           {
             // Under this standard the pressure limit is 12000.1. The extra 0.1 keeps an exact
             // 12000 from failing because of floating-point rounding after the division.
@@ -169,7 +169,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_2)
         {
-          foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.ANALOGDATA)))
+          foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny(t => t is PARAM.ANALOGDATA))
           {
             // Pressure must lie between 99.9 and 7500.1 after scaling. The 0.1 margins let the
             // boundary values 100 and 7500 pass.
@@ -184,7 +184,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
         {
-          foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.ANALOGDATA)))
+          foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny(t => t is PARAM.ANALOGDATA))
           {
             // Same rule as the block before, with an upper limit of 30000.1 for this standard.
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.Pa && analogdata.TypJednotky < Enums.UNIT.K && (analogdata.Bit_VelicinaMetrolog && (analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 30000.1 || analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] < 99.9)))
@@ -200,7 +200,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // range must lie between -23.16 and 66.86.
         if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETGOSTNX19MOD)
         {
-          foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.ANALOGDATA)))
+          foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny(t => t is PARAM.ANALOGDATA))
           {
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.K && analogdata.TypJednotky < Enums.UNIT.MJk && (analogdata.Bit_VelicinaMetrolog && (analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 66.86 || analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] < -23.16)))
             {
@@ -214,7 +214,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // Both variants of this standard share the temperature band of -23.16 to 77.01.
         if (this.SystemData.Attrib.MetrologickyPristroj && Enums.In<Enums.PREPOCETPODLENORMY>(this.SystemData.PrepocetPodleNormy, Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_2, Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3))
         {
-          foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.ANALOGDATA)))
+          foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny(t => t is PARAM.ANALOGDATA))
           {
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.TypJednotky >= Enums.UNIT.K && analogdata.TypJednotky < Enums.UNIT.MJk && (analogdata.Bit_VelicinaMetrolog && (analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 77.01 || analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] < -23.16)))
             {
@@ -227,36 +227,36 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         // The rule for older firmware, used below many times, is "iVerzeSW below the threshold and
         // not a CORTEX device". CORTEX devices skip every such version check.
-        foreach (PARAM.ROVNICEDATA rovnicedata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.ROVNICE)))
+        foreach (PARAM.ROVNICEDATA rovnicedata in this.ListOfAll(t => t.Typ == Enums.TYP.ROVNICE))
         {
           // Blocking an equation (Bit_Nepocitat) needs firmware 1.14 or later.
           if (rovnicedata.Bit_Nepocitat && (double) lConstParam.iVerzeSW < 1.14 && !lConstParam.UmiBytCORTEX)
             this.ListChyb.Add(ResourceString.GetString("SStaryFWProBlokovaniRovnice"), rovnicedata);
         }
-        foreach (PARAM.VELICINADATA velicinadata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINARVYSTUP, Enums.TYP.IMPULSVYSTUP))))
+        foreach (PARAM.VELICINADATA velicinadata in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINARVYSTUP, Enums.TYP.IMPULSVYSTUP)))
         {
           // A disabled output needs firmware 1.14 or later. Binary and pulse outputs use
           // Bit_VystupPovolen; analog outputs use Bit_VystupPovolen2 below.
           if (!velicinadata.Bit_VystupPovolen && (double) lConstParam.iVerzeSW < 1.14 && !lConstParam.UmiBytCORTEX)
             this.ListChyb.Add(ResourceString.GetString("SStaryFWProBlokovaniVystupu"), velicinadata);
         }
-        foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.ANALOGVYSTUP)))
+        foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll(t => t.Typ == Enums.TYP.ANALOGVYSTUP))
         {
           if (!analogdata.Bit_VystupPovolen2 && (double) lConstParam.iVerzeSW < 1.14 && !lConstParam.UmiBytCORTEX)
             this.ListChyb.Add(ResourceString.GetString("SStaryFWProBlokovaniVystupu"), analogdata);
         }
-        foreach (PARAM.MODBUSMAPADATA modbusmapadata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.MODBUSMAPA, Enums.TYP.MODBUSMAPA_E3))))
+        foreach (PARAM.MODBUSMAPADATA modbusmapadata in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.MODBUSMAPA, Enums.TYP.MODBUSMAPA_E3)))
         {
           // Map types other than INTEGER16 that have at least one archive with records need
           // firmware 1.15 or later.
-          if (modbusmapadata.Bit_TypMapa != Enums.TypMapa.STARAMAPA && modbusmapadata.InformaceArchiv.Any<PARAM.INFORMACEARCHIV>((Func<PARAM.INFORMACEARCHIV, bool>) (t => t.PocetZaznamu > 0)) && (double) lConstParam.iVerzeSW < 1.15 && !lConstParam.UmiBytCORTEX)
+          if (modbusmapadata.Bit_TypMapa != Enums.TypMapa.STARAMAPA && modbusmapadata.InformaceArchiv.Any<PARAM.INFORMACEARCHIV>(t => t.PocetZaznamu > 0) && (double) lConstParam.iVerzeSW < 1.15 && !lConstParam.UmiBytCORTEX)
             this.ListChyb.Add(ResourceString.GetString("SStaryFWProNovouMapuModbus"), modbusmapadata);
         }
         // Every DIAGNOSTIKA object is an error on firmware older than 2.0; there is no per-object
         // condition.
         if ((double) lConstParam.iVerzeSW < 2.0 && !lConstParam.UmiBytCORTEX)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.DIAGNOSTIKA)))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => t.Typ == Enums.TYP.DIAGNOSTIKA))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         // From here on, each capability flag that is false turns every object of the matching type
@@ -264,39 +264,39 @@ namespace Obvivo.Comms.Core.DataFabric
         // get a block of this form.
         if (!lConstParam.UmiTarifDiferCitacVyhrevnostZbZ)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACROZDIL, Enums.TYP.CITACPREPROZDIL, Enums.TYP.CITACTARIF, Enums.TYP.CITACPREPTARIF, Enums.TYP.OKNOTARIF, Enums.TYP.KOMPRES_Z, Enums.TYP.KOMPRES_ZB, Enums.TYP.VYHREVNOST))))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACROZDIL, Enums.TYP.CITACPREPROZDIL, Enums.TYP.CITACTARIF, Enums.TYP.CITACPREPTARIF, Enums.TYP.OKNOTARIF, Enums.TYP.KOMPRES_Z, Enums.TYP.KOMPRES_ZB, Enums.TYP.VYHREVNOST)))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiEnergie)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.ENERGIE, Enums.TYP.ENERGIENAHR))))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.ENERGIE, Enums.TYP.ENERGIENAHR)))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiKorekcniCitac)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACKOR)))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => t.Typ == Enums.TYP.CITACKOR))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiKorigovanyPrutok)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.PRUTOKKOR)))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => t.Typ == Enums.TYP.PRUTOKKOR))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiZakaznickeKlavObraz)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.QUICKBUTTONMAPA)))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => t.Typ == Enums.TYP.QUICKBUTTONMAPA))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiTarifNovy)
         {
           // Only objects of the newer tariff-window class are reported; older OKNOTARIF objects
           // pass.
-          foreach (PARAM.VELICINADATA velicinadata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t is PARAM.OKNOTARIFNOVYDATA)))
+          foreach (PARAM.VELICINADATA velicinadata in this.ListOfAll(t => t is PARAM.OKNOTARIFNOVYDATA))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SNesouhlasiOknoTarif_FW"), velicinadata.Oznaceni), velicinadata);
         }
         if (!lConstParam.UmiViceCitacuDif)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACROZDIL, Enums.TYP.CITACPREPROZDIL))))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACROZDIL, Enums.TYP.CITACPREPROZDIL)))
           {
             // Without this capability each difference-counter type is limited to 4 objects. The
             // error is added once for every object of that type, so 5 such counters give 5
@@ -309,7 +309,7 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // The window checks below differ only in the timing type they look for. The message adds
           // the timing type after a blank line.
-          foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
+          foreach (PARAM.OKNODATA oknodata in this.ListOfAll(t => t.Typ == Enums.TYP.OKNO))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.WAKEUPCTR)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaWakeUp"), oknodata);
@@ -317,38 +317,38 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         if (!lConstParam.UmiFTPklient)
         {
-          foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
+          foreach (PARAM.OKNODATA oknodata in this.ListOfAll(t => t.Typ == Enums.TYP.OKNO))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.POSILANIFTP)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniFTP"), oknodata);
           }
           // Without FTP support, both FTP windows and FTP client objects are rejected.
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.FTPKLIENT)))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => t.Typ == Enums.TYP.FTPKLIENT))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiHTTPklient)
         {
-          foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
+          foreach (PARAM.OKNODATA oknodata in this.ListOfAll(t => t.Typ == Enums.TYP.OKNO))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.POSILANIHTTP)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniHTTP"), oknodata);
           }
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.HTTPKLIENT)))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => t.Typ == Enums.TYP.HTTPKLIENT))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiSMSCTRaSMSTXT)
         {
-          foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
+          foreach (PARAM.OKNODATA oknodata in this.ListOfAll(t => t.Typ == Enums.TYP.OKNO))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.SMSTXTPOSILANI)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniSMSTXT"), oknodata);
           }
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.SMSCTRMAPA, Enums.TYP.SMSTXTMAPA, Enums.TYP.SYNCHRCASU))))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.SMSCTRMAPA, Enums.TYP.SMSTXTMAPA, Enums.TYP.SYNCHRCASU)))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiLoRa)
         {
-          foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
+          foreach (PARAM.OKNODATA oknodata in this.ListOfAll(t => t.Typ == Enums.TYP.OKNO))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.LORA)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniLoRa"), oknodata);
@@ -356,26 +356,26 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         if (!lConstParam.UmiCyvazaKlient)
         {
-          foreach (PARAM.OKNODATA oknodata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.OKNO)))
+          foreach (PARAM.OKNODATA oknodata in this.ListOfAll(t => t.Typ == Enums.TYP.OKNO))
           {
             if (oknodata.TypOkna == Enums.TYPOKNA.POSILANICYVAZA)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), oknodata.Oznaceni) + "\r\n\r\n" + ResourceString.GetString("STypCasovaniOkna") + " " + ResourceString.GetString("STypOknaPosilaniCyvaza"), oknodata);
           }
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CYVAZAKLIENT)))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => t.Typ == Enums.TYP.CYVAZAKLIENT))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiProtokolDSfG)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.DSFGKLIENT)))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => t.Typ == Enums.TYP.DSFGKLIENT))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         // A DSfG protocol on any port needs at least one DSfG client object. This holds even when
         // the firmware supports the protocol.
-        if (!this.Contains((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.DSFGKLIENT)) && (this.SystemData.Protokol_IRHlavice == Enums.PROTOCOLS.DSFG || this.SystemData.Protokol_0 == Enums.PROTOCOLS.DSFG || (this.SystemData.Protokol_1 == Enums.PROTOCOLS.DSFG || this.SystemData.Protokol_2 == Enums.PROTOCOLS.DSFG)))
+        if (!this.Contains(t => t.Typ == Enums.TYP.DSFGKLIENT) && (this.SystemData.Protokol_IRHlavice == Enums.PROTOCOLS.DSFG || this.SystemData.Protokol_0 == Enums.PROTOCOLS.DSFG || (this.SystemData.Protokol_1 == Enums.PROTOCOLS.DSFG || this.SystemData.Protokol_2 == Enums.PROTOCOLS.DSFG)))
           this.ListChyb.Add(ResourceString.GetString("SNeniDSFGklient"), null);
         if (!lConstParam.UmiUpravyUS_JednoTlacitko)
         {
-          foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.ANALOG)))
+          foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll(t => t.Typ == Enums.TYP.ANALOG))
           {
             if (analogdata.TypJednotky == Enums.UNIT.PSIA || analogdata.TypJednotky == Enums.UNIT.PSIG)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), analogdata.Oznaceni), analogdata);
@@ -385,17 +385,17 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // The modem object of the system is excluded; only separately added modems need this
           // capability.
-          foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM && !(t is PARAM.MODEMSYSTEMDATA))))
+          foreach (PARAM.MODEMDATA modemdata in this.ListOfAll(t => t.Typ == Enums.TYP.MODEM && !(t is PARAM.MODEMSYSTEMDATA)))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), modemdata.Oznaceni), modemdata);
         }
         if (!lConstParam.UmiOdesilaniRozsirene)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.VOLANIMAPA)))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => t.Typ == Enums.TYP.VOLANIMAPA))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStaryFWProNoveVelicinyItalie"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         if (!lConstParam.UmiBaromSnimac)
         {
-          foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.ANALOG)))
+          foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll(t => t.Typ == Enums.TYP.ANALOG))
           {
             // Input 5 on these hardware types is the one that this check treats as needing
             // barometric sensor support.
@@ -408,9 +408,9 @@ namespace Obvivo.Comms.Core.DataFabric
         // those under the device, and it runs once for each matching device.
         if (lConstParam.TypSW == TYPSW.TypSW_picoELC3 || lConstParam.TypSW == TYPSW.TypSW_picoELC3s)
         {
-          foreach (PARAM.ZARIZENIDATA zarizenidata in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) (t => t.Typ == Enums.TYP.HWPICOELCOR3)))
+          foreach (PARAM.ZARIZENIDATA zarizenidata in this.ListOfZarizeni(t => t.Typ == Enums.TYP.HWPICOELCOR3))
           {
-            foreach (PARAM.BINARDATA binardata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINSTAV))))
+            foreach (PARAM.BINARDATA binardata in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINSTAV)))
             {
               // The tamper input number comes from the device properties and depends on
               // UmiUltraLite.
@@ -418,9 +418,9 @@ namespace Obvivo.Comms.Core.DataFabric
                 this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiTamper")), binardata);
             }
           }
-          foreach (PARAM.ZARIZENIDATA zarizenidata in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) (t => t.Typ == Enums.TYP.HWULTRAPICOELCOR3)))
+          foreach (PARAM.ZARIZENIDATA zarizenidata in this.ListOfZarizeni(t => t.Typ == Enums.TYP.HWULTRAPICOELCOR3))
           {
-            foreach (PARAM.BINARDATA binardata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINSTAV))))
+            foreach (PARAM.BINARDATA binardata in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINSTAV)))
             {
               if ((int) binardata.Vstup == (int) Constants.DejVlastnostiZarizeni(Enums.TYP.HWULTRAPICOELCOR3, lConstParam.UmiUltraLite).Naruseni)
                 this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiTamper")), binardata);
@@ -433,27 +433,27 @@ namespace Obvivo.Comms.Core.DataFabric
         // other kind mean the parameters were made for another device.
         if (lConstParam.UmiCitaceDouble)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACNAHR, Enums.TYP.CITACTARIF, Enums.TYP.CITACSTAT))))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACNAHR, Enums.TYP.CITACTARIF, Enums.TYP.CITACSTAT)))
             this.ListChyb.Add(string.Format(ResourceString.GetString("S_ERR_PARAMETERS_FOR_OTHER_DEVICE")), objektcislodata2);
         }
         else
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACDOUBLE, Enums.TYP.CITACNAHRDOUBLE, Enums.TYP.CITACTARIFDOUBLE, Enums.TYP.CITACSTATDOUBLE))))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACDOUBLE, Enums.TYP.CITACNAHRDOUBLE, Enums.TYP.CITACTARIFDOUBLE, Enums.TYP.CITACSTATDOUBLE)))
             this.ListChyb.Add(string.Format(ResourceString.GetString("S_ERR_PARAMETERS_FOR_OTHER_DEVICE")), objektcislodata2);
         }
         // An HF encoder module needs double-counter support.
         if (!lConstParam.UmiCitaceDouble)
         {
-          foreach (PARAM.OBJEKTDATA zariZeni in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) (t => t.Typ == Enums.TYP.ENCODER_HF)))
+          foreach (PARAM.OBJEKTDATA zariZeni in this.ListOfZarizeni(t => t.Typ == Enums.TYP.ENCODER_HF))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SPristrojNeumiModulHF")), zariZeni);
         }
         // On ELCOR3 firmware without this capability, a direction-counting double counter cannot
         // have a paired counter on the input that gives the direction.
         if (!lConstParam.UmiCitatJenImpulsyZpet && lConstParam.Umi_ELCOR3)
         {
-          foreach (PARAM.ZARIZENIDATA zariZeni in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.HWNANOELCOR3, Enums.TYP.HWMELCOR3))))
+          foreach (PARAM.ZARIZENIDATA zariZeni in this.ListOfZarizeni(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.HWNANOELCOR3, Enums.TYP.HWMELCOR3)))
           {
-            foreach (PARAM.CITACDATA citacdata in zariZeni.OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACDOUBLE)))
+            foreach (PARAM.CITACDATA citacdata in zariZeni.OwnerTreeNodeStructure.ListOfAll(t => t.Typ == Enums.TYP.CITACDOUBLE))
             {
               if (citacdata.Bit_SmerWiegand && PARAM.ExistujeParovyCitacSmerCitac(citacdata, false))
                 this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiCitacNaVstupuKdeJeSmer")), citacdata);
@@ -464,7 +464,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // found sets the reference and every one that differs is reported. Converted-counter
         // tariffs are checked separately below with their own reference.
         PARAM.OBJEKTCISLODATA zarizeniAvstup = (PARAM.OBJEKTCISLODATA) null;
-        foreach (PARAM.CITACTARIFDATA citactarifdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACTARIF, Enums.TYP.CITACTARIFDOUBLE))))
+        foreach (PARAM.CITACTARIFDATA citactarifdata in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACTARIF, Enums.TYP.CITACTARIFDOUBLE)))
         {
           if (zarizeniAvstup == null)
             zarizeniAvstup = citactarifdata.AdresaDatCitace.TypCisloObjekt;
@@ -472,7 +472,7 @@ namespace Obvivo.Comms.Core.DataFabric
             this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneVazbyCitacuTarif")), citactarifdata);
         }
         PARAM.OBJEKTCISLODATA zarizeniAvstup1 = (PARAM.OBJEKTCISLODATA) null;
-        foreach (PARAM.CITACTARIFDATA citactarifdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACPREPTARIF)))
+        foreach (PARAM.CITACTARIFDATA citactarifdata in this.ListOfAll(t => t.Typ == Enums.TYP.CITACPREPTARIF))
         {
           if (zarizeniAvstup1 == null)
             zarizeniAvstup1 = citactarifdata.AdresaDatCitace.TypCisloObjekt;
@@ -482,7 +482,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // A non-zero Spotreba means a minimum is set, and that needs this capability.
         if (!lConstParam.UmiMinMaxCitacStat)
         {
-          foreach (PARAM.CITACSTATDATA citacstatdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACSTAT, Enums.TYP.CITACSTATDOUBLE, Enums.TYP.CITACPREPSTAT))))
+          foreach (PARAM.CITACSTATDATA citacstatdata in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACSTAT, Enums.TYP.CITACSTATDOUBLE, Enums.TYP.CITACPREPSTAT)))
           {
             if (citacstatdata.Spotreba > 0)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SCitacStatNepodporujeMinimum")), citacstatdata);
@@ -490,7 +490,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         if (!lConstParam.UmiOpakovatVolani && this.SystemData.TimeoutOpakovaniAlarmu > 0)
           this.ListChyb.Add(ResourceString.GetString("SStaryFWProOpakovaniVolani"), this.SystemData);
-        foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM)))
+        foreach (PARAM.MODEMDATA modemdata in this.ListOfAll(t => t.Typ == Enums.TYP.MODEM))
         {
           // An internal modem cannot be assigned to the port that Bit_1_Modem or Bit_2_Modem
           // selects. Modem number 0 matches Modem1 and number 1 matches Modem2.
@@ -503,7 +503,7 @@ namespace Obvivo.Comms.Core.DataFabric
           this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnaPeriodaArchivu_CTR")), this.SystemData);
         if (!lConstParam.UmiKriteriumSetpointu)
         {
-          foreach (PARAM.SETPOINTDATA setpointdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.SETPOINT)))
+          foreach (PARAM.SETPOINTDATA setpointdata in this.ListOfAll(t => t.Typ == Enums.TYP.SETPOINT))
           {
             if (setpointdata.Kriterium > 0)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiSetpointKriterium")), setpointdata);
@@ -515,7 +515,7 @@ namespace Obvivo.Comms.Core.DataFabric
         if (lConstParam.UmiKriteriumSetpointu)
         {
           int num3 = 0;
-          foreach (PARAM.SETPOINTDATA setpointdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.SETPOINT)))
+          foreach (PARAM.SETPOINTDATA setpointdata in this.ListOfAll(t => t.Typ == Enums.TYP.SETPOINT))
           {
             if (setpointdata.Kriterium > 0)
               ++num3;
@@ -525,7 +525,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         if (!lConstParam.UmiHustotaAndMath)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.HUSTOTA)))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => t.Typ == Enums.TYP.HUSTOTA))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiHustota"), objektcislodata2.Oznaceni), objektcislodata2);
         }
         // More than two sensors on IB0 is an error except on the KONSTMELCOR3 variant of the
@@ -563,7 +563,7 @@ namespace Obvivo.Comms.Core.DataFabric
         if (!lConstParam.UmiDlmsFakturacniArchiv)
         {
           // The cast to VELICINADATA relies on both selected types having that base class.
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.PRUTOKTIMESTAT, Enums.TYP.OKNOTARIF))))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.PRUTOKTIMESTAT, Enums.TYP.OKNOTARIF)))
           {
             if (((PARAM.VELICINADATA) objektcislodata2).Bit_ArchivFakturacni)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiTarifPrutokstatFaktArch"), objektcislodata2.Oznaceni), objektcislodata2);
@@ -577,11 +577,11 @@ namespace Obvivo.Comms.Core.DataFabric
         // Cost grows with the square of the quantity count.
         if (this.SystemData.Umi_ELCOR3)
         {
-          foreach (PARAM.VELICINADATA velicinadata1 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.VELICINADATA)))
+          foreach (PARAM.VELICINADATA velicinadata1 in this.ListOfVeliciny(t => t is PARAM.VELICINADATA))
           {
             if (velicinadata1.Bit_VelicinaMetrolog)
             {
-              foreach (PARAM.VELICINADATA velicinadata2 in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t is PARAM.VELICINADATA)))
+              foreach (PARAM.VELICINADATA velicinadata2 in this.ListOfAll(t => t is PARAM.VELICINADATA))
               {
                 if (velicinadata1.Typ == Enums.TYP.CITACPREP && (((PARAM.CITACPREPDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || ((PARAM.CITACPREPDATA) velicinadata1).AdresaDatPrepoctu.TypCisloObjekt == velicinadata2) || velicinadata1.Typ == Enums.TYP.CITACNAHR && ((PARAM.CITACNAHRDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || (velicinadata1.Typ == Enums.TYP.CITACPREPNAHR && ((PARAM.CITACPREPNAHRDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || velicinadata1.Typ == Enums.TYP.CITACKOR && ((PARAM.CITACKORDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || Enums.In<Enums.TYP>(velicinadata1.Typ, Enums.TYP.CITACTARIF, Enums.TYP.CITACPREPTARIF) && ((PARAM.CITACTARIFDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || velicinadata1.Typ == Enums.TYP.ENERGIE && ((PARAM.ENERGIEDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || velicinadata1.Typ == Enums.TYP.ENERGIENAHR && ((PARAM.ENERGIEDATA) velicinadata1).AdresaDatCitace.TypCisloObjekt == velicinadata2 || velicinadata1.Typ == Enums.TYP.KOEFPREP && (((PARAM.KOEFPREPDATA) velicinadata1).AdresaDatTeploty.TypCisloObjekt == velicinadata2 || ((PARAM.KOEFPREPDATA) velicinadata1).AdresaDatTlaku.TypCisloObjekt == velicinadata2) || (Enums.In<Enums.TYP>(velicinadata1.Typ, Enums.TYP.KOMPRES, Enums.TYP.KOMPRES_Z, Enums.TYP.KOMPRES_ZB) && ((PARAM.KOMPRESDATA) velicinadata1).AdresaDatPrepoctu.TypCisloObjekt == velicinadata2)))
                 {
@@ -594,7 +594,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         // On each hardware with counting inputs, an input used by both a counter and a flow must
         // have the same VF pulse setting for both. Inputs 0 to 254 are scanned.
-        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) null))
+        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni(null))
         {
           if (Enums.In<Enums.TYP>(zarizenidata1.Typ, Enums.TYP.DIO8, Enums.TYP.HWELCOR2, Enums.TYP.HWMELCOR2, Enums.TYP.HWMAXELCOR2, Enums.TYP.HWNANOELCOR, Enums.TYP.HWDATCOM2, Enums.TYP.HWMELCOR3, Enums.TYP.HWLITEELCOR3, Enums.TYP.HWNANOELCOR3, Enums.TYP.HWPICOELCOR3, Enums.TYP.HWULTRAPICOELCOR3))
           {
@@ -615,13 +615,13 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         // On EXT1, a direction counter on input 0 cannot be used together with an encoder of type
         // GWF_SCR on input 1. The error is added once for each matching encoder.
-        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) (t => t.Typ == Enums.TYP.EXT1)))
+        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni(t => t.Typ == Enums.TYP.EXT1))
         {
-          foreach (PARAM.CITACDATA citacdata in zarizenidata1.OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE))))
+          foreach (PARAM.CITACDATA citacdata in zarizenidata1.OwnerTreeNodeStructure.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE)))
           {
             if ((int) citacdata.Vstup == 0 && citacdata.Bit_SmerWiegand)
             {
-              foreach (PARAM.CITACDATA citacdata1 in zarizenidata1.OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE))))
+              foreach (PARAM.CITACDATA citacdata1 in zarizenidata1.OwnerTreeNodeStructure.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE)))
               {
                 if ((int) citacdata1.Vstup == 1 && citacdata1.TypEncoderu == Enums.TYPENKODERU.GWF_SCR)
                   this.ListChyb.Add(ResourceString.GetString("SEXT1nemuzeMitSmerEnkoder"), citacdata);
@@ -629,7 +629,7 @@ namespace Obvivo.Comms.Core.DataFabric
             }
           }
         }
-        foreach (PARAM.VELICINADATA velicinadata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE, Enums.TYP.PRUTOK))))
+        foreach (PARAM.VELICINADATA velicinadata in this.ListOfVeliciny(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE, Enums.TYP.PRUTOK)))
         {
           // Direction counting on a non-VF input is rejected on non-CORTEX firmware below 2.0. On
           // newer firmware it is rejected for metrological counters on ELCOR2 outside NMI, and on
@@ -640,7 +640,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         if (!lConstParam.UmiBytPlynomer)
         {
-          foreach (PARAM.VELICINADATA velicinadata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.VELICINADATA)))
+          foreach (PARAM.VELICINADATA velicinadata in this.ListOfVeliciny(t => t is PARAM.VELICINADATA))
           {
             if (!this.SystemData.Umi_ELCOR3)
             {
@@ -682,7 +682,7 @@ namespace Obvivo.Comms.Core.DataFabric
             }
           }
         }
-        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) null))
+        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni(null))
         {
           // For a base quantity on these modules, the measuring period must be 30 s or less.
           if (Enums.In<Enums.TYP>(zarizenidata1.Typ, Enums.TYP.HWOPTIONMELCOR2, Enums.TYP.DIFTLAKELGAS, Enums.TYP.TLAKELGAS, Enums.TYP.TEPLOTAELGAS, Enums.TYP.TEPLOTA_4W, Enums.TYP.KOMBICIDLOELGAS) && zarizenidata1.Bit_ZakladniVelicina && zarizenidata1.NejmensiPeriodaSekund > 30)
@@ -708,7 +708,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // MELCOR2/MAXELCOR2 and 1 for DRESSERMC2. The columns are indexed by firmware type.
         if (lConstParam.TypSW != TYPSW.TypSW_Unknown && (double) lConstParam.iVerzeSW > 0.0)
         {
-          foreach (PARAM.OBJEKTDATA zariZeni in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) null))
+          foreach (PARAM.OBJEKTDATA zariZeni in this.ListOfAll(null))
           {
             if (Enums.In<Enums.TYP>(zariZeni.Typ, Enums.TYP.MELCOR2, Enums.TYP.MAXELCOR2) && lConstParam.iVerzeSW < Constants.MoznostiFWPripojitZarizeni[0, (int) lConstParam.TypSW])
               this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemNeumiZarizeni"), ((PARAM.ZARIZENIDATA) zariZeni).Nazev), zariZeni);
@@ -716,7 +716,7 @@ namespace Obvivo.Comms.Core.DataFabric
               this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemNeumiZarizeni"), ((PARAM.ZARIZENIDATA) zariZeni).Nazev), zariZeni);
           }
         }
-        foreach (PARAM.BINARDATA binardata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.BINSTAV)))
+        foreach (PARAM.BINARDATA binardata in this.ListOfAll(t => t.Typ == Enums.TYP.BINSTAV))
         {
           // Firmware versions 1.0 up to 1.2 have no switch on hardware inputs 7 and 8 of AMR2. A
           // version of zero is treated as unknown and is not checked.
@@ -739,7 +739,7 @@ namespace Obvivo.Comms.Core.DataFabric
           }
           if (!this.SystemData.Umi_ELCOR3)
           {
-            foreach (PARAM.VELICINADATA velicinadata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINARVYSTUP, Enums.TYP.IMPULSVYSTUP))))
+            foreach (PARAM.VELICINADATA velicinadata in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.BINARVYSTUP, Enums.TYP.IMPULSVYSTUP)))
             {
               if (velicinadata.Typ == Enums.TYP.BINARVYSTUP)
                 this.ListChyb.Add(string.Format(ResourceString.GetString("SVelkaSpotrebaBinarniVystup"), ((PARAM.BINARDATA) velicinadata).DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, false)), velicinadata);
@@ -779,7 +779,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         if ((double) lConstParam.iVerzeSW > 0.0 && (double) lConstParam.iVerzeSW < 1.2 && !lConstParam.UmiBytCORTEX && this.SystemData.Typ != Enums.TYP.SYSTEMDATCOMK4 && this.SystemData.Protokol == Enums.PROTOCOLS.SNAM)
           this.ListChyb.Add(ResourceString.GetString("SPristrojNepodporujeSNAM"), this.SystemData);
-        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) null))
+        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni(null))
         {
           // The minimum measuring period is 30 s for DATCOM and 10 s for DRESSERMC2. uELCOR and
           // Modbus devices need a system period of at least 10 s.
@@ -790,7 +790,7 @@ namespace Obvivo.Comms.Core.DataFabric
           if (Enums.In<Enums.TYP>(zarizenidata1.Typ, Enums.TYP.uELCOR, Enums.TYP.PRISTROJMODBUS) && this.SystemData.NejmensiPeriodaSekund < 10)
             this.ListChyb.Add(string.Format(ResourceString.GetString("SSystemMaMalouPerioduMereni"), zarizenidata1.Nazev), zarizenidata1);
         }
-        foreach (PARAM.KOEFPREPDATA koefprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (b => b.Typ == Enums.TYP.KOEFPREP)))
+        foreach (PARAM.KOEFPREPDATA koefprepdata in this.ListOfAll(b => b.Typ == Enums.TYP.KOEFPREP))
         {
           if (koefprepdata.ModVypoctuKompres && this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.NONE)
             this.ListChyb.Add(string.Format(ResourceString.GetString("SKompresibilitaNeniPocitana"), koefprepdata.Oznaceni), koefprepdata);
@@ -798,7 +798,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // Conversion factors exist and a standard is chosen, but nothing calculates them.
         if (!this.JsouPocitaneKoefPrep && this.PocetTypuVelicin[Enums.TYP.KOEFPREP] > 0 && this.SystemData.PrepocetPodleNormy != Enums.PREPOCETPODLENORMY.NONE)
           this.ListChyb.Add(ResourceString.GetString("SKeficientPrepoctuNeniPocitany"), this.SystemData);
-        foreach (PARAM.KODVSTUPUDATA kodvstupudata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.KODVSTUPU)))
+        foreach (PARAM.KODVSTUPUDATA kodvstupudata in this.ListOfAll(t => t.Typ == Enums.TYP.KODVSTUPU))
         {
           // Counts the first byte of each code, which sits at PocetBytuKodu*i. Any byte value that
           // appears twice is reported. A byte counter cannot overflow while there are fewer than
@@ -816,7 +816,7 @@ namespace Obvivo.Comms.Core.DataFabric
           this.ListChyb.Add(ResourceString.GetString("SNormaNeniVRegionu"), this.SystemData);
         if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGANX19MOD && Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.CMI_MID, Enums.REGIONPOUZITI.CMI_MID_PTB, Enums.REGIONPOUZITI.MID_IT))
         {
-          foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t is PARAM.ANALOGDATA)))
+          foreach (PARAM.ANALOGDATA analogdata in this.ListOfAll(t => t is PARAM.ANALOGDATA))
           {
             if (Enums.In<Enums.TYP>(analogdata.Typ, Enums.TYP.ANALOG, Enums.TYP.ANALOGVYSTUP, Enums.TYP.ANALOGINT, Enums.TYP.ANALOGINTDOUBLE) && analogdata.Bit_VelicinaMetrolog && (analogdata.TypJednotky >= Enums.UNIT.Pa && analogdata.TypJednotky < Enums.UNIT.K) && analogdata.MaxMericiRozsah / Constants.DigitJednotek[analogdata.TypJednotky] > 520.1)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovolenyRozsah"), analogdata.Oznaceni), analogdata);
@@ -865,9 +865,9 @@ namespace Obvivo.Comms.Core.DataFabric
           // The message lists the allowed values: pressure with four decimals, temperature with
           // two.
           if (!flag5)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTlakuE3"), string.Join(", ", ((IEnumerable<double>) numArray1).Select<double, string>((Func<double, string>) (p => string.Format("{0:F4}", p))))), this.SystemData);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTlakuE3"), string.Join(", ", ((IEnumerable<double>) numArray1).Select<double, string>(p => string.Format("{0:F4}", p)))), this.SystemData);
           if (!flag6)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTeplotyE3"), string.Join(", ", ((IEnumerable<double>) numArray2).Select<double, string>((Func<double, string>) (t => string.Format("{0:F2}", t))))), this.SystemData);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTeplotyE3"), string.Join(", ", ((IEnumerable<double>) numArray2).Select<double, string>(t => string.Format("{0:F2}", t)))), this.SystemData);
         }
         if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.Umi_ELCOR3)
         {
@@ -881,7 +881,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         if (this.SystemData.Attrib.MetrologickyPristroj)
         {
-          foreach (PARAM.OBJEKTDATA objektdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) null))
+          foreach (PARAM.OBJEKTDATA objektdata in this.ListOfAll(null))
           {
             // In these regions, metrological analog quantities on older devices may use only the
             // listed pressure and temperature units.
@@ -898,7 +898,7 @@ namespace Obvivo.Comms.Core.DataFabric
           if (this.SystemData.Umi_ELCOR3 && Enums.In<Enums.REGIONPOUZITI>(this.SystemData.RegionPouziti, Enums.REGIONPOUZITI.CMI_MID, Enums.REGIONPOUZITI.CMI_MID_PTB, Enums.REGIONPOUZITI.MID_IT) && !Enums.In<Enums.UNIT>(this.SystemData.TypSpalneTeploDefaultJednotka, Enums.UNIT.MJm3, Enums.UNIT.kWhm3))
             this.ListWarning.Add(ResourceString.GetString("SSpalneTeploMaNepovoleneJednotky"), this.SystemData);
         }
-        foreach (PARAM.KOEFPREPDATA koefprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (b => b.Typ == Enums.TYP.KOEFPREP)))
+        foreach (PARAM.KOEFPREPDATA koefprepdata in this.ListOfAll(b => b.Typ == Enums.TYP.KOEFPREP))
         {
           // Only the four modes with temperature calculated are approved. Any combination where
           // ModVypoctuTeploty is false is rejected.
@@ -908,7 +908,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // The short-pulse limit is 100 on CORTEX, 50 on picoDATCOM and 70 otherwise. Values from 8
         // up to twice the limit are allowed, e.g. 8..140 when the limit is 70.
         int num4 = this.ConstParam.UmiBytCORTEX ? (this.ConstParam.Typ != Enums.TYP.KONSTPICODATCOM ? 100 : 50) : 70;
-        foreach (PARAM.IMPVYSTUPDATA impvystupdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t.Typ == Enums.TYP.IMPULSVYSTUP)))
+        foreach (PARAM.IMPVYSTUPDATA impvystupdata in this.ListOfVeliciny(t => t.Typ == Enums.TYP.IMPULSVYSTUP))
         {
           if (impvystupdata.Bit_KratkyPuls && ((int) impvystupdata.CasSepnuti < 8 || (int) impvystupdata.CasSepnuti > num4 * 2))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahKratkehoPulsu"), impvystupdata.Oznaceni, num4), impvystupdata);
@@ -923,7 +923,7 @@ namespace Obvivo.Comms.Core.DataFabric
           // Non-CORTEX firmware has one shared short-pulse time. -1 means none has been seen yet.
           // Only the first difference is reported.
           int num5 = -1;
-          foreach (PARAM.IMPVYSTUPDATA impvystupdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t.Typ == Enums.TYP.IMPULSVYSTUP)))
+          foreach (PARAM.IMPVYSTUPDATA impvystupdata in this.ListOfVeliciny(t => t.Typ == Enums.TYP.IMPULSVYSTUP))
           {
             if (impvystupdata.Bit_KratkyPuls)
             {
@@ -939,8 +939,8 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         // A sorted list of database names, used to find duplicates. Names are trimmed here but not
         // in the comparison below, so names with spaces at the ends are not counted as duplicates.
-        List<string> list = this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t.Attrib.MajiArchivniNeboOkamzitouHodnotu)).Select<PARAM.OBJEKTCISLODATA, string>((Func<PARAM.OBJEKTCISLODATA, string>) (t => PARAM.DejNazevVDatabazi(t).Trim())).OrderBy<string, string>((Func<string, string>) (t => t)).ToList<string>();
-        foreach (PARAM.OBJEKTCISLODATA objektcislodata1 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
+        List<string> list = this.ListOfVeliciny(t => t.Attrib.MajiArchivniNeboOkamzitouHodnotu).Select<PARAM.OBJEKTCISLODATA, string>(t => PARAM.DejNazevVDatabazi(t).Trim()).OrderBy<string, string>(t => t).ToList<string>();
+        foreach (PARAM.OBJEKTCISLODATA objektcislodata1 in this.ListOfVeliciny(null))
         {
           if (objektcislodata1.Attrib.MajiArchivniNeboOkamzitouHodnotu)
           {
@@ -949,11 +949,11 @@ namespace Obvivo.Comms.Core.DataFabric
             // Database names are limited to 25 characters.
             if (PARAM.DejNazevVDatabazi(objektcislodata1).Length > 25 && (!objektcislodata1.Attrib.VelicinyBezHodnoty || objektcislodata1.Typ == Enums.TYP.ROVNICE))
               this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyNazevVeliciny"), PARAM.DejNazevVDatabazi(objektcislodata1)), objektcislodata1);
-            if (list.Count<string>((Func<string, bool>) (t => t == PARAM.DejNazevVDatabazi(objektcislodata1))) > 1)
+            if (list.Count<string>(t => t == PARAM.DejNazevVDatabazi(objektcislodata1)) > 1)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SStejneNazvyVelicin"), PARAM.DejNazevVDatabazi(objektcislodata1)), objektcislodata1);
           }
         }
-        foreach (PARAM.VELICINABINDATA velicinabindata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.VELICINABINDATA)))
+        foreach (PARAM.VELICINABINDATA velicinabindata in this.ListOfVeliciny(t => t is PARAM.VELICINABINDATA))
         {
           if (velicinabindata.TextProLog0.Trim().Length == 0 || velicinabindata.TextProLog1.Trim().Length == 0)
             this.ListChyb.Add(ResourceString.GetString("SPrazdnyNazevVeliciny"), velicinabindata);
@@ -961,7 +961,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // The "?" object holds the previous label. After sorting, equal labels sit next to each
         // other, so comparing each one with the one before finds all duplicates.
         PARAM.OBJEKTCISLODATA objektcislodata3 = new PARAM.OBJEKTCISLODATA() { Oznaceni = "?" };
-        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null).OrderBy<PARAM.OBJEKTCISLODATA, string>((Func<PARAM.OBJEKTCISLODATA, string>) (t => t.Oznaceni.Trim())))
+        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny(null).OrderBy<PARAM.OBJEKTCISLODATA, string>(t => t.Oznaceni.Trim()))
         {
           if (string.IsNullOrEmpty(objektcislodata2.Oznaceni.Trim()))
             this.ListChyb.Add(ResourceString.GetString("SPrazdneOznaceniVeliciny"), objektcislodata2);
@@ -969,7 +969,7 @@ namespace Obvivo.Comms.Core.DataFabric
             this.ListChyb.Add(string.Format(ResourceString.GetString("SStejneOznaceniVelicin"), objektcislodata2.Nazev, objektcislodata3.Nazev, objektcislodata2.Oznaceni), objektcislodata2);
           objektcislodata3 = objektcislodata2;
         }
-        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
+        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny(null))
         {
           // Firmware from 0 up to below 4.0 (not CORTEX) cannot store custom labels; only default
           // labels are allowed.
@@ -978,7 +978,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         if ((double) lConstParam.iVerzeSW > 0.0 && (double) lConstParam.iVerzeSW <= 2.02 && !lConstParam.UmiBytCORTEX)
         {
-          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
+          foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny(null))
           {
             // One message is enough, so the loop stops at the first quantity using the billing
             // archive.
@@ -989,7 +989,7 @@ namespace Obvivo.Comms.Core.DataFabric
             }
           }
         }
-        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
+        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny(null))
         {
           // A statistics quantity must be in at least one of the data, daily or monthly archives.
           // CITACSTAT is selected by the filter but has no case below, so it gets no message.
@@ -1008,7 +1008,7 @@ namespace Obvivo.Comms.Core.DataFabric
             }
           }
         }
-        foreach (PARAM.DSFGKLIENTDATA dsfgklientdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.DSFGKLIENT)))
+        foreach (PARAM.DSFGKLIENTDATA dsfgklientdata in this.ListOfAll(t => t.Typ == Enums.TYP.DSFGKLIENT))
         {
           // The allowed packet size is 256 to 1460.
           if (dsfgklientdata.GPRS_maxPaketSize < (ushort) 256 || dsfgklientdata.GPRS_maxPaketSize > (ushort) 1460)
@@ -1030,40 +1030,40 @@ namespace Obvivo.Comms.Core.DataFabric
           foreach (string str in dsfgklientdata.ZentraleID)
           {
             // Only printable ASCII (32..126) is allowed in the DSfG strings.
-            if (!str.All<char>((Func<char, bool>) (t =>
+            if (!str.All<char>(t =>
             {
               if ((int) t >= 32)
                 return (int) t <= 126;
               else
                 return false;
-            })))
+            }))
               this.ListChyb.Add(ResourceString.GetString("SDSFGklientChybaZnaku") + "(password)", dsfgklientdata);
           }
-          if (!dsfgklientdata.busIdentification.All<char>((Func<char, bool>) (t =>
+          if (!dsfgklientdata.busIdentification.All<char>(t =>
           {
             if ((int) t >= 32)
               return (int) t <= 126;
             else
               return false;
-          })) || !dsfgklientdata.instE_addresses.All<char>((Func<char, bool>) (t =>
+          }) || !dsfgklientdata.instE_addresses.All<char>(t =>
           {
             if ((int) t >= 32)
               return (int) t <= 126;
             else
               return false;
-          })) || (!dsfgklientdata.archGroupNames[0].All<char>((Func<char, bool>) (t =>
+          }) || (!dsfgklientdata.archGroupNames[0].All<char>(t =>
           {
             if ((int) t >= 32)
               return (int) t <= 126;
             else
               return false;
-          })) || !dsfgklientdata.archGroupNames[1].All<char>((Func<char, bool>) (t =>
+          }) || !dsfgklientdata.archGroupNames[1].All<char>(t =>
           {
             if ((int) t >= 32)
               return (int) t <= 126;
             else
               return false;
-          }))))
+          })))
             this.ListChyb.Add(ResourceString.GetString("SDSFGklientChybaZnaku"), dsfgklientdata);
         }
         // The memory must hold one archive page plus one spare page, or two on ELCOR3, each of
@@ -1072,7 +1072,7 @@ namespace Obvivo.Comms.Core.DataFabric
           this.ListChyb.Add(ResourceString.GetString("SZadnaPametProDatovyArchiv"), null);
         if (lConstParam.oem == Enums.OEM_Version.RMG && this.PocetTypuVelicin[Enums.TYP.DSFGKLIENT] > 0)
         {
-          foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM)))
+          foreach (PARAM.MODEMDATA modemdata in this.ListOfAll(t => t.Typ == Enums.TYP.MODEM))
           {
             // With a DSfG client on RMG devices, modem passwords are limited to 16 characters and
             // user names to 38.
@@ -1082,9 +1082,9 @@ namespace Obvivo.Comms.Core.DataFabric
               this.ListChyb.Add(string.Format(ResourceString.GetString("SDlouhyStringModemu"), modemdata.UzivatelskeJmeno, ((int) modemdata.Cislo + 1)), modemdata);
           }
         }
-        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) (t => t.Typ == Enums.TYP.EXT1)))
+        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni(t => t.Typ == Enums.TYP.EXT1))
         {
-          foreach (PARAM.CITACDATA citacdata in zarizenidata1.OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACDOUBLE)))
+          foreach (PARAM.CITACDATA citacdata in zarizenidata1.OwnerTreeNodeStructure.ListOfAll(t => t.Typ == Enums.TYP.CITACDOUBLE))
           {
             if (citacdata.Bit_VFVstup)
             {
@@ -1094,7 +1094,7 @@ namespace Obvivo.Comms.Core.DataFabric
             }
           }
         }
-        foreach (PARAM.MODEMDATA modemdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.MODEM)))
+        foreach (PARAM.MODEMDATA modemdata in this.ListOfAll(t => t.Typ == Enums.TYP.MODEM))
         {
           if (!modemdata.Bit_VypinatModem && modemdata.TypModemu != Enums.TYPMODEMU.ZADNY)
             this.ListWarning.Add(string.Format(ResourceString.GetString("sPozorVypinaniModem"), modemdata.Oznaceni), modemdata);
@@ -1108,42 +1108,42 @@ namespace Obvivo.Comms.Core.DataFabric
               // Without a quick-button map, or when every entry points to a page other than 0,
               // one-button control has nothing to act on.
               PARAM.QUICKBUTTONMAPADATA quickbuttonmapadata = (PARAM.QUICKBUTTONMAPADATA) this.FindObjectTypCislo(Enums.TYP.QUICKBUTTONMAPA, (byte) 0);
-              if (quickbuttonmapadata == null || quickbuttonmapadata.MapaHodnot.All<PARAM.QUICKBUTTONPRVEKMAPY>((Func<PARAM.QUICKBUTTONPRVEKMAPY, bool>) (mapa => mapa.Bit_Stranka != (byte) 0)))
+              if (quickbuttonmapadata == null || quickbuttonmapadata.MapaHodnot.All<PARAM.QUICKBUTTONPRVEKMAPY>(mapa => mapa.Bit_Stranka != (byte) 0))
                 this.ListWarning.Add(ResourceString.GetString("SChybaOvladaniJednimTlacitkem"), quickbuttonmapadata);
             }
           }
           else
             this.ListWarning.Add(ResourceString.GetString("SNeumiOvladaniJednimTlacitkem"), null);
         }
-        foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.ANALOGDATA)))
+        foreach (PARAM.ANALOGDATA analogdata in this.ListOfVeliciny(t => t is PARAM.ANALOGDATA))
         {
           if (analogdata.Parent.Typ == Enums.TYP.TLAKELGAS && analogdata.TypJednotky >= Enums.UNIT.K)
             this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneJednotkyVeliciny"), analogdata.Oznaceni), analogdata);
           if (Enums.In<Enums.TYP>(analogdata.Parent.Typ, Enums.TYP.TEPLOTAELGAS, Enums.TYP.TEPLOTA_4W) && (analogdata.TypJednotky < Enums.UNIT.K || analogdata.TypJednotky >= Enums.UNIT.MJk))
             this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneJednotkyVeliciny"), analogdata.Oznaceni), analogdata);
         }
-        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
+        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny(null))
         {
           // Each quantity must have at most one value source.
           List<string> list1 = this.ZdrojHodnoty(objektcislodata2);
           if (list1.Count > 1)
             this.ListChyb.Add(ResourceString.GetString("SMeasurand") + " " + objektcislodata2.Oznaceni + ":\r\n     " + ResourceString.GetString("SMnohoZdrojuHodnoty") + "   " + string.Join(", ", (IEnumerable<string>) list1), objektcislodata2);
         }
-        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni((Func<PARAM.ZARIZENIDATA, bool>) (t => t.Typ == Enums.TYP.ENCODER_SCR3)))
+        foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni(t => t.Typ == Enums.TYP.ENCODER_SCR3))
         {
           if (zarizenidata1.Bit_KorekceVm)
           {
-            foreach (PARAM.CITACDATA citacdata in zarizenidata1.OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE))))
+            foreach (PARAM.CITACDATA citacdata in zarizenidata1.OwnerTreeNodeStructure.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITAC, Enums.TYP.CITACDOUBLE)))
             {
-              foreach (PARAM.CITACPREPDATA citacprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.CITACPREP)))
+              foreach (PARAM.CITACPREPDATA citacprepdata in this.ListOfAll(t => t.Typ == Enums.TYP.CITACPREP))
               {
                 if (citacprepdata.AdresaDatCitace.TypCisloObjekt == citacdata)
                   this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), citacprepdata.Oznaceni), citacprepdata);
               }
             }
-            foreach (PARAM.PRUTOKDATA prutokdata in zarizenidata1.OwnerTreeNodeStructure.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.PRUTOK))))
+            foreach (PARAM.PRUTOKDATA prutokdata in zarizenidata1.OwnerTreeNodeStructure.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.PRUTOK)))
             {
-              foreach (PARAM.PRUTOKPREPDATA prutokprepdata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.PRUTOKPREP)))
+              foreach (PARAM.PRUTOKPREPDATA prutokprepdata in this.ListOfAll(t => t.Typ == Enums.TYP.PRUTOKPREP))
               {
                 if (prutokprepdata.AdresaDatPrutoku_CitacePrep.TypCisloObjekt == prutokdata)
                   this.ListChyb.Add(string.Format(ResourceString.GetString("SSCRNeumiZdroj_KorekceVm"), prutokprepdata.Oznaceni), prutokprepdata);
@@ -1151,7 +1151,7 @@ namespace Obvivo.Comms.Core.DataFabric
             }
           }
         }
-        foreach (PARAM.ROVNICEDATA rovnicedata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.ROVNICE)))
+        foreach (PARAM.ROVNICEDATA rovnicedata in this.ListOfAll(t => t.Typ == Enums.TYP.ROVNICE))
         {
           // This reports only the first parse error of each equation.
           PARAM.TreeErrorList treeErrorList = rovnicedata.UpravVyjadreniVyrazu();
@@ -1159,13 +1159,13 @@ namespace Obvivo.Comms.Core.DataFabric
             this.ListChyb.Add(string.Format(ResourceString.GetString("SChybaRovnice"), rovnicedata.Oznaceni) + string.Format("\r\n    {0}", treeErrorList[0]), rovnicedata);
           if (!lConstParam.UmiHustotaAndMath)
           {
-            if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.MATHLOG10)))
+            if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>(t => t.TypOperace == Enums.TYPOPERATOR.MATHLOG10))
               this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "log()", rovnicedata.Oznaceni), rovnicedata);
-            if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.MATHLN)))
+            if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>(t => t.TypOperace == Enums.TYPOPERATOR.MATHLN))
               this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "ln()", rovnicedata.Oznaceni), rovnicedata);
-            if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.MATHPOW)))
+            if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>(t => t.TypOperace == Enums.TYPOPERATOR.MATHPOW))
               this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "pow()", rovnicedata.Oznaceni), rovnicedata);
-            if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>((Func<PARAM.MATOPERACE, bool>) (t => t.TypOperace == Enums.TYPOPERATOR.DEWPOINT)))
+            if (rovnicedata.VyjadreniVyrazu.Any<PARAM.MATOPERACE>(t => t.TypOperace == Enums.TYPOPERATOR.DEWPOINT))
               this.ListChyb.Add(string.Format(ResourceString.GetString("SRovniceNeznamaFunkce"), "dew()", rovnicedata.Oznaceni), rovnicedata);
           }
         }
@@ -1182,13 +1182,13 @@ namespace Obvivo.Comms.Core.DataFabric
           if (obj != null)
             this.ListChyb.Add(string.Format(ResourceString.GetString("SNemeriKapacituBatModemu"), obj.Oznaceni), obj);
         }
-        foreach (PARAM.OKNODATA oknodata in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) (t => t is PARAM.OKNODATA)))
+        foreach (PARAM.OKNODATA oknodata in this.ListOfVeliciny(t => t is PARAM.OKNODATA))
         {
           // Input 255 marks a window that needs to be written to the device.
           if (oknodata.Vstup == (byte) 255)
             this.ListWarning.Add(string.Format(ResourceString.GetString("sVyzadujeZapis"), oknodata.Oznaceni), oknodata);
         }
-        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
+        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny(null))
         {
           Enums.UNIT unit = Enums.UNIT.Default;
           // CITACINT is excluded, so its unit stays Default.
@@ -1201,7 +1201,7 @@ namespace Obvivo.Comms.Core.DataFabric
           if (unit == Enums.UNIT.MWe)
             this.ListChyb.Add(string.Format(ResourceString.GetString("SVelicinaMaNepovoleneJednotky"), objektcislodata2.Oznaceni), objektcislodata2);
         }
-        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny((Func<PARAM.OBJEKTCISLODATA, bool>) null))
+        foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny(null))
         {
           // An enum value outside the defined set can only come from loaded data, so it is only a
           // warning.
@@ -1210,7 +1210,7 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         if (this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCETAGA8_92DC)
         {
-          foreach (PARAM.ROVNICEDATA rovnicedata in this.ListOfAll((Func<PARAM.OBJEKTDATA, bool>) (t => t.Typ == Enums.TYP.ROVNICE)))
+          foreach (PARAM.ROVNICEDATA rovnicedata in this.ListOfAll(t => t.Typ == Enums.TYP.ROVNICE))
           {
             foreach (PARAM.MATOPERACE matoperace in rovnicedata.VyjadreniVyrazu)
             {
