@@ -463,7 +463,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // All counter tariffs (single and double) must read the same source counter. The first one
         // found sets the reference and every one that differs is reported. Converted-counter
         // tariffs are checked separately below with their own reference.
-        PARAM.OBJEKTCISLODATA zarizeniAvstup = (PARAM.OBJEKTCISLODATA) null;
+        PARAM.OBJEKTCISLODATA zarizeniAvstup = null;
         foreach (PARAM.CITACTARIFDATA citactarifdata in this.ListOfAll(t => Enums.In<Enums.TYP>(t.Typ, Enums.TYP.CITACTARIF, Enums.TYP.CITACTARIFDOUBLE)))
         {
           if (zarizeniAvstup == null)
@@ -471,7 +471,7 @@ namespace Obvivo.Comms.Core.DataFabric
           else if (zarizeniAvstup != citactarifdata.AdresaDatCitace.TypCisloObjekt)
             this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatneVazbyCitacuTarif")), citactarifdata);
         }
-        PARAM.OBJEKTCISLODATA zarizeniAvstup1 = (PARAM.OBJEKTCISLODATA) null;
+        PARAM.OBJEKTCISLODATA zarizeniAvstup1 = null;
         foreach (PARAM.CITACTARIFDATA citactarifdata in this.ListOfAll(t => t.Typ == Enums.TYP.CITACPREPTARIF))
         {
           if (zarizeniAvstup1 == null)
