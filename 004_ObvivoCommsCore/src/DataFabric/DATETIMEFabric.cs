@@ -244,7 +244,7 @@ namespace Obvivo.Comms.Core.DataFabric
             }
             if (!isActiveDST) isSummerDST = false;
             // True when clamping changed any field compared with the copy taken before it.
-            IsNormalized = (EntityFabric) this != (EntityFabric) dt;
+            IsNormalized = this != dt;
             return this;
         }
 
