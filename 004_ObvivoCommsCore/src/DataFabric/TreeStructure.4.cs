@@ -68,11 +68,11 @@ namespace Obvivo.Comms.Core.DataFabric
 
                 // Groups the archive entries by _IDV, so one quantity used several times forms a
                 // single list.
-                foreach(var c in l.GroupBy(e => (e as OBJEKTCISLODATA)._IDV))
+                foreach(var c in l.GroupBy(e => e._IDV))
                 {
                     // The group key is compared with IDVDatabazi, so a group is kept only when the
                     // node with that database index is a counter.
-                    if(OBJEKTDATA.IsCitac((OBJEKTDATA)Nodes.Where(e => e.Tag is PARAM.VELICINADATA).Where(e => (ushort)(e.Tag as PARAM.VELICINADATA).IDVDatabazi == (ushort)(c.Key)).FirstOrDefault().Tag))
+                    if(OBJEKTDATA.IsCitac(Nodes.Where(e => e.Tag is PARAM.VELICINADATA).Where(e => (ushort)(e.Tag as PARAM.VELICINADATA).IDVDatabazi == (ushort)(c.Key)).FirstOrDefault().Tag))
                     {
                         var dd = c.ToList();
                         // A key that is already present goes under key*1000 cast to ushort, which
