@@ -168,7 +168,7 @@ namespace Obvivo.Comms.Core.DataFabric
       /// </summary>
       public long Deserialize(MemoryStream memStream)
       {
-        BinaryReader binaryReader = new BinaryReader((Stream) memStream);
+        BinaryReader binaryReader = new BinaryReader(memStream);
         this.TypOperandu1.OperandRaw = binaryReader.ReadByte();
         this.Operand1.Adresa = binaryReader.ReadUInt32();
         this.TypOperandu2.OperandRaw = binaryReader.ReadByte();
@@ -180,7 +180,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
       public MemoryStream Serialize(MemoryStream memStream)
       {
-        BinaryWriter binaryWriter = new BinaryWriter((Stream) memStream);
+        BinaryWriter binaryWriter = new BinaryWriter(memStream);
         binaryWriter.Write(this.TypOperandu1.OperandRaw);
         // Operand.Serialize must write exactly 4 bytes to match ReadUInt32 in Deserialize.
         this.Operand1.Serialize(memStream);
