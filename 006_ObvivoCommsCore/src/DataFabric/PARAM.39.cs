@@ -179,7 +179,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 // gives an empty list.
                 for (int i = 0; i < mapaOccupied.Count - 1; i++)
                 {
-                    allocationVectorSorted.Add((MapaInMemory)mapaOccupied[i]);
+                    allocationVectorSorted.Add(mapaOccupied[i]);
                     // A gap marker covers the space from the end of one item to the start of the
                     // next. Example: an item at 10 with length 2, followed by one at 14, gives a
                     // gap at 12 with length 2.
