@@ -56,24 +56,24 @@ namespace Obvivo.Comms.Core.DataFabric
         STRKTPARAMETRU strktparametru = this.OwnerTreeStructure.StrktParametru;
         // A missing KOEFPREP object yields 0, so its offsets are then measured from the start of
         // the parameter block.
-        long num1 = this.OwnerTreeStructure.FindObjectTypCislo(Enums.TYP.KOEFPREP, 0)?.StartPosition ?? 0L;
-        long num2 = this.OwnerTreeStructure.FindObjectTypCislo(Enums.TYP.KOEFPREP, 1)?.StartPosition ?? 0L;
-        // num3 is relative to the header. num4 is also relative to level 0, moved by 63 on ELCOR3.
+        long koefprep0Start = this.OwnerTreeStructure.FindObjectTypCislo(Enums.TYP.KOEFPREP, 0)?.StartPosition ?? 0L;
+        long koefprep1Start = this.OwnerTreeStructure.FindObjectTypCislo(Enums.TYP.KOEFPREP, 1)?.StartPosition ?? 0L;
+        // headerOffset is relative to the header. level0Offset is also relative to level 0, moved by 63 on ELCOR3.
         // The subtraction is unsigned, so an address below the base wraps around and simply
         // matches no case.
-        uint num3 = Operand.Hodnota - strktparametru.Hlavicka.AdresaDat;
-        uint num4 = Operand.Hodnota - (uint) ((int) strktparametru.Uroven0.AdresaDat + (int) strktparametru.Hlavicka.AdresaDat - (this.OwnerTreeStructure.ConstParam.Umi_ELCOR3 ? 63 : 0));
-        // These checks run before the switch. If num4 also matches a case below, the switch result
+        uint headerOffset = Operand.Hodnota - strktparametru.Hlavicka.AdresaDat;
+        uint level0Offset = Operand.Hodnota - (uint) ((int) strktparametru.Uroven0.AdresaDat + (int) strktparametru.Hlavicka.AdresaDat - (this.OwnerTreeStructure.ConstParam.Umi_ELCOR3 ? 63 : 0));
+        // These checks run before the switch. If level0Offset also matches a case below, the switch result
         // overwrites the code set here.
-        if ((long) num3 == num1 + 40L)
+        if ((long) headerOffset == koefprep0Start + 40L)
           Operand.Hodnota = 322U;
-        if ((long) num3 == num1 + 44L)
+        if ((long) headerOffset == koefprep0Start + 44L)
           Operand.Hodnota = 321U;
-        if ((long) num3 == num2 + 40L)
+        if ((long) headerOffset == koefprep1Start + 40L)
           Operand.Hodnota = 324U;
-        if ((long) num3 == num2 + 44L)
+        if ((long) headerOffset == koefprep1Start + 44L)
           Operand.Hodnota = 323U;
-        switch (num4)
+        switch (level0Offset)
         {
           case 103:
             Operand.Hodnota = 317U;
@@ -105,7 +105,7 @@ namespace Obvivo.Comms.Core.DataFabric
       /// <summary>
       /// This is the inverse of OperandNaTypCislo. It must use the same bases and the same ELCOR3
       /// shift of 63, or a load followed by a save will not give back the original addresses. For
-      /// example, code 312 becomes num4 + 120, which OperandNaTypCislo maps back to 312.
+      /// example, code 312 becomes level0Base + 120, which OperandNaTypCislo maps back to 312.
       /// </summary>
       public void TypCisloNaOperand(TYPOPERAND TypOperandu, ref ADRESATYPCISLO Operand)
       {
@@ -114,50 +114,50 @@ namespace Obvivo.Comms.Core.DataFabric
         if (TypOperandu.Oper != Enums.TYPOPER.POINTERPARAM)
           return;
         STRKTPARAMETRU strktparametru = this.OwnerTreeStructure.StrktParametru;
-        long num1 = this.OwnerTreeStructure.FindObjectTypCislo(Enums.TYP.KOEFPREP, 0)?.StartPosition ?? 0L;
-        long num2 = this.OwnerTreeStructure.FindObjectTypCislo(Enums.TYP.KOEFPREP, 1)?.StartPosition ?? 0L;
-        uint num3 = strktparametru.Hlavicka.AdresaDat;
-        uint num4 = strktparametru.Hlavicka.AdresaDat + strktparametru.Uroven0.AdresaDat - (uint) (this.OwnerTreeStructure.ConstParam.Umi_ELCOR3 ? 63 : 0);
+        long koefprep0Start = this.OwnerTreeStructure.FindObjectTypCislo(Enums.TYP.KOEFPREP, 0)?.StartPosition ?? 0L;
+        long koefprep1Start = this.OwnerTreeStructure.FindObjectTypCislo(Enums.TYP.KOEFPREP, 1)?.StartPosition ?? 0L;
+        uint headerBase = strktparametru.Hlavicka.AdresaDat;
+        uint level0Base = strktparametru.Hlavicka.AdresaDat + strktparametru.Uroven0.AdresaDat - (uint) (this.OwnerTreeStructure.ConstParam.Umi_ELCOR3 ? 63 : 0);
         switch (Operand.Hodnota)
         {
           case 312:
-            Operand.Hodnota = num4 + 120U;
+            Operand.Hodnota = level0Base + 120U;
             break;
           case 313:
-            Operand.Hodnota = num4 + 124U;
+            Operand.Hodnota = level0Base + 124U;
             break;
           case 314:
-            Operand.Hodnota = num4 + 112U;
+            Operand.Hodnota = level0Base + 112U;
             break;
           case 315:
-            Operand.Hodnota = num4 + 116U;
+            Operand.Hodnota = level0Base + 116U;
             break;
           case 316:
-            Operand.Hodnota = num4 + 107U;
+            Operand.Hodnota = level0Base + 107U;
             break;
           case 317:
-            Operand.Hodnota = num4 + 103U;
+            Operand.Hodnota = level0Base + 103U;
             break;
           case 318:
-            Operand.Hodnota = num4 + 128U;
+            Operand.Hodnota = level0Base + 128U;
             break;
           case 319:
-            Operand.Hodnota = num4 + 132U;
+            Operand.Hodnota = level0Base + 132U;
             break;
           // Code 320 has no address mapping and is left unchanged.
           case 320:
             break;
           case 321:
-            Operand.Hodnota = num3 + (uint) num1 + 44U;
+            Operand.Hodnota = headerBase + (uint) koefprep0Start + 44U;
             break;
           case 322:
-            Operand.Hodnota = num3 + (uint) num1 + 40U;
+            Operand.Hodnota = headerBase + (uint) koefprep0Start + 40U;
             break;
           case 323:
-            Operand.Hodnota = num3 + (uint) num2 + 44U;
+            Operand.Hodnota = headerBase + (uint) koefprep1Start + 44U;
             break;
           case 324:
-            Operand.Hodnota = num3 + (uint) num2 + 40U;
+            Operand.Hodnota = headerBase + (uint) koefprep1Start + 40U;
             break;
         }
       }
