@@ -514,12 +514,12 @@ namespace Obvivo.Comms.Core.DataFabric
         // reported, even if it has none of its own.
         if (lConstParam.UmiKriteriumSetpointu)
         {
-          int num3 = 0;
+          int setpointsWithCriterion = 0;
           foreach (PARAM.SETPOINTDATA setpointdata in this.ListOfAll(t => t.Typ == Enums.TYP.SETPOINT))
           {
             if (setpointdata.Kriterium > 0)
-              ++num3;
-            if (num3 > 1)
+              ++setpointsWithCriterion;
+            if (setpointsWithCriterion > 1)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SSetpointSKriteriemJenJeden")), setpointdata);
           }
         }
@@ -542,20 +542,20 @@ namespace Obvivo.Comms.Core.DataFabric
           this.ListChyb.Add(string.Format(ResourceString.GetString("SFWNeumiTytoPodminky")), this.SystemData);
         // The flags are false when the protocol is in use. Older devices have one Protokol field;
         // ELCOR3 devices have four port fields, and all of them are checked.
-        bool flag2 = true;
+        bool gazModemUnused = true;
         if (!lConstParam.Umi_ELCOR3 && this.SystemData.Protokol == Enums.PROTOCOLS.GAZ_MODEM || lConstParam.Umi_ELCOR3 && (this.SystemData.Protokol_IRHlavice == Enums.PROTOCOLS.GAZ_MODEM || this.SystemData.Protokol_0 == Enums.PROTOCOLS.GAZ_MODEM || (this.SystemData.Protokol_1 == Enums.PROTOCOLS.GAZ_MODEM || this.SystemData.Protokol_2 == Enums.PROTOCOLS.GAZ_MODEM)))
-          flag2 = false;
-        if (!lConstParam.UmiProtokolGazModem && !flag2)
+          gazModemUnused = false;
+        if (!lConstParam.UmiProtokolGazModem && !gazModemUnused)
           this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiProtokolGazModem")), this.SystemData);
-        bool flag3 = true;
+        bool dsfgUnused = true;
         if (!lConstParam.Umi_ELCOR3 && this.SystemData.Protokol == Enums.PROTOCOLS.DSFG || lConstParam.Umi_ELCOR3 && (this.SystemData.Protokol_IRHlavice == Enums.PROTOCOLS.DSFG || this.SystemData.Protokol_0 == Enums.PROTOCOLS.DSFG || (this.SystemData.Protokol_1 == Enums.PROTOCOLS.DSFG || this.SystemData.Protokol_2 == Enums.PROTOCOLS.DSFG)))
-          flag3 = false;
-        if (!lConstParam.UmiProtokolDSfG && !flag3)
+          dsfgUnused = false;
+        if (!lConstParam.UmiProtokolDSfG && !dsfgUnused)
           this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiProtokolDSFG")), this.SystemData);
-        bool flag4 = true;
+        bool dlmsUnused = true;
         if (!lConstParam.Umi_ELCOR3 && this.SystemData.Protokol == Enums.PROTOCOLS.DLMS || lConstParam.Umi_ELCOR3 && (this.SystemData.Protokol_IRHlavice == Enums.PROTOCOLS.DLMS || this.SystemData.Protokol_0 == Enums.PROTOCOLS.DLMS || (this.SystemData.Protokol_1 == Enums.PROTOCOLS.DLMS || this.SystemData.Protokol_2 == Enums.PROTOCOLS.DLMS)))
-          flag4 = false;
-        if (!lConstParam.UmiProtokolDLMS && !flag4)
+          dlmsUnused = false;
+        if (!lConstParam.UmiProtokolDLMS && !dlmsUnused)
           this.ListChyb.Add(string.Format(ResourceString.GetString("SNeumiProtokolDLMS")), this.SystemData);
         // Causes above 4 for switching the billing archive need DLMS billing archive support.
         if (!lConstParam.UmiDlmsFakturacniArchiv && lConstParam.Umi_ELCOR3 && (byte) this.SystemData.PricinaPrepnutiFakturace > (byte) 4)
@@ -803,12 +803,12 @@ namespace Obvivo.Comms.Core.DataFabric
           // Counts the first byte of each code, which sits at PocetBytuKodu*i. Any byte value that
           // appears twice is reported. A byte counter cannot overflow while there are fewer than
           // 256 codes.
-          byte[] numArray = new byte[256];
+          byte[] firstByteCounts = new byte[256];
           for (int index = 0; index < (int) kodvstupudata.PocetKodu; ++index)
-            ++numArray[(int) kodvstupudata.SeznamKodu[kodvstupudata.PocetBytuKodu * index]];
-          for (int index1 = 0; index1 < numArray.Length; ++index1)
+            ++firstByteCounts[(int) kodvstupudata.SeznamKodu[kodvstupudata.PocetBytuKodu * index]];
+          for (int index1 = 0; index1 < firstByteCounts.Length; ++index1)
           {
-            if ((int) numArray[index1] > 1)
+            if ((int) firstByteCounts[index1] > 1)
               this.ListChyb.Add(string.Format(ResourceString.GetString("SKodyVstupuMajiStejnaCisla"), kodvstupudata.Oznaceni), kodvstupudata);
           }
         }
@@ -835,39 +835,39 @@ namespace Obvivo.Comms.Core.DataFabric
           // On ELCOR3, the allowed value and tolerance tables depend on the standard (GOST or
           // CMI), and the pressure list also depends on the pico models. The tolerance for each
           // temperature is taken at the same index.
-          bool flag5 = false;
-          bool flag6 = false;
-          double[] numArray1;
-          double[] numArray2;
-          double[] numArray3;
+          bool pressureAllowed = false;
+          bool temperatureAllowed = false;
+          double[] allowedPressures;
+          double[] allowedTemperatures;
+          double[] temperatureTolerances;
           if (this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_2 || this.SystemData.PrepocetPodleNormy == Enums.PREPOCETPODLENORMY.PREPOCET_GOST_30319_3)
           {
-            numArray1 = Constants.POVOLENE_PB_E3_GOST;
-            numArray2 = Constants.POVOLENE_TB_E3_GOST;
-            numArray3 = Constants.TOLERANCE_TB_E3_GOST;
+            allowedPressures = Constants.POVOLENE_PB_E3_GOST;
+            allowedTemperatures = Constants.POVOLENE_TB_E3_GOST;
+            temperatureTolerances = Constants.TOLERANCE_TB_E3_GOST;
           }
           else
           {
-            numArray1 = Enums.In<Enums.TYP>(this.SystemData.Typ, Enums.TYP.SYSTEMPICOELCOR3, Enums.TYP.SYSTEMULTRAPICOELCOR3) ? Constants.POVOLENE_PB_E3_PICO_CMI : Constants.POVOLENE_PB_E3_CMI;
-            numArray2 = Constants.POVOLENE_TB_E3_CMI;
-            numArray3 = Constants.TOLERANCE_TB_E3_CMI;
+            allowedPressures = Enums.In<Enums.TYP>(this.SystemData.Typ, Enums.TYP.SYSTEMPICOELCOR3, Enums.TYP.SYSTEMULTRAPICOELCOR3) ? Constants.POVOLENE_PB_E3_PICO_CMI : Constants.POVOLENE_PB_E3_CMI;
+            allowedTemperatures = Constants.POVOLENE_TB_E3_CMI;
+            temperatureTolerances = Constants.TOLERANCE_TB_E3_CMI;
           }
-          for (int index = 0; index < numArray1.Length; ++index)
+          for (int index = 0; index < allowedPressures.Length; ++index)
           {
-            if (Math.Abs(this.SystemData.VztaznyTlak - numArray1[index]) < Constants.TOLERANCE_PB_E3)
-              flag5 = true;
+            if (Math.Abs(this.SystemData.VztaznyTlak - allowedPressures[index]) < Constants.TOLERANCE_PB_E3)
+              pressureAllowed = true;
           }
-          for (int index = 0; index < numArray2.Length; ++index)
+          for (int index = 0; index < allowedTemperatures.Length; ++index)
           {
-            if (Math.Abs(this.SystemData.VztaznaTeplota - numArray2[index]) < numArray3[index])
-              flag6 = true;
+            if (Math.Abs(this.SystemData.VztaznaTeplota - allowedTemperatures[index]) < temperatureTolerances[index])
+              temperatureAllowed = true;
           }
           // The message lists the allowed values: pressure with four decimals, temperature with
           // two.
-          if (!flag5)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTlakuE3"), string.Join(", ", ((IEnumerable<double>) numArray1).Select<double, string>(p => string.Format("{0:F4}", p)))), this.SystemData);
-          if (!flag6)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTeplotyE3"), string.Join(", ", ((IEnumerable<double>) numArray2).Select<double, string>(t => string.Format("{0:F2}", t)))), this.SystemData);
+          if (!pressureAllowed)
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTlakuE3"), string.Join(", ", ((IEnumerable<double>) allowedPressures).Select<double, string>(p => string.Format("{0:F4}", p)))), this.SystemData);
+          if (!temperatureAllowed)
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTeplotyE3"), string.Join(", ", ((IEnumerable<double>) allowedTemperatures).Select<double, string>(t => string.Format("{0:F2}", t)))), this.SystemData);
         }
         if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.Umi_ELCOR3)
         {
@@ -907,11 +907,11 @@ namespace Obvivo.Comms.Core.DataFabric
         }
         // The short-pulse limit is 100 on CORTEX, 50 on picoDATCOM and 70 otherwise. Values from 8
         // up to twice the limit are allowed, e.g. 8..140 when the limit is 70.
-        int num4 = this.ConstParam.UmiBytCORTEX ? (this.ConstParam.Typ != Enums.TYP.KONSTPICODATCOM ? 100 : 50) : 70;
+        int shortPulseLimit = this.ConstParam.UmiBytCORTEX ? (this.ConstParam.Typ != Enums.TYP.KONSTPICODATCOM ? 100 : 50) : 70;
         foreach (PARAM.IMPVYSTUPDATA impvystupdata in this.ListOfVeliciny(t => t.Typ == Enums.TYP.IMPULSVYSTUP))
         {
-          if (impvystupdata.Bit_KratkyPuls && ((int) impvystupdata.CasSepnuti < 8 || (int) impvystupdata.CasSepnuti > num4 * 2))
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahKratkehoPulsu"), impvystupdata.Oznaceni, num4), impvystupdata);
+          if (impvystupdata.Bit_KratkyPuls && ((int) impvystupdata.CasSepnuti < 8 || (int) impvystupdata.CasSepnuti > shortPulseLimit * 2))
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahKratkehoPulsu"), impvystupdata.Oznaceni, shortPulseLimit), impvystupdata);
           // CasSepnuti is kept in tenths of a second, which is why the message shows 0.1 - 25.5.
           if (this.ConstParam.Typ != Enums.TYP.KONSTPICODATCOM && !impvystupdata.Bit_KratkyPuls && (int) impvystupdata.CasSepnuti < 1)
             this.ListChyb.Add(string.Format(ResourceString.GetString("SRozsahDlouhehoPulsu"), impvystupdata.Oznaceni, string.Format("{0} - {1}", 0.1, 25.5)), impvystupdata);
@@ -922,14 +922,14 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // Non-CORTEX firmware has one shared short-pulse time. -1 means none has been seen yet.
           // Only the first difference is reported.
-          int num5 = -1;
+          int sharedShortPulse = -1;
           foreach (PARAM.IMPVYSTUPDATA impvystupdata in this.ListOfVeliciny(t => t.Typ == Enums.TYP.IMPULSVYSTUP))
           {
             if (impvystupdata.Bit_KratkyPuls)
             {
-              if (num5 == -1)
-                num5 = (int) impvystupdata.CasSepnuti;
-              else if ((int) impvystupdata.CasSepnuti != num5)
+              if (sharedShortPulse == -1)
+                sharedShortPulse = (int) impvystupdata.CasSepnuti;
+              else if ((int) impvystupdata.CasSepnuti != sharedShortPulse)
               {
                 this.ListChyb.Add(ResourceString.GetString("SJednaHodnotaKratkychPulsu"), impvystupdata);
                 break;
@@ -1125,9 +1125,9 @@ namespace Obvivo.Comms.Core.DataFabric
         foreach (PARAM.OBJEKTCISLODATA objektcislodata2 in this.ListOfVeliciny(null))
         {
           // Each quantity must have at most one value source.
-          List<string> list1 = this.ZdrojHodnoty(objektcislodata2);
-          if (list1.Count > 1)
-            this.ListChyb.Add(ResourceString.GetString("SMeasurand") + " " + objektcislodata2.Oznaceni + ":\r\n     " + ResourceString.GetString("SMnohoZdrojuHodnoty") + "   " + string.Join(", ", (IEnumerable<string>) list1), objektcislodata2);
+          List<string> valueSources = this.ZdrojHodnoty(objektcislodata2);
+          if (valueSources.Count > 1)
+            this.ListChyb.Add(ResourceString.GetString("SMeasurand") + " " + objektcislodata2.Oznaceni + ":\r\n     " + ResourceString.GetString("SMnohoZdrojuHodnoty") + "   " + string.Join(", ", (IEnumerable<string>) valueSources), objektcislodata2);
         }
         foreach (PARAM.ZARIZENIDATA zarizenidata1 in this.ListOfZarizeni(t => t.Typ == Enums.TYP.ENCODER_SCR3))
         {
@@ -1178,9 +1178,9 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // Analog input 6 of the hardware is reported if a quantity is placed on it while the
           // modem is powered from the device battery.
-          PARAM.ANALOGDATA obj = (PARAM.ANALOGDATA) this.ZarizeniHW.OwnerTreeNodeStructure.FindObjectVstup(Enums.TYP.ANALOG, (byte) 6);
-          if (obj != null)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SNemeriKapacituBatModemu"), obj.Oznaceni), obj);
+          PARAM.ANALOGDATA analog6 = (PARAM.ANALOGDATA) this.ZarizeniHW.OwnerTreeNodeStructure.FindObjectVstup(Enums.TYP.ANALOG, (byte) 6);
+          if (analog6 != null)
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SNemeriKapacituBatModemu"), analog6.Oznaceni), analog6);
         }
         foreach (PARAM.OKNODATA oknodata in this.ListOfVeliciny(t => t is PARAM.OKNODATA))
         {
