@@ -326,7 +326,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 PositionPhysic = br.BaseStream.Position,
                 DelkaArchivuDT = br.ReadUInt32(),
                 GroupDT = (PacketGroup)br.ReadByte(),
-                TypDT = (Enums.TYP)0
+                TypDT = Enums.TYP.ZADNY
             };
             if (node.DelkaArchivuDT != 0)
             {
