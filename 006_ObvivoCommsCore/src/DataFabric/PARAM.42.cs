@@ -525,9 +525,9 @@ namespace Obvivo.Comms.Core.DataFabric
 				// A unit byte of 0 means no unit was stored. In that case the unit is taken from
 				// the Jednotky text, and it is marked as default when Typ is non-zero.
 				TypJednotky = (Enums.UNIT)memStream.ReadByte();
-				if (TypJednotky == (Enums.UNIT)0)
+				if (TypJednotky == Enums.UNIT.Default)
 				{
-					TypJednotkyDefault = Typ != (Enums.TYP)0;
+					TypJednotkyDefault = Typ != Enums.TYP.ZADNY;
 					TypJednotky = ResourceString.GetIdJednotky(Jednotky);
 				}
 				return memStream.Position;
@@ -659,9 +659,9 @@ namespace Obvivo.Comms.Core.DataFabric
 				PoradiPrutokUNI = binaryReader.ReadByte();
 				OznaceniRaw = binaryReader.ReadBytes(OznaceniRaw.Length);
 				TypJednotky = (Enums.UNIT)memStream.ReadByte();
-				if (TypJednotky == (Enums.UNIT)0)
+				if (TypJednotky == Enums.UNIT.Default)
 				{
-					TypJednotkyDefault = Typ != (Enums.TYP)0;
+					TypJednotkyDefault = Typ != Enums.TYP.ZADNY;
 					TypJednotky = ResourceString.GetIdJednotky(Jednotky);
 				}
 				return memStream.Position;
