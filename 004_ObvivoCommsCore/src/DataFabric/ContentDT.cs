@@ -136,7 +136,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 // Blocks with a type are matched by type. All other blocks are matched by archive
                 // number. A block that is not an archive keeps the default archive number, so it
                 // replaces the previous block of the same group.
-                if ((int)node.TypDT != 0) zmazBlok(Find(node.GroupDT, node.TypDT));
+                if (node.TypDT != Enums.TYP.ZADNY) zmazBlok(Find(node.GroupDT, node.TypDT));
                 else zmazBlok(Find(node.GroupDT, node.CisloArchivuDT));
                 // A zero length means the header is empty. Such a block is neither stored nor
                 // indexed.
