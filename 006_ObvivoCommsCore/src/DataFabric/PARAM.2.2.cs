@@ -198,7 +198,7 @@ namespace Obvivo.Comms.Core.DataFabric
                 }
                 if (Constants.RovniceZnacky.ContainsKey(velicina))
                 {
-                    retTyp = (Enums.TYP)Constants.RovniceZnacky[velicina];
+                    retTyp = Constants.RovniceZnacky[velicina];
                 }                
                 // A default-symbol match overrides the lookup table; it needs a number, otherwise
                 // an error is recorded and ZADNY returned.
