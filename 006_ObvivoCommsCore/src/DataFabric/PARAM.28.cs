@@ -865,9 +865,9 @@ namespace Obvivo.Comms.Core.DataFabric
           // The message lists the allowed values: pressure with four decimals, temperature with
           // two.
           if (!pressureAllowed)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTlakuE3"), string.Join(", ", ((IEnumerable<double>) allowedPressures).Select<double, string>(p => string.Format("{0:F4}", p)))), this.SystemData);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTlakuE3"), string.Join(", ", allowedPressures.Select<double, string>(p => string.Format("{0:F4}", p)))), this.SystemData);
           if (!temperatureAllowed)
-            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTeplotyE3"), string.Join(", ", ((IEnumerable<double>) allowedTemperatures).Select<double, string>(t => string.Format("{0:F2}", t)))), this.SystemData);
+            this.ListChyb.Add(string.Format(ResourceString.GetString("SSpatnyVycetVztaznychHodnotTeplotyE3"), string.Join(", ", allowedTemperatures.Select<double, string>(t => string.Format("{0:F2}", t)))), this.SystemData);
         }
         if (this.SystemData.Attrib.MetrologickyPristroj && this.SystemData.Umi_ELCOR3)
         {
