@@ -40,28 +40,28 @@ namespace Obvivo.Comms.Core.DataFabric
       DATETIMEFabric dtfabric = new DATETIMEFabric(streamDT);
       // The header row's index is the current row count, so this assumes the caller appends
       // archiveRow after this method returns.
-      archiveRow.Values[0] = (object) archiveStructure.Rows.Count;
-      archiveRow.Values[1] = (object) dtfabric.GetDateTime();
-      archiveRow.Values[2] = (object) dtfabric.isSummerDST;
+      archiveRow.Values[0] = archiveStructure.Rows.Count;
+      archiveRow.Values[1] = dtfabric.GetDateTime();
+      archiveRow.Values[2] = dtfabric.isSummerDST;
       // The length is counted from the record start, so it includes the 4 skipped bytes and the
       // timestamp. For example, a record starting at 100 with length 40 ends at 140. Every later
       // bound and the final repositioning use this value.
       long endPosition = startPosition + (long) br.ReadUInt16();
       Enums.SETUPARCHIVE setuparchive = (Enums.SETUPARCHIVE) br.ReadByte();
-      archiveRow.Values[3] = (object) br.ReadUInt16();
+      archiveRow.Values[3] = br.ReadUInt16();
       // Codes 1..16 use the basic layout. Any other code uses the extended layout, which carries
       // an extra 2-byte field, and its label index is shifted down by 16. For example, code 20
       // shows label entry 4.
       if ((int) setuparchive >= 1 && (int) setuparchive <= 16)
       {
         extendedFormat = false;
-        archiveRow.Values[5] = (object) ResourceString.GetStringPole(Constants.TxtPoleSetupArchive, (int) setuparchive);
+        archiveRow.Values[5] = ResourceString.GetStringPole(Constants.TxtPoleSetupArchive, (int) setuparchive);
       }
       else
       {
         extendedFormat = true;
-        archiveRow.Values[5] = (object) ResourceString.GetStringPole(Constants.TxtPoleSetupArchive, (int) setuparchive - 16);
-        archiveRow.Values[4] = (object) br.ReadUInt16();
+        archiveRow.Values[5] = ResourceString.GetStringPole(Constants.TxtPoleSetupArchive, (int) setuparchive - 16);
+        archiveRow.Values[4] = br.ReadUInt16();
         // For this OEM, the two extension-module download codes get a generic module-download
         // label instead of the table entry.
         if (treeStructure.ConstParam.oem == Enums.OEM_Version.RMG && Enums.In<Enums.SETUPARCHIVE>(setuparchive, new Enums.SETUPARCHIVE[]
@@ -69,7 +69,7 @@ namespace Obvivo.Comms.Core.DataFabric
           Enums.SETUPARCHIVE.NAST_DOWNLOAD_EXT1,
           Enums.SETUPARCHIVE.NAST_DOWNLOAD_EXT2
         }))
-          archiveRow.Values[5] = (object) ResourceString.GetString("SNastaveniDownloadModulu");
+          archiveRow.Values[5] = ResourceString.GetString("SNastaveniDownloadModulu");
       }
       switch (setuparchive)
       {
@@ -79,32 +79,32 @@ namespace Obvivo.Comms.Core.DataFabric
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
           // Column 0 is the sub-row's own index and column 1 links it to the parent record, whose
           // index is Rows.Count.
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
           object[] cpuOld = new object[2]
           {
-            (object) EntityFabric.GetString(br.ReadBytes(12), (Encoding) null),
-            (object) br.ReadUInt16()
+            EntityFabric.GetString(br.ReadBytes(12), (Encoding) null),
+            br.ReadUInt16()
           };
-          row.Values[4] = (object) string.Format("{0}, {1:X4}", cpuOld);
+          row.Values[4] = string.Format("{0}, {1:X4}", cpuOld);
           object[] cpuNew = new object[2]
           {
-            (object) EntityFabric.GetString(br.ReadBytes(12), (Encoding) null),
-            (object) br.ReadUInt16()
+            EntityFabric.GetString(br.ReadBytes(12), (Encoding) null),
+            br.ReadUInt16()
           };
-          row.Values[5] = (object) string.Format("{0}, {1:X4}", cpuNew);
+          row.Values[5] = string.Format("{0}, {1:X4}", cpuNew);
           // With a software variant below 2, only the first 11 characters are shown, so the text
           // after the name is hidden.
           if ((int) HASP.HaspInfo.VariantaSW < 2)
           {
-            row.Values[4] = (object) ((string) row.Values[4]).Substring(0, 11);
-            row.Values[5] = (object) ((string) row.Values[5]).Substring(0, 11);
+            row.Values[4] = ((string) row.Values[4]).Substring(0, 11);
+            row.Values[5] = ((string) row.Values[5]).Substring(0, 11);
           }
           List<object> cpuValues = row.Values;
           // A firmware type byte always follows the two old/new blocks for these codes.
           string cpuText = cpuValues[5]?.ToString() + $", {ResourceString.GetStringPole(Constants.TxtPoleDownloadFW_Typ, (int) br.ReadByte())}";
-          cpuValues[5] = (object) cpuText;
+          cpuValues[5] = cpuText;
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_NOVE_DOWNLOADCPU:
@@ -116,9 +116,9 @@ namespace Obvivo.Comms.Core.DataFabric
           // 117.
           streamDT.Position = startPosition + 17L;
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
           // The checksum width depends on the device. With CRC32 each block is 5 + 4 bytes and the
           // checksum is printed as 8 hex digits. Otherwise each block is 5 + 2 bytes with 4 hex
           // digits.
@@ -126,48 +126,48 @@ namespace Obvivo.Comms.Core.DataFabric
           {
             object[] fwOld32 = new object[2]
             {
-              (object) EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
-              (object) br.ReadUInt32()
+              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              br.ReadUInt32()
             };
-            row.Values[4] = (object) string.Format("{0}, {1:X8}", fwOld32);
+            row.Values[4] = string.Format("{0}, {1:X8}", fwOld32);
             object[] fwNew32 = new object[2]
             {
-              (object) EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
-              (object) br.ReadUInt32()
+              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              br.ReadUInt32()
             };
-            row.Values[5] = (object) string.Format("{0}, {1:X8}", fwNew32);
+            row.Values[5] = string.Format("{0}, {1:X8}", fwNew32);
           }
           else
           {
             object[] fwOld16 = new object[2]
             {
-              (object) EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
-              (object) br.ReadUInt16()
+              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              br.ReadUInt16()
             };
-            row.Values[4] = (object) string.Format("{0}, {1:X4}", fwOld16);
+            row.Values[4] = string.Format("{0}, {1:X4}", fwOld16);
             object[] fwNew16 = new object[2]
             {
-              (object) EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
-              (object) br.ReadUInt16()
+              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              br.ReadUInt16()
             };
-            row.Values[5] = (object) string.Format("{0}, {1:X4}", fwNew16);
+            row.Values[5] = string.Format("{0}, {1:X4}", fwNew16);
           }
           // With a software variant below 2, only the first 4 characters are kept, which drops the
           // hex checksum.
           if ((int) HASP.HaspInfo.VariantaSW < 2)
           {
-            row.Values[4] = (object) ((string) row.Values[4]).Substring(0, 4);
-            row.Values[5] = (object) ((string) row.Values[5]).Substring(0, 4);
+            row.Values[4] = ((string) row.Values[4]).Substring(0, 4);
+            row.Values[5] = ((string) row.Values[5]).Substring(0, 4);
           }
           // A timestamp is appended only if at least 6 bytes remain before the record end. The
           // volume variant of this code never carries one.
           if (streamDT.Position + 6L <= endPosition && setuparchive != Enums.SETUPARCHIVE.NAST_NOVE_DOWNLOADCPU_OBJEMY)
           {
-            row.Values[3] = (object) ResourceString.GetString("SNastaveniVerzeFW_TypCas");
+            row.Values[3] = ResourceString.GetString("SNastaveniVerzeFW_TypCas");
             List<object> typeTimeValues = row.Values;
             suffix = $", {DateTimeSafe(streamDT)}";
             string withTime = typeTimeValues[5]?.ToString() + suffix;
-            typeTimeValues[5] = (object) withTime;
+            typeTimeValues[5] = withTime;
           }
           // The trailing firmware type byte is optional, and it is read only while the record
           // still has bytes left.
@@ -176,7 +176,7 @@ namespace Obvivo.Comms.Core.DataFabric
             List<object> typeValues = row.Values;
             suffix = $", {ResourceString.GetStringPole(Constants.TxtPoleDownloadFW_Typ, (int) br.ReadByte())}";
             string withType = typeValues[5]?.ToString() + suffix;
-            typeValues[5] = (object) withType;
+            typeValues[5] = withType;
           }
           archiveStructure.SubRows.Add(row);
           break;
@@ -192,25 +192,25 @@ namespace Obvivo.Comms.Core.DataFabric
         case Enums.SETUPARCHIVE.NAST_DOWNLOAD_TMR:
         case Enums.SETUPARCHIVE.NAST_DOWNLOAD_EXT2:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
           object[] moduleOld = new object[2]
           {
-            (object) EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
-            (object) br.ReadUInt16()
+            EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+            br.ReadUInt16()
           };
-          row.Values[4] = (object) string.Format("{0}, {1:X4}", moduleOld);
+          row.Values[4] = string.Format("{0}, {1:X4}", moduleOld);
           object[] moduleNew = new object[2]
           {
-            (object) EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
-            (object) br.ReadUInt16()
+            EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+            br.ReadUInt16()
           };
-          row.Values[5] = (object) string.Format("{0}, {1:X4}", moduleNew);
+          row.Values[5] = string.Format("{0}, {1:X4}", moduleNew);
           if ((int) HASP.HaspInfo.VariantaSW < 2)
           {
-            row.Values[4] = (object) ((string) row.Values[4]).Substring(0, 4);
-            row.Values[5] = (object) ((string) row.Values[5]).Substring(0, 4);
+            row.Values[4] = ((string) row.Values[4]).Substring(0, 4);
+            row.Values[5] = ((string) row.Values[5]).Substring(0, 4);
           }
           archiveStructure.SubRows.Add(row);
           break;
@@ -220,78 +220,78 @@ namespace Obvivo.Comms.Core.DataFabric
         case Enums.SETUPARCHIVE.NAST_ACTIVACE_FW_ERROR:
         case Enums.SETUPARCHIVE.NAST_ACTIVACE_FW_ERROR_OBJEMY:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
           // Verification and activation events have no previous value, so the old column shows a
           // placeholder.
-          row.Values[4] = (object) "--";
+          row.Values[4] = "--";
           if (treeStructure.ConstParam.UmiFWCRC32)
           {
             object[] verifyCrc32 = new object[2]
             {
-              (object) EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
-              (object) br.ReadUInt32()
+              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              br.ReadUInt32()
             };
-            row.Values[5] = (object) string.Format("{0}, {1:X8}", verifyCrc32);
+            row.Values[5] = string.Format("{0}, {1:X8}", verifyCrc32);
           }
           else
           {
             object[] verifyCrc16 = new object[2]
             {
-              (object) EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
-              (object) br.ReadUInt16()
+              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              br.ReadUInt16()
             };
-            row.Values[5] = (object) string.Format("{0}, {1:X4}", verifyCrc16);
+            row.Values[5] = string.Format("{0}, {1:X4}", verifyCrc16);
           }
           if ((int) HASP.HaspInfo.VariantaSW < 2)
-            row.Values[5] = (object) ((string) row.Values[5]).Substring(0, 4);
+            row.Values[5] = ((string) row.Values[5]).Substring(0, 4);
           // The firmware type byte is present only on devices that keep a CRC on their archives.
           if (treeStructure.ConstParam.UmiArchivyCRC)
           {
             List<object> fwTypeValues = row.Values;
             suffix = $", {ResourceString.GetStringPole(Constants.TxtPoleDownloadFW_Typ, (int) br.ReadByte())}";
             string withFwType = fwTypeValues[5]?.ToString() + suffix;
-            fwTypeValues[5] = (object) withFwType;
+            fwTypeValues[5] = withFwType;
           }
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_ACTIVACE_TARIF_ARCH:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
-          row.Values[3] = (object) ResourceString.GetString("SNastaveniRokID");
-          row.Values[4] = (object) "--";
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
+          row.Values[3] = ResourceString.GetString("SNastaveniRokID");
+          row.Values[4] = "--";
           object[] tariffArgs = new object[2]
           {
-            (object) br.ReadByte(),
-            (object) br.ReadByte()
+            br.ReadByte(),
+            br.ReadByte()
           };
           // The format arguments are swapped, so the second byte read is shown first.
-          row.Values[5] = (object) string.Format("{1}, {0}", tariffArgs);
+          row.Values[5] = string.Format("{1}, {0}", tariffArgs);
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_DUVOD_ZAZNAMU_FAKT_ARCH:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
-          row.Values[4] = (object) "--";
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
+          row.Values[4] = "--";
           // The single payload byte indexes the billing-archive reason text table.
-          row.Values[5] = (object) ResourceString.GetStringPole(Constants.TxtPoleCTR_TypeDateTime, (int) br.ReadByte());
+          row.Values[5] = ResourceString.GetStringPole(Constants.TxtPoleCTR_TypeDateTime, (int) br.ReadByte());
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_CASU:
         case Enums.SETUPARCHIVE.NAST_CASU_EXT_PROT:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
-          row.Values[3] = (object) ResourceString.GetString("SCas");
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
+          row.Values[3] = ResourceString.GetString("SCas");
           // Both timestamps are read in sequence, old time first and then new time.
-          row.Values[4] = (object) DateTimeSafe(streamDT);
-          row.Values[5] = (object) DateTimeSafe(streamDT);
+          row.Values[4] = DateTimeSafe(streamDT);
+          row.Values[5] = DateTimeSafe(streamDT);
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_NOVE_CASU:
@@ -302,20 +302,20 @@ namespace Obvivo.Comms.Core.DataFabric
         case Enums.SETUPARCHIVE.NAST_NOVE_CASU_EXT_PROT_OBJEMY:
         case Enums.SETUPARCHIVE.NAST_NOVE_CASU_TIME_SERVER_OBJEMY:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
           // Only the new time is stored for these codes. The label depends on how the time was
           // set, and any code not matched below keeps an empty label.
           if (setuparchive == Enums.SETUPARCHIVE.NAST_NOVE_CASU || setuparchive == Enums.SETUPARCHIVE.NAST_NOVE_CASU_OBJEMY)
-            row.Values[3] = (object) ResourceString.GetString("SCas");
+            row.Values[3] = ResourceString.GetString("SCas");
           if (setuparchive == Enums.SETUPARCHIVE.NAST_NOVE_CASU_EXT_PROT || setuparchive == Enums.SETUPARCHIVE.NAST_NOVE_CASU_EXT_PROT_OBJEMY)
-            row.Values[3] = (object) ResourceString.GetString("STxtArchivNastaveniNastaveniCasuExtProt");
+            row.Values[3] = ResourceString.GetString("STxtArchivNastaveniNastaveniCasuExtProt");
           if (setuparchive == Enums.SETUPARCHIVE.NAST_NEUSPESNE_NASTAVENI_CASU)
-            row.Values[3] = (object) ResourceString.GetString("SNeuspesneNastaveniCasu");
+            row.Values[3] = ResourceString.GetString("SNeuspesneNastaveniCasu");
           if (setuparchive == Enums.SETUPARCHIVE.NAST_NOVE_CASU_TIME_SERVER || setuparchive == Enums.SETUPARCHIVE.NAST_NOVE_CASU_TIME_SERVER_OBJEMY)
-            row.Values[3] = (object) ResourceString.GetString("STxtArchivNastaveniCasuServerem");
-          row.Values[5] = (object) DateTimeSafe(streamDT);
+            row.Values[3] = ResourceString.GetString("STxtArchivNastaveniCasuServerem");
+          row.Values[5] = DateTimeSafe(streamDT);
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_NUL_ARCHIVU:
@@ -329,7 +329,7 @@ namespace Obvivo.Comms.Core.DataFabric
           // already has.
           int fieldIndex = archiveStructure.FindField(Constants.TxtPoleDatabazeNastaveni[5]);
           string statusText = statusValues[fieldIndex]?.ToString() + statusParam.StringList();
-          statusValues[fieldIndex] = (object) statusText;
+          statusValues[fieldIndex] = statusText;
           break;
         case Enums.SETUPARCHIVE.NAST_CITAC:
         case Enums.SETUPARCHIVE.NAST_CITACPREP:
@@ -342,20 +342,20 @@ namespace Obvivo.Comms.Core.DataFabric
           if (velicinadigitdoubleData != null)
           {
             row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-            row.Values[0] = (object) archiveStructure.SubRows.Count;
-            row.Values[1] = (object) archiveStructure.Rows.Count;
-            row.Values[2] = (object) (velicinadigitdoubleData.Oznaceni + " " + velicinadigitdoubleData.Nazev);
-            row.Values[3] = (object) ResourceString.GetString("SOkamzitaHodnota");
+            row.Values[0] = archiveStructure.SubRows.Count;
+            row.Values[1] = archiveStructure.Rows.Count;
+            row.Values[2] = (velicinadigitdoubleData.Oznaceni + " " + velicinadigitdoubleData.Nazev);
+            row.Values[3] = ResourceString.GetString("SOkamzitaHodnota");
             List<object> currentValues = row.Values;
             int oldIndex = 4;
             // The object decodes its own value width. The old value must be read before the new
             // one.
             counterValue = velicinadigitdoubleData.GetValue(br).ToString();
-            currentValues[oldIndex] = (object) counterValue;
+            currentValues[oldIndex] = counterValue;
             List<object> newValues = row.Values;
             int newIndex = 5;
             counterValue = velicinadigitdoubleData.GetValue(br).ToString();
-            newValues[newIndex] = (object) counterValue;
+            newValues[newIndex] = counterValue;
             archiveStructure.SubRows.Add(row);
             break;
           }
@@ -365,72 +365,72 @@ namespace Obvivo.Comms.Core.DataFabric
         case Enums.SETUPARCHIVE.NAST_ZAPIS_KOREKCE_NAMUR3:
         case Enums.SETUPARCHIVE.NAST_ZAPIS_KOREKCE_EXT1:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
-          row.Values[3] = (object) ResourceString.GetString("SNastaveniKorekcePlynomeru");
-          row.Values[4] = (object) "--";
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
+          row.Values[3] = ResourceString.GetString("SNastaveniKorekcePlynomeru");
+          row.Values[4] = "--";
           // The payload is 1 byte followed by two 17-byte text fields, for 35 bytes in all.
           object[] correctionArgs = new object[3]
           {
-            (object) br.ReadByte(),
-            (object) EntityFabric.GetString(br.ReadBytes(17), (Encoding) null),
-            (object) EntityFabric.GetString(br.ReadBytes(17), (Encoding) null)
+            br.ReadByte(),
+            EntityFabric.GetString(br.ReadBytes(17), (Encoding) null),
+            EntityFabric.GetString(br.ReadBytes(17), (Encoding) null)
           };
-          row.Values[5] = (object) string.Format("{0}, {1}, {2}", correctionArgs);
+          row.Values[5] = string.Format("{0}, {1}, {2}", correctionArgs);
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_ZAPIS_KOREKCE_TLAKU:
         case Enums.SETUPARCHIVE.NAST_ZAPIS_KOREKCE_TEPLOTY:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
-          row.Values[3] = (object) ResourceString.GetString("SNastaveniKorekceTlakuTeploty");
-          row.Values[4] = (object) "--";
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
+          row.Values[3] = ResourceString.GetString("SNastaveniKorekceTlakuTeploty");
+          row.Values[4] = "--";
           // The payload is 1 byte followed by a 4-byte unsigned value, printed in decimal.
           object[] sensorCorrectionArgs = new object[2]
           {
-            (object) br.ReadByte(),
-            (object) br.ReadUInt32()
+            br.ReadByte(),
+            br.ReadUInt32()
           };
-          row.Values[5] = (object) string.Format("{0}, {1}", sensorCorrectionArgs);
+          row.Values[5] = string.Format("{0}, {1}", sensorCorrectionArgs);
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_PLOMBA_AKTIV_DEAKTIV:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
-          row.Values[3] = (object) ResourceString.GetString("SSealsAktivDeaktiv");
-          row.Values[4] = (object) "--";
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
+          row.Values[3] = ResourceString.GetString("SSealsAktivDeaktiv");
+          row.Values[4] = "--";
           object[] sealArgs = new object[2]
           {
-            (object) br.ReadByte(),
-            (object) ResourceString.GetString(Constants.TxtPasiveActive[(int) br.ReadByte()])
+            br.ReadByte(),
+            ResourceString.GetString(Constants.TxtPasiveActive[(int) br.ReadByte()])
           };
           // X8 pads even a single byte to 8 hex digits. For example, 0x1F is shown as 0000001F.
-          row.Values[5] = (object) string.Format("{0:X8}, {1}", sealArgs);
+          row.Values[5] = string.Format("{0:X8}, {1}", sealArgs);
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_ZMENA_REZIMU:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
-          row.Values[3] = (object) ResourceString.GetString("SNastaveniSystemZmenaRezimu");
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
+          row.Values[3] = ResourceString.GetString("SNastaveniSystemZmenaRezimu");
           // Both bytes index the working-mode table, old mode first and then new mode.
-          row.Values[4] = (object) $"{ResourceString.GetString(Constants.TxtPracovniMody[(int) br.ReadByte()])}";
-          row.Values[5] = (object) $"{ResourceString.GetString(Constants.TxtPracovniMody[(int) br.ReadByte()])}";
+          row.Values[4] = $"{ResourceString.GetString(Constants.TxtPracovniMody[(int) br.ReadByte()])}";
+          row.Values[5] = $"{ResourceString.GetString(Constants.TxtPracovniMody[(int) br.ReadByte()])}";
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_KRYPTOVACI_KLICE:
         case Enums.SETUPARCHIVE.NAST_KRYPTOVACI_KLICE_OBJEMY:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
-          row.Values[3] = (object) ResourceString.GetString("SNastaveniKryptovaciKlice");
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
+          row.Values[3] = ResourceString.GetString("SNastaveniKryptovaciKlice");
           // The leading 2-byte value is printed first, followed by a semicolon.
           string keyText = $"{(object) br.ReadUInt16()}; ";
           List<string> keyList = new List<string>();
@@ -443,15 +443,15 @@ namespace Obvivo.Comms.Core.DataFabric
               keyList.Add(bit.ToString());
           }
           string keySummary = $"{keyText}{string.Join(",", keyList.ToArray())};{(int) keyMask & 1};";
-          row.Values[5] = (object) (keySummary + br.ReadByte().ToString());
+          row.Values[5] = (keySummary + br.ReadByte().ToString());
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_KRYPTOVACI_KLIC_INFO_OBJEMY:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
-          row.Values[3] = (object) ResourceString.GetString("SNastaveniKryptovaciKliceInfo");
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
+          row.Values[3] = ResourceString.GetString("SNastaveniKryptovaciKliceInfo");
           // Both bytes are read before they are interpreted. List and client values outside the
           // known ones are shown as bare numbers.
           byte listType = br.ReadByte();
@@ -489,15 +489,15 @@ namespace Obvivo.Comms.Core.DataFabric
               keyInfo += $" {ResourceString.GetString("SNastaveniKlicuInfoKlient4")}";
               break;
           }
-          row.Values[5] = (object) keyInfo;
+          row.Values[5] = keyInfo;
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_UDALOST_OBJEMY:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
-          row.Values[3] = (object) ResourceString.GetString("SNastaveniUdalostDLMS");
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
+          row.Values[3] = ResourceString.GetString("SNastaveniUdalostDLMS");
           ushort eventCode = br.ReadUInt16();
           string eventCodeText = eventCode.ToString();
           string eventText;
@@ -529,15 +529,15 @@ namespace Obvivo.Comms.Core.DataFabric
               eventText = eventCodeText;
               break;
           }
-          row.Values[5] = (object) eventText;
+          row.Values[5] = eventText;
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_ZMENA_HESEL:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
-          row.Values[3] = (object) ResourceString.GetString("SNastaveniHesla");
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
+          row.Values[3] = ResourceString.GetString("SNastaveniHesla");
           // The leading 2-byte value is printed before the list of changed password ids.
           passwordPrefix = $"{(object) br.ReadUInt16()}; ";
           List<string> passwordList = new List<string>();
@@ -567,59 +567,59 @@ namespace Obvivo.Comms.Core.DataFabric
             }
           }
           string passwordText = passwordPrefix + string.Join(", ", passwordList.ToArray());
-          row.Values[5] = (object) passwordText;
+          row.Values[5] = passwordText;
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_RESET_ARCHIVU_NASTAVENI:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
           // The label comes straight from the header field-name table, not from a resource key.
-          row.Values[3] = (object) Constants.TxtPoleDatabazeNastaveni[4];
-          row.Values[4] = (object) br.ReadUInt16().ToString();
-          row.Values[5] = (object) "--";
+          row.Values[3] = Constants.TxtPoleDatabazeNastaveni[4];
+          row.Values[4] = br.ReadUInt16().ToString();
+          row.Values[5] = "--";
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_VYMENA_BATERIE:
         case Enums.SETUPARCHIVE.NAST_VYMENA_BATERIE_MODEMU:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
-          row.Values[3] = (object) ResourceString.GetString("SNastaveniVymenaBaterie");
-          row.Values[4] = (object) "--";
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
+          row.Values[3] = ResourceString.GetString("SNastaveniVymenaBaterie");
+          row.Values[4] = "--";
           // One byte carries two fields. The type comes from bit 1 only, so it is index 0 or 2.
           // The manufacturer comes from the high nibble. For example, 0x32 gives type index 2 and
           // manufacturer index 3.
           byte batteryInfo = br.ReadByte();
           object[] batteryArgs = new object[4]
           {
-            (object) ResourceString.GetStringPole(Constants.TxtPoleBaterie_Typ, (int) batteryInfo & 2),
-            (object) ResourceString.GetStringPole(Constants.TxtPoleBaterie_Vyrobce, (int) batteryInfo >> 4),
-            (object) br.ReadByte(),
-            (object) br.ReadUInt32()
+            ResourceString.GetStringPole(Constants.TxtPoleBaterie_Typ, (int) batteryInfo & 2),
+            ResourceString.GetStringPole(Constants.TxtPoleBaterie_Vyrobce, (int) batteryInfo >> 4),
+            br.ReadByte(),
+            br.ReadUInt32()
           };
           // The third value is a percentage. The 4-byte value is zero-padded to 10 digits, so 1234
           // becomes 0000001234.
-          row.Values[5] = (object) $"{batteryArgs[0]}; {batteryArgs[1]}; {batteryArgs[2]} %; {batteryArgs[3]:D10}";
+          row.Values[5] = $"{batteryArgs[0]}; {batteryArgs[1]}; {batteryArgs[2]} %; {batteryArgs[3]:D10}";
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_HLAVICE_PRILOZENA:
           row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-          row.Values[0] = (object) archiveStructure.SubRows.Count;
-          row.Values[1] = (object) archiveStructure.Rows.Count;
-          row.Values[2] = (object) ResourceString.GetString("SSystem");
-          row.Values[3] = (object) ResourceString.GetString("SPrilozeniHlaviceVC");
-          row.Values[4] = (object) "--";
+          row.Values[0] = archiveStructure.SubRows.Count;
+          row.Values[1] = archiveStructure.Rows.Count;
+          row.Values[2] = ResourceString.GetString("SSystem");
+          row.Values[3] = ResourceString.GetString("SPrilozeniHlaviceVC");
+          row.Values[4] = "--";
           // The 4-byte value is read before the access byte. A zero byte means read, and any other
           // value means write.
           object[] headArgs = new object[2]
           {
-            (object) br.ReadUInt32(),
-            (br.ReadByte() == (byte) 0 ? (object) ResourceString.GetString("SCteni") : (object) ResourceString.GetString("SZapis"))
+            br.ReadUInt32(),
+            (br.ReadByte() == (byte) 0 ? ResourceString.GetString("SCteni") : ResourceString.GetString("SZapis"))
           };
-          row.Values[5] = (object) string.Format("{0}; {1}", headArgs);
+          row.Values[5] = string.Format("{0}; {1}", headArgs);
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_METROLOGICKE_VYCET:
@@ -782,8 +782,8 @@ namespace Obvivo.Comms.Core.DataFabric
                         // These codes are looked up in the map of conversion standards the system
                         // supports.
                         Dictionary<object, string> dictionary = treeStructure.SystemData.SupportedPrepocetPodleNormy();
-                        valueBefore = dictionary[(object) (Enums.PREPOCETPODLENORMY) br.ReadByte()];
-                        valueAfter = dictionary[(object) (Enums.PREPOCETPODLENORMY) br.ReadByte()];
+                        valueBefore = dictionary[(Enums.PREPOCETPODLENORMY) br.ReadByte()];
+                        valueAfter = dictionary[(Enums.PREPOCETPODLENORMY) br.ReadByte()];
                         break;
                       case 3:
                       case 4:
@@ -903,13 +903,13 @@ namespace Obvivo.Comms.Core.DataFabric
                         break;
                       case 38:
                         // The offset byte is signed, so 0xFF is shown as -1 hours.
-                        valueBefore = string.Format("{0}, {1}{2}", (object) ResourceString.GetStringPole(Constants.TxtPoleDST, (int) br.ReadByte()), (object) ((sbyte) br.ReadByte()).ToString(), (object) ResourceString.GetString("SHodin"));
-                        valueAfter = string.Format("{0}, {1}{2}", (object) ResourceString.GetStringPole(Constants.TxtPoleDST, (int) br.ReadByte()), (object) ((sbyte) br.ReadByte()).ToString(), (object) ResourceString.GetString("SHodin"));
+                        valueBefore = string.Format("{0}, {1}{2}", ResourceString.GetStringPole(Constants.TxtPoleDST, (int) br.ReadByte()), ((sbyte) br.ReadByte()).ToString(), ResourceString.GetString("SHodin"));
+                        valueAfter = string.Format("{0}, {1}{2}", ResourceString.GetStringPole(Constants.TxtPoleDST, (int) br.ReadByte()), ((sbyte) br.ReadByte()).ToString(), ResourceString.GetString("SHodin"));
                         break;
                       case 39:
                         // The two bytes are BCD and the third indexes the billing period table.
-                        valueBefore = string.Format("{0}, {1}, {2}", (object) PelmelioConvert.HexToBcd(br.ReadByte()), (object) PelmelioConvert.HexToBcd(br.ReadByte()), (object) ResourceString.GetStringPole(Constants.TxtPolePeriodaFakturacnihoArchivu, (int) br.ReadByte()));
-                        valueAfter = string.Format("{0}, {1}, {2}", (object) PelmelioConvert.HexToBcd(br.ReadByte()), (object) PelmelioConvert.HexToBcd(br.ReadByte()), (object) ResourceString.GetStringPole(Constants.TxtPolePeriodaFakturacnihoArchivu, (int) br.ReadByte()));
+                        valueBefore = string.Format("{0}, {1}, {2}", PelmelioConvert.HexToBcd(br.ReadByte()), PelmelioConvert.HexToBcd(br.ReadByte()), ResourceString.GetStringPole(Constants.TxtPolePeriodaFakturacnihoArchivu, (int) br.ReadByte()));
+                        valueAfter = string.Format("{0}, {1}, {2}", PelmelioConvert.HexToBcd(br.ReadByte()), PelmelioConvert.HexToBcd(br.ReadByte()), ResourceString.GetStringPole(Constants.TxtPolePeriodaFakturacnihoArchivu, (int) br.ReadByte()));
                         break;
                       case 40:
                         // The value is 5 bytes: two BCD fields, then day, month and two-digit year
@@ -918,11 +918,11 @@ namespace Obvivo.Comms.Core.DataFabric
                         if (startBytes[0] == (byte) 255)
                           valueBefore = "-, ";
                         else
-                          valueBefore = string.Format("{0}, ", (object) PelmelioConvert.HexToBcd(startBytes[0]));
+                          valueBefore = string.Format("{0}, ", PelmelioConvert.HexToBcd(startBytes[0]));
                         if (startBytes[1] == (byte) 255)
                           valueBefore += "start hour, ";
                         else
-                          valueBefore += string.Format("{0}, ", (object) PelmelioConvert.HexToBcd(startBytes[1]));
+                          valueBefore += string.Format("{0}, ", PelmelioConvert.HexToBcd(startBytes[1]));
                         // If any date byte is 255, the whole value is shown as inactive.
                         if (startBytes[4] == (byte) 255 || startBytes[3] == (byte) 255 || startBytes[2] == (byte) 255)
                         {
@@ -945,11 +945,11 @@ namespace Obvivo.Comms.Core.DataFabric
                         if (startBytes[0] == (byte) 255)
                           valueAfter = "-, ";
                         else
-                          valueAfter = string.Format("{0}, ", (object) PelmelioConvert.HexToBcd(startBytes[0]));
+                          valueAfter = string.Format("{0}, ", PelmelioConvert.HexToBcd(startBytes[0]));
                         if (startBytes[1] == (byte) 255)
                           valueAfter += ResourceString.GetString("SHodinaStartu");
                         else
-                          valueAfter += string.Format("{0}, ", (object) PelmelioConvert.HexToBcd(startBytes[1]));
+                          valueAfter += string.Format("{0}, ", PelmelioConvert.HexToBcd(startBytes[1]));
                         if (startBytes[4] == (byte) 255 || startBytes[3] == (byte) 255 || startBytes[2] == (byte) 255)
                         {
                           valueAfter = ResourceString.GetString("SNeaktivni");
@@ -1676,15 +1676,15 @@ namespace Obvivo.Comms.Core.DataFabric
                       case 1:
                         object[] diagBefore = new object[2]
                         {
-                          (object) br.ReadUInt32(),
-                          (object) br.ReadUInt32()
+                          br.ReadUInt32(),
+                          br.ReadUInt32()
                         };
                         // Each side is two 32-bit words, printed high word first as 16 hex digits.
                         valueBefore = string.Format("{1:X8} {0:X8}", diagBefore);
                         object[] diagAfter = new object[2]
                         {
-                          (object) br.ReadUInt32(),
-                          (object) br.ReadUInt32()
+                          br.ReadUInt32(),
+                          br.ReadUInt32()
                         };
                         valueAfter = string.Format("{1:X8} {0:X8}", diagAfter);
                         break;
@@ -1705,14 +1705,14 @@ namespace Obvivo.Comms.Core.DataFabric
                         itemSetting += ResourceString.GetString("SNastaveniRokID");
                         object[] tariffBefore = new object[2]
                         {
-                          (object) br.ReadByte(),
-                          (object) br.ReadByte()
+                          br.ReadByte(),
+                          br.ReadByte()
                         };
                         valueBefore = string.Format("{1}, {0}", tariffBefore);
                         object[] tariffAfter = new object[2]
                         {
-                          (object) br.ReadByte(),
-                          (object) br.ReadByte()
+                          br.ReadByte(),
+                          br.ReadByte()
                         };
                         valueAfter = string.Format("{1}, {0}", tariffAfter);
                         break;
@@ -1720,14 +1720,14 @@ namespace Obvivo.Comms.Core.DataFabric
                         itemSetting += ResourceString.GetString("SNastaveniRokID");
                         object[] yearBefore = new object[2]
                         {
-                          (object) br.ReadByte(),
-                          (object) br.ReadByte()
+                          br.ReadByte(),
+                          br.ReadByte()
                         };
                         valueBefore = string.Format("{1}, {0}", yearBefore);
                         object[] yearAfter = new object[2]
                         {
-                          (object) br.ReadByte(),
-                          (object) br.ReadByte()
+                          br.ReadByte(),
+                          br.ReadByte()
                         };
                         valueAfter = string.Format("{1}, {0}", yearAfter);
                         break;
@@ -1909,12 +1909,12 @@ namespace Obvivo.Comms.Core.DataFabric
                 if (typ != Enums.TYP.HODNOTYCITACU)
                 {
                   row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
-                  row.Values[0] = (object) archiveStructure.SubRows.Count;
-                  row.Values[1] = (object) archiveStructure.Rows.Count;
-                  row.Values[2] = (object) itemName;
-                  row.Values[3] = (object) itemSetting;
-                  row.Values[4] = (object) valueBefore;
-                  row.Values[5] = (object) valueAfter;
+                  row.Values[0] = archiveStructure.SubRows.Count;
+                  row.Values[1] = archiveStructure.Rows.Count;
+                  row.Values[2] = itemName;
+                  row.Values[3] = itemSetting;
+                  row.Values[4] = valueBefore;
+                  row.Values[5] = valueAfter;
                   archiveStructure.SubRows.Add(row);
                 }
               }
