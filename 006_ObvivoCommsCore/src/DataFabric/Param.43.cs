@@ -15,7 +15,7 @@ namespace Obvivo.Comms.Core.DataFabric
       /// </summary>
       public override MemoryStream Serialize(MemoryStream memStream)
       {
-        BinaryWriter binaryWriter = new BinaryWriter((Stream) memStream);
+        BinaryWriter binaryWriter = new BinaryWriter(memStream);
         this.StartPosition = memStream.Position;
         // TimeStamp marks the moment of serialization, not a value from the device.
         this.TimeStamp = DateTime.Now;
@@ -84,7 +84,7 @@ namespace Obvivo.Comms.Core.DataFabric
         PARAM.MapaInMemory mapaInMemory = (PARAM.MapaInMemory) this.MemberwiseClone();
         mapaInMemory.Prvek = (PARAM.PRVEKMAPY) this.Prvek?.Clone();
         mapaInMemory.Prvek2 = (PARAM.PRVEKMAPY) this.Prvek2?.Clone();
-        return (object) mapaInMemory;
+        return mapaInMemory;
       }
 
       public override string ToString()
@@ -134,7 +134,7 @@ namespace Obvivo.Comms.Core.DataFabric
           if ((int) value > this.MapaHodnot.Count)
           {
             while ((int) value - this.MapaHodnot.Count > 0)
-              this.MapaHodnot.Add(new PARAM.QUICKBUTTONPRVEKMAPY((OBJEKTDATA) this));
+              this.MapaHodnot.Add(new PARAM.QUICKBUTTONPRVEKMAPY(this));
           }
           if ((int) value >= this.MapaHodnot.Count)
             return;
@@ -176,7 +176,7 @@ namespace Obvivo.Comms.Core.DataFabric
         // may not point back at this map. MapaHodnot must not be null.
         for (int index = 0; index < this.MapaHodnot.Count; ++index)
         {
-          this.MapaHodnot[index].Parent = (OBJEKTDATA) this;
+          this.MapaHodnot[index].Parent = this;
           this.MapaHodnot[index]?.AdresaDatDoOBJEKTDATA();
         }
       }
@@ -185,7 +185,7 @@ namespace Obvivo.Comms.Core.DataFabric
       {
         for (int index = 0; index < this.MapaHodnot.Count; ++index)
         {
-          this.MapaHodnot[index].Parent = (OBJEKTDATA) this;
+          this.MapaHodnot[index].Parent = this;
           this.MapaHodnot[index]?.OBJEKTDATADoAdresaDat();
         }
       }
@@ -194,7 +194,7 @@ namespace Obvivo.Comms.Core.DataFabric
       {
         for (int index = 0; index < this.MapaHodnot.Count; ++index)
         {
-          this.MapaHodnot[index].Parent = (OBJEKTDATA) this;
+          this.MapaHodnot[index].Parent = this;
           this.MapaHodnot[index]?.TypCisloDoOBJEKTDATA();
         }
       }
@@ -211,7 +211,7 @@ namespace Obvivo.Comms.Core.DataFabric
       {
         List<PARAM.ADRESATYPCISLO> adresatypcisloList = new List<PARAM.ADRESATYPCISLO>();
         for (int index = 0; index < this.MapaHodnot.Count; ++index)
-          adresatypcisloList.AddRange((IEnumerable<PARAM.ADRESATYPCISLO>) this.MapaHodnot[index].AdresaDatList());
+          adresatypcisloList.AddRange(this.MapaHodnot[index].AdresaDatList());
         return adresatypcisloList;
       }
 
@@ -220,12 +220,12 @@ namespace Obvivo.Comms.Core.DataFabric
         base.RebuildParent(parent);
         // Unlike the other walks, this one tolerates a null MapaHodnot.
         for (int index = 0; index < (this.MapaHodnot?.Count ?? 0); ++index)
-          this.MapaHodnot[index]?.RebuildParent((OBJEKTDATA) this);
+          this.MapaHodnot[index]?.RebuildParent(this);
       }
 
       public override long Deserialize(MemoryStream memStream)
       {
-        BinaryReader binaryReader = new BinaryReader((Stream) memStream);
+        BinaryReader binaryReader = new BinaryReader(memStream);
         byte[] numArray = new byte[22];
         // Align runs before any read so that OznaceniRaw has its expected length; that length sets
         // how many bytes are read below.
@@ -254,7 +254,7 @@ namespace Obvivo.Comms.Core.DataFabric
       /// </summary>
       public override MemoryStream Serialize(MemoryStream memStream)
       {
-        BinaryWriter binaryWriter = new BinaryWriter((Stream) memStream);
+        BinaryWriter binaryWriter = new BinaryWriter(memStream);
         byte[] buffer = new byte[22];
         this.Align();
         base.Serialize(memStream);
@@ -300,7 +300,7 @@ namespace Obvivo.Comms.Core.DataFabric
       {
         // The address is kept in its short form.
         this.AdresaDat.IsShort = true;
-        this.AdresaDat.RebuildParent((OBJEKTDATA) this);
+        this.AdresaDat.RebuildParent(this);
       }
 
       public byte Bit_TypPrvku
@@ -467,7 +467,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
       public override long Deserialize(MemoryStream memStream)
       {
-        BinaryReader binaryReader = new BinaryReader((Stream) memStream);
+        BinaryReader binaryReader = new BinaryReader(memStream);
         this.StartPosition = memStream.Position;
         this.TimeStamp = DateTime.Now;
         this.Align();
@@ -490,7 +490,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
       public override MemoryStream Serialize(MemoryStream memStream)
       {
-        BinaryWriter binaryWriter = new BinaryWriter((Stream) memStream);
+        BinaryWriter binaryWriter = new BinaryWriter(memStream);
         this.Align();
         binaryWriter.Write(this.TypPrvku);
         binaryWriter.Write(this.TypDat);
@@ -841,7 +841,7 @@ namespace Obvivo.Comms.Core.DataFabric
       /// </summary>
       public override long Deserialize(MemoryStream memStream)
       {
-        BinaryReader binaryReader = new BinaryReader((Stream) memStream);
+        BinaryReader binaryReader = new BinaryReader(memStream);
         this.StartPosition = memStream.Position;
         this.TimeStamp = DateTime.Now;
         this.flags = binaryReader.ReadByte();
@@ -853,7 +853,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
       public override MemoryStream Serialize(MemoryStream memStream)
       {
-        BinaryWriter binaryWriter = new BinaryWriter((Stream) memStream);
+        BinaryWriter binaryWriter = new BinaryWriter(memStream);
         this.TimeStamp = DateTime.Now;
         binaryWriter.Write(this.flags);
         binaryWriter.Write(this.field);
@@ -977,7 +977,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
       public override long Deserialize(MemoryStream memStream)
       {
-        BinaryReader binaryReader = new BinaryReader((Stream) memStream);
+        BinaryReader binaryReader = new BinaryReader(memStream);
         this.flags = binaryReader.ReadByte();
         this.field = binaryReader.ReadByte();
         this.time = binaryReader.ReadUInt32();
@@ -987,7 +987,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
       public override MemoryStream Serialize(MemoryStream memStream)
       {
-        BinaryWriter binaryWriter = new BinaryWriter((Stream) memStream);
+        BinaryWriter binaryWriter = new BinaryWriter(memStream);
         binaryWriter.Write(this.flags);
         binaryWriter.Write(this.field);
         binaryWriter.Write(this.time);
@@ -1015,8 +1015,8 @@ namespace Obvivo.Comms.Core.DataFabric
       {
         // Both addresses are re-parented after the base constructor has read them, so that later
         // lookups start from this object.
-        this.AdresaDatVeliciny.RebuildParent((OBJEKTDATA) this);
-        this.AdresaDatBinPodminky.RebuildParent((OBJEKTDATA) this);
+        this.AdresaDatVeliciny.RebuildParent(this);
+        this.AdresaDatBinPodminky.RebuildParent(this);
       }
 
       public byte PocetVzorkuRychArch { get; set; }
