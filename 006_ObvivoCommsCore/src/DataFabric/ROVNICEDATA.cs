@@ -35,7 +35,7 @@ namespace Obvivo.Comms.Core.DataFabric
       public ROVNICEDATA(MemoryStream memStream, OBJEKTDATA parent, TreeStructure treeStructure)
         : base(memStream, parent, treeStructure)
       {
-        this.AdresaDatVeliciny.RebuildParent((OBJEKTDATA) this);
+        this.AdresaDatVeliciny.RebuildParent(this);
       }
 
       public bool Bit_Nepocitat
@@ -85,7 +85,7 @@ namespace Obvivo.Comms.Core.DataFabric
         int index = 0;
         while (index < this.VyjadreniVyrazu?.Count)
         {
-          this.VyjadreniVyrazu[index].RebuildParent((OBJEKTDATA) this);
+          this.VyjadreniVyrazu[index].RebuildParent(this);
           ++index;
         }
       }
@@ -98,7 +98,7 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // The parent is reset first so each operation can reach OwnerTreeStructure during
           // conversion.
-          this.VyjadreniVyrazu[index].RebuildParent((OBJEKTDATA) this);
+          this.VyjadreniVyrazu[index].RebuildParent(this);
           this.VyjadreniVyrazu[index].AdresaDatDoOBJEKTDATA();
           ++index;
         }
@@ -110,7 +110,7 @@ namespace Obvivo.Comms.Core.DataFabric
         int index = 0;
         while (index < this.VyjadreniVyrazu?.Count)
         {
-          this.VyjadreniVyrazu[index].RebuildParent((OBJEKTDATA) this);
+          this.VyjadreniVyrazu[index].RebuildParent(this);
           this.VyjadreniVyrazu[index].OBJEKTDATADoAdresaDat();
           ++index;
         }
@@ -146,7 +146,7 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           // The order is the quantity address first, then Operand1 and Operand2 of each operation
           // in sequence.
-          adresatypcisloList.AddRange((IEnumerable<ADRESATYPCISLO>) this.VyjadreniVyrazu[index].AdresaDatList());
+          adresatypcisloList.AddRange(this.VyjadreniVyrazu[index].AdresaDatList());
           ++index;
         }
         return adresatypcisloList;
@@ -176,7 +176,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
       public override long Deserialize(MemoryStream memStream)
       {
-        BinaryReader binaryReader = new BinaryReader((Stream) memStream);
+        BinaryReader binaryReader = new BinaryReader(memStream);
         // Align runs before reading so the ReadBytes lengths below come from the aligned arrays.
         this.Align();
         base.Deserialize(memStream);
@@ -198,7 +198,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
       public override MemoryStream Serialize(MemoryStream memStream)
       {
-        BinaryWriter writer = new BinaryWriter((Stream) memStream);
+        BinaryWriter writer = new BinaryWriter(memStream);
         this.Align();
         base.Serialize(memStream);
         writer.Write(this.NazevRaw);
@@ -229,19 +229,19 @@ namespace Obvivo.Comms.Core.DataFabric
         switch (Typ.Oper)
         {
           case Enums.TYPOPER.VYSLEDEK:
-            str2 = str2 + string.Format("      <{0}> ", (object) Typ.Index);
+            str2 = str2 + string.Format("      <{0}> ", Typ.Index);
             break;
           case Enums.TYPOPER.HODNOTA:
             if (Typ.Val == Enums.TYPVAL.FLOAT)
             {
-              str2 = str2 + string.Format(" {0} ", (object) BitConverter.ToSingle(BitConverter.GetBytes(Operand), 0));
+              str2 = str2 + string.Format(" {0} ", BitConverter.ToSingle(BitConverter.GetBytes(Operand), 0));
               break;
             }
-            str2 = str2 + string.Format(" {0,8} ", (object) (long) Operand);
+            str2 = str2 + string.Format(" {0,8} ", (long) Operand);
             break;
           case Enums.TYPOPER.POINTER:
             // The low byte of the operand is the type and the next byte is the index.
-            str1 = string.Format("          ^{0}^ ", (object) PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
+            str1 = string.Format("          ^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
             str2 += str1.Substring(str1.Length - 12, 12);
             break;
           case Enums.TYPOPER.SYSTEMPARAM:
@@ -252,15 +252,15 @@ namespace Obvivo.Comms.Core.DataFabric
             str2 += str1.Substring(str1.Length - 12, 12);
             break;
           case Enums.TYPOPER.DELTAPOINTER:
-            str1 = string.Format("       d^{0}^ ", (object) PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
+            str1 = string.Format("       d^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
             str2 += str1.Substring(str1.Length - 12, 12);
             break;
           case Enums.TYPOPER.DELTAIMPPOINTER:
-            str1 = string.Format("    dimp^{0}^ ", (object) PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
+            str1 = string.Format("    dimp^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
             str2 += str1.Substring(str1.Length - 12, 12);
             break;
           case Enums.TYPOPER.IMPPOINTER:
-            str1 = string.Format("     imp^{0}^ ", (object) PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
+            str1 = string.Format("     imp^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
             str2 += str1.Substring(str1.Length - 12, 12);
             break;
           case Enums.TYPOPER.POINTERPARAM:
