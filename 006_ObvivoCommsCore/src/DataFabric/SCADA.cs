@@ -65,98 +65,98 @@ namespace Obvivo.Comms.Core.DataFabric
                     case Enums.TYP.ZADNY:
                         // v DronMB je "TYP.ZADNY", ale "fSYSTEMDATA.Compare(fSYSTEM3DATA) == true", kriterium je delka
                         if (header.Delka == 224)
-                            Items.Add((PARAM.SCADA_item) new PARAM.SCADA_SYSTEMDATA(item));
+                            Items.Add(new PARAM.SCADA_SYSTEMDATA(item));
                         else
-                            Items.Add((PARAM.SCADA_item) new PARAM.SCADA_SYSTEM3DATA(item));
+                            Items.Add(new PARAM.SCADA_SYSTEM3DATA(item));
                         break;
                     case Enums.TYP.ANALOG:
                     case Enums.TYP.ANALOGVYSTUP:
                     case Enums.TYP.ANALOGINT:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_ANALOGDATA(item));
+                        Items.Add(new PARAM.SCADA_ANALOGDATA(item));
                         break;
                     case Enums.TYP.CITAC:
                     case Enums.TYP.IMPULSVYSTUP:
                     case Enums.TYP.CITACDOUBLE:
                     case Enums.TYP.CITACINT:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_CITACDATA(item));
+                        Items.Add(new PARAM.SCADA_CITACDATA(item));
                         break;
                     case Enums.TYP.CITACNAHR:
                     case Enums.TYP.CITACNAHRDOUBLE:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_CITACNAHRDATA(item));
+                        Items.Add(new PARAM.SCADA_CITACNAHRDATA(item));
                         break;
                     case Enums.TYP.CITACROZDIL:
                     case Enums.TYP.CITACPREPROZDIL:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_CITACROZDILDATA(item));
+                        Items.Add(new PARAM.SCADA_CITACROZDILDATA(item));
                         break;
                     case Enums.TYP.CITACPREP:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_CITACPREPDATA(item));
+                        Items.Add(new PARAM.SCADA_CITACPREPDATA(item));
                         break;
                     case Enums.TYP.CITACPREPNAHR:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_CITACPREPNAHRDATA(item));
+                        Items.Add(new PARAM.SCADA_CITACPREPNAHRDATA(item));
                         break;
                     case Enums.TYP.ENERGIE:
                     case Enums.TYP.ENERGIENAHR:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_ENERGIEDATA(item));
+                        Items.Add(new PARAM.SCADA_ENERGIEDATA(item));
                         break;
                     case Enums.TYP.CITACTARIF:
                     case Enums.TYP.CITACTARIFDOUBLE:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_CITACTARIFDATA(item));
+                        Items.Add(new PARAM.SCADA_CITACTARIFDATA(item));
                         break;
                     case Enums.TYP.CITACPREPTARIF:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_CITACPREPTARIFDATA(item));
+                        Items.Add(new PARAM.SCADA_CITACPREPTARIFDATA(item));
                         break;
                     case Enums.TYP.PRUTOK:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_PRUTOKDATA(item));
+                        Items.Add(new PARAM.SCADA_PRUTOKDATA(item));
                         break;
                     case Enums.TYP.PRUTOKPREP:
                     case Enums.TYP.PRUTOKKOR:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_PRUTOKPREPDATA(item));
+                        Items.Add(new PARAM.SCADA_PRUTOKPREPDATA(item));
                         break;
                     case Enums.TYP.KOEFPREP:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_KOEFPREPDATA(item));
+                        Items.Add(new PARAM.SCADA_KOEFPREPDATA(item));
                         break;
                     case Enums.TYP.KOMPRES:
                     case Enums.TYP.KOMPRES_Z:
                     case Enums.TYP.KOMPRES_ZB:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_KOMPRESDATA(item));
+                        Items.Add(new PARAM.SCADA_KOMPRESDATA(item));
                         break;
                     case Enums.TYP.VYHREVNOST:
                     case Enums.TYP.HUSTOTA:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_VYHREVNOSTDATA(item));
+                        Items.Add(new PARAM.SCADA_VYHREVNOSTDATA(item));
                         break;
                     case Enums.TYP.TIMER:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_TIMERDATA(item));
+                        Items.Add(new PARAM.SCADA_TIMERDATA(item));
                         break;
                     case Enums.TYP.OKNOTARIF:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_OKNOTARIFDATA(item));
+                        Items.Add(new PARAM.SCADA_OKNOTARIFDATA(item));
                         break;
                     case Enums.TYP.BINSTAV:
                     case Enums.TYP.BINARVYSTUP:
                     case Enums.TYP.BINARINT:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_BINSTAVDATA(item));
+                        Items.Add(new PARAM.SCADA_BINSTAVDATA(item));
                         break;
                     case Enums.TYP.CHYBAZARIZENI:
                     case Enums.TYP.SUMAALARMU:
                     case Enums.TYP.SUMAVOLANI:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_SUMAALARMUDATA(item));
+                        Items.Add(new PARAM.SCADA_SUMAALARMUDATA(item));
                         break;
                     case Enums.TYP.OKNO:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_OKNODATA(item));
+                        Items.Add(new PARAM.SCADA_OKNODATA(item));
                         break;
                     case Enums.TYP.SETPOINT:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_SETPOINTDATA(item));
+                        Items.Add(new PARAM.SCADA_SETPOINTDATA(item));
                         break;
                     case Enums.TYP.CITACSTAT:
                     case Enums.TYP.CITACPREPSTAT:
                     case Enums.TYP.ANALOGTIMESTAT:
                     case Enums.TYP.PRUTOKTIMESTAT:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_ANALOGSTATDATA(item));
+                        Items.Add(new PARAM.SCADA_ANALOGSTATDATA(item));
                         break;
                     case Enums.TYP.CITACSTATDOUBLE:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_CITACSTATDATA(item));
+                        Items.Add(new PARAM.SCADA_CITACSTATDATA(item));
                         break;
                     case Enums.TYP.DIAGNOSTIKA:
-                        Items.Add((PARAM.SCADA_item) new PARAM.SCADA_DIAGNOSTIKADATA(item));
+                        Items.Add(new PARAM.SCADA_DIAGNOSTIKADATA(item));
                         break;
                     case Enums.TYP.KODVSTUPU:
                         Items.Add(new PARAM.SCADA_KODVSTUPUDATA(item));
