@@ -71,7 +71,7 @@ namespace Obvivo.Comms.Core.DataFabric
         /// </summary>
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader reader = new BinaryReader((Stream)memStream);
+            BinaryReader reader = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
             AdresaDatCitace.Deserialize(memStream);
@@ -189,7 +189,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader reader = new BinaryReader((Stream)memStream);
+            BinaryReader reader = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
             AdresaDatPrepoctu.Deserialize(memStream);
@@ -264,7 +264,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader val = new BinaryReader((Stream)memStream);
+            BinaryReader val = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
             // One byte after the base fields; Serialize writes it in the same place.
@@ -358,7 +358,7 @@ namespace Obvivo.Comms.Core.DataFabric
         /// </summary>
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader reader = new BinaryReader((Stream)memStream);
+            BinaryReader reader = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
             AdresaDatCitace.Deserialize(memStream);
@@ -442,7 +442,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader reader = new BinaryReader((Stream)memStream);
+            BinaryReader reader = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
             AdresaDatCitace.Deserialize(memStream);
@@ -517,7 +517,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader val = new BinaryReader((Stream)memStream);
+            BinaryReader val = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
             Pretoceni = val.ReadUInt32();
@@ -605,7 +605,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader reader = new BinaryReader((Stream)memStream);
+            BinaryReader reader = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
             AdresaDatCitace.Deserialize(memStream);
@@ -784,7 +784,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader val = new BinaryReader((Stream)memStream);
+            BinaryReader val = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
             AdresaDatVeliciny.Deserialize(memStream);
@@ -885,7 +885,7 @@ namespace Obvivo.Comms.Core.DataFabric
         /// </summary>
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader val = new BinaryReader((Stream)memStream);
+            BinaryReader val = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
             Pretoceni = val.ReadUInt32();
