@@ -25,9 +25,9 @@ namespace Obvivo.Comms.Core.DataFabric
       MemoryStream streamDT,
       bool floatDoubleToString)
     {
-      BinaryReader br = new BinaryReader((Stream) streamDT);
+      BinaryReader br = new BinaryReader(streamDT);
       PARAM.TreeStructure treeStructure = contentDT.treeStructure;
-      PARAM.ArchiveStructure.ArchiveRow row = (PARAM.ArchiveStructure.ArchiveRow)null;
+      PARAM.ArchiveStructure.ArchiveRow row = null;
       double value = 0.0;
       bool extendedFormat = false;
       long startPosition = streamDT.Position;
@@ -84,13 +84,13 @@ namespace Obvivo.Comms.Core.DataFabric
           row.Values[2] = ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
           object[] cpuOld = new object[2]
           {
-            EntityFabric.GetString(br.ReadBytes(12), (Encoding) null),
+            EntityFabric.GetString(br.ReadBytes(12), null),
             br.ReadUInt16()
           };
           row.Values[4] = string.Format("{0}, {1:X4}", cpuOld);
           object[] cpuNew = new object[2]
           {
-            EntityFabric.GetString(br.ReadBytes(12), (Encoding) null),
+            EntityFabric.GetString(br.ReadBytes(12), null),
             br.ReadUInt16()
           };
           row.Values[5] = string.Format("{0}, {1:X4}", cpuNew);
@@ -126,13 +126,13 @@ namespace Obvivo.Comms.Core.DataFabric
           {
             object[] fwOld32 = new object[2]
             {
-              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              EntityFabric.GetString(br.ReadBytes(5), null),
               br.ReadUInt32()
             };
             row.Values[4] = string.Format("{0}, {1:X8}", fwOld32);
             object[] fwNew32 = new object[2]
             {
-              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              EntityFabric.GetString(br.ReadBytes(5), null),
               br.ReadUInt32()
             };
             row.Values[5] = string.Format("{0}, {1:X8}", fwNew32);
@@ -141,13 +141,13 @@ namespace Obvivo.Comms.Core.DataFabric
           {
             object[] fwOld16 = new object[2]
             {
-              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              EntityFabric.GetString(br.ReadBytes(5), null),
               br.ReadUInt16()
             };
             row.Values[4] = string.Format("{0}, {1:X4}", fwOld16);
             object[] fwNew16 = new object[2]
             {
-              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              EntityFabric.GetString(br.ReadBytes(5), null),
               br.ReadUInt16()
             };
             row.Values[5] = string.Format("{0}, {1:X4}", fwNew16);
@@ -197,13 +197,13 @@ namespace Obvivo.Comms.Core.DataFabric
           row.Values[2] = ((PARAM.SYSTEMDATA) archiveStructure.Columns[0].Tag).Nazev;
           object[] moduleOld = new object[2]
           {
-            EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+            EntityFabric.GetString(br.ReadBytes(5), null),
             br.ReadUInt16()
           };
           row.Values[4] = string.Format("{0}, {1:X4}", moduleOld);
           object[] moduleNew = new object[2]
           {
-            EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+            EntityFabric.GetString(br.ReadBytes(5), null),
             br.ReadUInt16()
           };
           row.Values[5] = string.Format("{0}, {1:X4}", moduleNew);
@@ -230,7 +230,7 @@ namespace Obvivo.Comms.Core.DataFabric
           {
             object[] verifyCrc32 = new object[2]
             {
-              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              EntityFabric.GetString(br.ReadBytes(5), null),
               br.ReadUInt32()
             };
             row.Values[5] = string.Format("{0}, {1:X8}", verifyCrc32);
@@ -239,7 +239,7 @@ namespace Obvivo.Comms.Core.DataFabric
           {
             object[] verifyCrc16 = new object[2]
             {
-              EntityFabric.GetString(br.ReadBytes(5), (Encoding) null),
+              EntityFabric.GetString(br.ReadBytes(5), null),
               br.ReadUInt16()
             };
             row.Values[5] = string.Format("{0}, {1:X4}", verifyCrc16);
@@ -374,8 +374,8 @@ namespace Obvivo.Comms.Core.DataFabric
           object[] correctionArgs = new object[3]
           {
             br.ReadByte(),
-            EntityFabric.GetString(br.ReadBytes(17), (Encoding) null),
-            EntityFabric.GetString(br.ReadBytes(17), (Encoding) null)
+            EntityFabric.GetString(br.ReadBytes(17), null),
+            EntityFabric.GetString(br.ReadBytes(17), null)
           };
           row.Values[5] = string.Format("{0}, {1}, {2}", correctionArgs);
           archiveStructure.SubRows.Add(row);
@@ -653,15 +653,15 @@ namespace Obvivo.Comms.Core.DataFabric
             // The end is clamped so that an oversized length cannot move reads past the record
             // end.
             long itemEnd = Math.Min(rawEnd, endPosition);
-            PARAM.OBJEKTDATA? objektdata = (PARAM.OBJEKTDATA) null;
+            PARAM.OBJEKTDATA? objektdata = null;
             // System types always resolve to the single system object. Other types are looked up
             // by type and number first, then by type alone.
             if (Constants.DejVlastnostiTypu(typ).Systemy)
-              objektdata = (PARAM.OBJEKTDATA) treeStructure.SystemData;
+              objektdata = treeStructure.SystemData;
             if (objektdata == null)
-              objektdata = (PARAM.OBJEKTDATA) treeStructure.FindObjectTypCislo(typ, number);
+              objektdata = treeStructure.FindObjectTypCislo(typ, number);
             if (objektdata == null)
-              objektdata = (PARAM.OBJEKTDATA) treeStructure.FindObjectTyp(typ);
+              objektdata = treeStructure.FindObjectTyp(typ);
             // For these types a missing object is created in the tree, so the change can still be
             // shown with a name rather than being skipped.
             if (objektdata == null && Enums.In<Enums.TYP>(typ, new Enums.TYP[]
@@ -1176,7 +1176,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     }
                     break;
                   case Enums.TYP.ANALOG:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetStringPole(Constants.TxtPoleNastaveniAnalogVstup, (int) br.ReadByte());
                     --streamDT.Position;
                     switch (br.ReadByte())
@@ -1217,7 +1217,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     break;
                   case Enums.TYP.CITAC:
                   case Enums.TYP.CITACDOUBLE:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetStringPole(Constants.TxtPoleNastaveniCitacVstup, (int) br.ReadByte());
                     --streamDT.Position;
                     switch (br.ReadByte())
@@ -1253,9 +1253,9 @@ namespace Obvivo.Comms.Core.DataFabric
                       case 9:
                         // Bits 5..6 select the mode. 0x20, 0x40, 0x60 and 0 each have a text.
                         int modeBefore = (int) br.ReadByte() & 96 /*0x60*/;
-                        valueBefore = modeBefore == 32 /*0x20*/ ? ResourceString.GetString("SMoodyCitaceVF") : (modeBefore == 64 /*0x40*/ ? ResourceString.GetString("SObaSmeryCitani") : (modeBefore == 96 /*0x60*/ ? ResourceString.GetString("SMoodyCitaceVF_Smer") : (modeBefore == 0 ? ResourceString.GetString("SMoodyCitaceNF") : (string) null)));
+                        valueBefore = modeBefore == 32 /*0x20*/ ? ResourceString.GetString("SMoodyCitaceVF") : (modeBefore == 64 /*0x40*/ ? ResourceString.GetString("SObaSmeryCitani") : (modeBefore == 96 /*0x60*/ ? ResourceString.GetString("SMoodyCitaceVF_Smer") : (modeBefore == 0 ? ResourceString.GetString("SMoodyCitaceNF") : null)));
                         int modeAfter = (int) br.ReadByte() & 96 /*0x60*/;
-                        valueAfter = modeAfter == 32 /*0x20*/ ? ResourceString.GetString("SMoodyCitaceVF") : (modeAfter == 64 /*0x40*/ ? ResourceString.GetString("SObaSmeryCitani") : (modeAfter == 96 /*0x60*/ ? ResourceString.GetString("SMoodyCitaceVF_Smer") : (modeAfter == 0 ? ResourceString.GetString("SMoodyCitaceNF") : (string) null)));
+                        valueAfter = modeAfter == 32 /*0x20*/ ? ResourceString.GetString("SMoodyCitaceVF") : (modeAfter == 64 /*0x40*/ ? ResourceString.GetString("SObaSmeryCitani") : (modeAfter == 96 /*0x60*/ ? ResourceString.GetString("SMoodyCitaceVF_Smer") : (modeAfter == 0 ? ResourceString.GetString("SMoodyCitaceNF") : null)));
                         break;
                       case 10:
                         valueBefore = br.ReadByte().ToString();
@@ -1358,7 +1358,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     break;
                   case Enums.TYP.CITACNAHR:
                   case Enums.TYP.CITACNAHRDOUBLE:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetStringPole(Constants.TxtPoleNastaveniCitacNahrDigit, (int) br.ReadByte());
                     --streamDT.Position;
                     switch (br.ReadByte())
@@ -1396,7 +1396,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     }
                     break;
                   case Enums.TYP.CITACPREP:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetStringPole(Constants.TxtPoleNastaveniCitacPrepDigit, (int) br.ReadByte());
                     --streamDT.Position;
                     switch (br.ReadByte())
@@ -1431,7 +1431,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     }
                     break;
                   case Enums.TYP.CITACPREPNAHR:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetStringPole(Constants.TxtPoleNastaveniCitacPrepNahrDigit, (int) br.ReadByte());
                     --streamDT.Position;
                     switch (br.ReadByte())
@@ -1461,7 +1461,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     }
                     break;
                   case Enums.TYP.CITACKOR:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetStringPole(Constants.TxtPoleNastaveniCitacKorDigit, (int) br.ReadByte());
                     --streamDT.Position;
                     switch (br.ReadByte())
@@ -1492,7 +1492,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     break;
                   case Enums.TYP.ENERGIE:
                   case Enums.TYP.ENERGIENAHR:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetStringPole(Constants.TxtPoleNastaveniEnergie, (int) br.ReadByte());
                     --streamDT.Position;
                     switch (br.ReadByte())
@@ -1525,7 +1525,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     }
                     break;
                   case Enums.TYP.KOEFPREP:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetStringPole(Constants.TxtPoleNastaveniKoefPrep, (int) br.ReadByte());
                     --streamDT.Position;
                     switch (br.ReadByte())
@@ -1626,7 +1626,7 @@ namespace Obvivo.Comms.Core.DataFabric
                   case Enums.TYP.KOMPRES:
                   case Enums.TYP.KOMPRES_Z:
                   case Enums.TYP.KOMPRES_ZB:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetStringPole(Constants.TxtPoleNastaveniKompres, (int) br.ReadByte());
                     --streamDT.Position;
                     switch (br.ReadByte())
@@ -1663,7 +1663,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     }
                     break;
                   case Enums.TYP.DIAGNOSTIKA:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetString("SNastaveniDiagnostikaUdalost0");
                     // There is no rewind here, so the id byte is consumed only once and the label
                     // stays fixed.
@@ -1694,7 +1694,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     }
                     break;
                   case Enums.TYP.OKNOTARIF:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetStringPole(Constants.TxtPoleNastaveniOknoTarif, (int) br.ReadByte());
                     --streamDT.Position;
                     switch (br.ReadByte())
@@ -1755,7 +1755,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     }
                     break;
                   case Enums.TYP.BINARVYSTUP:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetString("SNastaveniVystupPovolen");
                     if (br.ReadByte() == (byte) 0)
                     {
@@ -1801,7 +1801,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     unknownSetting = true;
                     break;
                   case Enums.TYP.OKNO:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetString("SNastaveniZmenaOkna");
                     byte windowProfile = br.ReadByte();
                     if ((uint) windowProfile <= 0U)
@@ -1820,7 +1820,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     unknownSetting = true;
                     break;
                   case Enums.TYP.DLMSSERVER:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetString("SNastaveniZmenaDLMSPush");
                     byte pushIndex = br.ReadByte();
                     // Push ids 0..3 are shown as 1..4, and 4 is a specific event. Any higher id
@@ -1848,7 +1848,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     unknownSetting = true;
                     break;
                   case Enums.TYP.MODEM:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetStringPole(Constants.TxtPoleSetupArchiveSystem, (int) br.ReadByte());
                     --streamDT.Position;
                     switch (br.ReadByte())
@@ -1869,7 +1869,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     }
                     break;
                   case Enums.TYP.DSFGKLIENT:
-                    itemName = DejNazevVDatabazi((PARAM.OBJEKTDATA) objektdata);
+                    itemName = DejNazevVDatabazi(objektdata);
                     itemSetting = ResourceString.GetString("SNastaveniDSFG0");
                     switch (br.ReadByte())
                     {
