@@ -66,7 +66,7 @@ namespace Obvivo.Comms.Core.DataFabric
 						// before any channel is rescaled, so the old scaling stays in place.
 						if( (((TEPLOTA_4WDATA)zarizeni).SUM != suma) || (((TEPLOTA_4WDATA)zarizeni).VyrobniCisloPT1 != ptepl4w.VyrobniCisloCidla1) || (((TEPLOTA_4WDATA)zarizeni).VyrobniCisloPT2 != ptepl4w.VyrobniCisloCidla2) )
 						{
-							ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED), zarizeni.Adresa), Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED, (OBJEKTDATA)zarizeni);
+							ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED), zarizeni.Adresa), Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED, zarizeni);
 							// The return leaves the whole method, not just this branch, so nothing
 							// after this point runs for the module.
 							return;
@@ -155,7 +155,7 @@ namespace Obvivo.Comms.Core.DataFabric
 					{
 						if( (((TLAKELGASDATA)zarizeni).SUM != suma) || (((TLAKELGASDATA)zarizeni).VyrobniCislo != mod.VyrobniCislo) )
 						{
-							ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED), zarizeni.Adresa), Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED, (OBJEKTDATA)zarizeni);
+							ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED), zarizeni.Adresa), Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED, zarizeni);
 							return;
 						}
 					}
@@ -267,7 +267,7 @@ namespace Obvivo.Comms.Core.DataFabric
 					{
 						if( (((TLAKELGASDATA)zarizeni).SUM != suma) || (((TLAKELGASDATA)zarizeni).VyrobniCislo != mod.VyrobniCislo) )
 						{
-							ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED), zarizeni.Adresa), Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED, (OBJEKTDATA)zarizeni);
+							ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED), zarizeni.Adresa), Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED, zarizeni);
 							return;
 						}
 					}
@@ -333,7 +333,7 @@ namespace Obvivo.Comms.Core.DataFabric
 				}
 				else if(zarizeni.Typ==Enums.TYP.DIFTLAKELGAS)
 				{
-					ListWarning.Add("Subsytem ma pouzity kod ktory nebol testovany. Kontaktuj developer@vendor.example.", (OBJEKTDATA)zarizeni);
+					ListWarning.Add("Subsytem ma pouzity kod ktory nebol testovany. Kontaktuj developer@vendor.example.", zarizeni);
 
 					// The differential module's checksum covers 202 bytes from offset 2.
 					suma = zarizeni.ComputeSUM(new MemoryStream(zarizeni.RamModulu), 2L, 202L);
@@ -357,7 +357,7 @@ namespace Obvivo.Comms.Core.DataFabric
 					{
 						if( (((TLAKELGASDATA)zarizeni).SUM != suma) || (((TLAKELGASDATA)zarizeni).VyrobniCislo != mod.VyrobniCislo) )
 						{
-							ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED), zarizeni.Adresa), Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED, (OBJEKTDATA)zarizeni);
+							ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED), zarizeni.Adresa), Enums.TYPEERRORCOMMUNICATION.METROLOGICAL_TRANSMITER_CHANGED, zarizeni);
 							return;
 						}
 					}
@@ -663,7 +663,7 @@ namespace Obvivo.Comms.Core.DataFabric
 									// other channels are still rebuilt.
 									if(!VyrobniInicializace && ((mel.SUM != suma) || (mel.VyrobniCisloTlaku != mel.AnalogEepromTlak.VyrobniCislo)))
 									{
-										ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED), mel.Adresa), Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED, (OBJEKTDATA)zarizeni);
+										ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED), mel.Adresa), Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED, zarizeni);
 									}
 									else
 									{
@@ -729,7 +729,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
 									if(!VyrobniInicializace && mel.VyrobniCisloTeploty != mel.AnalogFlashTeplota.VyrobniCisloTeploty)
 									{
-										ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.ANALOG_TEMP_TRANSMITER_CHANGED), mel.Adresa), Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED, (OBJEKTDATA)zarizeni);
+										ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.ANALOG_TEMP_TRANSMITER_CHANGED), mel.Adresa), Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED, zarizeni);
 									}
 									else
 									{
@@ -798,7 +798,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
 									if(!VyrobniInicializace && (mel.SUM != suma || mel.VyrobniCisloTlaku != mel.AnalogEepromTlakTeplota.VyrobniCislo))
 									{
-										ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED), mel.Adresa), Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED, (OBJEKTDATA)zarizeni);
+										ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED), mel.Adresa), Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED, zarizeni);
 									}
 									else
 									{
@@ -903,7 +903,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
 									if(!VyrobniInicializace && (mel.SUM != suma || mel.VyrobniCisloTlaku != mel.AnalogEepromTlakTeplota.VyrobniCislo))
 									{
-										ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED), mel.Adresa), Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED, (OBJEKTDATA)zarizeni);
+										ListWarning.Add(string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED), mel.Adresa), Enums.TYPEERRORCOMMUNICATION.ANALOG_PRESS_TRANSMITER_CHANGED, zarizeni);
 									}
 									else
 									{
@@ -1000,7 +1000,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
 							if(!VyrobniInicializace && (mel.SUM != mel.FlashTeplotaLiteELCOR3.CRC16 || mel.VyrobniCisloTeploty != mel.FlashTeplotaLiteELCOR3.VyrobniCisloTeploty))
 							{
-								ListWarning.Add(Enums.TYPEERRORCOMMUNICATION.ANALOG_I2C_TEMP_TRANSMITER_CHANGED, (OBJEKTDATA)zarizeni);
+								ListWarning.Add(Enums.TYPEERRORCOMMUNICATION.ANALOG_I2C_TEMP_TRANSMITER_CHANGED, zarizeni);
 							}
 							else
 							{
@@ -1245,7 +1245,7 @@ namespace Obvivo.Comms.Core.DataFabric
 				}
 				else if(zarizeni.Typ==Enums.TYP.DATCOM)
 				{
-					ListWarning.Add("Subsytem ma pouzity kod ktory nebol testovany. Kontaktuj developer@vendor.example.", (OBJEKTDATA)zarizeni);
+					ListWarning.Add("Subsytem ma pouzity kod ktory nebol testovany. Kontaktuj developer@vendor.example.", zarizeni);
 
 					DATCOMPARAM param_DATCOM = null;
 					DATCOMPARAMKONST param_KONST = null;
@@ -1534,7 +1534,7 @@ namespace Obvivo.Comms.Core.DataFabric
 				}
 				else if(zarizeni.Typ==Enums.TYP.ELCOR94)
 				{
-					ListWarning.Add("Pre tento pristroj je pouzity kod ktory nikdy nebol testovany. Kontaktuj developer@vendor.example.", (OBJEKTDATA)zarizeni);
+					ListWarning.Add("Pre tento pristroj je pouzity kod ktory nikdy nebol testovany. Kontaktuj developer@vendor.example.", zarizeni);
 
 					ELCOREEPROM param_ELCOR = null;
 
@@ -1766,7 +1766,7 @@ namespace Obvivo.Comms.Core.DataFabric
 				}
 				else if(zarizeni.Typ==Enums.TYP.uELCOR)
 				{
-					ListWarning.Add("Subsytem ma pouzity kod ktory nebol testovany. Kontaktuj developer@vendor.example.", (OBJEKTDATA)zarizeni);
+					ListWarning.Add("Subsytem ma pouzity kod ktory nebol testovany. Kontaktuj developer@vendor.example.", zarizeni);
 
 					uELCORDATA param_ELCOR = (uELCORDATA)zarizeni;
 					foreach(OBJEKTCISLODATA iveliciny in treeNodeStructure.ListOfVeliciny(null))
@@ -1913,7 +1913,7 @@ namespace Obvivo.Comms.Core.DataFabric
 				}
 				else if(zarizeni.Typ==Enums.TYP.DRESSERMC2)
 				{
-					ListWarning.Add("Subsytem ma pouzity kod ktory nebol testovany. Kontaktuj developer@vendor.example.", (OBJEKTDATA)zarizeni);
+					ListWarning.Add("Subsytem ma pouzity kod ktory nebol testovany. Kontaktuj developer@vendor.example.", zarizeni);
 
 					paramDresserMC2 paramVypocty = null;
 					param2DresserMC2 param2Vypocty = null;
@@ -2101,7 +2101,7 @@ namespace Obvivo.Comms.Core.DataFabric
 				}
 				else if(zarizeni.Typ==Enums.TYP.SIP01)
 				{
-					ListWarning.Add("Subsytem ma pouzity kod ktory nebol testovany. Kontaktuj developer@vendor.example.", (OBJEKTDATA)zarizeni);
+					ListWarning.Add("Subsytem ma pouzity kod ktory nebol testovany. Kontaktuj developer@vendor.example.", zarizeni);
 
 					ELCOREEPROM param_ELCOR = null;
 
