@@ -181,11 +181,11 @@ namespace Obvivo.Comms.Core.DataFabric
                 {
                     if (!VerzeOK)
                     {
-                        ListChyb.Add(Enums.TYPEERRORCOMMUNICATION.PARAMETERS_FOR_OTHER_DEVICE, (OBJEKTDATA)SystemData);
+                        ListChyb.Add(Enums.TYPEERRORCOMMUNICATION.PARAMETERS_FOR_OTHER_DEVICE, SystemData);
                     }
                     if (!TypKonstOK)
                     {
-                        ListChyb.Add(Enums.TYPEERRORCOMMUNICATION.PARAMETERS_DIFFERENTLY_FROM_CONST, (OBJEKTDATA)SystemData);
+                        ListChyb.Add(Enums.TYPEERRORCOMMUNICATION.PARAMETERS_DIFFERENTLY_FROM_CONST, SystemData);
                     }
                 } 
                 else
@@ -313,7 +313,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
                     if (!VerzeOK)
                     {
-                        ListChyb.Add(Enums.TYPEERRORCOMMUNICATION.DEVICE_TOO_OLD, (OBJEKTDATA)SystemData);
+                        ListChyb.Add(Enums.TYPEERRORCOMMUNICATION.DEVICE_TOO_OLD, SystemData);
                     }
                 }
 
