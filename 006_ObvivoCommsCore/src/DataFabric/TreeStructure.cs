@@ -316,7 +316,7 @@ namespace Obvivo.Comms.Core.DataFabric
                     try
                     {
                         paramStream.Position = StrktParametru.Uroven1[index].AdresaDat;
-                        nodeParent.Tag = AddRaw(paramStream, (OBJEKTDATA)SystemData);
+                        nodeParent.Tag = AddRaw(paramStream, SystemData);
 
                         if (nodeParent.Tag != null)
                         {
