@@ -275,7 +275,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                     // Recursion carries the change down chains of derivations,
                                     // e.g. counter to corrected counter to its statistics. A cycle
                                     // in the link table would not terminate.
-                                    PrepisDoOdvozeneVeliciny((OBJEKTDATA)odvozenyKanal, PouzeZmenaParametru);
+                                    PrepisDoOdvozeneVeliciny(odvozenyKanal, PouzeZmenaParametru);
                                 }
                             }
                         }
