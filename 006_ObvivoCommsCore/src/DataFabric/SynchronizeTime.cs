@@ -129,7 +129,7 @@ namespace Obvivo.Comms.Core.DataFabric
             if (RadkyOken?.Length != 8) Array.Resize(ref RadkyOken, 8);
             for (int i = 0; i < RadkyOken.Length; i++)
             {
-                if (RadkyOken[i] == null) RadkyOken[i] = new RADKYOKEN((OBJEKTDATA)null);
+                if (RadkyOken[i] == null) RadkyOken[i] = new RADKYOKEN(null);
             }
         }
 
