@@ -346,7 +346,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {
                 if (tmpZavislostiAdresaDataObjekt.Exists(t => Enums.In(t.Typ, Enums.TYP.MODBUSMAPA, Enums.TYP.MODBUSMAPA_E3)))
                 {
-                    MyProgressChangedEventArgs e = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION, Enums.TYPEERRORCOMMUNICATION.TEXT_INFORMATION, (MemoryStream)null, ResourceString.GetString("SPozorZmenenaModbusMapa"));
+                    MyProgressChangedEventArgs e = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION, Enums.TYPEERRORCOMMUNICATION.TEXT_INFORMATION, null, ResourceString.GetString("SPozorZmenenaModbusMapa"));
                     CallOnUserRequest(e);
                     UzBylaHlaska = true;
                 }
@@ -355,7 +355,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {
                 if (tmpZavislostiAdresaDataObjekt.Exists(t => Enums.In(t.Typ, Enums.TYP.QUICKBUTTONMAPA, Enums.TYP.SMSTXTMAPA)))
                 {
-                    MyProgressChangedEventArgs e = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION, Enums.TYPEERRORCOMMUNICATION.TEXT_INFORMATION, (MemoryStream)null, ResourceString.GetString("SPozorZmenenaQuickButtonMapa"));
+                    MyProgressChangedEventArgs e = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION, Enums.TYPEERRORCOMMUNICATION.TEXT_INFORMATION, null, ResourceString.GetString("SPozorZmenenaQuickButtonMapa"));
                     PARAM.CallOnUserRequest(e);
                     UzBylaHlaskaQuick = true;
                 }
@@ -441,12 +441,12 @@ namespace Obvivo.Comms.Core.DataFabric
             // both.
             if (UzBylaHlaskaModbus)
             {
-                MyProgressChangedEventArgs e = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION, Enums.TYPEERRORCOMMUNICATION.TEXT_INFORMATION, (MemoryStream)null, ResourceString.GetString("SPozorZmenenaModbusMapa"));
+                MyProgressChangedEventArgs e = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION, Enums.TYPEERRORCOMMUNICATION.TEXT_INFORMATION, null, ResourceString.GetString("SPozorZmenenaModbusMapa"));
                 CallOnUserRequest(e);
             }
             if (UzBylaHlaskaQuickButton)
             {
-                MyProgressChangedEventArgs e = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION, Enums.TYPEERRORCOMMUNICATION.TEXT_INFORMATION, (MemoryStream)null, ResourceString.GetString("SPozorZmenenaQuickButtonMapa"));
+                MyProgressChangedEventArgs e = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION, Enums.TYPEERRORCOMMUNICATION.TEXT_INFORMATION, null, ResourceString.GetString("SPozorZmenenaQuickButtonMapa"));
                 CallOnUserRequest(e);
             }
 
