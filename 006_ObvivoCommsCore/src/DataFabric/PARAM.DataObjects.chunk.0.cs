@@ -15,8 +15,8 @@ namespace Obvivo.Comms.Core.DataFabric
         /// </summary>
         public CITACKORDATA(MemoryStream memStream, OBJEKTDATA parent, TreeStructure treeStructure) : base(memStream, parent, treeStructure)
         {
-            AdresaDatCitace.RebuildParent((PARAM.OBJEKTDATA)(object)this);
-            AdresaDatPrutoku.RebuildParent((PARAM.OBJEKTDATA)(object)this);
+            AdresaDatCitace.RebuildParent(this);
+            AdresaDatPrutoku.RebuildParent(this);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter((Stream)(object)memStream);
+            BinaryWriter val = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatCitace.Serialize(memStream);
@@ -117,8 +117,8 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public CITACNAHRDATA(MemoryStream memStream, OBJEKTDATA parent, TreeStructure treeStructure) : base(memStream, parent, treeStructure)
         {
-            AdresaDatPrepoctu.RebuildParent((PARAM.OBJEKTDATA)(object)this);
-            AdresaDatCitace.RebuildParent((PARAM.OBJEKTDATA)(object)this);
+            AdresaDatPrepoctu.RebuildParent(this);
+            AdresaDatCitace.RebuildParent(this);
         }
 
         /// <summary>
@@ -200,7 +200,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter((Stream)(object)memStream);
+            BinaryWriter val = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatPrepoctu.Serialize(memStream);
@@ -274,7 +274,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter((Stream)(object)memStream);
+            BinaryWriter val = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             val.Write(PeriodaMereni);
@@ -300,9 +300,9 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public CITACPREPDATA(MemoryStream memStream, OBJEKTDATA parent, TreeStructure treeStructure) : base(memStream, parent, treeStructure)
         {
-            AdresaDatCitace.RebuildParent((PARAM.OBJEKTDATA)(object)this);
-            AdresaDatPrepoctu.RebuildParent((PARAM.OBJEKTDATA)(object)this);
-            AdresaDatCitacNahr.RebuildParent((PARAM.OBJEKTDATA)(object)this);
+            AdresaDatCitace.RebuildParent(this);
+            AdresaDatPrepoctu.RebuildParent(this);
+            AdresaDatCitacNahr.RebuildParent(this);
         }
 
         public Enums.UNIT TypJednotky { get; set; }
@@ -378,7 +378,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter((Stream)(object)memStream);
+            BinaryWriter val = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatCitace.Serialize(memStream);
@@ -404,7 +404,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public CITACPREPNAHRDATA(MemoryStream memStream, OBJEKTDATA parent, TreeStructure treeStructure) : base(memStream, parent, treeStructure)
         {
-            AdresaDatCitace.RebuildParent((PARAM.OBJEKTDATA)(object)this);
+            AdresaDatCitace.RebuildParent(this);
         }
 
         public override void AdresaDatDoOBJEKTDATA()
@@ -452,7 +452,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter((Stream)(object)memStream);
+            BinaryWriter val = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatCitace.Serialize(memStream);
@@ -526,7 +526,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter((Stream)(object)memStream);
+            BinaryWriter val = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             val.Write(Pretoceni);
@@ -549,7 +549,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public CITACROZDILDATA(MemoryStream memStream, OBJEKTDATA parent, TreeStructure treeStructure) : base(memStream, parent, treeStructure)
         {
-            AdresaDatCitace.RebuildParent((PARAM.OBJEKTDATA)(object)this);
+            AdresaDatCitace.RebuildParent(this);
         }
 
         public Enums.Rozdil Rozdil
@@ -615,7 +615,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter((Stream)(object)memStream);
+            BinaryWriter val = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatCitace.Serialize(memStream);
@@ -638,7 +638,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public CITACSTATDATA(MemoryStream memStream, OBJEKTDATA parent, TreeStructure treeStructure) : base(memStream, parent, treeStructure)
         {
-            AdresaDatVeliciny.RebuildParent((PARAM.OBJEKTDATA)(object)this);
+            AdresaDatVeliciny.RebuildParent(this);
         }
 
         /// <summary>
@@ -795,7 +795,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter((Stream)(object)memStream);
+            BinaryWriter val = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatVeliciny.Serialize(memStream);
@@ -822,8 +822,8 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public CITACTARIFDATA(MemoryStream memStream, OBJEKTDATA parent, TreeStructure treeStructure) : base(memStream, parent, treeStructure)
         {
-            OknoTarif.RebuildParent((PARAM.OBJEKTDATA)(object)this);
-            AdresaDatCitace.RebuildParent((PARAM.OBJEKTDATA)(object)this);
+            OknoTarif.RebuildParent(this);
+            AdresaDatCitace.RebuildParent(this);
         }
 
         public byte Tarif { get; set; }
@@ -898,7 +898,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter((Stream)(object)memStream);
+            BinaryWriter val = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             val.Write(Pretoceni);
