@@ -51,10 +51,10 @@ namespace Obvivo.Comms.Core.DataFabric
         {
             AdresaDatCitace.Meno = "AdresaDatCitace";
             AdresaDatPrutoku.Meno = "AdresaDatPrutoku";
-            List<ADRESATYPCISLO> val = new List<ADRESATYPCISLO>();
-            val.Add(AdresaDatCitace);
-            val.Add(AdresaDatPrutoku);
-            return val;
+            List<ADRESATYPCISLO> list = new List<ADRESATYPCISLO>();
+            list.Add(AdresaDatCitace);
+            list.Add(AdresaDatPrutoku);
+            return list;
         }
 
         /// <summary>
@@ -84,12 +84,12 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter(memStream);
+            BinaryWriter writer = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatCitace.Serialize(memStream);
             AdresaDatPrutoku.Serialize(memStream);
-            val.Write(OznaceniRaw);
+            writer.Write(OznaceniRaw);
             // Runs only after every field is written, so the length it records covers the whole
             // record.
             ZapisDelku(memStream, 0);
@@ -168,10 +168,10 @@ namespace Obvivo.Comms.Core.DataFabric
         {
             AdresaDatPrepoctu.Meno = "AdresaDatPrepoctu";
             AdresaDatCitace.Meno = "AdresaDatCitace";
-            List<ADRESATYPCISLO> val = new List<ADRESATYPCISLO>();
-            val.Add(AdresaDatCitace);
-            val.Add(AdresaDatPrepoctu);
-            return val;
+            List<ADRESATYPCISLO> list = new List<ADRESATYPCISLO>();
+            list.Add(AdresaDatCitace);
+            list.Add(AdresaDatPrepoctu);
+            return list;
         }
 
         /// <summary>
@@ -200,12 +200,12 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter(memStream);
+            BinaryWriter writer = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatPrepoctu.Serialize(memStream);
             AdresaDatCitace.Serialize(memStream);
-            val.Write(OznaceniRaw);
+            writer.Write(OznaceniRaw);
             ZapisDelku(memStream, 0);
             return memStream;
         }
@@ -264,20 +264,20 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader val = new BinaryReader(memStream);
+            BinaryReader reader = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
             // One byte after the base fields; Serialize writes it in the same place.
-            PeriodaMereni = val.ReadByte();
+            PeriodaMereni = reader.ReadByte();
             return memStream.Position;
         }
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter(memStream);
+            BinaryWriter writer = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
-            val.Write(PeriodaMereni);
+            writer.Write(PeriodaMereni);
             ZapisDelku(memStream, 0);
             return memStream;
         }
@@ -340,11 +340,11 @@ namespace Obvivo.Comms.Core.DataFabric
             AdresaDatCitace.Meno = "AdresaDatCitace";
             AdresaDatPrepoctu.Meno = "AdresaDatPrepoctu";
             AdresaDatCitacNahr.Meno = "AdresaDatCitacNahr";
-            List<ADRESATYPCISLO> val = new List<ADRESATYPCISLO>();
-            val.Add(AdresaDatCitace);
-            val.Add(AdresaDatPrepoctu);
-            val.Add(AdresaDatCitacNahr);
-            return val;
+            List<ADRESATYPCISLO> list = new List<ADRESATYPCISLO>();
+            list.Add(AdresaDatCitace);
+            list.Add(AdresaDatPrepoctu);
+            list.Add(AdresaDatCitacNahr);
+            return list;
         }
 
         public override double GetValueFull(BinaryReader reader)
@@ -378,17 +378,17 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter(memStream);
+            BinaryWriter writer = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatCitace.Serialize(memStream);
             AdresaDatPrepoctu.Serialize(memStream);
             AdresaDatCitacNahr.Serialize(memStream);
-            val.Write(OznaceniRaw);
+            writer.Write(OznaceniRaw);
             // The unit byte is written when UmiUpravyUS_JednoTlacitko is set, or when the unit was
             // not derived by default; otherwise 0 is written, so a derived unit is not stored and
             // is derived again on the next read.
-            val.Write((OwnerTreeStructure?.ConstParam?.UmiUpravyUS_JednoTlacitko ?? false) || !TypJednotkyDefault ? ((byte)TypJednotky) : ((byte)0));
+            writer.Write((OwnerTreeStructure?.ConstParam?.UmiUpravyUS_JednoTlacitko ?? false) || !TypJednotkyDefault ? ((byte)TypJednotky) : ((byte)0));
             ZapisDelku(memStream, 0);
             return memStream;
         }
@@ -430,9 +430,9 @@ namespace Obvivo.Comms.Core.DataFabric
         public override List<ADRESATYPCISLO> AdresaDatList()
         {
             AdresaDatCitace.Meno = "AdresaDatCitace";
-            List<ADRESATYPCISLO> val = new List<ADRESATYPCISLO>();
-            val.Add(AdresaDatCitace);
-            return val;
+            List<ADRESATYPCISLO> list = new List<ADRESATYPCISLO>();
+            list.Add(AdresaDatCitace);
+            return list;
         }
 
         public override double GetValueFull(BinaryReader reader)
@@ -452,11 +452,11 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter(memStream);
+            BinaryWriter writer = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatCitace.Serialize(memStream);
-            val.Write(OznaceniRaw);
+            writer.Write(OznaceniRaw);
             ZapisDelku(memStream, 0);
             return memStream;
         }
@@ -517,19 +517,19 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader val = new BinaryReader(memStream);
+            BinaryReader reader = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
-            Pretoceni = val.ReadUInt32();
+            Pretoceni = reader.ReadUInt32();
             return memStream.Position;
         }
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter(memStream);
+            BinaryWriter writer = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
-            val.Write(Pretoceni);
+            writer.Write(Pretoceni);
             ZapisDelku(memStream, 0);
             return memStream;
         }
@@ -587,9 +587,9 @@ namespace Obvivo.Comms.Core.DataFabric
         public override List<ADRESATYPCISLO> AdresaDatList()
         {
             AdresaDatCitace.Meno = "AdresaDatCitace";
-            List<ADRESATYPCISLO> val = new List<ADRESATYPCISLO>();
-            val.Add(AdresaDatCitace);
-            return val;
+            List<ADRESATYPCISLO> list = new List<ADRESATYPCISLO>();
+            list.Add(AdresaDatCitace);
+            return list;
         }
 
         public override double GetValueFull(BinaryReader reader)
@@ -615,11 +615,11 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter(memStream);
+            BinaryWriter writer = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatCitace.Serialize(memStream);
-            val.Write(OznaceniRaw);
+            writer.Write(OznaceniRaw);
             ZapisDelku(memStream, 0);
             return memStream;
         }
@@ -692,9 +692,9 @@ namespace Obvivo.Comms.Core.DataFabric
         public override List<ADRESATYPCISLO> AdresaDatList()
         {
             AdresaDatVeliciny.Meno = "AdresaDatVeliciny";
-            List<ADRESATYPCISLO> val = new List<ADRESATYPCISLO>();
-            val.Add(AdresaDatVeliciny);
-            return val;
+            List<ADRESATYPCISLO> list = new List<ADRESATYPCISLO>();
+            list.Add(AdresaDatVeliciny);
+            return list;
         }
 
         /// <summary>
@@ -733,7 +733,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {
                 return null;
             }
-            DateTime val = CasZaznamu;
+            DateTime cas = CasZaznamu;
             try
             {
                 if (typArchivu == Enums.ARCHIVETYPE.ARCHIVDENNI)
@@ -741,10 +741,10 @@ namespace Obvivo.Comms.Core.DataFabric
                     // Byte b is the BCD hour. Example: record time 03:20 and b = 0x05 give 05:20
                     // that day, which is later than the record, so the loop steps back to 05:20
                     // the day before.
-                    val = new DateTime(val.Year, val.Month, val.Day, (int)EntityFabric.HexToBcd(b), val.Minute, val.Second);
-                    while (val > CasZaznamu)
+                    cas = new DateTime(cas.Year, cas.Month, cas.Day, (int)EntityFabric.HexToBcd(b), cas.Minute, cas.Second);
+                    while (cas > CasZaznamu)
                     {
-                        val = val.AddDays(-1.0);
+                        cas = cas.AddDays(-1.0);
                     }
                 }
                 if (typArchivu == Enums.ARCHIVETYPE.ARCHIVMESICNI)
@@ -753,54 +753,54 @@ namespace Obvivo.Comms.Core.DataFabric
                     {
                         // b2 is the BCD day and b is the BCD hour; the month is stepped back the
                         // same way as the day above.
-                        val = new DateTime(val.Year, val.Month, (int)EntityFabric.HexToBcd(b2), (int)EntityFabric.HexToBcd(b), val.Minute, val.Second);
+                        cas = new DateTime(cas.Year, cas.Month, (int)EntityFabric.HexToBcd(b2), (int)EntityFabric.HexToBcd(b), cas.Minute, cas.Second);
                     }
                     else
                     {
-                        val = new DateTime(val.Year, val.Month, (int)EntityFabric.HexToBcd(b), val.Hour, val.Minute, val.Second);
+                        cas = new DateTime(cas.Year, cas.Month, (int)EntityFabric.HexToBcd(b), cas.Hour, cas.Minute, cas.Second);
                     }
-                    while (val > CasZaznamu)
+                    while (cas > CasZaznamu)
                     {
-                        val = val.AddMonths(-1);
+                        cas = cas.AddMonths(-1);
                     }
                 }
                 if (HodDenSpotreba == Enums.HodDenSpotreba.HODINOVA)
                 {
                     // Hourly values are cut to the whole hour; daily values (below) are cut to
                     // midnight.
-                    val = (val = val.AddMinutes(-1 * val.Minute)).AddSeconds(-1 * val.Second);
+                    cas = (cas = cas.AddMinutes(-1 * cas.Minute)).AddSeconds(-1 * cas.Second);
                 }
                 if (HodDenSpotreba == Enums.HodDenSpotreba.DENNI)
                 {
-                    val = (val = (val = val.AddHours(-1 * val.Hour)).AddMinutes(-1 * val.Minute)).AddSeconds(-1 * val.Second);
+                    cas = (cas = (cas = cas.AddHours(-1 * cas.Hour)).AddMinutes(-1 * cas.Minute)).AddSeconds(-1 * cas.Second);
                 }
             }
             catch
             {
-                val = DateTime.MinValue;
+                cas = DateTime.MinValue;
             }
-            return val;
+            return cas;
         }
 
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader val = new BinaryReader(memStream);
+            BinaryReader reader = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
             AdresaDatVeliciny.Deserialize(memStream);
-            TypStatistiky = val.ReadByte();
-            OznaceniRaw = val.ReadBytes(OznaceniRaw.Length);
+            TypStatistiky = reader.ReadByte();
+            OznaceniRaw = reader.ReadBytes(OznaceniRaw.Length);
             return memStream.Position;
         }
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter(memStream);
+            BinaryWriter writer = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
             AdresaDatVeliciny.Serialize(memStream);
-            val.Write(TypStatistiky);
-            val.Write(OznaceniRaw);
+            writer.Write(TypStatistiky);
+            writer.Write(OznaceniRaw);
             ZapisDelku(memStream, 0);
             return memStream;
         }
@@ -856,10 +856,10 @@ namespace Obvivo.Comms.Core.DataFabric
         {
             AdresaDatCitace.Meno = "AdresaDatCitace";
             OknoTarif.Meno = "OknoTarif";
-            List<ADRESATYPCISLO> val = new List<ADRESATYPCISLO>();
-            val.Add(AdresaDatCitace);
-            val.Add(OknoTarif);
-            return val;
+            List<ADRESATYPCISLO> list = new List<ADRESATYPCISLO>();
+            list.Add(AdresaDatCitace);
+            list.Add(OknoTarif);
+            return list;
         }
 
         /// <summary>
@@ -885,27 +885,27 @@ namespace Obvivo.Comms.Core.DataFabric
         /// </summary>
         public override long Deserialize(MemoryStream memStream)
         {
-            BinaryReader val = new BinaryReader(memStream);
+            BinaryReader reader = new BinaryReader(memStream);
             Align();
             base.Deserialize(memStream);
-            Pretoceni = val.ReadUInt32();
+            Pretoceni = reader.ReadUInt32();
             OknoTarif.Deserialize(memStream);
             AdresaDatCitace.Deserialize(memStream);
-            Tarif = val.ReadByte();
-            OznaceniRaw = val.ReadBytes(OznaceniRaw.Length);
+            Tarif = reader.ReadByte();
+            OznaceniRaw = reader.ReadBytes(OznaceniRaw.Length);
             return memStream.Position;
         }
 
         public override MemoryStream Serialize(MemoryStream memStream)
         {
-            BinaryWriter val = new BinaryWriter(memStream);
+            BinaryWriter writer = new BinaryWriter(memStream);
             Align();
             base.Serialize(memStream);
-            val.Write(Pretoceni);
+            writer.Write(Pretoceni);
             OknoTarif.Serialize(memStream);
             AdresaDatCitace.Serialize(memStream);
-            val.Write(Tarif);
-            val.Write(OznaceniRaw);
+            writer.Write(Tarif);
+            writer.Write(OznaceniRaw);
             ZapisDelku(memStream, 0);
             return memStream;
         }
