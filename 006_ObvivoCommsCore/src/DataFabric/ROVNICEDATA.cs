@@ -154,13 +154,13 @@ namespace Obvivo.Comms.Core.DataFabric
 
       public override string ToString()
       {
-        string str1 = string.Empty;
+        string operations = string.Empty;
         if (this.VyjadreniVyrazu != null)
         {
           foreach (MATOPERACE vyjadreniVyrazu in this.VyjadreniVyrazu)
-            str1 = str1 + vyjadreniVyrazu.ToString() + " ";
+            operations = operations + vyjadreniVyrazu.ToString() + " ";
         }
-        return "Typ=" + this.Typ.ToString() + ", Cislo=" + this.Cislo.ToString() + ", Oznaceni='" + this.Oznaceni + "', Nazev='" + this.Nazev + "', PocetOperaci=" + this.PocetOperaci.ToString() + ", PocetOperaciPodminky=" + this.PocetOperaciPodminky.ToString() + ", PocetOperaciTelaPodminky=" + this.PocetOperaciTelaPodminky.ToString() + ", " + this.MatVyraz + " ->[" + str1 + "]";
+        return "Typ=" + this.Typ.ToString() + ", Cislo=" + this.Cislo.ToString() + ", Oznaceni='" + this.Oznaceni + "', Nazev='" + this.Nazev + "', PocetOperaci=" + this.PocetOperaci.ToString() + ", PocetOperaciPodminky=" + this.PocetOperaciPodminky.ToString() + ", PocetOperaciTelaPodminky=" + this.PocetOperaciTelaPodminky.ToString() + ", " + this.MatVyraz + " ->[" + operations + "]";
       }
 
       /// <summary>
@@ -224,108 +224,108 @@ namespace Obvivo.Comms.Core.DataFabric
       /// </summary>
       public string DejPopisOperandu(TYPOPERAND Typ, uint Operand)
       {
-        string str1 = "";
-        string str2 = "";
+        string operandText = "";
+        string description = "";
         switch (Typ.Oper)
         {
           case Enums.TYPOPER.VYSLEDEK:
-            str2 = str2 + string.Format("      <{0}> ", Typ.Index);
+            description = description + string.Format("      <{0}> ", Typ.Index);
             break;
           case Enums.TYPOPER.HODNOTA:
             if (Typ.Val == Enums.TYPVAL.FLOAT)
             {
-              str2 = str2 + string.Format(" {0} ", BitConverter.ToSingle(BitConverter.GetBytes(Operand), 0));
+              description = description + string.Format(" {0} ", BitConverter.ToSingle(BitConverter.GetBytes(Operand), 0));
               break;
             }
-            str2 = str2 + string.Format(" {0,8} ", (long) Operand);
+            description = description + string.Format(" {0,8} ", (long) Operand);
             break;
           case Enums.TYPOPER.POINTER:
             // The low byte of the operand is the type and the next byte is the index.
-            str1 = string.Format("          ^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
-            str2 += str1.Substring(str1.Length - 12, 12);
+            operandText = string.Format("          ^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
+            description += operandText.Substring(operandText.Length - 12, 12);
             break;
           case Enums.TYPOPER.SYSTEMPARAM:
             if (Operand == 0U)
-              str1 = "         \"ST\"  ";
+              operandText = "         \"ST\"  ";
             if (Operand == 1U)
-              str1 = "         \"DST\" ";
-            str2 += str1.Substring(str1.Length - 12, 12);
+              operandText = "         \"DST\" ";
+            description += operandText.Substring(operandText.Length - 12, 12);
             break;
           case Enums.TYPOPER.DELTAPOINTER:
-            str1 = string.Format("       d^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
-            str2 += str1.Substring(str1.Length - 12, 12);
+            operandText = string.Format("       d^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
+            description += operandText.Substring(operandText.Length - 12, 12);
             break;
           case Enums.TYPOPER.DELTAIMPPOINTER:
-            str1 = string.Format("    dimp^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
-            str2 += str1.Substring(str1.Length - 12, 12);
+            operandText = string.Format("    dimp^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
+            description += operandText.Substring(operandText.Length - 12, 12);
             break;
           case Enums.TYPOPER.IMPPOINTER:
-            str1 = string.Format("     imp^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
-            str2 += str1.Substring(str1.Length - 12, 12);
+            operandText = string.Format("     imp^{0}^ ", PARAM.DejCelouZnackuVazbyZeVstupu((Enums.TYP) (Operand & (uint) byte.MaxValue), (byte) (Operand >> 8), this.OwnerTreeStructure));
+            description += operandText.Substring(operandText.Length - 12, 12);
             break;
           case Enums.TYPOPER.POINTERPARAM:
             switch (Operand)
             {
               case 312:
-                str1 = "         \"cal\" ";
+                operandText = "         \"cal\" ";
                 break;
               case 313:
-                str1 = "         \"dens\" ";
+                operandText = "         \"dens\" ";
                 break;
               case 314:
-                str1 = "         \"co\" ";
+                operandText = "         \"co\" ";
                 break;
               case 315:
-                str1 = "         \"nitr/hydr\" ";
+                operandText = "         \"nitr/hydr\" ";
                 break;
               case 316:
-                str1 = "         \"tb\" ";
+                operandText = "         \"tb\" ";
                 break;
               case 317:
-                str1 = "         \"pb\" ";
+                operandText = "         \"pb\" ";
                 break;
               case 318:
-                str1 = "         \"pbar\" ";
+                operandText = "         \"pbar\" ";
                 break;
               case 319:
-                str1 = "         \"alt\" ";
+                operandText = "         \"alt\" ";
                 break;
               case 321:
-                str1 = "         \"ts_f\" ";
+                operandText = "         \"ts_f\" ";
                 break;
               case 322:
-                str1 = "         \"ps_f\" ";
+                operandText = "         \"ps_f\" ";
                 break;
               case 323:
-                str1 = "         \"ts_s\" ";
+                operandText = "         \"ts_s\" ";
                 break;
               case 324:
-                str1 = "         \"ps_s\" ";
+                operandText = "         \"ps_s\" ";
                 break;
             }
-            str2 += str1.Substring(str1.Length - 12, 12);
+            description += operandText.Substring(operandText.Length - 12, 12);
             break;
           case Enums.TYPOPER.NEOBSAZENO:
             string str3 = string.Format("   ------ ");
-            str2 = str3;
+            description = str3;
             break;
         }
         switch (Typ.Val)
         {
           case Enums.TYPVAL.BIT:
-            str2 += "  bit          ";
+            description += "  bit          ";
             break;
           case Enums.TYPVAL.FLOAT:
-            str2 += "  float        ";
+            description += "  float        ";
             break;
           case Enums.TYPVAL.LONG:
-            str2 += "  long         ";
+            description += "  long         ";
             break;
           case Enums.TYPVAL.DOUBLE:
-            str2 += "  double       ";
+            description += "  double       ";
             break;
         }
-        return this.PrevedOznaceniNaTypy(str2, true, false);
+        return this.PrevedOznaceniNaTypy(description, true, false);
       }
 
       /// <summary>
@@ -351,7 +351,7 @@ namespace Obvivo.Comms.Core.DataFabric
       {
         if ((int) velicina.Cislo == (int) stareCislo || !velicina.OznaceniJeDefault)
           return;
-        string[] strArray = new string[3]
+        string[] oldMarks = new string[3]
         {
           velicina.DejOznaceni(Enums.ZNACKY.ZNACKA, true) + (stareCislo + (byte) 1).ToString("D"),
           velicina.DejOznaceni(Enums.ZNACKY.ZNACKA, true) + (stareCislo + (byte) 1).ToString("D2"),
@@ -361,7 +361,7 @@ namespace Obvivo.Comms.Core.DataFabric
         List<string> stringList = mathRozklad.RegularnyVyrazTokens(this.MatVyraz, true);
         for (int index = 0; index < stringList.Count; ++index)
         {
-          if (stringList[index].In(strArray))
+          if (stringList[index].In(oldMarks))
             stringList[index] = velicina.DejOznaceni(Enums.ZNACKY.ZNACKA, true) + (velicina.Cislo + (byte) 1).ToString("D");
         }
         this.MatVyraz = string.Join("", (IEnumerable<string>) stringList);
@@ -391,13 +391,13 @@ namespace Obvivo.Comms.Core.DataFabric
           if (stringList[index].In("@@@@@"))
             stringList[index] = "{" + velicina2.Oznaceni + "}";
         }
-        string[] strArray1 = new string[3]
+        string[] marks1 = new string[3]
         {
           velicina1.DejOznaceni(Enums.ZNACKY.ZNACKA, true) + (velicina1.Cislo + (byte) 1).ToString("D"),
           velicina1.DejOznaceni(Enums.ZNACKY.ZNACKA, true) + (velicina1.Cislo + (byte) 1).ToString("D2"),
           velicina1.DejOznaceni(Enums.ZNACKY.ZNACKA, true) + (velicina1.Cislo + (byte) 1).ToString("D3")
         };
-        string[] strArray2 = new string[3]
+        string[] marks2 = new string[3]
         {
           velicina2.DejOznaceni(Enums.ZNACKY.ZNACKA, true) + (velicina2.Cislo + (byte) 1).ToString("D"),
           velicina2.DejOznaceni(Enums.ZNACKY.ZNACKA, true) + (velicina2.Cislo + (byte) 1).ToString("D2"),
@@ -405,12 +405,12 @@ namespace Obvivo.Comms.Core.DataFabric
         };
         for (int index = 0; index < stringList.Count; ++index)
         {
-          if (stringList[index].In(strArray1))
+          if (stringList[index].In(marks1))
             stringList[index] = "@@@@@";
         }
         for (int index = 0; index < stringList.Count; ++index)
         {
-          if (stringList[index].In(strArray2))
+          if (stringList[index].In(marks2))
             stringList[index] = velicina1.DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, true);
         }
         for (int index = 0; index < stringList.Count; ++index)
@@ -466,10 +466,10 @@ namespace Obvivo.Comms.Core.DataFabric
           if (!objektcislodata.OznaceniJeDefault)
           {
             string oldValue = objektcislodata.DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, true);
-            string str = objektcislodata.Oznaceni;
+            string oznaceni = objektcislodata.Oznaceni;
             if (NovyFormat)
-              str = "{" + str + "}";
-            Vyraz = !ZpetnyPrevod ? Vyraz.Replace(str, oldValue) : Vyraz.Replace(oldValue, str);
+              oznaceni = "{" + oznaceni + "}";
+            Vyraz = !ZpetnyPrevod ? Vyraz.Replace(oznaceni, oldValue) : Vyraz.Replace(oldValue, oznaceni);
           }
         }
         return Vyraz;
@@ -542,31 +542,31 @@ namespace Obvivo.Comms.Core.DataFabric
         List<OBJEKTCISLODATA> pouzite,
         List<double> hodnoty)
       {
-        double num;
+        double operandValue;
         if (typOperandu.Val.In(Enums.TYPVAL.FLOAT, Enums.TYPVAL.DOUBLE))
-          num = (double) operand.HodnotaFloat;
+          operandValue = (double) operand.HodnotaFloat;
         else
-          num = (double) operand.Hodnota;
+          operandValue = (double) operand.Hodnota;
         for (int index = 0; index < pouzite?.Count; ++index)
         {
           if (operand.TypCisloObjekt != null && (object) operand.TypCisloObjekt == (object) pouzite[index])
-            num = hodnoty[index];
+            operandValue = hodnoty[index];
           if (typOperandu.Oper == Enums.TYPOPER.SYSTEMPARAM && pouzite[index].Typ == Enums.TYP.SYSTEMELCOR2 && (int) pouzite[index].Cislo == (int) typOperandu.Index)
-            num = hodnoty[index];
+            operandValue = hodnoty[index];
         }
 
         switch (typOperandu.Val)
         {
           case Enums.TYPVAL.LONG:
-            num = (double) (long) num;
+            operandValue = (double) (long) operandValue;
             break;
           case Enums.TYPVAL.FLOAT:
-            num = (double) (float) num;
+            operandValue = (double) (float) operandValue;
             break;
           case Enums.TYPVAL.DOUBLE:
             break;
         }
-        return num;
+        return operandValue;
       }
     }
   }
