@@ -826,9 +826,9 @@ namespace Obvivo.Comms.Core.DataFabric
       public uint AddSeconds(uint seconds)
       {
         this.time += seconds;
-        uint num = this.time / 86400U;
+        uint days = this.time / 86400U;
         this.time %= 86400U;
-        return num;
+        return days;
       }
 
       public override string ToString()
