@@ -226,7 +226,7 @@ namespace Obvivo.Comms.Core.DataFabric
       public override long Deserialize(MemoryStream memStream)
       {
         BinaryReader binaryReader = new BinaryReader(memStream);
-        byte[] numArray = new byte[22];
+        byte[] buffer = new byte[22];
         // Align runs before any read so that OznaceniRaw has its expected length; that length sets
         // how many bytes are read below.
         this.Align();
@@ -242,8 +242,8 @@ namespace Obvivo.Comms.Core.DataFabric
         for (int index = 0; index < (int) this.PocetStranek; ++index)
         {
           // Each page name takes exactly 22 bytes, whatever the length of the text.
-          numArray = binaryReader.ReadBytes(numArray.Length);
-          this.NazevStranky[index] = EntityFabric.GetString(numArray);
+          buffer = binaryReader.ReadBytes(buffer.Length);
+          this.NazevStranky[index] = EntityFabric.GetString(buffer);
         }
         this.ID = binaryReader.ReadUInt16();
         return memStream.Position;
