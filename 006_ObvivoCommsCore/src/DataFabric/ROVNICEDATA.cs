@@ -306,8 +306,7 @@ namespace Obvivo.Comms.Core.DataFabric
             description += operandText.Substring(operandText.Length - 12, 12);
             break;
           case Enums.TYPOPER.NEOBSAZENO:
-            string str3 = string.Format("   ------ ");
-            description = str3;
+            description = string.Format("   ------ ");
             break;
         }
         switch (Typ.Val)
