@@ -32,31 +32,31 @@ namespace Obvivo.Comms.Core.DataFabric
       /// <returns></returns>
       public List<AvailableTyp> ListAvailableSystem(Enums.OEM_Version _oem = Enums.OEM_Version.PELMELIO)
       {
-        List<AvailableTyp> balbla = new List<AvailableTyp>();
+        List<AvailableTyp> seznam = new List<AvailableTyp>();
 
-        foreach (var see in Constants.VelicinyAvailable[Enums.MENU.Pristroj])
+        foreach (var vzor in Constants.VelicinyAvailable[Enums.MENU.Pristroj])
         {
-          AvailableTyp dd = (AvailableTyp)see.Clone();
+          AvailableTyp polozka = (AvailableTyp)vzor.Clone();
 
-          if (dd.Menu == Enums.MENU.Separ)
-          { balbla.Add(dd); }
+          if (polozka.Menu == Enums.MENU.Separ)
+          { seznam.Add(polozka); }
           else
           {
-            dd.Nazev = Constants.NameByOEM[see.Nazev][(byte)_oem];
+            polozka.Nazev = Constants.NameByOEM[vzor.Nazev][(byte)_oem];
             // An empty name for the chosen OEM falls back to the PELMELIO name.
-            if (dd.Nazev == "")
+            if (polozka.Nazev == "")
             {
-              dd.Nazev = Constants.NameByOEM[see.Nazev][(byte)Enums.OEM_Version.PELMELIO];
+              polozka.Nazev = Constants.NameByOEM[vzor.Nazev][(byte)Enums.OEM_Version.PELMELIO];
             }
 
             // Disabled catalogue entries are left out, but separators are always kept.
-            if (dd.Enable)
+            if (polozka.Enable)
             {
-              balbla.Add(dd);
+              seznam.Add(polozka);
             }
           }
         }
-        return balbla;
+        return seznam;
       }
 
       /// <summary>
@@ -65,42 +65,42 @@ namespace Obvivo.Comms.Core.DataFabric
       /// <returns></returns>
       public List<AvailableTyp> ListAvailableZarizeni()
       {
-        List<AvailableTyp> balbla = new List<AvailableTyp>();
+        List<AvailableTyp> seznam = new List<AvailableTyp>();
 
-        foreach (var see in Constants.VelicinyAvailable[Enums.MENU.Zarizeni])
+        foreach (var vzor in Constants.VelicinyAvailable[Enums.MENU.Zarizeni])
         {
-          AvailableTyp dd = (AvailableTyp)see.Clone();
+          AvailableTyp polozka = (AvailableTyp)vzor.Clone();
 
           // A separator is added only after a non-separator entry. This keeps the list from
           // starting with a separator or showing two in a row.
-          if (dd.Menu == Enums.MENU.Separ)
-          { if (balbla.Count > 0 && balbla.Last().Menu != Enums.MENU.Separ) { balbla.Add(dd); }; }
+          if (polozka.Menu == Enums.MENU.Separ)
+          { if (seznam.Count > 0 && seznam.Last().Menu != Enums.MENU.Separ) { seznam.Add(polozka); }; }
           else
           {
             // A je optimalni pojmenovat zarizeni podle jejich pouziti
-            if (dd.Typ == Enums.TYP.TLAKELGAS)
+            if (polozka.Typ == Enums.TYP.TLAKELGAS)
             {
               if (ConstParam.Umi_ELCOR3)
               {
                 if (ConstParam.Typ == Enums.TYP.KONSTLITEELCOR3)
-                { dd.Nazev = "sMenuPop_Tlak125"; }
-                else { dd.Nazev = "sMenuPop_Tlak96"; }
+                { polozka.Nazev = "sMenuPop_Tlak125"; }
+                else { polozka.Nazev = "sMenuPop_Tlak96"; }
               }
               else
-              { dd.Nazev = "sMenuPop_Tlak23"; }
+              { polozka.Nazev = "sMenuPop_Tlak23"; }
             }
-            if (dd.Typ == Enums.TYP.TEPLOTAELGAS)
+            if (polozka.Typ == Enums.TYP.TEPLOTAELGAS)
             {
-              if (ConstParam.Umi_ELCOR3) { dd.Nazev = "sMenuPop_Teplota101"; }
-              else { dd.Nazev = "sMenuPop_Teplota34"; }
+              if (ConstParam.Umi_ELCOR3) { polozka.Nazev = "sMenuPop_Teplota101"; }
+              else { polozka.Nazev = "sMenuPop_Teplota34"; }
             }
 
             // Devices the instrument cannot host are left out.
-            if (PristrojMaZarizeni(dd.Typ))
-            { balbla.Add(TypAsAvailable(dd)); }
+            if (PristrojMaZarizeni(polozka.Typ))
+            { seznam.Add(TypAsAvailable(polozka)); }
           }
         }
-        return balbla;
+        return seznam;
       }
 
       /// <summary>
@@ -118,7 +118,7 @@ namespace Obvivo.Comms.Core.DataFabric
           return ListAvailableZarizeni().Select(t => { t.Enable &= zarizeni is SYSTEMDATA; return t; }).ToList();
         }
                                
-        List<AvailableTyp> balbla = new List<AvailableTyp>();
+        List<AvailableTyp> seznam = new List<AvailableTyp>();
 
         // Quantity counts are refreshed first, since TypAsAvailable may depend on them.
         ZjistiPoctyVelicin();
@@ -126,17 +126,17 @@ namespace Obvivo.Comms.Core.DataFabric
         // vytvori se seznam velicin ktere je k danemu menu povoleno vytvorit
         if (Constants.VelicinyAvailable.ContainsKey(skupina))
         {
-          foreach (var see in Constants.VelicinyAvailable[skupina])
+          foreach (var vzor in Constants.VelicinyAvailable[skupina])
           {
-            balbla.Add(TypAsAvailable(zarizeni, (AvailableTyp)see.Clone()));
+            seznam.Add(TypAsAvailable(zarizeni, (AvailableTyp)vzor.Clone()));
           }
         }
 
         // Dani unikou nesmi byt moznost pridani Archivu, alarmu
         if (!(zarizeni is SYSTEMDATA || zarizeni is UPSDATA))
-        { balbla.RemoveAll(t => t.Menu != Enums.MENU.Odstranit); }
+        { seznam.RemoveAll(t => t.Menu != Enums.MENU.Odstranit); }
 
-        return balbla;
+        return seznam;
       }
       #endregion
 
