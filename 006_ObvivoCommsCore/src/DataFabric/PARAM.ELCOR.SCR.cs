@@ -246,34 +246,34 @@ namespace Obvivo.Comms.Core.DataFabric
             /// </summary>
             public override long Deserialize(MemoryStream memStream)
             {
-                BinaryReader bonjourneur = new BinaryReader(memStream);
+                BinaryReader reader = new BinaryReader(memStream);
                 StartPosition = memStream.Position;
                 TimeStamp = DateTime.Now;
 
                 Align();
 
-                VerzeHWRaw = bonjourneur.ReadBytes(VerzeHWRaw.Length);
-                VerzeSWRaw = bonjourneur.ReadBytes(VerzeSWRaw.Length);
-                VyrobniCislo = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                CRC = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                Nevyuzito = bonjourneur.ReadBytes(Nevyuzito.Length);
-                Nevyuzito2 = bonjourneur.ReadByte();
-                PeriodaMereniSCR = bonjourneur.ReadByte();
-                Nevyuzito3 = bonjourneur.ReadByte();
-                TypEncoderuRaw = bonjourneur.ReadByte();
-                Nevyuzito4 = bonjourneur.ReadBytes(Nevyuzito4.Length);
-                DatumCasRaw = bonjourneur.ReadBytes(DatumCasRaw.Length);
-                Status = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                StavPocitadla = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
+                VerzeHWRaw = reader.ReadBytes(VerzeHWRaw.Length);
+                VerzeSWRaw = reader.ReadBytes(VerzeSWRaw.Length);
+                VyrobniCislo = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                CRC = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                Nevyuzito = reader.ReadBytes(Nevyuzito.Length);
+                Nevyuzito2 = reader.ReadByte();
+                PeriodaMereniSCR = reader.ReadByte();
+                Nevyuzito3 = reader.ReadByte();
+                TypEncoderuRaw = reader.ReadByte();
+                Nevyuzito4 = reader.ReadBytes(Nevyuzito4.Length);
+                DatumCasRaw = reader.ReadBytes(DatumCasRaw.Length);
+                Status = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                StavPocitadla = PelmelioConvert.ProhodLong(reader.ReadUInt32());
                 // Qm here is a swapped IEEE float, not the MidaraFloat format.
-                Qm = PelmelioConvert.ProhodFloat(bonjourneur.ReadSingle());
-                Nevyuzito5 = bonjourneur.ReadBytes(Nevyuzito5.Length);
-                KomunikacniHeslo = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                Nevyuzito6 = bonjourneur.ReadByte();
-                AdresaModulu = bonjourneur.ReadByte();
-                Nevyuzito7 = bonjourneur.ReadBytes(Nevyuzito7.Length);
-                AsynchronData = bonjourneur.ReadBytes(AsynchronData.Length);
-                SynchronData = bonjourneur.ReadBytes(SynchronData.Length);
+                Qm = PelmelioConvert.ProhodFloat(reader.ReadSingle());
+                Nevyuzito5 = reader.ReadBytes(Nevyuzito5.Length);
+                KomunikacniHeslo = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                Nevyuzito6 = reader.ReadByte();
+                AdresaModulu = reader.ReadByte();
+                Nevyuzito7 = reader.ReadBytes(Nevyuzito7.Length);
+                AsynchronData = reader.ReadBytes(AsynchronData.Length);
+                SynchronData = reader.ReadBytes(SynchronData.Length);
 
                 return memStream.Position;
             }
