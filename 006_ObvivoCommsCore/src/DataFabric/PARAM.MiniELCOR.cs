@@ -15,7 +15,7 @@ namespace Obvivo.Comms.Core.DataFabric
             /// </summary>
             public override long Deserialize(MemoryStream memStream)
             {
-                BinaryReader bonjourneur = new BinaryReader(memStream);
+                BinaryReader reader = new BinaryReader(memStream);
                 StartPosition = memStream.Position;
                 TimeStamp = DateTime.Now;
 
@@ -23,34 +23,34 @@ namespace Obvivo.Comms.Core.DataFabric
                 // many bytes ReadBytes takes.
                 Align();
 
-                VerzeHWRaw = bonjourneur.ReadBytes(VerzeHWRaw.Length);
-                VerzeSWRaw = bonjourneur.ReadBytes(VerzeSWRaw.Length);
+                VerzeHWRaw = reader.ReadBytes(VerzeHWRaw.Length);
+                VerzeSWRaw = reader.ReadBytes(VerzeSWRaw.Length);
                 // Multi-byte values are stored big-endian on the device, so each integer and float
                 // read is passed through a Prohod* swap before use.
-                VyrobniCislo = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                CRCProgramu = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                OffsetInterniTeploty = PelmelioConvert.ProhodShort(bonjourneur.ReadInt16());
-                KorekceCasu = PelmelioConvert.ProhodShort(bonjourneur.ReadInt16());
-                KorekcePT1000_AI11 = PelmelioConvert.ProhodFloat(bonjourneur.ReadSingle());
-                KorekceVstupuAI12 = PelmelioConvert.ProhodFloat(bonjourneur.ReadSingle());
-                KorekceVstupuAI13 = PelmelioConvert.ProhodFloat(bonjourneur.ReadSingle());
-                KorekceTlakuUp_AI10 = PelmelioConvert.ProhodFloat(bonjourneur.ReadSingle());
-                KorekceTlakuUt = PelmelioConvert.ProhodFloat(bonjourneur.ReadSingle());
-                KorekceBaromTlaku = PelmelioConvert.ProhodInt32(bonjourneur.ReadInt32());
+                VyrobniCislo = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                CRCProgramu = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                OffsetInterniTeploty = PelmelioConvert.ProhodShort(reader.ReadInt16());
+                KorekceCasu = PelmelioConvert.ProhodShort(reader.ReadInt16());
+                KorekcePT1000_AI11 = PelmelioConvert.ProhodFloat(reader.ReadSingle());
+                KorekceVstupuAI12 = PelmelioConvert.ProhodFloat(reader.ReadSingle());
+                KorekceVstupuAI13 = PelmelioConvert.ProhodFloat(reader.ReadSingle());
+                KorekceTlakuUp_AI10 = PelmelioConvert.ProhodFloat(reader.ReadSingle());
+                KorekceTlakuUt = PelmelioConvert.ProhodFloat(reader.ReadSingle());
+                KorekceBaromTlaku = PelmelioConvert.ProhodInt32(reader.ReadInt32());
                 // Unused gaps are still read and kept so that a later Serialize writes the image
                 // back with the same length and contents.
-                Nevyuzito = bonjourneur.ReadBytes(Nevyuzito.Length);
+                Nevyuzito = reader.ReadBytes(Nevyuzito.Length);
 
-                Direction = bonjourneur.ReadByte();
-                PeriodaProbouzeni = bonjourneur.ReadByte();
-                DOKonfig = bonjourneur.ReadByte();
-                DIKonfig = bonjourneur.ReadByte();
-                Encoder = bonjourneur.ReadByte();
-                DIImpKonfig_Namur = bonjourneur.ReadByte();
+                Direction = reader.ReadByte();
+                PeriodaProbouzeni = reader.ReadByte();
+                DOKonfig = reader.ReadByte();
+                DIKonfig = reader.ReadByte();
+                Encoder = reader.ReadByte();
+                DIImpKonfig_Namur = reader.ReadByte();
                 // Read as one raw byte and cast; a value outside the enum still casts without
                 // error and writes back unchanged.
-                TypEncoderu = (Enums.TYPENKODERU)bonjourneur.ReadByte();
-                BI_AktivniUroven = bonjourneur.ReadByte();
+                TypEncoderu = (Enums.TYPENKODERU)reader.ReadByte();
+                BI_AktivniUroven = reader.ReadByte();
 
                 // Nested entries deserialize from the same stream and advance it themselves, so
                 // the element counts of these arrays are part of the layout.
@@ -64,91 +64,91 @@ namespace Obvivo.Comms.Core.DataFabric
                     KonstantaVFPretoceni[a].Deserialize(memStream);
                 }
 
-                ProudVystup = bonjourneur.ReadByte();
-                NFSmerKonfig = bonjourneur.ReadByte();
-                PeriodaMereni = bonjourneur.ReadByte();
-                AnalogKonfig = bonjourneur.ReadByte();
-                DatovyVstup = bonjourneur.ReadByte();
-                SFImpVstup = bonjourneur.ReadByte();
-                PeriodaMereniEncoderu = bonjourneur.ReadByte();
-                Nevyuzito1 = bonjourneur.ReadByte();
+                ProudVystup = reader.ReadByte();
+                NFSmerKonfig = reader.ReadByte();
+                PeriodaMereni = reader.ReadByte();
+                AnalogKonfig = reader.ReadByte();
+                DatovyVstup = reader.ReadByte();
+                SFImpVstup = reader.ReadByte();
+                PeriodaMereniEncoderu = reader.ReadByte();
+                Nevyuzito1 = reader.ReadByte();
 
-                DO_imp_stime = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                DO_imp_alevel = bonjourneur.ReadByte();
-                DO_imp_type = bonjourneur.ReadByte();
+                DO_imp_stime = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                DO_imp_alevel = reader.ReadByte();
+                DO_imp_type = reader.ReadByte();
 
-                Nevyuzito2 = bonjourneur.ReadBytes(Nevyuzito2.Length);
+                Nevyuzito2 = reader.ReadBytes(Nevyuzito2.Length);
 
-                CasRaw = bonjourneur.ReadBytes(CasRaw.Length);
+                CasRaw = reader.ReadBytes(CasRaw.Length);
 
-                Stav_BinOut = bonjourneur.ReadByte();
-                Stav_BinIn = bonjourneur.ReadByte();
-                Status = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                Status_Hi = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                StatusBI_souctovy = bonjourneur.ReadByte();
-                StatusBI_okamzity = bonjourneur.ReadByte();
-                PocetZaznamu = bonjourneur.ReadByte();
-                PricinaProbuzeni = bonjourneur.ReadByte();
+                Stav_BinOut = reader.ReadByte();
+                Stav_BinIn = reader.ReadByte();
+                Status = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                Status_Hi = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                StatusBI_souctovy = reader.ReadByte();
+                StatusBI_okamzity = reader.ReadByte();
+                PocetZaznamu = reader.ReadByte();
+                PricinaProbuzeni = reader.ReadByte();
 
-                StavPocitadla1 = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                TempStavVFPocitadla1 = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
+                StavPocitadla1 = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                TempStavVFPocitadla1 = PelmelioConvert.ProhodLong(reader.ReadUInt32());
                 // Flows and the measured analog values use the MidaraFloat byte format, not a
                 // plain swapped IEEE float like the Korekce values above.
-                Prutok1 = PelmelioConvert.MidaraFloatToFloat(bonjourneur.ReadBytes(4), 0);
-                StavPocitadla2 = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                TempStavVFPocitadla2 = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                Prutok2 = PelmelioConvert.MidaraFloatToFloat(bonjourneur.ReadBytes(4), 0);
-                StavPocitadla3 = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                TempStavVFPocitadla3 = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                Prutok3 = PelmelioConvert.MidaraFloatToFloat(bonjourneur.ReadBytes(4), 0);
-                StavPocitadla4 = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                TempStavVFPocitadla4 = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                Prutok4 = PelmelioConvert.MidaraFloatToFloat(bonjourneur.ReadBytes(4), 0);
+                Prutok1 = PelmelioConvert.MidaraFloatToFloat(reader.ReadBytes(4), 0);
+                StavPocitadla2 = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                TempStavVFPocitadla2 = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                Prutok2 = PelmelioConvert.MidaraFloatToFloat(reader.ReadBytes(4), 0);
+                StavPocitadla3 = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                TempStavVFPocitadla3 = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                Prutok3 = PelmelioConvert.MidaraFloatToFloat(reader.ReadBytes(4), 0);
+                StavPocitadla4 = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                TempStavVFPocitadla4 = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                Prutok4 = PelmelioConvert.MidaraFloatToFloat(reader.ReadBytes(4), 0);
 
-                DO5_imp_dluh = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                DO6_imp_dluh = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                DO7_imp_dluh = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                DO8_imp_dluh = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                InterniTeplotaRaw = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                StatusAnalogovehoMereni = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
+                DO5_imp_dluh = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                DO6_imp_dluh = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                DO7_imp_dluh = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                DO8_imp_dluh = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                InterniTeplotaRaw = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                StatusAnalogovehoMereni = PelmelioConvert.ProhodShort(reader.ReadUInt16());
 
-                Tlak = PelmelioConvert.MidaraFloatToFloat(bonjourneur.ReadBytes(4), 0);
-                TeplotaTlakovehoCidla = PelmelioConvert.MidaraFloatToFloat(bonjourneur.ReadBytes(4), 0);
-                TeplotaPt1000 = PelmelioConvert.MidaraFloatToFloat(bonjourneur.ReadBytes(4), 0);
-                AnalogVstupAI12 = PelmelioConvert.MidaraFloatToFloat(bonjourneur.ReadBytes(4), 0);
-                AnalogVstupAI13 = PelmelioConvert.MidaraFloatToFloat(bonjourneur.ReadBytes(4), 0);
-                Nevyuzito3 = bonjourneur.ReadBytes(Nevyuzito3.Length);
+                Tlak = PelmelioConvert.MidaraFloatToFloat(reader.ReadBytes(4), 0);
+                TeplotaTlakovehoCidla = PelmelioConvert.MidaraFloatToFloat(reader.ReadBytes(4), 0);
+                TeplotaPt1000 = PelmelioConvert.MidaraFloatToFloat(reader.ReadBytes(4), 0);
+                AnalogVstupAI12 = PelmelioConvert.MidaraFloatToFloat(reader.ReadBytes(4), 0);
+                AnalogVstupAI13 = PelmelioConvert.MidaraFloatToFloat(reader.ReadBytes(4), 0);
+                Nevyuzito3 = reader.ReadBytes(Nevyuzito3.Length);
 
-                BaromTlak = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                TeplotaBaromSnimace = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                AnalogDatovehoVstupu = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                Nevyuzito4 = bonjourneur.ReadBytes(Nevyuzito4.Length);
-                KomunikacniHeslo = PelmelioConvert.ProhodLong(bonjourneur.ReadUInt32());
-                Nevyuzito5 = bonjourneur.ReadByte();
-                AdresaModulu = bonjourneur.ReadByte();
-                Nevyuzito6 = bonjourneur.ReadBytes(Nevyuzito6.Length);
-                BinarniPocetZaznamu = bonjourneur.ReadByte();
-                Nevyuzito7 = bonjourneur.ReadByte();
+                BaromTlak = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                TeplotaBaromSnimace = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                AnalogDatovehoVstupu = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                Nevyuzito4 = reader.ReadBytes(Nevyuzito4.Length);
+                KomunikacniHeslo = PelmelioConvert.ProhodLong(reader.ReadUInt32());
+                Nevyuzito5 = reader.ReadByte();
+                AdresaModulu = reader.ReadByte();
+                Nevyuzito6 = reader.ReadBytes(Nevyuzito6.Length);
+                BinarniPocetZaznamu = reader.ReadByte();
+                Nevyuzito7 = reader.ReadByte();
 
-                CasNulovaniRaw = bonjourneur.ReadBytes(CasNulovaniRaw.Length);
-                BinArchiv = bonjourneur.ReadBytes(BinArchiv.Length);
+                CasNulovaniRaw = reader.ReadBytes(CasNulovaniRaw.Length);
+                BinArchiv = reader.ReadBytes(BinArchiv.Length);
 
                 // This tail holds 3 timestamp arrays, one ushort, four counters, an unused block
                 // and two bytes; it is only read when at least 28 bytes remain, so a shorter image
                 // leaves these fields with their previous values.
                 if ((memStream.Position + 28) <= memStream.Length)
                 {
-                    CasPoslednihoTvrdehoResetuRaw = bonjourneur.ReadBytes(CasPoslednihoTvrdehoResetuRaw.Length);
-                    CasPoslednihoPrechoduNaZalohuRaw = bonjourneur.ReadBytes(CasPoslednihoPrechoduNaZalohuRaw.Length);
-                    CasPoslednihoNadprouduRaw = bonjourneur.ReadBytes(CasPoslednihoNadprouduRaw.Length);
-                    DobaBehuZeZalozniBaterie = PelmelioConvert.ProhodShort(bonjourneur.ReadUInt16());
-                    PocetTvrdychResetu = bonjourneur.ReadByte();
-                    PocetPrechoduNaZalohu = bonjourneur.ReadByte();
-                    PocetPrechodemNaZalohu = bonjourneur.ReadByte();
-                    PocetNadprouduFlagem = bonjourneur.ReadByte();
-                    Nevyuzito8 = bonjourneur.ReadBytes(Nevyuzito8.Length);
-                    ChyboveBity = bonjourneur.ReadByte();
-                    Nevyuzito9 = bonjourneur.ReadByte();
+                    CasPoslednihoTvrdehoResetuRaw = reader.ReadBytes(CasPoslednihoTvrdehoResetuRaw.Length);
+                    CasPoslednihoPrechoduNaZalohuRaw = reader.ReadBytes(CasPoslednihoPrechoduNaZalohuRaw.Length);
+                    CasPoslednihoNadprouduRaw = reader.ReadBytes(CasPoslednihoNadprouduRaw.Length);
+                    DobaBehuZeZalozniBaterie = PelmelioConvert.ProhodShort(reader.ReadUInt16());
+                    PocetTvrdychResetu = reader.ReadByte();
+                    PocetPrechoduNaZalohu = reader.ReadByte();
+                    PocetPrechodemNaZalohu = reader.ReadByte();
+                    PocetNadprouduFlagem = reader.ReadByte();
+                    Nevyuzito8 = reader.ReadBytes(Nevyuzito8.Length);
+                    ChyboveBity = reader.ReadByte();
+                    Nevyuzito9 = reader.ReadByte();
                 }
 
                 // Delka records how many bytes this read actually consumed, which differs
