@@ -344,7 +344,7 @@ namespace Obvivo.Comms.Core.DataFabric
             row = new PARAM.ArchiveStructure.ArchiveRow(archiveStructure, true);
             row.Values[0] = archiveStructure.SubRows.Count;
             row.Values[1] = archiveStructure.Rows.Count;
-            row.Values[2] = (velicinadigitdoubleData.Oznaceni + " " + velicinadigitdoubleData.Nazev);
+            row.Values[2] = velicinadigitdoubleData.Oznaceni + " " + velicinadigitdoubleData.Nazev;
             row.Values[3] = ResourceString.GetString("SOkamzitaHodnota");
             List<object> currentValues = row.Values;
             int oldIndex = 4;
@@ -443,7 +443,7 @@ namespace Obvivo.Comms.Core.DataFabric
               keyList.Add(bit.ToString());
           }
           string keySummary = $"{keyText}{string.Join(",", keyList.ToArray())};{(int) keyMask & 1};";
-          row.Values[5] = (keySummary + br.ReadByte().ToString());
+          row.Values[5] = keySummary + br.ReadByte().ToString();
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_KRYPTOVACI_KLIC_INFO_OBJEMY:
@@ -617,7 +617,7 @@ namespace Obvivo.Comms.Core.DataFabric
           object[] headArgs = new object[2]
           {
             br.ReadUInt32(),
-            (br.ReadByte() == (byte) 0 ? ResourceString.GetString("SCteni") : ResourceString.GetString("SZapis"))
+            br.ReadByte() == (byte) 0 ? ResourceString.GetString("SCteni") : ResourceString.GetString("SZapis")
           };
           row.Values[5] = string.Format("{0}; {1}", headArgs);
           archiveStructure.SubRows.Add(row);
