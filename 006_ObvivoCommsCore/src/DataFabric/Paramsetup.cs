@@ -101,10 +101,9 @@ namespace Obvivo.Comms.Core.DataFabric
             row.Values[4] = ((string) row.Values[4]).Substring(0, 11);
             row.Values[5] = ((string) row.Values[5]).Substring(0, 11);
           }
-          List<object> cpuValues = row.Values;
           // A firmware type byte always follows the two old/new blocks for these codes.
-          string cpuText = cpuValues[5]?.ToString() + $", {ResourceString.GetStringPole(Constants.TxtPoleDownloadFW_Typ, (int) br.ReadByte())}";
-          cpuValues[5] = cpuText;
+          string cpuText = row.Values[5]?.ToString() + $", {ResourceString.GetStringPole(Constants.TxtPoleDownloadFW_Typ, (int) br.ReadByte())}";
+          row.Values[5] = cpuText;
           archiveStructure.SubRows.Add(row);
           break;
         case Enums.SETUPARCHIVE.NAST_NOVE_DOWNLOADCPU:
@@ -164,19 +163,17 @@ namespace Obvivo.Comms.Core.DataFabric
           if (streamDT.Position + 6L <= endPosition && setuparchive != Enums.SETUPARCHIVE.NAST_NOVE_DOWNLOADCPU_OBJEMY)
           {
             row.Values[3] = ResourceString.GetString("SNastaveniVerzeFW_TypCas");
-            List<object> typeTimeValues = row.Values;
             suffix = $", {DateTimeSafe(streamDT)}";
-            string withTime = typeTimeValues[5]?.ToString() + suffix;
-            typeTimeValues[5] = withTime;
+            string withTime = row.Values[5]?.ToString() + suffix;
+            row.Values[5] = withTime;
           }
           // The trailing firmware type byte is optional, and it is read only while the record
           // still has bytes left.
           if (streamDT.Position < endPosition)
           {
-            List<object> typeValues = row.Values;
             suffix = $", {ResourceString.GetStringPole(Constants.TxtPoleDownloadFW_Typ, (int) br.ReadByte())}";
-            string withType = typeValues[5]?.ToString() + suffix;
-            typeValues[5] = withType;
+            string withType = row.Values[5]?.ToString() + suffix;
+            row.Values[5] = withType;
           }
           archiveStructure.SubRows.Add(row);
           break;
@@ -249,10 +246,9 @@ namespace Obvivo.Comms.Core.DataFabric
           // The firmware type byte is present only on devices that keep a CRC on their archives.
           if (treeStructure.ConstParam.UmiArchivyCRC)
           {
-            List<object> fwTypeValues = row.Values;
             suffix = $", {ResourceString.GetStringPole(Constants.TxtPoleDownloadFW_Typ, (int) br.ReadByte())}";
-            string withFwType = fwTypeValues[5]?.ToString() + suffix;
-            fwTypeValues[5] = withFwType;
+            string withFwType = row.Values[5]?.ToString() + suffix;
+            row.Values[5] = withFwType;
           }
           archiveStructure.SubRows.Add(row);
           break;
@@ -324,12 +320,11 @@ namespace Obvivo.Comms.Core.DataFabric
           // The status block is 4 bytes in the extended layout and 2 bytes in the basic one. Its
           // text is appended to a header field of the parent record instead of making a sub-row.
           StatusParam statusParam = new StatusParam(br.ReadBytes(extendedFormat ? 4 : 2), 0);
-          List<object> statusValues = archiveRow.Values;
           // This finds the column that holds this header field and appends to whatever text it
           // already has.
           int fieldIndex = archiveStructure.FindField(Constants.TxtPoleDatabazeNastaveni[5]);
-          string statusText = statusValues[fieldIndex]?.ToString() + statusParam.StringList();
-          statusValues[fieldIndex] = statusText;
+          string statusText = archiveRow.Values[fieldIndex]?.ToString() + statusParam.StringList();
+          archiveRow.Values[fieldIndex] = statusText;
           break;
         case Enums.SETUPARCHIVE.NAST_CITAC:
         case Enums.SETUPARCHIVE.NAST_CITACPREP:
@@ -346,16 +341,12 @@ namespace Obvivo.Comms.Core.DataFabric
             row.Values[1] = archiveStructure.Rows.Count;
             row.Values[2] = velicinadigitdoubleData.Oznaceni + " " + velicinadigitdoubleData.Nazev;
             row.Values[3] = ResourceString.GetString("SOkamzitaHodnota");
-            List<object> currentValues = row.Values;
-            int oldIndex = 4;
             // The object decodes its own value width. The old value must be read before the new
             // one.
             counterValue = velicinadigitdoubleData.GetValue(br).ToString();
-            currentValues[oldIndex] = counterValue;
-            List<object> newValues = row.Values;
-            int newIndex = 5;
+            row.Values[4] = counterValue;
             counterValue = velicinadigitdoubleData.GetValue(br).ToString();
-            newValues[newIndex] = counterValue;
+            row.Values[5] = counterValue;
             archiveStructure.SubRows.Add(row);
             break;
           }
@@ -549,10 +540,8 @@ namespace Obvivo.Comms.Core.DataFabric
           {
             if (((uint) passwordBits[bit / 8] & (uint) (1 << bit % 8)) > 0U)
             {
-              List<string> list = passwordList;
               int passwordId = bit + 800;
-              string idText = passwordId.ToString();
-              list.Add(idText);
+              passwordList.Add(passwordId.ToString());
             }
           }
           // Bits 51 and 52 map to ids 999 and 1000. Bits 53..55 are ignored.
@@ -560,10 +549,8 @@ namespace Obvivo.Comms.Core.DataFabric
           {
             if (((int) passwordBits[bit / 8] & 1 << bit % 8) > 0)
             {
-              List<string> list = passwordList;
               int passwordId = bit + 999 - 51;
-              string idText = passwordId.ToString();
-              list.Add(idText);
+              passwordList.Add(passwordId.ToString());
             }
           }
           string passwordText = passwordPrefix + string.Join(", ", passwordList.ToArray());
