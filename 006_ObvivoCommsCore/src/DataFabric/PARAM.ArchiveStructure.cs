@@ -5,7 +5,7 @@ namespace Obvivo.Comms.Core.DataFabric
     public partial class PARAM
     {
         /// <summary>
-        /// The part of ArchiveStructure that the repo lacks, written from its callers: the column and row lists (filled by
+        /// ArchiveStructure holds the column and row lists (filled by
         /// GenerateColumns and the archive readers), the tree and archive type it was made for, the difference switch and
         /// the column lookup.
         /// </summary>
