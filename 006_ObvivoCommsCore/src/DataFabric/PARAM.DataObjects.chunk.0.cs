@@ -62,7 +62,7 @@ namespace Obvivo.Comms.Core.DataFabric
         /// </summary>
         public override double GetValueFull(BinaryReader reader)
         {
-            return (double)reader.ReadDouble() * Digit;
+            return reader.ReadDouble() * Digit;
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace Obvivo.Comms.Core.DataFabric
         {
             if (Typ == Enums.TYP.CITACNAHRDOUBLE)
             {
-                return (double)reader.ReadDouble() * Digit;
+                return reader.ReadDouble() * Digit;
             }
             return (double)reader.ReadUInt32() * Digit;
         }
@@ -349,7 +349,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override double GetValueFull(BinaryReader reader)
         {
-            return (double)reader.ReadDouble() * Digit;
+            return reader.ReadDouble() * Digit;
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         public override double GetValueFull(BinaryReader reader)
         {
-            return (double)reader.ReadDouble() * Digit;
+            return reader.ReadDouble() * Digit;
         }
 
         public override long Deserialize(MemoryStream memStream)
@@ -598,7 +598,7 @@ namespace Obvivo.Comms.Core.DataFabric
             // Bit_NovyCitacRozdil is set; otherwise it is a 4-byte unsigned integer.
             if (OwnerTreeStructure.ConstParam.UmiCitaceDouble || Bit_NovyCitacRozdil)
             {
-                return (double)reader.ReadDouble() * Digit;
+                return reader.ReadDouble() * Digit;
             }
             return (double)reader.ReadUInt32() * Digit;
         }
@@ -707,7 +707,7 @@ namespace Obvivo.Comms.Core.DataFabric
             {
                 return (double)reader.ReadUInt32() * Digit;
             }
-            return (double)reader.ReadDouble() * Digit;
+            return reader.ReadDouble() * Digit;
         }
 
         /// <summary>
@@ -874,7 +874,7 @@ namespace Obvivo.Comms.Core.DataFabric
         Enums.TYP.CITACPREPTARIF
             }))
             {
-                return (double)reader.ReadDouble() * Digit;
+                return reader.ReadDouble() * Digit;
             }
             return (double)reader.ReadUInt32() * Digit;
         }
