@@ -468,7 +468,7 @@ namespace Obvivo.Comms.Core.DataFabric
 										((PARAM_EXT1)Modul).Kanal_DI[(int)Velicina.VstupHW].Pretoceni = Math.Pow(10, ((CITACDATA)Velicina).Pretoceni);
 
 										// From firmware 1.23, an input without an encoder gets
-										// type 7. The block at line 442 can overwrite it again for
+										// type 7. The block below can overwrite it again for
 										// inputs outside the simple binary case.
 										if (((CITACDATA)Velicina).TypEncoderu == Enums.TYPENKODERU.NENI && ((PARAM_EXT1)Modul).iVerzeSW >= 1.23)
 										{
