@@ -464,11 +464,11 @@ namespace Obvivo.Comms.Core.DataFabric
         {
           if (!objektcislodata.OznaceniJeDefault)
           {
-            string oldValue = objektcislodata.DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, true);
+            string znacka = objektcislodata.DejOznaceni(Enums.ZNACKY.ZNACKA_PORADI, true);
             string oznaceni = objektcislodata.Oznaceni;
             if (NovyFormat)
               oznaceni = "{" + oznaceni + "}";
-            Vyraz = !ZpetnyPrevod ? Vyraz.Replace(oznaceni, oldValue) : Vyraz.Replace(oldValue, oznaceni);
+            Vyraz = !ZpetnyPrevod ? Vyraz.Replace(oznaceni, znacka) : Vyraz.Replace(znacka, oznaceni);
           }
         }
         return Vyraz;
