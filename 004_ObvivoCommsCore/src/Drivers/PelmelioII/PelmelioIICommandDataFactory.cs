@@ -170,7 +170,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         {
             // HDLC maps to PacketLen value 2 and any other interface type to 0, the same value as
             // PacketLen.LittleEndian when the enum uses its default numbering.
-            var variant = (ushort)(((Gurux.DLMS.GXDLMSClient)((DLMSProtocol)communicationProtocol).Client).InterfaceType == Gurux.DLMS.Enums.InterfaceType.HDLC ? 2 : 0);
+            var variant = (ushort)(((DLMSProtocol)communicationProtocol).Client.InterfaceType == Gurux.DLMS.Enums.InterfaceType.HDLC ? 2 : 0);
             return new CommunicationCommandData(communicationRequest, communicationProtocol.BeginByte, communicationProtocol.EndBytes, packetId)
             {
                 EstablishedReadingEnd = false,

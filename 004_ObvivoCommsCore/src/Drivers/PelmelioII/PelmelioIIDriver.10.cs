@@ -176,7 +176,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                             // the byte array cast then yields a null buffer.
                             result.memoryStream = new System.IO.MemoryStream((byte[])result.dataObject);
                             result.dataObject = null;
-                            result.souborDT.zapisBlok((System.IO.Stream)result.memoryStream);
+                            result.souborDT.zapisBlok(result.memoryStream);
                             break;
                         case COMMAND.RESET_ARCHIVE:
                             switch (subCommand)
@@ -258,7 +258,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                             break;
 
                         case COMMAND.CREATE_DEVICE_EXEPTION:
-                            PelmelioIIWriteCommandToshiba72Response(new byte[] { (byte)86 }, null);
+                            PelmelioIIWriteCommandToshiba72Response(new byte[] { 86 }, null);
                             break;
                         case COMMAND.CREATE_MODEM_TUNEL:
                             PelmelioIIWriteCommandToshiba72Response(new byte[] { 197 }, null);

@@ -107,7 +107,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         public void TunelPristroj(ELCOR2DATA pristroj)
         {
             requestFactory.pelmelioIIDevice.ProtocolType = pristroj.Protokol;
-            requestFactory.pelmelioIIDevice.Address = (ushort?)pristroj.Adresa1;
+            requestFactory.pelmelioIIDevice.Address = pristroj.Adresa1;
             requestFactory.pelmelioIIDevice.Port = pristroj.Adresa;
             requestFactory.pelmelioIIDevice.typTunelu = pristroj.Protokol;
             requestFactory.pelmelioIIDevice.whatBus = pristroj.Bit_PORT;
@@ -143,7 +143,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         private void CopyData(ZARIZENIDATA pristroj_)
         {
             this.requestFactory.pelmelioIIDevice.ProtocolType = Enums.PROTOCOLS.MODBUS;
-            this.requestFactory.pelmelioIIDevice.Address = (ushort?)pristroj_.Adresa;
+            this.requestFactory.pelmelioIIDevice.Address = pristroj_.Adresa;
             this.requestFactory.pelmelioIIDevice.Port = 0;
             this.requestFactory.pelmelioIIDevice.typTunelu = Enums.PROTOCOLS.DETEKOVAT;
             this.requestFactory.pelmelioIIDevice.whatBus = pristroj_.Bit_PORT;

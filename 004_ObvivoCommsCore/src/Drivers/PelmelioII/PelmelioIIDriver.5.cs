@@ -32,7 +32,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 {   // Description of parameter
                     // Hodnota indexes the text table directly. An index outside the table throws,
                     // which the empty catch swallows, and the generic text at the end is used.
-                    prop = string.Format("{0}: {1}.", ResourceString.GetString(ResourcesText.TxtParameter), ResourceString.GetString(Constants.TXTPoleSKontrolaParametru[(int)status.Hodnota]));
+                    prop = string.Format("{0}: {1}.", ResourceString.GetString(ResourcesText.TxtParameter), ResourceString.GetString(Constants.TXTPoleSKontrolaParametru[status.Hodnota]));
                 }
 
                 if (status.Typ == Enums.TYP.KOMUNIKACE && status.Hodnota == (byte)Enums.DATACHYBA.ERRORKOMPRESS)

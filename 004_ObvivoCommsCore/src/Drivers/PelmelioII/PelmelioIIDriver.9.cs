@@ -307,9 +307,9 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     {
                         readData = VanillaExecute(COMMAND.READ_ARCHIVE, SUB_COMMAND.ARCHIVVYJIMEK, inputObjects?[0]);
                     }
-                    // The (int)command != 0 test is part of the condition for reading the
+                    // The command != 0 test is part of the condition for reading the
                     // communication archive.
-                    if ((subCommand & SUB_COMMAND.ARCHIVKOMUNIKACE) > 0 && cdt.constParam.UmiArchivKomunikace && (int)command != (int)0)
+                    if ((subCommand & SUB_COMMAND.ARCHIVKOMUNIKACE) > 0 && cdt.constParam.UmiArchivKomunikace && command != 0)
                     {
                         readData = VanillaExecute(COMMAND.READ_ARCHIVE, SUB_COMMAND.ARCHIVKOMUNIKACE, inputObjects?[0]);
                     }
@@ -480,7 +480,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     // Each archive flag maps to one bit of the device's archive-select word. For
                     // example, ARCHIVDATOVY plus ARCHIVDENNI gives 4 | 256 = 260. An empty flag
                     // set sends 0.
-                    uint archSelect = (uint)0;
+                    uint archSelect = 0;
                     if ((subCommand & SUB_COMMAND.ARCHIVDATOVY) != 0)
                     {
                         archSelect |= 4u;

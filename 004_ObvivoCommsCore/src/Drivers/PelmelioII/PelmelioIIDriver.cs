@@ -382,7 +382,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
                             WriteObject(it, DLMSProtocol.ImageTransfer_Enabled);
                             // The image size given to Initiate is the address span Max - Min.
                             // Activation time is part of the image name.
-                            InvokeMethod(it, DLMSProtocol.ImageTransfer_Initiate, CreateImageName(fw.KdyAktivovat, (uint)(fw.MaximalniAdresaBloku - fw.MinimalniAdresaBloku)), DataType.Structure);
+                            InvokeMethod(it, DLMSProtocol.ImageTransfer_Initiate, CreateImageName(fw.KdyAktivovat, fw.MaximalniAdresaBloku - fw.MinimalniAdresaBloku), DataType.Structure);
                             progressInfo.Start();
                             break;
                         case ImageTransferStatus.TransferInitiated:

@@ -225,7 +225,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 default:
                     // Security info with Typ above zero overrides the constant-parameter rights,
                     // so the order of these two lines matters.
-                    if ((EntityFabric) pelmelioIIDevice.ConstParam != null)
+                    if (pelmelioIIDevice.ConstParam != null)
                         pristupNaData = pelmelioIIDevice.ConstParam.PristupNaData;
                     if (pelmelioIIDevice.InformaceZabezpeceniPristroj?.Typ > 0)
                         pristupNaData = pelmelioIIDevice.InformaceZabezpeceniPristroj.PristupNaData;
