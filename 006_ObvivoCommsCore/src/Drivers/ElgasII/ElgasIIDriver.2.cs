@@ -93,7 +93,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                      timeRecord = new DATETIMEFabric(data, pos + 4);
                                      if (timeRecord > time.casDo) break;
                                      if ((timeRecord.GetDateTime() == DateTime.MinValue) &&
-                                         ((int)this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == (int)EventReturn.No))
+                                         (this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == EventReturn.No))
                                      {
                                          timeRecord = time.casDo;
                                          break;
@@ -149,7 +149,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                      timeRecord = new DATETIMEFabric(data, pos + 4);
                                      if (timeRecord > time.casDo) break;
                                      if ((timeRecord.GetDateTime() == DateTime.MinValue) &&
-                                         ((int)this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == (int)EventReturn.No))
+                                         (this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == EventReturn.No))
                                      {
                                          timeRecord = time.casDo;
                                          break;
@@ -278,7 +278,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                                  timeRecord = new DATETIMEFabric(data, addPrefix + 4 + i * recordLen);
                                  if (timeRecord > time.casDo) break;
                                  if ((timeRecord.GetDateTime() == DateTime.MinValue) &&
-                                     ((int)this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == (int)EventReturn.No))
+                                     (this.CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_DATE_TIME_IN_RECORD)) == EventReturn.No))
                                  {
                                      timeRecord = time.casDo;
                                      break;

@@ -152,7 +152,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 }
                 // Answering No aborts the whole write with BREAK, before any parameter has been
                 // written.
-                if ((int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.RESET_ARCHIVES_TOO, null, string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.RESET_ARCHIVES_TOO), cco))) == (int)EventReturn.No)
+                if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.RESET_ARCHIVES_TOO, null, string.Format(ResourceString.CommError(Enums.TYPEERRORCOMMUNICATION.RESET_ARCHIVES_TOO), cco))) == EventReturn.No)
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
             }
             return whatNulovat;
@@ -187,7 +187,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 treeStructure.IsParametersForThisDevice(treePristroje.ConstParam);
                 if (treeStructure.ListChyb.Count > 0)
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, treeStructure.ListChyb.ListMessages());
-                if (treeStructure.ListWarning.Count > 0 && (int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, null, treeStructure.ListWarning.ListMessages() + "\n\n" + ResourceString.GetString("SPokracovat"))) == (int)EventReturn.No)
+                if (treeStructure.ListWarning.Count > 0 && CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, null, treeStructure.ListWarning.ListMessages() + "\n\n" + ResourceString.GetString("SPokracovat"))) == EventReturn.No)
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
 
                 // On these devices, full protection with both the metrological and the service
@@ -221,7 +221,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         }
                         catch (Exception ex)
                         {
-                            if ((int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_TRANSMITTER, null, zarizeni.ModulNeodpovida())) == (int)EventReturn.No)
+                            if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_TRANSMITTER, null, zarizeni.ModulNeodpovida())) == EventReturn.No)
                                 throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
                             if (zarizeni.Typ.In(Enums.TYP.PRISTROJELGAS2, Enums.TYP.PRISTROJMODBUS, Enums.TYP.PRISTROJOBECNY) || (ex is NackException && (ex as NackException).Code.In(Enums.TYPEERRORCOMMUNICATION.ERROR_TRANSMITTER, Enums.TYPEERRORCOMMUNICATION.TIMEOUTERROR)))
                                 Restart();
@@ -258,7 +258,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 }
                 if (treeStructure.ListChyb.Count > 0)
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, treeStructure.ListChyb.ListMessages());
-                if (treeStructure.ListWarning.Count > 0 && (int)CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, null, treeStructure.ListWarning.ListMessages() + "\n\n" + ResourceString.GetString("SPokracovat"))) == (int)EventReturn.No)
+                if (treeStructure.ListWarning.Count > 0 && CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_CHECK_PARAMETERS, null, treeStructure.ListWarning.ListMessages() + "\n\n" + ResourceString.GetString("SPokracovat"))) == EventReturn.No)
                     throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
                 treeStructure.RebuildModule();
 
