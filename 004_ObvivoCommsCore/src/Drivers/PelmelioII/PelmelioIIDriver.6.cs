@@ -47,15 +47,13 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.WriteCommandToshiba72);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
-            var data = response.Data;
-            return data;
+            return response.Data;
         }
 
         private byte[] PelmelioIIWriteCommandToshiba72Response(byte toshibaCommand)
         {
             // A one-byte stream, so the message is chosen by this byte.
-            var response = PelmelioIIWriteCommandToshiba72Response(new MemoryStream(new[] { toshibaCommand }));
-            return response;
+            return PelmelioIIWriteCommandToshiba72Response(new MemoryStream(new[] { toshibaCommand }));
         }
 
         private byte[] PelmelioIIWriteCommandToshiba72Response(byte[] preData, MemoryStream toshibaCommandStream)
@@ -69,8 +67,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             // sends preData alone.
             if (toshibaCommandStream != null)
                 toshibaCommandStream.CopyTo(data);
-            var response = PelmelioIIWriteCommandToshiba72Response(data);
-            return response;
+            return PelmelioIIWriteCommandToshiba72Response(data);
         }
 
         private byte[] PelmelioIIWriteFactoryCommand05Response(byte[] arg)
@@ -80,8 +77,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             var request = requestFactory.CreatePelmelioIIProtocol(arg, PacketGroup.WriteFactoryCommand05);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.WriteFactoryCommand05);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
-            var data = response.Data;
-            return data;
+            return response.Data;
         }
 
         private byte[] PelmelioIIInternalPelmelioResponse81(byte[] arg)
@@ -90,8 +86,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             var request = requestFactory.CreatePelmelioIIProtocol(arg, PacketGroup.InternalPelmelio1_81);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.InternalPelmelio1_81);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
-            var data = response.Data;
-            return data;
+            return response.Data;
         }
 
         private byte[] PelmelioIIInternalPelmelioResponse82(byte[] arg)
@@ -100,8 +95,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             var request = requestFactory.CreatePelmelioIIProtocol(arg, PacketGroup.InternalPelmelio82);
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.InternalPelmelio82);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
-            var data = response.Data;
-            return data;
+            return response.Data;
         }
 
         private Password_ID PelmelioIIReadPasswordResponse6D()
@@ -112,8 +106,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             var commandData = commandDataFactory.CreateCommandData(request, PacketGroup.ReadPassword6D);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
             // The password text read from the reply is wrapped with id 0.
-            Password_ID password = new Password_ID(EntityFabric.GetString(response.Data), 0);
-            return password;
+            return new Password_ID(EntityFabric.GetString(response.Data), 0);
         }
 
         private void PelmelioIIWritePasswordResponse6E(DataFabric.Password_ID arg)
@@ -152,9 +145,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 PacketGroup.ReadGroupPassword73);
             deviceCommandExecutor.Execute(response, commandData, progressInfo);
 
-            var res = response.Passw;
-
-            return res;
+            return response.Passw;
         }
 
         private void PelmelioIIWriteGroupPasswordResponse74(PasswordsFabric arg)

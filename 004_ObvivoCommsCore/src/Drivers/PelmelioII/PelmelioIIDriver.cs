@@ -140,7 +140,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 			DLMS.Sifrovany(DLMS.GetTitle(), key, DLMS.Key);
 			DLMS.Client.InterfaceType = Gurux.DLMS.Enums.InterfaceType.WRAPPER;
 			DLMS.Client.GetData(cryout, reply, header);
-			var result = new REGISTRACEGPRSDATA {
+			return new REGISTRACEGPRSDATA {
 				Verze = 3,
 				GUIDRouterPELMELIO = Constants.GUIDRouterPelmelio,
 				Protokol = Enums.PROTOCOLS.DLMS,
@@ -149,7 +149,6 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 				VyrobniCisloPristroje = serial,
 				Data = header.Data.Array()
 			};
-			return result;
 		}
 
 
