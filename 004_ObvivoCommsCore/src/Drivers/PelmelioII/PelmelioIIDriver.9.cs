@@ -307,9 +307,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     {
                         readData = VanillaExecute(COMMAND.READ_ARCHIVE, SUB_COMMAND.ARCHIVVYJIMEK, inputObjects?[0]);
                     }
-                    // The command != 0 test is part of the condition for reading the
-                    // communication archive.
-                    if ((subCommand & SUB_COMMAND.ARCHIVKOMUNIKACE) > 0 && cdt.constParam.UmiArchivKomunikace && command != 0)
+                    // The communication archive is not read for READ_DT_ALL_LITE.
+                    if ((subCommand & SUB_COMMAND.ARCHIVKOMUNIKACE) > 0 && cdt.constParam.UmiArchivKomunikace && command != COMMAND.READ_DT_ALL_LITE)
                     {
                         readData = VanillaExecute(COMMAND.READ_ARCHIVE, SUB_COMMAND.ARCHIVKOMUNIKACE, inputObjects?[0]);
                     }

@@ -222,7 +222,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     if (n.Code == Enums.TYPEERRORCOMMUNICATION.ERROR_TRANSMITTER)
                     {
                         MyProgressChangedEventArgs e = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, n.Code, null, item.ModulNeodpovida());
-                        if (CallOnUserRequest(e) == 0)
+                        if (CallOnUserRequest(e) == EventReturn.No)
                             throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
                     }
                     else if (n.Code == Enums.TYPEERRORCOMMUNICATION.MODBUS_PROBLEM)

@@ -202,7 +202,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 				throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
 			}
 
-			if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.REALY_ADJUST_ANALOG)) == 0)
+			if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.REALY_ADJUST_ANALOG)) == EventReturn.No)
 			{
 				throw new NackException(Enums.TYPEERRORCOMMUNICATION.BREAK);
 			}
@@ -235,7 +235,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 				if (i >= 2)
 				{
 					if (CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.REALY_ADJUST_ANALOG,
-						null, ResourceString.GetString("ContinueMultiAdjust") + "\n\n" + ResourceString.GetString("SPokracovat"))) == 0)
+						null, ResourceString.GetString("ContinueMultiAdjust") + "\n\n" + ResourceString.GetString("SPokracovat"))) == EventReturn.No)
 					{
 						break;
 					}
@@ -245,7 +245,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
 				// Declining a value prompt writes the gain and offset read before this run back to
 				// the device and reports success. Any points already entered are discarded.
-				if (CallOnUserRequest(Myargs) == 0)
+				if (CallOnUserRequest(Myargs) == EventReturn.No)
 				{
 					Digit = SetDigit;
 					Offset = SetOffset;

@@ -79,7 +79,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII.ReadData
                 // On a checksum mismatch the user decides; only an answer of 0 aborts, anything
                 // else parses the data anyway.
                 if (!PARAM.IsOkParametersCRCFromDT(ParamStream))
-                    if (PARAM.CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_CRC_PARAMETERS, null, ResourceString.GetString("S_ERR_ERROR_CRC_PARAMETERS") + ResourceString.GetString("SPokracovat"))) == 0)
+                    if (PARAM.CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR_YES_NO, Enums.TYPEERRORCOMMUNICATION.ERROR_CRC_PARAMETERS, null, ResourceString.GetString("S_ERR_ERROR_CRC_PARAMETERS") + ResourceString.GetString("SPokracovat"))) == EventReturn.No)
                         throw new NackException(Enums.TYPEERRORCOMMUNICATION.ERROR_CRC_PARAMETERS, PacketGroup.ReadParameters60);
                 // The checksum check moved the stream, so it is rewound before parsing.
                 ParamStream.Position = 0;
