@@ -92,9 +92,9 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         case TYP.DATCOMK4:
         case TYP.ELCOR2:
           bool mozPred;
-          // A nonzero reply from CallOnUserRequest means continue. Zero aborts the whole read with
-          // BREAK, both before and after the subsystem parameters are read.
-          mozPred = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.RESET_PASSWORD_MAIN_SOFTWARE)) != 0;
+          // Any reply from CallOnUserRequest other than No means continue. No aborts the whole read
+          // with BREAK, both before and after the subsystem parameters are read.
+          mozPred = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.RESET_PASSWORD_MAIN_SOFTWARE)) != EventReturn.No;
           if (!mozPred)
           {
             throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -102,7 +102,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
           //Parametry podsystemu
           zarizeni.OwnerTreeNodeStructure.ChildTreeStructure = ReadAllFromProgram(zarizeni);
           bool mozPo;
-          mozPo = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.RESET_PASSWORD_MAIN_SOFTWARE)) != 0;
+          mozPo = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.RESET_PASSWORD_MAIN_SOFTWARE)) != EventReturn.No;
           if (!mozPo)
           {
             throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -381,7 +381,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   {
                     // A failed read only asks the operator. If the operator continues,
                     // AnalogEepromTlak stays null.
-                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_ANALOG_TRANSMITER_DOESNT_RESPONSE)) != 0;
+                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_ANALOG_TRANSMITER_DOESNT_RESPONSE)) != EventReturn.No;
                     if (!moz)
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -408,7 +408,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   }
                   else
                   {
-                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != 0;
+                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != EventReturn.No;
                     if (!moz)
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -439,7 +439,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   }
                   else
                   {
-                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_PRESSURE_TEMPERATURE_TRANSMITTER)) != 0;
+                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_PRESSURE_TEMPERATURE_TRANSMITTER)) != EventReturn.No;
                     if (!moz)
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -477,7 +477,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   }
                   else
                   {
-                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != 0;
+                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != EventReturn.No;
                     if (!moz)
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -504,7 +504,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   }
                   else
                   {
-                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != 0;
+                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != EventReturn.No;
                     if (!moz)
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -522,7 +522,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   }
                   else
                   {
-                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != 0;
+                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != EventReturn.No;
                     if (!moz)
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -548,7 +548,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   }
                   else
                   {
-                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != 0;
+                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != EventReturn.No;
                     if (!moz)
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -566,7 +566,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   }
                   else
                   {
-                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != 0;
+                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_PAR_ANALOG_INPUT)) != EventReturn.No;
                     if (!moz)
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -594,7 +594,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   }
                   else
                   {
-                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_BAR_PRESS_TRANSMITER_DOESNT_RESPONSE)) != 0;
+                    bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_BAR_PRESS_TRANSMITER_DOESNT_RESPONSE)) != EventReturn.No;
                     if (!moz)
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -618,7 +618,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
               }
               else
               {
-                bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_KEYBOARD_DOESNT_RESPONSE)) != 0;
+                bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_KEYBOARD_DOESNT_RESPONSE)) != EventReturn.No;
                 if (!moz)
                 {
                   throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -637,7 +637,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 // makes the comparison false, so no question is asked.
                 if (zarizeni.KonfiguraceModulu?.Moduly?.Count == 0)
                 {
-                  bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_CONFIG_MODULES)) != 0;
+                  bool moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_CONFIG_MODULES)) != EventReturn.No;
                   if (!moz)
                   {
                     throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -673,7 +673,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   {
                     bool moz1;
                     moz1 = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_QMIN_LOW, null,
-                                                                              string.Format(ResourceString.CommError(TYPEERRORCOMMUNICATION.ERROR_QMIN_LOW, null), "1"))) != 0;
+                                                                              string.Format(ResourceString.CommError(TYPEERRORCOMMUNICATION.ERROR_QMIN_LOW, null), "1"))) != EventReturn.No;
                     if (!moz1)
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -686,7 +686,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 bool moz = false;
                 // An empty or null counter read asks the operator. Declining aborts with BREAK.
                 moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_CORRECTED_COUTER, null,
-                                                                          string.Format(ResourceString.CommError(TYPEERRORCOMMUNICATION.ERROR_READING_CORRECTED_COUTER, null), "1"))) != 0;
+                                                                          string.Format(ResourceString.CommError(TYPEERRORCOMMUNICATION.ERROR_READING_CORRECTED_COUTER, null), "1"))) != EventReturn.No;
                 if (!moz)
                 {
                   throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -716,7 +716,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                   {
                     bool moz1;
                     moz1 = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_QMIN_LOW, null,
-                                                                              string.Format(ResourceString.CommError(TYPEERRORCOMMUNICATION.ERROR_QMIN_LOW, null), "2"))) != 0;
+                                                                              string.Format(ResourceString.CommError(TYPEERRORCOMMUNICATION.ERROR_QMIN_LOW, null), "2"))) != EventReturn.No;
                     if (!moz1)
                     {
                       throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
@@ -728,7 +728,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
               {
                 bool moz = false;
                 moz = CallOnUserRequest(new MyProgressChangedEventArgs(TYPEMESSAGE.ERROR_YES_NO, TYPEERRORCOMMUNICATION.ERROR_READING_CORRECTED_COUTER, null,
-                                                                          string.Format(ResourceString.CommError(TYPEERRORCOMMUNICATION.ERROR_READING_CORRECTED_COUTER, null), "2"))) != 0;
+                                                                          string.Format(ResourceString.CommError(TYPEERRORCOMMUNICATION.ERROR_READING_CORRECTED_COUTER, null), "2"))) != EventReturn.No;
                 if (!moz)
                 {
                   throw new NackException(TYPEERRORCOMMUNICATION.BREAK);
