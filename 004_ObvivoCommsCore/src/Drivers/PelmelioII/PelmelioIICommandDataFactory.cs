@@ -168,8 +168,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         /// </summary>
         private ICommunicationCommandData CreateDlmsCommandData(ICommunicationRequest communicationRequest, PacketGroup packetId)
         {
-            // HDLC maps to PacketLen value 2 and any other interface type to 0, the same value as
-            // PacketLen.LittleEndian when the enum uses its default numbering.
+            // HDLC maps to PacketLen value 2 (PacketLen.HDLC) and any other interface type to 0
+            // (PacketLen.BigEndian).
             var variant = (ushort)(((DLMSProtocol)communicationProtocol).Client.InterfaceType == Gurux.DLMS.Enums.InterfaceType.HDLC ? 2 : 0);
             return new CommunicationCommandData(communicationRequest, communicationProtocol.BeginByte, communicationProtocol.EndBytes, packetId)
             {

@@ -57,8 +57,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
 
         /// <summary>
-        /// Written from its caller (the first commit has no code for it): every step after login
-        /// reads the device data file, so a device without one gets an empty file.
+        /// Every step after login reads the device data file, so a device without one gets an
+        /// empty file.
         /// </summary>
         private void checkParam()
         {

@@ -58,7 +58,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             // the loader, and READ_TIME has already done its job.
             if ((((Obvivo.Comms.Core.Drivers.PelmelioII.ReadData.PelmelioIIReadTimestamp6CResponse)(readData.dataObject)).jeLoader || this.deviceCommandExecutor.IsTerminated()) && command != COMMAND.DOWNLOAD_FW && command != COMMAND.READ_TIME)
             {
-                // The original error is captured before SkipNotImportantErrors replaces readData.
+                // The original error is captured before FindProtocol replaces readData.
                 // That way the termination branch can report the real cause.
                 Exception ex = readData.error;
                 readData = FindProtocol(readData);
@@ -231,8 +231,9 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                     }
 
                     // The archive reads run in a fixed order, and each one overwrites readData.
-                    // The result returned is from the last block that was read. Blocks from 234
-                    // onwards run only when constParam says the device supports that archive.
+                    // The result returned is from the last block that was read. From the status
+                    // archive on, a block runs only when constParam says the device supports that
+                    // archive.
                     if ((subCommand & SUB_COMMAND.PARAMETERS) != 0)
                     {
                         VanillaExecute(COMMAND.READ_PARAMETERS);
@@ -987,8 +988,6 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         }
 
         #endregion Public Methods
-
-        // Written from their callers in ExecuteOperation; the first commit has no code for them.
 
         /// <summary>
         /// Sets the device's HIE header from data; no bytes leave an empty header, so no security
