@@ -353,7 +353,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
         DOWNLOAD_FW_MODULE = 270u,
         DOWNLOAD_FW_DLMS = 271u,
         /// <summary>
-        /// Not in the first commit: named by the EEPROM write of ExecuteOperation; the values continue the run.
+        /// Used by the EEPROM write of ExecuteOperation; the values continue the run.
         /// </summary>
         TIC_MODUL = 272u,
         TIC_MODUL_ACTUALS = 273u,
