@@ -53,7 +53,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 		/// prompt stops with BREAK; a wrong password or an id of zero reports an error and throws.
 		/// </summary>
 		int GetInstallerUserId(uint vyrCP) {
-			var int32 = 0;
+			var userId = 0;
 			var passwords = KeyManager.ClassKeyManager.LoadPasswords(KeyManager.EnumKey.PelmelioSuperuser, vyrCP).Skip(1).Take(10).ToArray();
 			if (passwords.Any(x => x != Encoding.ASCII.GetString(StaticScriptPelmelio.dje_zFTNWDNGZ_ejd(new byte[] { 0xE2, 0x8C, 0x90, 0x1E, 0x7D }))) == true) {
 				var args = new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.INFORMATION_YES_NO, Enums.TYPEERRORCOMMUNICATION.ENTER_PASSWORD);
@@ -61,16 +61,16 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 				if (args.DataObject is Password_ID) {
 					var pwd = ((Password_ID)args.DataObject).Password;
 					if (passwords.Any(x => x == pwd)) {
-						int32 = Convert.ToInt32(pwd.Substring(0, 2), 16);
+						userId = Convert.ToInt32(pwd.Substring(0, 2), 16);
 					}
 				}
 			}
-			if (int32 == 0) {
+			if (userId == 0) {
 				CallOnUserRequest(new MyProgressChangedEventArgs(Enums.TYPEMESSAGE.ERROR, Enums.TYPEERRORCOMMUNICATION.COMMAND_NOT_EXECUTED, streamDat: null, dataObject: ResourceString.GetString(dje_zG9ABVS6PW6WUJ2JXE5ZGHMKDMC7ELK7ZDA_ejd.dje_zVK9F2GYL_ejd(2040529172))));
 				throw new NackException(Enums.TYPEERRORCOMMUNICATION.COMMAND_NOT_EXECUTED);
 			}
 			KeyManager.ClassKeyManager.ClearCache();
-			return int32;
+			return userId;
 		}
 
 

@@ -27,18 +27,18 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 				// "u" is the universal sortable date/time format.
 				format = "u";
 			}
-			float num = skutocna - namerana;
+			float deviation = skutocna - namerana;
 			// Deviation is given in percent of the actual value. An actual value of 0 gives
 			// Infinity or NaN.
-			float num2 = (float)(100d * num) / skutocna;
+			float deviationPercent = (float)(100d * deviation) / skutocna;
 			report.Add(string.Format("{0};{1};{2:0.##};{3:0.##};{4:0.###};{5:0.####} %", new object[]
 				{
 					report.Count - 1,
 					DateTime.Now.ToString(format),
 					skutocna,
 					namerana,
-					num,
-					num2
+					deviation,
+					deviationPercent
 				}));
 		}
 		
