@@ -82,10 +82,10 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             progressInfo.Action = ResourceString.GetString("WRITING_PROGRESS");
             // The payload is fixed at 17 bytes. A longer identifier plus suffix is truncated, and
             // a shorter one is padded with zero bytes.
-            var array = System.Text.Encoding.UTF8.GetBytes(factoryIdent + "INITIALIZATION_COMPLETED");
-            Array.Resize(ref array, 17);
+            var payload = System.Text.Encoding.UTF8.GetBytes(factoryIdent + "INITIALIZATION_COMPLETED");
+            Array.Resize(ref payload, 17);
             var response = new PelmelioIIWriteSerialNumber7AResponse();
-            var request = requestFactory.CreatePelmelioIIProtocol(array, PacketGroup.WriteFactoryIdentif7A);
+            var request = requestFactory.CreatePelmelioIIProtocol(payload, PacketGroup.WriteFactoryIdentif7A);
             var cmd = commandDataFactory.CreateCommandData(request, PacketGroup.WriteFactoryIdentif7A);
             deviceCommandExecutor.Execute(response, cmd, progressInfo);
             return response.Data;
