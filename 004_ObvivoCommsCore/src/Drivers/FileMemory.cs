@@ -43,19 +43,19 @@ namespace Obvivo.Comms.Core.Drivers
             }
             else
             {
-                string str = source as string;
-                if (str == null)
+                string path = source as string;
+                if (path == null)
                 {
                     throw new ArgumentException("The object does not refer to a valid file name or stream.", "Source");
                 }
-                using (Stream stream2 = File.OpenRead(str))
+                using (Stream fileStream = File.OpenRead(path))
                 {
-                    using (StreamReader reader2 = new StreamReader(stream2))
+                    using (StreamReader reader = new StreamReader(fileStream))
                     {
-                        string str2;
-                        while ((str2 = reader2.ReadLine()) != null)
+                        string line;
+                        while ((line = reader.ReadLine()) != null)
                         {
-                            yield return str2;
+                            yield return line;
                         }
                     }
                 }
@@ -87,9 +87,9 @@ namespace Obvivo.Comms.Core.Drivers
                     // The writer is only flushed, not disposed, so the caller's stream stays open.
                     // Lines are written at the current position without truncating.
                     StreamWriter writer = new StreamWriter(stream);
-                    foreach (string str2 in lines)
+                    foreach (string line in lines)
                     {
-                        writer.WriteLine(str2);
+                        writer.WriteLine(line);
                     }
                     writer.Flush();
                     // It rewinds seekable streams so the same stream can be read straight back

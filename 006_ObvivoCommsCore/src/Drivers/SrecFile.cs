@@ -161,8 +161,8 @@ namespace Obvivo.Comms.Core.Drivers
                         }
                     }
 
-                    var t4Le = (byte)info.image.TypFW;
-                    if (info.image.TypFW != TYPSW.TypSW_Unknown && Constants.TypySW[t4Le] == info.image.nameFWOnly && Constants.MoznostiDownloadu[(byte)info.identifHW.TypSWLoader, t4Le])
+                    var typFW = (byte)info.image.TypFW;
+                    if (info.image.TypFW != TYPSW.TypSW_Unknown && Constants.TypySW[typFW] == info.image.nameFWOnly && Constants.MoznostiDownloadu[(byte)info.identifHW.TypSWLoader, typFW])
                     {
                         info.JeAplikacniSW = true;
                         info.imageApp = info.image;
@@ -172,7 +172,7 @@ namespace Obvivo.Comms.Core.Drivers
                         info.MaximalniAdresaAplikacni = info.MaximalniAdresaBloku;
                     }
 
-                    if (info.image.TypFW != TYPSW.TypSW_Unknown && Constants.TypySWMetrolog[t4Le] == info.image.nameFWOnly && Constants.MoznostiDownloadu[(byte)info.identifHW.TypSWLoader, t4Le])
+                    if (info.image.TypFW != TYPSW.TypSW_Unknown && Constants.TypySWMetrolog[typFW] == info.image.nameFWOnly && Constants.MoznostiDownloadu[(byte)info.identifHW.TypSWLoader, typFW])
                     {
                         info.JeMetrologSW = true;
                         info.imageMtrl = info.image;

@@ -58,11 +58,11 @@ namespace Obvivo.Comms.Core.Drivers
 				public void HexDecode(string hexByte)
 				{
 					hexByte = hexByte.Replace(" ", "");
-					int num = 0;
-					while (num < hexByte?.Length)
+					int pos = 0;
+					while (pos < hexByte?.Length)
 					{
-						this.Block.Add(Convert.ToByte(hexByte.Substring(num, 2), 16));
-						num += 2;
+						this.Block.Add(Convert.ToByte(hexByte.Substring(pos, 2), 16));
+						pos += 2;
 					}
 				}
 			}
@@ -148,21 +148,21 @@ namespace Obvivo.Comms.Core.Drivers
 			this.bloky = new List<TxtFWFile.FWBlock>();
 			uint addresa = 0U;
 			string text = string.Empty;
-			foreach (string text2 in new FileMemory(FileTxtFW).ReadAllLines())
+			foreach (string line in new FileMemory(FileTxtFW).ReadAllLines())
 			{
-				if (text2.Length >= 2)
+				if (line.Length >= 2)
 				{
-					if (text2[0] == '@')
+					if (line[0] == '@')
 					{
 						// This also adds the text before the first "@" line at address 0. Empty
 						// blocks are removed after the loop.
 						this.bloky.Add(new TxtFWFile.FWBlock(addresa, text));
-						addresa = uint.Parse(text2.Substring(1, text2.Length - 1), NumberStyles.AllowHexSpecifier);
+						addresa = uint.Parse(line.Substring(1, line.Length - 1), NumberStyles.AllowHexSpecifier);
 						text = string.Empty;
 					}
 					else
 					{
-						text += text2;
+						text += line;
 					}
 				}
 			}
