@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Obvivo.Comms.Tests.Jobs
 {
-    /// <summary>Firmware download (J13) against the device stand-in: the image goes to its loader, the licence gates refuse.</summary>
+    /// <summary>Firmware download against the device stand-in: the image goes to its loader, the licence gates refuse.</summary>
     public class FirmwareTests : IDisposable
     {
         readonly string dir = Directory.CreateTempSubdirectory("obvivo-fw-").FullName;
@@ -54,7 +54,7 @@ namespace Obvivo.Comms.Tests.Jobs
         }
 
         /// <summary>
-        /// J13 keyboard firmware from a TXT file (@address lines, hex bytes): 93 reads the keyboard's version and CRC, 84 takes the
+        /// Keyboard firmware from a TXT file (@address lines, hex bytes): 93 reads the keyboard's version and CRC, 84 takes the
         /// loader commands and the 128-byte blocks, 72 the CRCs; a second download finds the image there (93 shows its version and CRC).
         /// </summary>
         [Fact]

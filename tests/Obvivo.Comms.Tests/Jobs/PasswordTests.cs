@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Obvivo.Comms.Tests.Jobs
 {
-    /// <summary>Device passwords and keys (J11) against the device stand-in.</summary>
+    /// <summary>Device passwords and keys against the device stand-in.</summary>
     public class PasswordTests
     {
         static IDeviceDriver Driver(StandIn device, Action<System.Collections.Generic.Dictionary<string, object>> set = null)

@@ -45,7 +45,7 @@ namespace Obvivo.Comms.Tests.Jobs
         }
 
         /// <summary>
-        /// J8: the tree read back, changed (a new archive period, a counter on the HW device), written in 61 pages; the
+        /// The parameter tree read back, changed (a new archive period, a counter on the HW device), written in 61 pages; the
         /// archive-reset question is answered through UserRequest and the 63 mask clears the data archive.
         /// Access byte 8: the service switch is on (with both switches off and full protection the write is refused).
         /// </summary>
@@ -74,7 +74,7 @@ namespace Obvivo.Comms.Tests.Jobs
             Assert.DoesNotContain(archives, a => a.typArchive == Enums.ARCHIVETYPE.ARCHIVDATOVY && a.Rows.Count > 0);
         }
 
-        /// <summary>J9: the counter's live value written through both overloads (65) and read back (64).</summary>
+        /// <summary>The counter's live value written through both overloads (65) and read back (64).</summary>
         [Fact]
         public void WriteActualValue_SetsTheCounter_ThroughBothOverloads()
         {
@@ -119,7 +119,7 @@ namespace Obvivo.Comms.Tests.Jobs
         }
 
         /// <summary>
-        /// J10 New_Battery_Modem: the module list (7E) is read, then the 72 block needs the battery table of that module,
+        /// New_Battery_Modem: the module list (7E) is read, then the 72 block needs the battery table of that module,
         /// which is not in the repo (the tables are empty): the command is refused and no 72 goes out.
         /// </summary>
         [Fact]
