@@ -48,7 +48,7 @@ namespace Obvivo.Comms.Tests.Jobs
 
         /// <summary>
         /// OPEN_SECURITY_SESSION has no case in ExecuteOperation (there 90 goes out only before an operation on a PAKISTAN
-        /// device with a session header); the first commit routes it through VanillaExecute: the session header and the board serial go out as 90.
+        /// device with a session header); VanillaExecute has a case for it: the session header and the board serial go out as 90.
         /// </summary>
         [Fact]
         public void OpenSecuritySession_ThroughVanillaExecute_Sends90()
