@@ -1,5 +1,5 @@
 // Stands in for Geovap.Ave.Droid.UsbSerialLibrary.Core.IUsbSerialDriver (the Android USB-serial
-// library), with only the members 002_ObvivoCommsDroid calls. Read and Write return the byte count;
+// library), with only the members Obvivo.Comms.Droid calls. Read and Write return the byte count;
 // Read gives 0 when nothing came within the timeout (milliseconds).
 namespace Geovap.Ave.Droid.UsbSerialLibrary.Core
 {

@@ -1,5 +1,5 @@
 // Stands in for Android.Runtime.ResourceIdManager (Xamarin.Android / .NET for Android), called by the
-// generated 002_ObvivoCommsDroid/src/Resource.cs. There is no application resource table here, so
+// generated Obvivo.Comms.Droid/Resource.cs. There is no application resource table here, so
 // UpdateIdValues changes nothing and the resource ids keep the values written in Resource.cs.
 namespace Android.Runtime
 {

@@ -1,5 +1,5 @@
 // Stand-in for a metering device (no real device exists here): the PelmelioII frame as the device side sees it.
-// Layout, CRC and escaping follow 004 Protocols/ElgasIIProtocol.cs (class PelmelioIIProtocol) and
+// Layout, CRC and escaping follow Obvivo.Comms.Core Protocols/PelmelioIIProtocol.cs and
 // Security/PelmelioIIProtocolCrcVerifier.cs; the AES wrap of 0x85/0x87 payloads follows Security/PelmelioEncryption.cs.
 using System;
 using System.Collections.Generic;
