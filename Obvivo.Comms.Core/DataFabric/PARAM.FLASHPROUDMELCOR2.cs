@@ -8,7 +8,7 @@ namespace Obvivo.Comms.Core.DataFabric
 	public partial class PARAM
 	{
         /// <summary>
-        /// Fields, constructors and Deserialize of FLASHPROUDMELCOR2 (PARAM.16.cs holds its Serialize), in the
+        /// Fields, constructors and Deserialize of FLASHPROUDMELCOR2 (PARAM.FLASHTEPLOTALITEELCOR3.cs holds its Serialize), in the
         /// manner of FLASHTEPLOTYMELCOR2. Layout as that Serialize writes it: ushort length prefix, then free (4 bytes, body
         /// offset 0), TabulkaPlatna (4), Offset (5), Digit (9), SUM (13): 15 body bytes, Delka 17 with the prefix.
         /// </summary>

@@ -3,7 +3,7 @@ namespace Obvivo.Comms.Core.DataFabric
     public partial class PARAM
     {
         /// <summary>
-        /// Name indexes that PARAM.41.cs hands to DejNazevObjekt. The values are the literals that the 004 copy of the same
+        /// Name indexes that PARAM.OBJEKTCISLODATA.DejNazev.cs hands to DejNazevObjekt. The values are the literals that the 004 copy of the same
         /// method (004 Param.13.cs, kept out of the build) passes for the same cases.
         /// </summary>
         public enum TypyNazvu
