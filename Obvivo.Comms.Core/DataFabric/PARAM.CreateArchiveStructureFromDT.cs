@@ -679,7 +679,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                                         // 86400 gives 00:00 on 2000-01-02. The product is
                                                         // computed as long, so the full 32-bit range does
                                                         // not overflow.
-                                                        row.Values[column] = new DateTime(2000, 1, 1) + new TimeSpan((long)(10000000L * binaryReader.ReadUInt32()));
+                                                        row.Values[column] = new DateTime(2000, 1, 1) + new TimeSpan(10000000L * binaryReader.ReadUInt32());
                                                         break;
                                                     case Enums.TYP.CITAC:
                                                     case Enums.TYP.CITACNAHR:

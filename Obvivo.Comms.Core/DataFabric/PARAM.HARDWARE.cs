@@ -160,20 +160,18 @@ namespace Obvivo.Comms.Core.DataFabric
             {
                 // A record length of zero means the record carries no data, so the archive counts
                 // as absent; stored lengths exclude the CRC bytes.
-                byte nCRCHeader = 0;
-
                 switch (Archiv)
                 {
                     case ARCHIVETYPE.ARCHIVDATOVY:
-                        return SystemData.DelkaZaznamuArchivuDat == nCRCHeader;
+                        return SystemData.DelkaZaznamuArchivuDat == 0;
                     case ARCHIVETYPE.ARCHIVDENNI:
-                        return SystemData.DelkaZaznamuArchivuDen == nCRCHeader;
+                        return SystemData.DelkaZaznamuArchivuDen == 0;
                     case ARCHIVETYPE.ARCHIVMESICNI:
-                        return SystemData.DelkaZaznamuArchivuMesic == nCRCHeader;
+                        return SystemData.DelkaZaznamuArchivuMesic == 0;
                     case ARCHIVETYPE.ARCHIVFAKTURACNI:
-                        return SystemData.DelkaZaznamuArchivuFakturacni == nCRCHeader;
+                        return SystemData.DelkaZaznamuArchivuFakturacni == 0;
                     case ARCHIVETYPE.ARCHIVEXTREMU:
-                        return SystemData.DelkaZaznamuArchivuExtrem == nCRCHeader;
+                        return SystemData.DelkaZaznamuArchivuExtrem == 0;
                     case ARCHIVETYPE.ARCHIVBINARNI:
                         return (StrktParametru.OperaceSBinarnimArchivem.DelkaByteBinaruSetpointuVBin
                              + StrktParametru.OperaceSBinarnimArchivem.DelkaByteChybVBin
