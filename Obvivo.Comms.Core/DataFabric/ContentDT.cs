@@ -94,7 +94,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
         /// <summary>
         /// Overwrites only the 4-byte header at offset 0 and leaves every block after it in place.
-        /// The stream position is left at 4, not at the end of the stream.
+        /// The stream position is set back to the end, so the next zapisBlok appends.
         /// </summary>
         public void zapisTyp(ushort typ)
         {
@@ -102,6 +102,7 @@ namespace Obvivo.Comms.Core.DataFabric
             streamDtFile.Position = 0;
             writer.Write(typ); 
             writer.Write((ushort)0x0001); // Identifikace format version
+            streamDtFile.Position = streamDtFile.Length;
         }
 
 		/// <summary>

@@ -42,6 +42,18 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal(Enums.TYPEERRORCOMMUNICATION.ERROR_FILE_DT_DATA, new ContentDT(new MemoryStream(bytes)).MD5Check());
         }
 
+        /// <summary>The station type written into the header (zapisTyp, as the constants read does) leaves the next block appended.</summary>
+        [Fact]
+        public void DtFile_ABlockAddedAfterTheTypeIsAppended()
+        {
+            var dt = new ContentDT();
+            dt.zapisBlok(PacketGroup.IniFile, "[a]"u8.ToArray());
+            dt.zapisTyp(7);
+            dt.zapisBlok(PacketGroup.ReadVersion04, new byte[] { 4, 5, 6, 7 });
+            Assert.Equal("[a]"u8.ToArray(), dt.Get(PacketGroup.IniFile).ToArray());
+            Assert.Equal(new byte[] { 4, 5, 6, 7 }, dt.Get(PacketGroup.ReadVersion04).ToArray());
+        }
+
         /// <summary>
         /// A parameter tree as a device of the type holds it: read from the 66/60 blocks of a .dt file, and written to a
         /// .par file (WriteParamToFilePar: tree, then constants) and read back.
