@@ -7,26 +7,26 @@ namespace Obvivo.Comms.Core.DataFabric
         /// <summary>
         /// These thirteen arrays are public, static and mutable. Every caller in the process shares
         /// the same instances, so a write through any of them is seen everywhere. Each is created
-        /// with 124 slots, so its valid indices run from 0 to 123.
+        /// with 125 slots, so its valid indices run from 0 to 124.
         /// </summary>
-        public static string[] menuEN = new string[124];
+        public static string[] menuEN = new string[125];
         /// <summary>
         /// The array suffixes do not all match the prefixes of the constant groups below. This
         /// array is CZ while its constants use CS, menuTU pairs with TR, and menuUK pairs with UK.
         /// A mapping that builds names from one set will not find the other.
         /// </summary>
-        public static string[] menuCZ = new string[124];
-        public static string[] menuTU = new string[124];
-        public static string[] menuIT = new string[124];
-        public static string[] menuHU = new string[124];
-        public static string[] menuES = new string[124];
-        public static string[] menuDE = new string[124];
-        public static string[] menuNL = new string[124];
-        public static string[] menuRO = new string[124];
-        public static string[] menuFR = new string[124];
-        public static string[] menuRU = new string[124];
-        public static string[] menuUK = new string[124];
-        public static string[] menuBG = new string[124];
+        public static string[] menuCZ = new string[125];
+        public static string[] menuTU = new string[125];
+        public static string[] menuIT = new string[125];
+        public static string[] menuHU = new string[125];
+        public static string[] menuES = new string[125];
+        public static string[] menuDE = new string[125];
+        public static string[] menuNL = new string[125];
+        public static string[] menuRO = new string[125];
+        public static string[] menuFR = new string[125];
+        public static string[] menuRU = new string[125];
+        public static string[] menuUK = new string[125];
+        public static string[] menuBG = new string[125];
         /// <summary>
         /// The rR_ values form one dense run, from 0 here to 124 at the end, in the same order as
         /// the R_ strings below. Inserting or reordering an entry shifts every index after it. Any

@@ -79,6 +79,14 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal(image, fromPar.CreateParametersToSave().ToArray());
         }
 
+        /// <summary>The device menu title of the alarm-on state (0x7C, the last index, as the alarm sum's log text asks it) is in every language's table.</summary>
+        [Fact]
+        public void MenuTitle_TheAlarmOnIndexIsInEveryLanguagesTable()
+        {
+            foreach (var language in Enum.GetValues<Enums.JAZYK>())
+                Assert.Null(Record.Exception(() => PARAM.menuGetTitle((int)language, 0x7C)));
+        }
+
         /// <summary>With counter truncation on, a reading that has just its decimals is kept: 0.29 stays 0.29, not 0.28.</summary>
         [Fact]
         public void CounterTruncation_KeepsAReadingWithExactlyItsDecimals()
