@@ -1453,10 +1453,9 @@ namespace Obvivo.Comms.Core.DataFabric
         public const string BG_R_NVOLANIOFF = "OK" ;
         public const string BG_R_NVOLANION = "Повикване" ;
         /// <summary>
-        /// This off-state shares its text with BG_R_NZARERR, unlike the OK used for the alarm
-        /// off-state in the other groups. The text cannot show which state applies.
+        /// Same text as BG_R_NZAROK and BG_R_NVOLANIOFF, as the alarm off-state in the other groups.
         /// </summary>
-        public const string BG_R_NALARMOFF = "Грешка" ;
+        public const string BG_R_NALARMOFF = "OK" ;
         public const string BG_R_NALARMON = "Аларма" ;
     }
 }
