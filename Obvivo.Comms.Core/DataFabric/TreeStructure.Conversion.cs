@@ -21,7 +21,7 @@ namespace Obvivo.Comms.Core.DataFabric
             /// </summary>
             public TreeNodeStructure GetTreeNodeByO(ZARIZENIDATA o)
             {
-                return Nodes.FirstOrDefault(e => (e.Tag as ZARIZENIDATA).IDZ == o.IDZ);
+                return Nodes.FirstOrDefault(e => (e.Tag as ZARIZENIDATA)?.IDZ == o.IDZ);
             }
         }
     }

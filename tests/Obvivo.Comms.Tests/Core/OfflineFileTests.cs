@@ -87,6 +87,14 @@ namespace Obvivo.Comms.Tests.Core
                 Assert.Null(Record.Exception(() => PARAM.menuGetTitle((int)language, 0x7C)));
         }
 
+        /// <summary>Looking a device up by IDZ skips a node that holds no device data (the system node, met first) instead of throwing.</summary>
+        [Fact]
+        public void TreeNodeLookup_SkipsANodeWithoutDeviceData()
+        {
+            var tree = new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR2, 0);
+            Assert.Null(tree.GetTreeNodeByO((PARAM.ZARIZENIDATA)tree.FindObjectTyp(Enums.TYP.HWMELCOR2)));
+        }
+
         /// <summary>With counter truncation on, a reading that has just its decimals is kept: 0.29 stays 0.29, not 0.28.</summary>
         [Fact]
         public void CounterTruncation_KeepsAReadingWithExactlyItsDecimals()
