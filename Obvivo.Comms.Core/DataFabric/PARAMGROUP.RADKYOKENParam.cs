@@ -58,6 +58,7 @@ namespace Obvivo.Comms.Core.DataFabric
 			public override long Deserialize(MemoryStream memStream)
 			{
 				BinaryReader br = new BinaryReader(memStream);
+				StartPosition = memStream.Position;
 				// A fresh list plus the count setter gives default entries for each one to
 				// deserialize itself.
 				RadkyOken = new List<PARAM.RADKYOKEN>();
@@ -67,8 +68,6 @@ namespace Obvivo.Comms.Core.DataFabric
 				{
 					RadkyOken[i].Deserialize(memStream);
 				}
-				// StartPosition is never set in this method, so Delka counts from whatever value
-				// it already held.
 				Delka = (ushort)(memStream.Position - StartPosition);
 				return memStream.Position;
 			}

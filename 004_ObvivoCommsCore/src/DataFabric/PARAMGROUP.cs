@@ -400,6 +400,7 @@ namespace Obvivo.Comms.Core.DataFabric
         public override long Deserialize(MemoryStream memStream)
         {
             BinaryReader br = new BinaryReader(memStream);
+            this.StartPosition = memStream.Position;
             // A fresh list is made so that setting the count below builds exactly that many empty
             // rows, which then fill themselves from the stream in order.
             this.RadkyOken = new List<PARAM.RADKYOKEN>();

@@ -95,6 +95,15 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Null(tree.GetTreeNodeByO((PARAM.ZARIZENIDATA)tree.FindObjectTyp(Enums.TYP.HWMELCOR2)));
         }
 
+        /// <summary>A window-rows record read after the reply's type byte (as group 79 reads it) counts only its own bytes.</summary>
+        [Fact]
+        public void WindowRows_LengthCountsFromTheRecordsStart()
+        {
+            var stream = new MemoryStream(new byte[] { 9, 1, 0 });      // type 9, then Id 1 and no rows
+            stream.ReadByte();
+            Assert.Equal(2, new PARAMGROUP.RADKYOKENParam(stream).Delka);
+        }
+
         /// <summary>With counter truncation on, a reading that has just its decimals is kept: 0.29 stays 0.29, not 0.28.</summary>
         [Fact]
         public void CounterTruncation_KeepsAReadingWithExactlyItsDecimals()
