@@ -127,12 +127,12 @@ namespace Obvivo.Comms.Core.DataFabric
                     {
                         tlak = (analogTlaku.MaxMericiRozsah - Constants.OffsetJednotek[analogTlaku.TypJednotky]) / Constants.DigitJednotek[analogTlaku.TypJednotky];
                     }
-                    // This is the conversion factor (p / p_ref) * ((T + K) / (T_ref + K)), where K
+                    // This is the conversion factor (p / p_ref) * ((T_ref + K) / (T + K)), where K
                     // is the Kelvin offset from Constants. For example, with p = 4, p_ref = 1, T =
-                    // 20, T_ref = 0 and K = 273.15, the result is 4 * 293.15 / 273.15 ≈ 4.293. A
+                    // 20, T_ref = 0 and K = 273.15, the result is 4 * 273.15 / 293.15 ≈ 3.727. A
                     // zero VztaznyTlak gives infinity or NaN rather than an exception, because the
                     // arithmetic is in double.
-                    return tlak / OwnerTreeStructure.SystemData.VztaznyTlak * ((teplota + Constants.OffsetJednotek[Enums.UNIT.Kelvin]) / (OwnerTreeStructure.SystemData.VztaznaTeplota + Constants.OffsetJednotek[Enums.UNIT.Kelvin]));
+                    return tlak / OwnerTreeStructure.SystemData.VztaznyTlak * ((OwnerTreeStructure.SystemData.VztaznaTeplota + Constants.OffsetJednotek[Enums.UNIT.Kelvin]) / (teplota + Constants.OffsetJednotek[Enums.UNIT.Kelvin]));
                 }
             }
 

@@ -78,5 +78,18 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal(0.29, counter.UrezatCitac(0.29));
             Assert.Equal(12.34, counter.UrezatCitac(12.349));
         }
+
+        /// <summary>The conversion factor C = p/pb * Tb/T: 202.65 kPa at 20 °C against 101.325 kPa and 0 °C gives 2 * 273.15/293.15.</summary>
+        [Fact]
+        public void ConversionFactor_ReferenceOverMeasuredTemperature()
+        {
+            var tree = new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR2, 0);
+            tree.SystemData.VztaznyTlak = 101.325f;
+            tree.SystemData.VztaznaTeplota = 0;
+            var koef = (PARAM.KOEFPREPDATA)tree.Add(Enums.TYP.KOEFPREP, 0, tree.FindObjectTyp(Enums.TYP.HWMELCOR2));
+            koef.NahradniTlak = 202.65f;
+            koef.NahradniTeplota = 20;
+            Assert.Equal(2 * 273.15 / 293.15, koef.PrepHodnota, 5);
+        }
     }
 }
