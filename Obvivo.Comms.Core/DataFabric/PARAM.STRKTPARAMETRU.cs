@@ -221,8 +221,8 @@ namespace Obvivo.Comms.Core.DataFabric
             }
 
             /// <summary>
-            /// Reads the stored CRC from the last two bytes of the parameter block as high byte
-            /// then low byte. It returns 0 if the block is 2 bytes or shorter, or if the stream is
+            /// Reads the stored CRC from the last two bytes of the parameter block as low byte
+            /// then high byte. It returns 0 if the block is 2 bytes or shorter, or if the stream is
             /// too short. The stream position is restored afterwards.
             /// </summary>
             public ushort ZistiCRC(MemoryStream memStream)
@@ -234,8 +234,8 @@ namespace Obvivo.Comms.Core.DataFabric
                     if (memStream.Length >= Hlavicka.DelkaParametru)
                     {
                         memStream.Position = Hlavicka.DelkaParametru - 2;
-                        // Big-endian: bytes 0x12 0x34 give 0x1234.
-                        crc = (ushort)(memStream.ReadByte() * 256 + memStream.ReadByte());
+                        // Little-endian: bytes 0x34 0x12 give 0x1234.
+                        crc = (ushort)(memStream.ReadByte() + memStream.ReadByte() * 256);
                     }
                 }
                 memStream.Position = origPos;
@@ -244,7 +244,7 @@ namespace Obvivo.Comms.Core.DataFabric
 
             /// <summary>
             /// Computes the CRC over all bytes except the final two and then writes it low byte
-            /// first. This is the opposite order to the big-endian read in ZistiCRC.
+            /// first, the order ZistiCRC reads.
             /// </summary>
             public void VypocitajUlozCRC(MemoryStream memStream)
             {

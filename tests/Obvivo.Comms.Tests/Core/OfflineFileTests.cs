@@ -67,6 +67,16 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal(image, fromPar.CreateParametersToSave().ToArray());
         }
 
+        /// <summary>The parameter block's CRC, stored low byte first at its end, reads back as the value stored.</summary>
+        [Fact]
+        public void ParameterTree_CrcReadsBackAsStored()
+        {
+            var tree = new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR2, 0);
+            var image = tree.CreateParametersToSave().ToArray();
+            var back = PARAM.CreateTreeStructureFromArray(tree.ConstParam.Serialize().ToArray(), image);
+            Assert.Equal(BitConverter.ToUInt16(image, image.Length - 2), back.StrktParametru.CRC);
+        }
+
         /// <summary>With counter truncation on, a reading that has just its decimals is kept: 0.29 stays 0.29, not 0.28.</summary>
         [Fact]
         public void CounterTruncation_KeepsAReadingWithExactlyItsDecimals()
