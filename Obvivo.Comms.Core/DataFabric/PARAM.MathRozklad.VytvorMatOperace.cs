@@ -56,7 +56,12 @@ namespace Obvivo.Comms.Core.DataFabric
 
                     case TYPOPERATOR.MODULO:
                         // MODULO, the bitwise operators and the shifts truncate both values to
-                        // long before working on them.
+                        // long before working on them. A divisor that truncates to 0 is replaced
+                        // as in DELENI, so 7 % 0 gives 7.
+                        if ((long)LocOperand2 == 0)
+                        {
+                            LocOperand2 = double.MinValue;
+                        }
                         LocRez = (long)LocOperand1 % (long)LocOperand2;
                         break;
                     case TYPOPERATOR.VETSI:

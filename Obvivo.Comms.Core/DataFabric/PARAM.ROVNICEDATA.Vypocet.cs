@@ -57,8 +57,10 @@ namespace Obvivo.Comms.Core.DataFabric
                                 vysledek = operand1 / operand2;
                             break;
                         case Enums.TYPOPERATOR.MODULO:
-                            // Throws DivideByZeroException if the truncated operand2 is 0, because
-                            // there is no zero guard here.
+                            // A divisor that truncates to 0 is replaced with double.MinValue, as in
+                            // DELENI, so 7 % 0 gives 7 and not a divide-by-zero exception.
+                            if ((long)operand2 == 0)
+                                operand2 = double.MinValue;
                             vysledek = (long)operand1 % (long)operand2;
                             break;
                         case Enums.TYPOPERATOR.VETSI:

@@ -279,8 +279,12 @@ namespace Obvivo.Comms.Core.DataFabric
 						break;
 					case Enums.TYPOPERATOR.MODULO:
 						// Modulo always truncates both sides to Int64 first, so 7.9 % 2.5 is
-						// computed as 7 % 2 = 1. A right side that truncates to 0 throws
-						// DivideByZeroException.
+						// computed as 7 % 2 = 1. A right side that truncates to 0 is replaced
+						// by double.MinValue, as in division, so 7 % 0 gives 7.
+						if ((Int64)right == 0)
+						{
+							right = double.MinValue;
+						}
 						rslt = (Int64)left % (Int64)right;
 						break;
 					case Enums.TYPOPERATOR.VETSI:

@@ -101,5 +101,20 @@ namespace Obvivo.Comms.Tests.Core
             koef.NahradniTeplota = 20;
             Assert.Equal(2 * 273.15 / 293.15, koef.PrepHodnota, 5);
         }
+
+        /// <summary>A modulo by a divisor that truncates to 0 (0 or 0.5) is handled as a division by 0 is: the divisor becomes double.MinValue, so 7 % 0 gives 7.</summary>
+        [Fact]
+        public void Equation_ModuloByZeroDoesNotThrow()
+        {
+            var hodnota = new PARAM.TYPOPERAND { Oper = Enums.TYPOPER.HODNOTA, Val = Enums.TYPVAL.LONG };
+            var operace = new PARAM.MATOPERACE { TypOperandu1 = hodnota, TypOperandu2 = hodnota, TypOperace = Enums.TYPOPERATOR.MODULO };
+            operace.Operand1.Hodnota = 7;
+            var rovnice = new PARAM.ROVNICEDATA { PocetOperaci = 1, PocetOperaciTelaPodminky = 1 };
+            rovnice.VyjadreniVyrazu.Add(operace);
+            Assert.Equal(7, rovnice.Vypocti(null, null));
+            operace.TypOperandu2 = new PARAM.TYPOPERAND { Oper = Enums.TYPOPER.HODNOTA, Val = Enums.TYPVAL.FLOAT };
+            operace.Operand2.HodnotaFloat = 0.5f;
+            Assert.Equal(7, rovnice.Vypocti(null, null));
+        }
     }
 }
