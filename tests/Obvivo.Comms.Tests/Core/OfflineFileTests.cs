@@ -104,6 +104,16 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal(2, new PARAMGROUP.RADKYOKENParam(stream).Delka);
         }
 
+        /// <summary>The parameter block's CRC, stored low byte first at its end, reads back as the value stored.</summary>
+        [Fact]
+        public void ParameterTree_CrcReadsBackAsStored()
+        {
+            var tree = new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR2, 0);
+            var image = tree.CreateParametersToSave().ToArray();
+            var back = PARAM.CreateTreeStructureFromArray(tree.ConstParam.Serialize().ToArray(), image);
+            Assert.Equal(BitConverter.ToUInt16(image, image.Length - 2), back.StrktParametru.CRC);
+        }
+
         /// <summary>With counter truncation on, a reading that has just its decimals is kept: 0.29 stays 0.29, not 0.28.</summary>
         [Fact]
         public void CounterTruncation_KeepsAReadingWithExactlyItsDecimals()
@@ -114,6 +124,34 @@ namespace Obvivo.Comms.Tests.Core
             counter.Desetiny = 2;
             Assert.Equal(0.29, counter.UrezatCitac(0.29));
             Assert.Equal(12.34, counter.UrezatCitac(12.349));
+        }
+
+        /// <summary>The conversion factor C = p/pb * Tb/T: 202.65 kPa at 20 °C against 101.325 kPa and 0 °C gives 2 * 273.15/293.15.</summary>
+        [Fact]
+        public void ConversionFactor_ReferenceOverMeasuredTemperature()
+        {
+            var tree = new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR2, 0);
+            tree.SystemData.VztaznyTlak = 101.325f;
+            tree.SystemData.VztaznaTeplota = 0;
+            var koef = (PARAM.KOEFPREPDATA)tree.Add(Enums.TYP.KOEFPREP, 0, tree.FindObjectTyp(Enums.TYP.HWMELCOR2));
+            koef.NahradniTlak = 202.65f;
+            koef.NahradniTeplota = 20;
+            Assert.Equal(2 * 273.15 / 293.15, koef.PrepHodnota, 5);
+        }
+
+        /// <summary>A modulo by a divisor that truncates to 0 (0 or 0.5) is handled as a division by 0 is: the divisor becomes double.MinValue, so 7 % 0 gives 7.</summary>
+        [Fact]
+        public void Equation_ModuloByZeroDoesNotThrow()
+        {
+            var hodnota = new PARAM.TYPOPERAND { Oper = Enums.TYPOPER.HODNOTA, Val = Enums.TYPVAL.LONG };
+            var operace = new PARAM.MATOPERACE { TypOperandu1 = hodnota, TypOperandu2 = hodnota, TypOperace = Enums.TYPOPERATOR.MODULO };
+            operace.Operand1.Hodnota = 7;
+            var rovnice = new PARAM.ROVNICEDATA { PocetOperaci = 1, PocetOperaciTelaPodminky = 1 };
+            rovnice.VyjadreniVyrazu.Add(operace);
+            Assert.Equal(7, rovnice.Vypocti(null, null));
+            operace.TypOperandu2 = new PARAM.TYPOPERAND { Oper = Enums.TYPOPER.HODNOTA, Val = Enums.TYPVAL.FLOAT };
+            operace.Operand2.HodnotaFloat = 0.5f;
+            Assert.Equal(7, rovnice.Vypocti(null, null));
         }
     }
 }
