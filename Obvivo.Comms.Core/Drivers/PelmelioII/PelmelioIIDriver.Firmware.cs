@@ -194,9 +194,9 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
             BinaryWriter argument = new BinaryWriter(pomocnyArgument);
 
             // The final report holds the loader code from LoaderMap, then name bytes 19 to 23 and
-            // the CRC of the old firmware, then the same for the new image. The lookup throws if
-            // the loader is missing from LoaderMap, for example when it is unknown.
-            argument.Write(LoaderMap[info.identifHW.TypSWLoader]);
+            // the CRC of the old firmware, then the same for the new image. A loader missing from
+            // LoaderMap, for example an unknown one, has no code: no report is sent for it.
+            argument.Write(LoaderMap.GetValueOrDefault(info.identifHW.TypSWLoader));
             argument.Write(info.identifHW.nameAppRaw, 19, 5);   //the actual & start of the firmware is not specified intentionally
             argument.Write(info.identifHW.crc16App);
             argument.Write(info.imageApp.nameFWRaw, 19, 5);     //the actual & start of the firmware is not specified intentionally
@@ -204,7 +204,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 
             //Shortening the communication so that indexerNovy knows that the result was evaluated and will only show progress
             RemoveTunel();
-            PelmelioIIWriteCommandToshiba72Response(pomocnyArgument);
+            if (LoaderMap.ContainsKey(info.identifHW.TypSWLoader)) PelmelioIIWriteCommandToshiba72Response(pomocnyArgument);
             progressInfo.Finish();
         }
 

@@ -243,14 +243,19 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
             MemoryStream ms = new MemoryStream();
             BinaryWriter bw = new BinaryWriter(ms);
 
-            bw.Write(hardware[fw.identifHW.TypSWLoader]);
+            // A loader missing from the table, for example an unknown one, has no code: no
+            // download record is written for it.
+            bw.Write(hardware.GetValueOrDefault(fw.identifHW.TypSWLoader));
             bw.Write(fw.identifHW.nameAppRaw, 19, 5);
             bw.Write(fw.identifHW.crc16App);
             bw.Write(fw.imageApp.nameFWRaw, 19, 5);
             bw.Write(fw.imageApp.CRC);
 
             RemoveTunel();
-            ZapisDataDowloadu(ms);
+            if (hardware.ContainsKey(fw.identifHW.TypSWLoader))
+            {
+                ZapisDataDowloadu(ms);
+            }
             dje_zT4RKAQWU_ejd.Finish();
         }
 
