@@ -592,7 +592,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         // the constant read in the first switch.
                         readData.array = Prepare_Battery_EEPROM(0, readData.dataObject as MODULYINFO, readData.constParam.Typ, inputObjects);
                     }
-                    if (cdt.constParam.UmiVymenaBatModemu)
+                    if (cdt.constParam.Umi_ELCOR3 || cdt.constParam.UmiVymenaBatModemu)
                         readData = VanillaExecute(COMMAND.NEW_BATTERY, input: readData.array);
                     else
                         readData = VanillaExecute(COMMAND.NEW_BATTERY, input: new byte[0]);

@@ -119,6 +119,28 @@ namespace Obvivo.Comms.Tests.Jobs
         }
 
         /// <summary>
+        /// New_Battery on an ELCOR3 whose constants lack the modem-battery flag (firmware 3.10, CORTEX bit clear): the block it
+        /// built goes out in 72, with battery type NONE the command byte 0 after the 10-byte prefix (frame length 15 + 11 = 0x1A).
+        /// </summary>
+        [Fact]
+        public void NewBattery_OnElcor3WithoutTheModemBatteryFlag_SendsTheBlockItBuilt()
+        {
+            var k = new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR3, 0).ConstParam;
+            k.VerzeSW = "ELCOR3         ver.3.10";
+            k.VlastnostiPristroje[25 / 8] &= unchecked((byte)~(1 << 25 % 8));
+            var konst = System.IO.Path.GetTempFileName();
+            var record = System.IO.Path.GetTempFileName();
+            try
+            {
+                System.IO.File.WriteAllBytes(konst, k.Serialize().ToArray());
+                using var device = new StandIn("--type", "SYSTEMMELCOR3", "--konst", konst, "--record", record);
+                Driver(device).New_Battery(Enums.BATT_TYPE.NONE);
+                Assert.Contains("02FE84721A00", System.IO.File.ReadAllText(record));
+            }
+            finally { System.IO.File.Delete(konst); System.IO.File.Delete(record); }
+        }
+
+        /// <summary>
         /// New_Battery_Modem: the module list (7E) is read, then the 72 block needs the battery table of that module,
         /// which is not in the repo (the tables are empty): the command is refused and no 72 goes out.
         /// </summary>
