@@ -425,8 +425,9 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
                     if (info.imageApp.TypFW.In(TYPSW.TypSW_ELCOR2, TYPSW.TypSW_DATCOM2, TYPSW.TypSW_mELCOR2, TYPSW.TypSW_mELCORm, TYPSW.TypSW_miniEVC, TYPSW.TypSW_mELCORdbl, TYPSW.TypSW_miniDATCOM)) {
                         //For SW updating the actualized version of MSP firmware is read.
                         byte[] PomFW = ReadRamModbus(MSPZarizeni(info.imageApp.TypFW), 0x000, 10, 10);
-                        // The MSP version is rebuilt from two bytes. Example: 1 and 1 give 1.1.
-                        double MSPfw = PomFW[5] + PomFW[6] / 10.0;
+                        // The MSP version is rebuilt from two bytes, the minor one in hundredths.
+                        // Example: 1 and 7 give 1.07.
+                        double MSPfw = PomFW[5] + PomFW[6] / 100.0;
                         if (info.imageApp.TypFW.In(TYPSW.TypSW_ELCOR2, TYPSW.TypSW_DATCOM2)) PorovnejFW_SystemMSP(info.imageApp.verFW, MSPfw, 2.00, 1.1, true);
                         if (info.imageApp.TypFW.In(TYPSW.TypSW_mELCOR2, TYPSW.TypSW_mELCORm, TYPSW.TypSW_miniEVC, TYPSW.TypSW_mELCORdbl, TYPSW.TypSW_miniDATCOM)) PorovnejFW_SystemMSP(info.imageApp.verFW, MSPfw, 4.01, 1.07, true);
                     }

@@ -132,9 +132,9 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                         {
                             Results = ReadRamModbus(Translate(DownloadInfo.imageApp.TypFW), 0, 10, 10);
                             // Bytes 5 and 6 of the RAM read form the PC loader version as major
-                            // plus minor tenths, so bytes 1 and 7 give 1.7. A minor byte of 10 or
-                            // more would spill into the next whole number.
-                            VerPCLoader = Results[5] + (double)Results[6] / 10;
+                            // plus minor hundredths, so bytes 1 and 7 give 1.07. A minor byte of
+                            // 100 or more would spill into the next whole number.
+                            VerPCLoader = Results[5] + (double)Results[6] / 100;
 
                             if (Enums.In(DownloadInfo.imageApp.TypFW, TYPSW.TypSW_ELCOR2, TYPSW.TypSW_DATCOM2)) 
                             ControlVersion(DownloadInfo.imageApp.verFW, VerPCLoader, 2.0, 1.10,true);
