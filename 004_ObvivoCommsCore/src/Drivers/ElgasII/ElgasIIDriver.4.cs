@@ -209,8 +209,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
                 // Devices are matched by position, so the same addresses in a different order
                 // count as a structural change.
-                List<ZARIZENIDATA> zarizeni1 = treePristroje.ListOfZarizeni(a => a.Bit_Kazatel == false);
-                List<ZARIZENIDATA> zarizeni2 = treeStructure.ListOfZarizeni(a => a.Bit_BinarniArchiv);
+                List<ZARIZENIDATA> zarizeni1 = treePristroje.ListOfZarizeni(a => a.Attrib.KomunikujiciZarizeni && a.Bit_Archiv(Archiv));
+                List<ZARIZENIDATA> zarizeni2 = treeStructure.ListOfZarizeni(a => a.Attrib.KomunikujiciZarizeni && a.Bit_Archiv(Archiv));
 
                 // Enabling or disabling the binary archive in system data also changes the
                 // structure.
