@@ -130,7 +130,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 if (queue2.Count > 0)
                 {
                     OBJEKTCISLODATA info2 = queue2.Dequeue();
-                    oznaceni2 = ((VELICINADATA)info2).Oznaceni;
+                    oznaceni2 = info2.Oznaceni;
 
                     if (Archiv == ARCHIVETYPE.ARCHIVDATOVY || Archiv == ARCHIVETYPE.ARCHIVDENNI || Archiv == ARCHIVETYPE.ARCHIVMESICNI)
                         switch (info2.Typ)
