@@ -130,7 +130,7 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
                 if (queue2.Count > 0)
                 {
                     OBJEKTCISLODATA info2 = queue2.Dequeue();
-                    oznaceni2 = ((VELICINADATA)info2).Oznaceni;
+                    oznaceni2 = info2.Oznaceni;
 
                     if (Archiv == ARCHIVETYPE.ARCHIVDATOVY || Archiv == ARCHIVETYPE.ARCHIVDENNI || Archiv == ARCHIVETYPE.ARCHIVMESICNI)
                         switch (info2.Typ)
@@ -209,8 +209,8 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII
 
                 // Devices are matched by position, so the same addresses in a different order
                 // count as a structural change.
-                List<ZARIZENIDATA> zarizeni1 = treePristroje.ListOfZarizeni(a => a.Bit_Kazatel == false);
-                List<ZARIZENIDATA> zarizeni2 = treeStructure.ListOfZarizeni(a => a.Bit_BinarniArchiv);
+                List<ZARIZENIDATA> zarizeni1 = treePristroje.ListOfZarizeni(a => a.Attrib.KomunikujiciZarizeni && a.Bit_Archiv(Archiv));
+                List<ZARIZENIDATA> zarizeni2 = treeStructure.ListOfZarizeni(a => a.Attrib.KomunikujiciZarizeni && a.Bit_Archiv(Archiv));
 
                 // Enabling or disabling the binary archive in system data also changes the
                 // structure.
