@@ -230,11 +230,12 @@ namespace Obvivo.Comms.Driver.Communication
                     sizeBuffer = socket.ReceiveFrom(lokalBuffer, ref endPoint);
                     IsConnected = true;
                 }
-                Array.Copy(lokalBuffer, iBuffer, buffer, 0, buffer.Length);
-                iBuffer += buffer.Length;
-                // Always reports the full requested length even if the datagram held fewer bytes,
-                // so a zero return never happens here.
-                return (buffer.Length);
+                int length = Math.Min(buffer.Length, sizeBuffer - iBuffer);
+                Array.Copy(lokalBuffer, iBuffer, buffer, 0, length);
+                iBuffer += length;
+                // Reports only the bytes left in the datagram, as a stream socket reports a short
+                // read; the rest of buffer stays as it was.
+                return (length);
             }
             catch
             {

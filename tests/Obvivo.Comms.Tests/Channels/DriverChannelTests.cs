@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using Obvivo.Comms.Core;
 using Obvivo.Comms.Core.Communication;
 using Obvivo.Comms.Driver;
+using Obvivo.Comms.Driver.Communication;
 using Obvivo.Comms.Tests.Device;
 using Xunit;
 
@@ -25,6 +29,24 @@ namespace Obvivo.Comms.Tests.Channels
             settings["typeChannel"] = typeChannel;
             if (typeChannel == "UdpIp") settings["ip"] = "127.0.0.1:" + udp;
             AssertClock(device.Driver(settings).Read_Time());
+        }
+
+        /// <summary>A UDP read longer than the rest of the datagram gets that rest only: no bytes of an earlier datagram, none past its buffer.</summary>
+        [Theory]
+        [InlineData(8)]
+        [InlineData(4096)]
+        public void UdpRead_GivesOnlyTheCurrentDatagram(int length)
+        {
+            using var peer = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            peer.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+            using var udp = new UdpSocket();
+            udp.Connect(peer.LocalEndPoint);
+            peer.SendTo("ABCDEFGH"u8.ToArray(), udp.LocalEndPoint);
+            peer.SendTo("XYZ"u8.ToArray(), udp.LocalEndPoint);
+            Assert.Equal(8, udp.Receive(new byte[8]));
+            var buffer = new byte[length];
+            Assert.Equal(3, udp.Receive(buffer));
+            Assert.Equal("XYZ" + new string('\0', length - 3), Encoding.ASCII.GetString(buffer));
         }
 
         [SerialFact]
