@@ -267,9 +267,9 @@ namespace KeyManager
                 return new StreamReader(stream_keys).ReadToEnd();
             }
         }
-        public void Decrypt(string crypt_hash)
+        public bool Decrypt(string crypt_hash)
         {
-            // Any failure is swallowed; fields keep earlier values, or only the ones read before
+            // Any failure returns false; fields keep earlier values, or only the ones read before
             // the failure change.
             try
             {
@@ -290,8 +290,9 @@ namespace KeyManager
             }
             catch
             {
-
+                return false;
             }
+            return true;
         }
        
         public void Save(ulong vyrC, ulong DeviceVyrC, ref byte[][] newKeys, ref string[] newPasswords, DateTime? newExpireTime)

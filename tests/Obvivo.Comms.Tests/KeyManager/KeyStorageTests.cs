@@ -75,9 +75,20 @@ namespace Obvivo.Comms.Tests
 
             var copy = new KeyAndPassword();
             copy.SetPGP(publicKey, privateKey, "secret");
-            copy.Decrypt(set.Crypt());
+            Assert.True(copy.Decrypt(set.Crypt()));
             Assert.Equal(set.keys, copy.keys);
             Assert.Equal(set.passwords, copy.passwords);
+        }
+
+        [Fact]
+        public void Decrypt_WithAWrongPassphrase_ReportsIt()
+        {
+            var (publicKey, privateKey) = KeyPair("secret");
+            var set = Set(99);
+            set.SetPGP(publicKey, privateKey, "secret");
+            var copy = new KeyAndPassword();
+            copy.SetPGP(publicKey, privateKey, "wrong");
+            Assert.False(copy.Decrypt(set.Crypt()));
         }
 
         [Fact]
