@@ -1044,15 +1044,15 @@ namespace Obvivo.Comms.Core.DataFabric
 						if(zarizeni.FlashBaromTlak != null && ianalog.Vstup == zarizeni.AttribZarizeni.BarTlak)
 						{
 							// Sensor type 0 gets fixed kPa scaling of 0.0018158236 per count from
-							// an offset of 1. Other types keep the Digit and Offset already on the
-							// channel, and both are then converted to the channel unit.
+							// an offset of 1, converted to the channel unit. Other types keep the
+							// Digit and Offset already on the channel, which are in its unit.
 							if(zarizeni.FlashBaromTlak.TypCidla == 0)
 							{
 								ianalog.Digit = 0.0018158236f;
 								ianalog.Offset = 1f;
+								ianalog.Digit = (float)measUnitUnit(Enums.UNIT.kPa, ianalog.TypJednotky, ianalog.Digit);
+								ianalog.Offset = (float)measUnitUnit(Enums.UNIT.kPa, ianalog.TypJednotky, ianalog.Offset);
 							}
-							ianalog.Digit = (float)measUnitUnit(Enums.UNIT.kPa, ianalog.TypJednotky, ianalog.Digit);
-							ianalog.Offset = (float)measUnitUnit(Enums.UNIT.kPa, ianalog.TypJednotky, ianalog.Offset);
 							// The barometric measuring range is fixed at 5 to 115 kPa. It is
 							// converted with the unit table as value × DigitJednotek +
 							// OffsetJednotek.

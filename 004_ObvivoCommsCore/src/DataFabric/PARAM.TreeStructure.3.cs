@@ -2346,16 +2346,18 @@ namespace Obvivo.Comms.Core.DataFabric
                             {
                                 // Sensor type 0 gets fixed scaling of 0.0018158236 kPa per count
                                 // from 1 kPa. For example, 65535 counts then give about 120 kPa.
+                                // Other types keep the Digit and Offset already on the quantity,
+                                // which are in its unit.
                                 if (Phw.FlashBaromTlak.TypCidla == 0)
                                 {
                                     objekt.Digit = 0.0018158236f;
                                     objekt.Offset = 1f;
-                                }
 
-                                // Digit and Offset are held in kPa at this point and are converted
-                                // into the quantity's unit.
-                                objekt.Digit = measUnitUnit(Enums.UNIT.kPa, objekt.TypJednotky, objekt.Digit);
-                                objekt.Offset = measUnitUnit(Enums.UNIT.kPa, objekt.TypJednotky, objekt.Offset);
+                                    // Digit and Offset are held in kPa at this point and are
+                                    // converted into the quantity's unit.
+                                    objekt.Digit = measUnitUnit(Enums.UNIT.kPa, objekt.TypJednotky, objekt.Digit);
+                                    objekt.Offset = measUnitUnit(Enums.UNIT.kPa, objekt.TypJednotky, objekt.Offset);
+                                }
 
                                 // The barometric range is fixed at 5 to 115 kPa, expressed in the
                                 // quantity's unit.

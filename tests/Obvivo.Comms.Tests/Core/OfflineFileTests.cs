@@ -139,6 +139,23 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal(2 * 273.15 / 293.15, koef.PrepHodnota, 5);
         }
 
+        /// <summary>A barometric channel of a sensor type other than 0 keeps its Digit and Offset (already in its unit, bar) over repeated rebuilds.</summary>
+        [Fact]
+        public void BarometricChannel_KeepsItsScalingOverRebuilds()
+        {
+            var tree = new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR2, 0);
+            var device = (PARAM.ZARIZENIDATA)tree.FindObjectTyp(Enums.TYP.HWMELCOR2);
+            device.FlashBaromTlak = new PARAM.FLASHBAROM { TypCidla = 1 };
+            var analog = (PARAM.ANALOGDATA)tree.Add(Enums.TYP.ANALOG, (byte)device.AttribZarizeni.BarTlak, device);
+            analog.TypJednotky = Enums.UNIT.barr;
+            analog.Digit = 0.00002f;
+            analog.Offset = 0.01f;
+            tree.RebuildModulyZarizeni(device, null, tree, false, true, true);
+            tree.RebuildModulyZarizeni(device, null, tree, false, true, true);
+            Assert.Equal(0.00002f, analog.Digit);
+            Assert.Equal(0.01f, analog.Offset);
+        }
+
         /// <summary>A modulo by a divisor that truncates to 0 (0 or 0.5) is handled as a division by 0 is: the divisor becomes double.MinValue, so 7 % 0 gives 7.</summary>
         [Fact]
         public void Equation_ModuloByZeroDoesNotThrow()
