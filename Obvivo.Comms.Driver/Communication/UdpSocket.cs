@@ -160,6 +160,7 @@ namespace Obvivo.Comms.Driver.Communication
                 socket.Close();
             }
 
+            this.endPoint = endPoint;
             socket = GetNewSocket();
             socket.Connect(endPoint);
             IsConnected = true;

@@ -49,6 +49,21 @@ namespace Obvivo.Comms.Tests.Channels
             Assert.Equal("XYZ" + new string('\0', length - 3), Encoding.ASCII.GetString(buffer));
         }
 
+        [Fact]
+        public void UdpSend_AfterReConnect_GoesToTheNewPeer()
+        {
+            using var first = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            using var second = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            first.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+            second.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+            second.ReceiveTimeout = 2000;
+            using var udp = new UdpSocket();
+            udp.Connect(first.LocalEndPoint);
+            udp.ReConnect(second.LocalEndPoint);
+            udp.Send("AB"u8.ToArray());
+            Assert.Equal(2, second.Receive(new byte[8]));
+        }
+
         [SerialFact]
         public void ReadTime_OverSerial()
         {
