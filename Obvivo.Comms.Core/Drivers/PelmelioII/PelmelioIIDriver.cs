@@ -132,10 +132,10 @@ namespace Obvivo.Comms.Core.Drivers.PelmelioII {
 			GXReplyData reply = new GXReplyData();
 			var header = new GXReplyData();
 
-			// The serial is read from bytes 12 to 16 taken in reverse, each printed as hex without
-			// padding and parsed as decimal. For example bytes 01 02 03 04 05 give "54321", i.e.
-			// serial 54321.
-			var serial = uint.Parse(string.Concat(cryout.Skip(12).Take(5).Reverse().Select(x => x.ToString("X"))));
+			// The serial is read from bytes 12 to 16 taken in reverse, each printed as two hex
+			// digits and parsed as decimal. For example bytes 01 02 03 04 05 give "0504030201", i.e.
+			// serial 504030201.
+			var serial = uint.Parse(string.Concat(cryout.Skip(12).Take(5).Reverse().Select(x => x.ToString("X2"))));
 			var key = dje_zEDMYHT84ZYEA9FQ_ejd(serial);
 			DLMS.Sifrovany(DLMS.GetTitle(), key, DLMS.Key);
 			DLMS.Client.InterfaceType = Gurux.DLMS.Enums.InterfaceType.WRAPPER;
