@@ -727,7 +727,7 @@ namespace Obvivo.Comms.Core.DataFabric
                         // The serial number and the station name are used together only when there
                         // is a constant block with a non-zero serial number and the station name
                         // is not empty.
-                        if ((treeStructure == null || treeStructure.ConstParam.VyrobniCisloPristroje != 0)
+                        if ((treeStructure?.ConstParam == null || treeStructure.ConstParam.VyrobniCisloPristroje != 0)
                             && (treeStructure?.ConstParam != null && treeStructure?.SystemData.NazevStaniceJakoCesta != string.Empty))
                         {
                             filename = treeStructure?.ConstParam.VyrobniCisloPristrojeText + " " + treeStructure?.SystemData.NazevStaniceJakoCesta;
