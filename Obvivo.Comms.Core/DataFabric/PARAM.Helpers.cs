@@ -544,15 +544,16 @@ public partial class PARAM {
         if (trida1.OwnerTreeNodeStructure.Parent.Tag.Typ == Enums.TYP.ENCODER_HF && trida1.Typ == Enums.TYP.CITACKOR) {
             Buffer.BlockCopy(JedPole1, posVerze, JedPole2, posVerze, 2);
             Buffer.BlockCopy(JedPole1, posVerze, JedPole2, posVerze, 2);
-            ((PARAM.CITACKORDATA)trida1).AdresaDatPrutoku.Update(((PARAM.CITACKORDATA)trida2).AdresaDatPrutoku.TypCisloObjekt);
-            ((PARAM.CITACKORDATA)trida1).AdresaDatPrutoku.Update(((PARAM.CITACKORDATA)trida2).AdresaDatPrutoku.TypCisloObjekt);
+            // The flow address (4 bytes) is written just before the label bytes at the record's end.
+            int posPrutok = JedPole1.Length - ((PARAM.CITACKORDATA)trida1).OznaceniRaw.Length - 4;
+            Buffer.BlockCopy(JedPole1, posPrutok, JedPole2, posPrutok, 4);
         }
         if (trida1.OwnerTreeNodeStructure.Parent.Tag.Typ == Enums.TYP.ENCODER_HF && trida1.Typ == Enums.TYP.PRUTOKKOR) {
             if (!((PARAM.PRUTOKPREPDATA)trida1).Bit_PrutokUNI) {
-                ((PARAM.PRUTOKPREPDATA)trida1).AdresaDatPrepoctu.Update(((PARAM.PRUTOKPREPDATA)trida2).AdresaDatPrepoctu.TypCisloObjekt);
-            }
-            if (!((PARAM.PRUTOKPREPDATA)trida1).Bit_PrutokUNI) {
-                ((PARAM.PRUTOKPREPDATA)trida1).AdresaDatPrepoctu.Update(((PARAM.PRUTOKPREPDATA)trida2).AdresaDatPrepoctu.TypCisloObjekt);
+                // The conversion address (4 bytes) is followed by the counter address (4), the UNI order
+                // byte, the label bytes and the unit byte.
+                int posPrepoctu = JedPole1.Length - ((PARAM.PRUTOKPREPDATA)trida1).OznaceniRaw.Length - 10;
+                Buffer.BlockCopy(JedPole1, posPrepoctu, JedPole2, posPrepoctu, 4);
             }
         }
         // The first two bytes are left out of the comparison.
