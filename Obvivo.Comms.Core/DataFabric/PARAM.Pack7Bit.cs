@@ -138,12 +138,13 @@ namespace Obvivo.Comms.Core.DataFabric
 							next = 0;
 						} //if
 				
-						current = (byte)((int) current >> (i - 1) % 8);
-						next = (byte)((int) next << 8 - i % 8);
+						current = (byte)((int) current >> i % 8);
+						next = (byte)((int) next << 7 - i % 8);
 						current |= next;
-						unpacked[position] = (char) current;
-						if (i % 8 != 0)
+						// The eighth char of each group went whole into the byte before, so it writes none of its own.
+						if (i % 8 != 7)
 						{
+							unpacked[position] = (char) current;
 							position++;
 						} //if
 				
