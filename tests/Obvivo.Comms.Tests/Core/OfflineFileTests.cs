@@ -139,6 +139,44 @@ namespace Obvivo.Comms.Tests.Core
             Assert.Equal(2 * 273.15 / 293.15, koef.PrepHodnota, 5);
         }
 
+        /// <summary>Saving under the serial-number-and-station naming with a parameter tree that has no constants block builds no name and saves nothing instead of throwing.</summary>
+        [Fact]
+        public void DtFile_SerialAndStationNamingWithoutConstantsSavesNothing()
+        {
+            var dt = new ContentDT { destinationDT = dir, typeNameDT = TYPE_NAME_DT.SERIAL_NUMBER_NAME_STATION, treeStructure = new PARAM.TreeStructure() };
+            dt.zapisBlok(PacketGroup.IniFile, "[a]"u8.ToArray());
+            dt.SaveToFile(string.Empty, ".dt");
+            Assert.Equal(string.Empty, dt.fullNameDT);
+        }
+
+        /// <summary>A counter under an HF encoder compares equal to the device's when only its flow address differs, and keeps its own flow.</summary>
+        [Fact]
+        public void EncoderCounter_FlowAddressIsLeftOutOfTheComparison()
+        {
+            PARAM.CITACKORDATA Counter(PARAM.TreeStructure tree) =>
+                (PARAM.CITACKORDATA)tree.Add(Enums.TYP.CITACKOR, 0, tree.Add(Enums.TYP.ENCODER_HF, 0, tree.FindObjectTyp(Enums.TYP.HWMELCOR2).Parent));
+            var mine = Counter(new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR2, 0));
+            var device = Counter(new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR2, 0));
+            var flow = (PARAM.OBJEKTCISLODATA)mine.OwnerTreeStructure.Add(Enums.TYP.PRUTOK, 0, mine.Parent);
+            mine.AdresaDatPrutoku.Update(flow);
+            mine.OwnerTreeStructure.CreateParametersToSave();                   // places the flow, so its address is not 0
+            Assert.NotEqual(0u, mine.AdresaDatPrutoku.Adresa);
+            Assert.True(PARAM.JsouTridyStejne(mine, device));
+            Assert.Same(flow, mine.AdresaDatPrutoku.TypCisloObjekt);
+        }
+
+        /// <summary>7-bit text packed and unpacked again is the text: one group of 7 chars (8 packed chars) and 8 chars.</summary>
+        [Theory]
+        [InlineData("Obvivo!")]
+        [InlineData("Obvivo 8")]
+        public void Text7Bit_PackedAndUnpackedIsTheText(string text)
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            var packed = (byte[])typeof(PARAM).GetMethod("Pack7Bit", flags).Invoke(null, new object[] { text.ToCharArray() });
+            var unpacked = (char[])typeof(PARAM).GetMethod("Unpack7Bit", flags).Invoke(null, new object[] { packed.Select(b => (char)b).ToArray() });
+            Assert.Equal(text, new string(unpacked));
+        }
+
         /// <summary>A modulo by a divisor that truncates to 0 (0 or 0.5) is handled as a division by 0 is: the divisor becomes double.MinValue, so 7 % 0 gives 7.</summary>
         [Fact]
         public void Equation_ModuloByZeroDoesNotThrow()
