@@ -88,9 +88,9 @@ namespace Obvivo.Comms.Core.DataFabric
         {
             get
             {
-                // Completion is signalled only by the address being zero, not by reaching
-                // MaximalniAdresaBloku; MoveNextBlock never sets zero itself.
-                return AdresaDownloadu == 0;
+                // Complete once the cursor has passed MaximalniAdresaBloku, where the block loop
+                // (AdresaDownloadu <= MaximalniAdresaBloku) stops; a start address of 0 is not done.
+                return AdresaDownloadu > MaximalniAdresaBloku;
             }
         }
 

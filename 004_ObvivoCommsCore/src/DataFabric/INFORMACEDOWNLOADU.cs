@@ -44,9 +44,9 @@ namespace Obvivo.Comms.Core.DataFabric {
 		[XmlIgnore]
 		public Boolean IsDownloadComplete {
 			get {
-				// AdresaDownloadu is reset to 0 to mean finished, so a download starting at
-				// address 0 reads as complete before it begins.
-				return AdresaDownloadu == 0;
+				// Complete once the cursor has passed MaximalniAdresaBloku, where the block loop
+				// (AdresaDownloadu <= MaximalniAdresaBloku) stops; a start address of 0 is not done.
+				return AdresaDownloadu > MaximalniAdresaBloku;
 			}
 		}
 

@@ -80,5 +80,17 @@ namespace Obvivo.Comms.Tests.Core
             var back = new TxtFWFile(copy);
             Assert.Equal(txt.bloky.Select(b => b.Block), back.bloky.Select(b => b.Block));
         }
+
+        /// <summary>An image at address 0, set up by NastavAdresy, is not complete until the cursor passes its last block.</summary>
+        [Fact]
+        public void DownloadInfo_AnImageAtAddressZeroStartsNotComplete()
+        {
+            var info = new INFORMACEDOWNLOADU { JeAplikacniSW = true };
+            info.imageApp.lengthFW = 0x200;
+            info.NastavAdresy(1056, Obvivo.Comms.Core.Enums.PROTOCOLS.PELMELIO);
+            Assert.False(info.IsDownloadComplete);
+            info.AdresaDownloadu = 0x300;
+            Assert.True(info.IsDownloadComplete);
+        }
     }
 }
