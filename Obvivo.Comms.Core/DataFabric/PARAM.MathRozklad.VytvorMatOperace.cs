@@ -139,14 +139,13 @@ namespace Obvivo.Comms.Core.DataFabric
                     TypOperandu[Operand1] = new TYPOPERAND { Oper = TYPOPER.HODNOTA, Val = TYPVAL.BIT, Index = TypOperandu[Operand1].Index };
                 }
 
-                // These checks run in order and a later match overwrites an earlier one. LONG
-                // therefore wins over FLOAT: a FLOAT combined with a LONG ends up LONG.
+                // FLOAT on either side wins: a FLOAT combined with a LONG ends up FLOAT, so its
+                // fraction is kept. LONG applies only when neither operand is FLOAT.
                 if ((TypOperandu[Operand1].Val == TYPVAL.FLOAT) || (TypOperandu[Operand2].Val == TYPVAL.FLOAT))
                 {
                     TypOperandu[Operand1] = new TYPOPERAND { Oper = TYPOPER.HODNOTA, Val = TYPVAL.FLOAT, Index = TypOperandu[Operand1].Index };
                 }
-
-                if ((TypOperandu[Operand1].Val == TYPVAL.LONG) || (TypOperandu[Operand2].Val == TYPVAL.LONG))
+                else if ((TypOperandu[Operand1].Val == TYPVAL.LONG) || (TypOperandu[Operand2].Val == TYPVAL.LONG))
                 {
                     TypOperandu[Operand1] = new TYPOPERAND { Oper = TYPOPER.HODNOTA, Val = TYPVAL.LONG, Index = TypOperandu[Operand1].Index };
                 }

@@ -356,8 +356,9 @@ namespace Obvivo.Comms.Core.DataFabric
 				}
 				ZasobnikCisel[(int)Operand[Operand1].Hodnota] = rslt;
 				ZasobnikCisel[(int)Operand[Operand2].Hodnota] = 0;
-				// The result type is reassigned in order BIT, then FLOAT, then LONG, and a later
-				// match wins. So a comparison folded with a LONG operand ends up LONG, not BIT.
+				// The result type is set to BIT for a comparison, then to FLOAT when either operand
+				// is FLOAT, else to LONG when either is LONG. So a comparison folded with a LONG
+				// operand ends up LONG, not BIT, and a FLOAT folded with a LONG stays FLOAT.
 				if (Priorita[Operand1].Prior == Enums.TYPPRIORITA.MENSI ||
 				   Priorita[Operand1].Prior == Enums.TYPPRIORITA.ROVNO)
 				{
@@ -368,7 +369,7 @@ namespace Obvivo.Comms.Core.DataFabric
 				{
 					TypOperandu[Operand1] = new TYPOPERAND() { Oper = Enums.TYPOPER.HODNOTA, Val = Enums.TYPVAL.FLOAT, Index = TypOperandu[Operand1].Index };
 				}
-				if (TypOperandu[Operand1].Val == Enums.TYPVAL.LONG ||
+				else if (TypOperandu[Operand1].Val == Enums.TYPVAL.LONG ||
 				   TypOperandu[Operand2].Val == Enums.TYPVAL.LONG)
 				{
 					TypOperandu[Operand1] = new TYPOPERAND() { Oper = Enums.TYPOPER.HODNOTA, Val = Enums.TYPVAL.LONG, Index = TypOperandu[Operand1].Index };

@@ -153,5 +153,16 @@ namespace Obvivo.Comms.Tests.Core
             operace.Operand2.HodnotaFloat = 0.5f;
             Assert.Equal(7, rovnice.Vypocti(null, null));
         }
+
+        /// <summary>A float constant folded with a long one (0.25 + 1000) stays FLOAT, so its fraction is kept: 2.5 + 100 + 0.25 + 1000 gives 1102.75.</summary>
+        [Fact]
+        public void Equation_AFloatFoldedWithALongKeepsItsFraction()
+        {
+            var tree = new PARAM.TreeStructure(Enums.TYP.SYSTEMMELCOR2, 0);
+            var rovnice = (PARAM.ROVNICEDATA)tree.Add(Enums.TYP.ROVNICE, 0, tree.FindObjectTyp(Enums.TYP.HWMELCOR2));
+            rovnice.MatVyraz = "2.5+100+0.25+1000";
+            Assert.Equal(0, rovnice.UpravVyjadreniVyrazu().Count);
+            Assert.Equal(1102.75, rovnice.Vypocti(null, null));
+        }
     }
 }
