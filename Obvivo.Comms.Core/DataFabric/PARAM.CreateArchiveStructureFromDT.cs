@@ -787,12 +787,12 @@ namespace Obvivo.Comms.Core.DataFabric
                                                                 // CITACPREPNAHR with UmiPocetMistObjemuPrep it is
                                                                 // 10^PocetCelychMistObjemPrep, so 9 gives 1e9, and a
                                                                 // value of 0 gives 1e11. Without
-                                                                // UmiPocetMistObjemuPrep it is the switch result,
-                                                                // whose default arm is 1e9. Other types on ELCOR3
+                                                                // UmiPocetMistObjemuPrep it is the switch on the
+                                                                // device type, whose default arm is 1e9. Other types on ELCOR3
                                                                 // use 10^Pretoceni × Digit, so Pretoceni 8 and Digit
                                                                 // 0.001 give 100000. Everything else uses Pretoceni
                                                                 // × Digit.
-                                                                rolloverRange = ((archiveStructure.Columns[column].Tag.Typ == Enums.TYP.CITACPREP || archiveStructure.Columns[column].Tag.Typ == Enums.TYP.CITACPREPNAHR) ? ((!treeStructure.ConstParam.UmiPocetMistObjemuPrep) ? (archiveStructure.Columns[column].Tag.Typ switch
+                                                                rolloverRange = ((archiveStructure.Columns[column].Tag.Typ == Enums.TYP.CITACPREP || archiveStructure.Columns[column].Tag.Typ == Enums.TYP.CITACPREPNAHR) ? ((!treeStructure.ConstParam.UmiPocetMistObjemuPrep) ? (treeStructure.SystemData.Typ switch
                                                                 {
                                                                     Enums.TYP.SYSTEMNANOELCOR => 10000000000.0,
                                                                     Enums.TYP.SYSTEMPICOELCOR => 10000000000.0,

@@ -672,7 +672,7 @@ namespace Obvivo.Comms.Core.DataFabric
                                                                     }
                                                                     else
                                                                     {
-                                                                        switch (sloupce.Columns[j].Tag.Typ)
+                                                                        switch (systemData.SystemData.Typ)
                                                                         {
                                                                             case Enums.TYP.SYSTEMNANOELCOR:
                                                                             case Enums.TYP.SYSTEMPICOELCOR:
